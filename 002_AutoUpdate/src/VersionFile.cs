@@ -1,0 +1,12 @@
+namespace AutoUpdate
+{
+    public class VersionFile
+    {
+        private string _Verion = null;
+        public string Verion
+        {
+            get { return _Verion; }
+            set { _Verion = value; }
+        }
+    }
+}

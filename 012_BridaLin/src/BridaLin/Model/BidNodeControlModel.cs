@@ -1,0 +1,60 @@
+using System;
+
+namespace BridaLin.Model
+{
+    /// <summary>
+    /// Model for view TZ_Lab_BidNodeControl
+    /// </summary>
+    public class BidNodeControlModel
+    {
+       	/// <summary>
+	    /// entry.ID 
+	    /// </summary>	
+       public string ID {get;set;}
+
+       	/// <summary>
+	    /// entry.BidSectionID 
+	    /// </summary>	
+       public string BidSectionID {get;set;}
+
+       	/// <summary>
+	    /// entry.NodeName 
+	    /// </summary>	
+       public string NodeName {get;set;}
+
+       	/// <summary>
+	    /// entry.NodeChinese 
+	    /// </summary>	
+       public string NodeChinese {get;set;}
+
+       	/// <summary>
+	    /// entry.NodeSate 
+	    /// </summary>	
+       public int? NodeSate {get;set;}
+
+       	/// <summary>
+	    /// entry.NodeSortID 
+	    /// </summary>	
+       public int NodeSortID {get;set;}
+
+       	/// <summary>
+	    /// entry.EvalNodeType 
+	    /// </summary>	
+       public int EvalNodeType {get;set;}
+
+       	/// <summary>
+	    /// entry.Remark 
+	    /// </summary>	
+       public string Remark {get;set;}
+
+       	/// <summary>
+	    /// entry.Creator 
+	    /// </summary>	
+       public string Creator {get;set;}
+
+       	/// <summary>
+	    /// entry.CreateTime 
+	    /// </summary>	
+       public DateTime? CreateTime {get;set;}
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
+namespace VELTATEC.Model.Synchronous
+{
+    ///<summary>
+    ///保证金结果
+    ///</summary>
+    [Serializable]
+    public class ToolDepositDto
+    {
+        /// <summary>
+        /// 操作标识
+        /// </summary>
+        [XmlElement(ElementName = "operTag")]
+        public string operTag { get; set; }
+
+        /// <summary>
+        /// 错误消息
+        /// </summary>
+        [XmlElement(ElementName = "operDesc")]
+        public string operDesc { get; set; }
+
+        /// <summary>
+        /// 错误描述
+        /// </summary>
+        [XmlElement(ElementName = "operException")]
+        public string operException { get; set; }
+
+        /// <summary>
+        /// 缴纳列表
+        /// </summary>
+        public List<ToolDepositListDto> PayList { get; set; }
+    }
+}

@@ -1,0 +1,47 @@
+using BridaLin.ViewModel;
+
+namespace BridaLin.QueryDTO
+{
+    /// <summary>
+    /// Bundles one bidder file with its attachment, bidder link, key record and submit-visibility
+    /// relation; any of the four view models may be unset.
+    /// </summary>
+    public class BidderAttachDto
+    {
+        /// <summary>
+        /// 投标人文件类型
+        /// </summary>
+        public int AttFileType { get; set; }
+        /// <summary>
+        /// 文件标题
+        /// </summary>
+        public string FileTitle { get; set; }
+        /// <summary>
+        /// 供应商编号
+        /// </summary>
+        public string bidderID { get; set; }
+        /// <summary>
+        /// 分段源ID
+        /// </summary>
+        public string SectionSourceID { get; set; }
+        /// <summary>
+        /// 挂接关系
+        /// </summary>
+        public AttachmentVM attachmentVM { get; set; }
+
+        /// <summary>
+        /// 投标文件关系
+        /// </summary>
+        public BidderAttachVM bidderAttachVM { get; set; }
+
+        /// <summary>
+        /// 投标文件秘钥
+        /// </summary>
+        public BidFileKeysVM bidFileKeysVM { get; set; }
+
+        /// <summary>
+        /// 提交投标文件可以查看
+        /// </summary>
+        public BidderAttachmentRelationVM AttachmentRelation { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace BridaLin.DB.Utility
+{
+    /// <summary>
+    /// Only MYSQL and MSSQL are assigned by DBHelper; ORACLE is never set there.
+    /// </summary>
+    public enum DBType
+    {
+        MYSQL,
+        MSSQL,
+        ORACLE
+    }
+}

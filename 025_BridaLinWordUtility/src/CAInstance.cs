@@ -1,0 +1,14 @@
+/*
+ * A factory that always returns a new JSCA; callers must still call Init on it.
+ */
+namespace BridaLin.Word.Utility
+{
+    public class CAInstance
+    {
+        public static CAInterface CreateCA() 
+        {
+            CAInterface ca = new JSCA();
+            return ca;
+        }
+    }
+}
