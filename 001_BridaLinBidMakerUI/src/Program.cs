@@ -84,7 +84,7 @@ namespace BridaLin.BidMaker.UI
             }
             else
             {
-                var aa = AutofacConfig.RunAutofac();
+                AutofacConfig.RunAutofac();
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
                 Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(Application_ThreadException);

@@ -7,7 +7,7 @@ using BridaLin.Log.Utility;
 using CryptSharp;
 
 
-namespace BridaLin.DB.Common.Utility
+namespace BridaLin.Common.Utility
 {
     public class FileHelp
     {

@@ -1,4 +1,4 @@
-namespace BridaLin.DB.Common.Utility
+namespace BridaLin.Common.Utility
 {
     /// <summary>
     /// 获取全局配置文件INI

@@ -4,7 +4,7 @@ using System.IO;
 using BridaLin.Log.Utility;
 
 
-namespace BridaLin.DB.Common.Utility
+namespace BridaLin.Common.Utility
 {
     /// <summary>
     /// 获取全局配置文件XML

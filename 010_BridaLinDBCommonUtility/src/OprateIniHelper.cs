@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.IO;
 using System.Runtime.InteropServices;
-namespace BridaLin.DB.Common.Utility
+namespace BridaLin.Common.Utility
 {
     /// <summary>
     /// Reads and writes the "Root" section of config.txt next to the executable through the Win32

@@ -4,7 +4,7 @@ using System.Text;
 using System.Xml.Serialization;
 using System.Linq;
 
-namespace BridaLin.DB.Common.Utility
+namespace BridaLin.Common.Utility
 {
     public class XMLHelp
     {

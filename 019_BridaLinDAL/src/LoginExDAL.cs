@@ -6,6 +6,7 @@ using System.Text;
 using Dapper;
 using Maticsoft.DBUtility;
 using BridaLin.DB.Common.Utility;
+using FileHelp = BridaLin.Common.Utility.FileHelp;
 using BridaLin.IDAL;
 using BridaLin.Log.Utility;
 using BridaLin.Model;

@@ -9,6 +9,7 @@ using BridaLin.Model;
 using BridaLin.Log.Utility;
 using Maticsoft.DBUtility;
 using BridaLin.DB.Common.Utility;
+using FileHelp = BridaLin.Common.Utility.FileHelp;
 namespace BridaLin.DAL
 {
     /// <summary>

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using BridaLin.DB.Common.Utility;
+using FileHelp = BridaLin.Common.Utility.FileHelp;
 using BridaLin.DB.Utility;
 using BridaLin.IDAL;
 using BridaLin.Model;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using BridaLin.Log.Utility;
+using LogHelper = BridaLin.Log.Utility.LogHelper;
 using BridaLin.Common.Utility;
 using System.IO;
 using System.Globalization;
