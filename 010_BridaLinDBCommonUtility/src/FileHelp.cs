@@ -3,6 +3,9 @@ using System.Linq;
 using System.Text;
 using System.IO;
 using System.Security.Cryptography;
+using System.Collections.Generic;
+using System.Diagnostics;
+using Ionic.Zip;
 using BridaLin.Log.Utility;
 using CryptSharp;
 
@@ -177,6 +180,108 @@ namespace BridaLin.Common.Utility
                 LogHelper.WriteException(ex);
 
                 return decryptString;
+            }
+        }
+
+        /// <summary>
+        /// 压缩文件：文件放在压缩包内的 dirName 目录下（dirName 为空时放在根目录），pwd 不为空时加密
+        /// </summary>
+        public static bool CreateZipFile(string zipPath, string dirName, string[] files, string pwd = null)
+        {
+            return CreateZipFileByDir(zipPath, dirName, files, null, pwd);
+        }
+
+        /// <summary>
+        /// 按目录压缩文件：files 放在 dirName 目录下，dicFilesDir 的每组文件放在 dirName\键 目录下
+        /// </summary>
+        public static bool CreateZipFileByDir(string zipPath, string dirName, string[] files, Dictionary<string, List<string>> dicFilesDir, string pwd = null)
+        {
+            try
+            {
+                using (ZipFile zip = new ZipFile(Encoding.UTF8))
+                {
+                    if (!string.IsNullOrEmpty(pwd))
+                    {
+                        zip.Password = pwd;
+                    }
+                    string root = dirName ?? string.Empty;
+                    zip.AddFiles(files, false, root);
+                    if (dicFilesDir != null)
+                    {
+                        foreach (var item in dicFilesDir)
+                        {
+                            zip.AddFiles(item.Value, false, Path.Combine(root, item.Key));
+                        }
+                    }
+                    zip.Save(zipPath);
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                LogHelper.WriteException(ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 解压文件到指定目录
+        /// </summary>
+        public static bool ReadZipFile(string zipPath, string targetDir)
+        {
+            try
+            {
+                using (ZipFile zip = ZipFile.Read(zipPath, new ReadOptions { Encoding = Encoding.UTF8 }))
+                {
+                    zip.ExtractAll(targetDir, ExtractExistingFileAction.OverwriteSilently);
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                LogHelper.WriteException(ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 计算文件的MD5值，并返回文件大小
+        /// </summary>
+        public static string GetMD5HashFromFile(string fileName, out long fileSize)
+        {
+            using (FileStream file = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+            {
+                fileSize = file.Length;
+                MD5 md5 = new MD5CryptoServiceProvider();
+                byte[] retVal = md5.ComputeHash(file);
+                StringBuilder sb = new StringBuilder();
+                for (int i = 0; i < retVal.Length; i++)
+                {
+                    sb.Append(retVal[i].ToString("x2"));
+                }
+                return sb.ToString();
+            }
+        }
+
+        /// <summary>
+        /// 结束占用该文件的进程（打开该文件的 Word 等程序）
+        /// </summary>
+        public static void KillHandleProcess(string filePath)
+        {
+            string fileName = Path.GetFileName(filePath);
+            foreach (Process process in Process.GetProcesses())
+            {
+                try
+                {
+                    if (!string.IsNullOrEmpty(fileName) && process.MainWindowTitle.Contains(fileName))
+                    {
+                        process.Kill();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    LogHelper.WriteException(ex);
+                }
             }
         }
     }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using BridaLin.DB.Common.Utility;
 namespace BridaLin.Common.Utility
 {
     /// <summary>
@@ -302,5 +304,81 @@ namespace BridaLin.Common.Utility
                 return "KEY_PLACEHOLDER";
             }
         }
+
+        /// <summary>
+        /// 签章控件授权（登录后从服务器获取）
+        /// </summary>
+        public static string DriveLicese { get; set; }
+
+        /// <summary>
+        /// 测试环境标识（1、2：测试服务器；其他：正式服务器，并先检查升级）
+        /// </summary>
+        public static string ToolTest
+        {
+            get
+            {
+                return OprateIniHelper.Read("ToolTest");
+            }
+        }
+
+        /// <summary>
+        /// 评标子系统地址
+        /// </summary>
+        public static string EvaluationSubSystemUrl
+        {
+            get
+            {
+                return OprateIniHelper.Read("EvaluationSubSystemUrl");
+            }
+        }
+
+        /// <summary>
+        /// 接口应用ID
+        /// </summary>
+        public static string app_id
+        {
+            get
+            {
+                return OprateIniHelper.Read("app_id");
+            }
+        }
+
+        /// <summary>
+        /// 接口访问令牌
+        /// </summary>
+        public static string access_token
+        {
+            get
+            {
+                return OprateIniHelper.Read("access_token");
+            }
+        }
+
+        /// <summary>
+        /// 扫码服务地址
+        /// </summary>
+        public static string ScanCodeUrl
+        {
+            get
+            {
+                return OprateIniHelper.Read("ScanCodeUrl");
+            }
+        }
+
+        /// <summary>
+        /// 政府采购接口地址
+        /// </summary>
+        public static string GovProcureUrl
+        {
+            get
+            {
+                return OprateIniHelper.Read("GovProcureUrl");
+            }
+        }
+
+        /// <summary>
+        /// 投标文件阅读位置（文件路径 → 位置）
+        /// </summary>
+        public static Dictionary<string, string> BidFilePosition = new Dictionary<string, string>();
     }
 }

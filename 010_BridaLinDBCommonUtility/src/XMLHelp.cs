@@ -86,5 +86,51 @@ namespace BridaLin.Common.Utility
                 }
             }
         }
+
+        /// <summary>
+        /// 序列化对象并保存到XML文件
+        /// </summary>
+        public static bool SaveToXML(string filePath, object obj)
+        {
+            try
+            {
+                string dir = Path.GetDirectoryName(filePath);
+                if (!string.IsNullOrEmpty(dir) && !Directory.Exists(dir))
+                {
+                    Directory.CreateDirectory(dir);
+                }
+                using (FileStream stream = new FileStream(filePath, FileMode.Create, FileAccess.Write))
+                {
+                    new XmlSerializer(obj.GetType()).Serialize(stream, obj);
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 从XML文件反序列化对象，文件不存在或格式不对时返回默认值
+        /// </summary>
+        public static T LoadFromXml<T>(string filePath)
+        {
+            if (!File.Exists(filePath))
+            {
+                return default(T);
+            }
+            try
+            {
+                using (FileStream stream = new FileStream(filePath, FileMode.Open, FileAccess.Read))
+                {
+                    return (T)new XmlSerializer(typeof(T)).Deserialize(stream);
+                }
+            }
+            catch (Exception)
+            {
+                return default(T);
+            }
+        }
     }
 }
