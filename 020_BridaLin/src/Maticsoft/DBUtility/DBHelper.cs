@@ -179,6 +179,22 @@ namespace Maticsoft.DBUtility
 
 
         /// <summary>
+        /// 按连接名打开数据库链接（只配置了一个库：连接名都指向 connString）
+        /// </summary>
+        public IDbConnection OpenConnection(Enum connection)
+        {
+            return OpenConnection(0);
+        }
+
+        /// <summary>
+        /// 数据库标识
+        /// </summary>
+        public enum DatabaseId
+        {
+            EasyBid
+        }
+
+        /// <summary>
         /// 打开弹框数据库链接
         /// </summary>
         /// <returns></returns>

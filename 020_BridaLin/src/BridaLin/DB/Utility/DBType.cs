@@ -7,6 +7,7 @@ namespace BridaLin.DB.Utility
     {
         MYSQL,
         MSSQL,
-        ORACLE
+        ORACLE,
+        MySql = MYSQL, MySQL = MYSQL, Mysql = MYSQL, mysql = MYSQL, SqlServer = MSSQL, SQLServer = MSSQL, MsSql = MSSQL, MSSql = MSSQL
     }
 }
