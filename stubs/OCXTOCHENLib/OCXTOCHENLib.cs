@@ -1,0 +1,36 @@
+// 替身（stand-in）：代替 OCXTOCHENLib（读取证书锁序列号/印章信息的 ActiveX 控件的 COM 互操作接口）。
+// 只声明 005_AxOCXTOCHENLib 的 AxHost 包装 AxOcxToFennerel 用到的两个接口。该包装由 AxHost 通过 CLSID
+// 创建 COM 控件，Mono 不支持 COM/ActiveX，所以这里没有可创建的实现类。
+namespace OCXTOCHENLib
+{
+    /// <summary>
+    /// 控件的调度接口
+    /// </summary>
+    public interface _DOcxToFennerel
+    {
+        string ReadSerial(int prmUserType);
+
+        string ReadSealInfo();
+
+        string ReadInfoByType(string infoType);
+
+        string XSReadVersionInfo();
+
+        int XSSetKeyList(string strKeyList);
+
+        void XSClearList();
+
+        string XSReadLineTime(short nIndex);
+
+        void XSAddAboutLicense(string strLicense);
+
+        void AboutBox();
+    }
+
+    /// <summary>
+    /// 控件的事件接口（代码没有订阅任何事件）
+    /// </summary>
+    public interface _DOcxToFennerelEvents
+    {
+    }
+}
