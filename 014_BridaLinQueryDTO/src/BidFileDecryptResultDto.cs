@@ -4,6 +4,7 @@ using BridaLin.Model;
 using BridaLin.Model.Common;
 using System;
 using System.Collections.Generic;
+using BridaLin.BidMaker.UI;
 
 namespace BridaLin.QueryDTO
 {

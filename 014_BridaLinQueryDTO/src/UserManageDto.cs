@@ -6,6 +6,7 @@
 using System.Collections.Generic;
 using BridaLin.Model;
 using BridaLin.Model.Synchronous;
+using BridaLin.ViewModel;
 
 namespace BridaLin.QueryDTO
 {

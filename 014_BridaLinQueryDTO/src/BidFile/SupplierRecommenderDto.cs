@@ -1,7 +1,6 @@
 /*
  * Holds a recommender's ID, name, email, phone and QQ, all strings that stay null until set.
  */
-using BridaLin.Model.BidFile;
 
 namespace BridaLin.QueryDTO.BidFile
 {
