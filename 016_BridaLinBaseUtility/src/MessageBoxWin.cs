@@ -14,14 +14,14 @@ namespace BridaLin.Base.Utility
         /// The buttonType argument is only honoured when isEvalStep is true. Otherwise the dialog
         /// always uses YesNo buttons.
         /// </summary>
-        public static bool ShowQuestion(string msg, ConfirmButtonType buttonType = ConfirmButtonType.YesNo, bool isEvalStep = false, System.Windows.Forms.Form frm = null)
+        public static bool ShowQuestion(string msg, ConfirmButtonType buttonType = ConfirmButtonType.YesNo, bool isEvalStep = false, System.Windows.Forms.Form Form = null)
         {
             MessageForm mf = null;
             if(isEvalStep)mf=new MessageForm("提示", msg, buttonType, true, false);
             else mf = new MessageForm("提示", msg, ConfirmButtonType.YesNo, false, false);
-            if (frm != null)
+            if (Form != null)
             {
-                mf.Owner = frm;
+                mf.Owner = Form;
             }      
             // Keeping the dialog off the taskbar leaves the modal pop-up tied to its owner window
             // rather than appearing as a separate application window.
@@ -63,6 +63,14 @@ namespace BridaLin.Base.Utility
             mf.ShowInTaskbar = false;
             mf.ShowDialog();
             return mf.result;
+        }
+
+        /// <summary>
+        /// 提示（只带父窗体，按钮为"确定"）
+        /// </summary>
+        public static bool ShowTip(string msg, System.Windows.Forms.Form frm)
+        {
+            return ShowTip(msg, ConfirmButtonType.Certain, frm);
         }
 
         public static bool ShowSuccessTip(string msg = "", ConfirmButtonType buttonType = ConfirmButtonType.Certain, string successPicture = null, System.Windows.Forms.Form frm = null, string link="")

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace BridaLin.Base.Utility
+{
+    /// <summary>
+    /// 窗体基类
+    /// </summary>
+    public class BaseUI : Form
+    {
+    }
+}
