@@ -1,0 +1,11 @@
+using System;
+
+namespace BridaLin.Model
+{
+    /// <summary>
+    /// 导入评审项得分
+    /// </summary>
+    public class SyncEvalItemScore
+    {
+    }
+}

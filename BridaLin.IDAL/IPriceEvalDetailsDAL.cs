@@ -1,0 +1,19 @@
+using BridaLin.Model;
+using BridaLin.QueryDTO;
+using BridaLin.ViewModel;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Text;
+
+namespace BridaLin.IDAL
+{
+    /// <summary>
+    /// 数据访问接口:IPriceEvalDetailsDAL
+    /// </summary>
+    public interface IPriceEvalDetailsDAL
+    {
+        bool AddPriceEvalDetails(PriceEvalModel model);
+        PriceEvalModel GetPriceEvalDetails(string bidSectionID);
+    }
+}
