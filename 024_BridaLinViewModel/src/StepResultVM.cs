@@ -69,5 +69,15 @@ namespace BridaLin.ViewModel
         /// 专家姓名
         /// </summary>
         public string ExpertName { get; set; }
+
+        /// <summary>
+        /// 专家身份证号
+        /// </summary>
+        public string IDCard { get; set; }
+
+        /// <summary>
+        /// 是否通过的文字说明
+        /// </summary>
+        public string IsPassText { get; set; }
     }
 }

@@ -97,7 +97,7 @@ namespace BridaLin.ViewModel
         /// <summary>
         /// 目录类型,0为目录,1为主要评分项,2次要评分项
         /// </summary>
-        public int? IsCatalog { get; set; }
+        public int IsCatalog { get; set; }
 
         /// <summary>
         /// 是否已经绑定投标文件,0为没绑定,1为绑定
