@@ -19,6 +19,7 @@ namespace BridaLin.Base.Utility
         private readonly Panel pnlButtons = new Panel();
         private readonly Icon icon;
         private readonly bool isSuccess;
+        private bool hasLink;
 
         /// <summary>
         /// 用户的选择：true 为确定/是
@@ -88,6 +89,7 @@ namespace BridaLin.Base.Utility
         {
             lnkLink.Text = link;
             lnkLink.Visible = true;
+            hasLink = true;
             LayoutContent();
         }
 
@@ -111,7 +113,7 @@ namespace BridaLin.Base.Utility
         private void LayoutContent()
         {
             int bottom = Math.Max(lblMessage.Bottom, 34 + 24 + 40);
-            if (lnkLink.Visible)
+            if (hasLink)
             {
                 lnkLink.Location = new Point(ContentLeft, lblMessage.Bottom + 8);
                 bottom = Math.Max(bottom, lnkLink.Bottom);

@@ -1,5 +1,5 @@
 // 替身（stand-in）：代替 CSkin 界面库的 CSharp.SkinForm.SkinBaseForm（NuGet 未提供）。
-// 普通 WinForms 窗体，留出标题栏高度的内边距（派生窗体的内容从 (3, 36) 开始），标题区绘制 Text。
+// 无系统边框的 WinForms 窗体，自绘标题栏（Text 和关闭按钮），内容区留出标题栏高度的内边距（派生窗体的内容从 (3, 36) 开始）。
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -14,9 +14,18 @@ namespace CSharp.SkinForm
 
         public SkinBaseForm()
         {
+            FormBorderStyle = FormBorderStyle.None;
             Padding = new Padding(3, CaptionHeight + 3, 3, 3);
             BackColor = Color.FromArgb(46, 131, 255);
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true);
+        }
+
+        /// <summary>
+        /// 标题栏右侧关闭按钮的区域
+        /// </summary>
+        private Rectangle CloseBounds
+        {
+            get { return new Rectangle(ClientSize.Width - CaptionHeight - 3, 3, CaptionHeight, CaptionHeight); }
         }
 
         protected override void OnTextChanged(System.EventArgs e)
@@ -25,11 +34,25 @@ namespace CSharp.SkinForm
             Invalidate(new Rectangle(0, 0, ClientSize.Width, CaptionHeight + 3));
         }
 
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            if (e.Button == MouseButtons.Left && CloseBounds.Contains(e.Location))
+            {
+                Close();
+            }
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(8, 3, ClientSize.Width - 16, CaptionHeight),
+            TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(8, 3, ClientSize.Width - CaptionHeight - 16, CaptionHeight),
                 Color.White, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+            using (Font closeFont = new Font(Font.FontFamily, 14F))
+            {
+                TextRenderer.DrawText(e.Graphics, "×", closeFont, CloseBounds, Color.White,
+                    TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+            }
         }
     }
 }
