@@ -263,5 +263,17 @@ namespace BridaLin.DAL
             vm.TotalNum = pp.TotalNum;
             return list;
         }
+        /// <summary>
+        /// 获取数据（GetVMByRelaID）
+        /// </summary>
+        public AttachmentModel GetVMByRelaID(Guid relaID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_attachment WHERE RelaID=@relaID LIMIT 1");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<AttachmentModel>(strSql.ToString(), new { relaID }).FirstOrDefault();
+            }
+        }
 	}
 }

@@ -1576,5 +1576,149 @@ where b.SectionSourceID=@SectionSourceID  and a.IsRevert=0 and a.IsImportSuccess
                 
             }
         }
+        /// <summary>
+        /// 批量保存数据（BatchDecryptAll）
+        /// </summary>
+        public bool BatchDecryptAll(List<BidderAttachmentRelationVM> list)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_bidderattachmentrelation (ID,AttID,BidFileID,DecrypIP,IsBidderDecrypt,BidderDecryptTime,IsManagerDecrypt,ManagerDecryptTime,IsRevert,RevertTime,IsImportSuccess,Memo,MAC,HDNumber,FileCreateIP,FileCreateTime,StartUploadTime,UploadTime,BidderID,TenderEncrypKey,TenderDecryptKey,BidderEncrypKey,BidderDecryptKey,SectionSourceID,BidFileMemo,IsSubmitDescription,AttFileName,AttFileType,AttViewName,IsBidderRemoteDecrypt,BidderRemoteMachineInfo,BidSectionID,FileFullPath) VALUES (@ID,@AttID,@BidFileID,@DecrypIP,@IsBidderDecrypt,@BidderDecryptTime,@IsManagerDecrypt,@ManagerDecryptTime,@IsRevert,@RevertTime,@IsImportSuccess,@Memo,@MAC,@HDNumber,@FileCreateIP,@FileCreateTime,@StartUploadTime,@UploadTime,@BidderID,@TenderEncrypKey,@TenderDecryptKey,@BidderEncrypKey,@BidderDecryptKey,@SectionSourceID,@BidFileMemo,@IsSubmitDescription,@AttFileName,@AttFileType,@AttViewName,@IsBidderRemoteDecrypt,@BidderRemoteMachineInfo,@BidSectionID,@FileFullPath)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), list);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetAttachmentRelationLists）
+        /// </summary>
+        public List<BidderAttachmentRelationVM> GetAttachmentRelationLists(AttachmentDto model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_bidderattachmentrelation WHERE (@BidderID IS NULL OR BidderID=@BidderID) AND (@SectionSourceID IS NULL OR SectionSourceID=@SectionSourceID) AND (@BidSectionID IS NULL OR BidSectionID=@BidSectionID)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<BidderAttachmentRelationVM>(strSql.ToString(), model).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetBidFileAnalysisBySourceId）
+        /// </summary>
+        public List<BidFileAnalysisVM> GetBidFileAnalysisBySourceId(string sectionSourceID, int attFileType)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_bidfilekeys WHERE SectionSourceID=@sectionSourceID AND AttFileType=@attFileType");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<BidFileAnalysisVM>(strSql.ToString(), new { sectionSourceID, attFileType }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetBidderDecryptStatus）
+        /// </summary>
+        public List<DecryptStatusByBidderDto> GetBidderDecryptStatus(BidderDecryptDto model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_bidfilekeys WHERE (@BidderID IS NULL OR BidderID=@BidderID) AND (@SectionSourceID IS NULL OR SectionSourceID=@SectionSourceID)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<DecryptStatusByBidderDto>(strSql.ToString(), model).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetDecryptBidFileBySupervision）
+        /// </summary>
+        public List<BidFileKeysDto> GetDecryptBidFileBySupervision(SupervisionVM model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_bidfilekeys");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<BidFileKeysDto>(strSql.ToString(), model).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetFileListBySectinIDEx）
+        /// </summary>
+        public List<AttachmentVM> GetFileListBySectinIDEx(AttachmentDto model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_attachment WHERE (@SectionSourceID IS NULL OR SectionSourceID=@SectionSourceID)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<AttachmentVM>(strSql.ToString(), model).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetOssFileListByID）
+        /// </summary>
+        public List<OssFileEntity> GetOssFileListByID(AttachmentDto model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_bidfilekeys WHERE (@BidderID IS NULL OR BidderID=@BidderID)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<OssFileEntity>(strSql.ToString(), model).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetSubmitFileList）
+        /// </summary>
+        public List<PublishBidder> GetSubmitFileList(AttachDto model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_bidfilekeys WHERE (@SectionSourceID IS NULL OR SectionSourceID=@SectionSourceID)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<PublishBidder>(strSql.ToString(), model).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 处理数据（PublishBidderListBySectinSourceIds）
+        /// </summary>
+        public List<PublishBidder> PublishBidderListBySectinSourceIds(string sectionSourceID, int attFileType, int auditType)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_bidfilekeys WHERE SectionSourceID=@sectionSourceID AND AttFileType=@attFileType AND AuditType=@auditType");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<PublishBidder>(strSql.ToString(), new { sectionSourceID, attFileType, auditType }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 处理数据（PublishRemoteBidderListBySectinID）
+        /// </summary>
+        public List<PublishBidder> PublishRemoteBidderListBySectinID(List<Guid> sectionSourceID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_bidfilekeys WHERE SectionSourceID IN @sectionSourceID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<PublishBidder>(strSql.ToString(), new { sectionSourceID }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 同步数据（SyncAttachmentToAliOss）
+        /// </summary>
+        public List<MQModel> SyncAttachmentToAliOss(AttachmentDto model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_bidfilekeys () VALUES ()");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return default(List<MQModel>);
+            }
+        }
     }
 }

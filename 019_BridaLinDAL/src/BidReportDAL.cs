@@ -722,5 +722,18 @@ namespace BridaLin.DAL
         }
         #endregion 导出封面数据
         #endregion 查询及分页加载
+        /// <summary>
+        /// 删除数据（DeleteElectronicSignature）
+        /// </summary>
+        public bool DeleteElectronicSignature(ElectronicSignatureVM model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("DELETE FROM tb_electronicsignature WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
     }
 }

@@ -184,5 +184,218 @@ namespace BridaLin.DAL
                 }
             return data;
         }
+        /// <summary>
+        /// 获取数据（GetBidSectionID）
+        /// </summary>
+        public BidSectionModel GetBidSectionID(string sectionSourceID, int auditType)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_bidsection WHERE SectionSourceID=@sectionSourceID AND AuditType=@auditType LIMIT 1");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<BidSectionModel>(strSql.ToString(), new { sectionSourceID, auditType }).FirstOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetClarifyAttList）
+        /// </summary>
+        public List<ClarifyVM> GetClarifyAttList(List<Guid> bidList)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_Clarify WHERE BidList IN @bidList");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ClarifyVM>(strSql.ToString(), new { bidList }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetClarifyAttQuoteList）
+        /// </summary>
+        public List<ClarifyVM> GetClarifyAttQuoteList(List<Guid> bidList)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_Clarify WHERE BidList IN @bidList");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ClarifyVM>(strSql.ToString(), new { bidList }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetElectronicSignatureList）
+        /// </summary>
+        public List<ElectronicSignatureVM> GetElectronicSignatureList(List<Guid> bidList)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_electronicsignature WHERE BidList IN @bidList");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ElectronicSignatureVM>(strSql.ToString(), new { bidList }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetEvalCompleteBidSectionList）
+        /// </summary>
+        public List<BidSectionVM> GetEvalCompleteBidSectionList(string projectID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_bidsection WHERE ProjectID=@projectID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<BidSectionVM>(strSql.ToString(), new { projectID }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetEvalNodeList）
+        /// </summary>
+        public List<EvalNodeVM> GetEvalNodeList(List<Guid> bidList)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_evalnode WHERE BidList IN @bidList");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<EvalNodeVM>(strSql.ToString(), new { bidList }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetExperterList）
+        /// </summary>
+        public List<ExperterVM> GetExperterList(List<Guid> bidList)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_Experter WHERE BidList IN @bidList");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ExperterVM>(strSql.ToString(), new { bidList }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetOpenListResultList）
+        /// </summary>
+        public List<OpenListResultExport> GetOpenListResultList(List<Guid> bidList)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_OpenListResult WHERE BidList IN @bidList");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<OpenListResultExport>(strSql.ToString(), new { bidList }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetSameGroupSectionList）
+        /// </summary>
+        public List<BidSectionVM> GetSameGroupSectionList(BidSectionVM model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_bidsection WHERE (@BidSectionID IS NULL OR BidSectionID=@BidSectionID) AND (@ProjectID IS NULL OR ProjectID=@ProjectID) AND (@SupervisionID IS NULL OR SupervisionID=@SupervisionID) AND (@SectionSourceID IS NULL OR SectionSourceID=@SectionSourceID)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<BidSectionVM>(strSql.ToString(), model).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetSupervisionList）
+        /// </summary>
+        public List<SupervisionVM> GetSupervisionList(List<Guid> bidList)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_supervision WHERE BidList IN @bidList");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<SupervisionVM>(strSql.ToString(), new { bidList }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 保存数据（SaveAvaiable）
+        /// </summary>
+        public Dictionary<bool, string> SaveAvaiable(EvalStepModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_EvalStep (EvalMethodType,AllowInputScore,AllowIncluded,KRValueConfig,IsNegotiation,CommitteeType,IsHiddenStep,FileCanReadName,FileCanReadStageNum,IsOnlineMultipleOffer,MaxRank,IsEvalBusiness) VALUES (@EvalMethodType,@AllowInputScore,@AllowIncluded,@KRValueConfig,@IsNegotiation,@CommitteeType,@IsHiddenStep,@FileCanReadName,@FileCanReadStageNum,@IsOnlineMultipleOffer,@MaxRank,@IsEvalBusiness)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return default(Dictionary<bool, string>);
+            }
+        }
+
+        /// <summary>
+        /// 更新数据（UpdateEvalBidEndTime）
+        /// </summary>
+        public bool UpdateEvalBidEndTime(BidSectionModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_bidsection SET EvalBidEndTime=@EvalBidEndTime WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 更新数据（UpdateExpertRecordStatus）
+        /// </summary>
+        public bool UpdateExpertRecordStatus(BidSectionModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_bidsection SET ExpertRecordStatus=@ExpertRecordStatus WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 更新数据（UpdateIsSummaryAllResults）
+        /// </summary>
+        public bool UpdateIsSummaryAllResults(BidSectionModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_bidsection SET IsSummaryAllResults=@IsSummaryAllResults WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 更新数据（UpdateJZJ）
+        /// </summary>
+        public bool UpdateJZJ(BidSectionModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_bidsection SET BidSectionID=@BidSectionID,ProjectID=@ProjectID,BidSectionNum=@BidSectionNum,BidSectionName=@BidSectionName,ProjectType=@ProjectType,BidRange=@BidRange,DepositAmount=@DepositAmount,SectionContent=@SectionContent,WinnerBindder=@WinnerBindder,SupervisionID=@SupervisionID,QuoteType=@QuoteType,Unit=@Unit,WinnerAmount=@WinnerAmount,IsTwoStage=@IsTwoStage,PackageOrder=@PackageOrder,OpenDate=@OpenDate,OpenAddress=@OpenAddress,EvalDate=@EvalDate,EvalState=@EvalState,EvalBidStopTime=@EvalBidStopTime,EvalAddress=@EvalAddress,OpenEvalState=@OpenEvalState,IsHaveControlPrice=@IsHaveControlPrice,IsHideExperter=@IsHideExperter,IsHideBid=@IsHideBid,IsNeedOpen=@IsNeedOpen,AuditType=@AuditType,Remark=@Remark,ControlPrice=@ControlPrice,OpenPerson=@OpenPerson,EvalPerson=@EvalPerson,PreStatus=@PreStatus,Creator=@Creator,CreateTime=@CreateTime,Updator=@Updator,UpdateTime=@UpdateTime,SectionSourceID=@SectionSourceID,PreResult=@PreResult,ReferencePrice=@ReferencePrice,PreEvalRole=@PreEvalRole,BulletinTitle=@BulletinTitle,BulletinType=@BulletinType,BulletinContent=@BulletinContent,YuLiuJin=@YuLiuJin,ZanDingJia=@ZanDingJia,FailReason=@FailReason,FinishReason=@FinishReason,IsOnline=@IsOnline,IsUseCA=@IsUseCA,IsBiddingByLaw=@IsBiddingByLaw,IsNegotiation=@IsNegotiation,BidTimeInterval=@BidTimeInterval,VersionNum=@VersionNum,ConnectMode=@ConnectMode,FileTransferInfo=@FileTransferInfo,IsOpenBusinessBid=@IsOpenBusinessBid,IsPublishAllBidderList=@IsPublishAllBidderList,ProjectProperty=@ProjectProperty,IsConsultation=@IsConsultation,TenderWayType=@TenderWayType,IsRunHSTTool=@IsRunHSTTool,IsRemoteBid=@IsRemoteBid,IsESign=@IsESign,IsAllOffline=@IsAllOffline,IsManualRanking=@IsManualRanking,IsManualJZJ=@IsManualJZJ,JZJValue=@JZJValue,EvalBidEndTime=@EvalBidEndTime,IsSummaryAllResults=@IsSummaryAllResults,IsFreeEvalBid=@IsFreeEvalBid,IsHideLogoReport=@IsHideLogoReport,IsNeedTwoRoundQuote=@IsNeedTwoRoundQuote,DeadLine=@DeadLine,QuoteContent=@QuoteContent,EncryptType=@EncryptType,PriceFormula=@PriceFormula,IsAudit=@IsAudit,IsItemSynToOther=@IsItemSynToOther,TechnologyValueDiff=@TechnologyValueDiff,NOTICE_NAME=@NOTICE_NAME,Inspector=@Inspector,YeZhuRep=@YeZhuRep,JiBiaoRen=@JiBiaoRen,ChangBiaoRen=@ChangBiaoRen,IsShowOpenResult=@IsShowOpenResult,IsHFSZProject=@IsHFSZProject,IsExpertRecord=@IsExpertRecord,ExpertRecordStatus=@ExpertRecordStatus WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 更新数据（UpdateSectionSourceID）
+        /// </summary>
+        public bool UpdateSectionSourceID(string bidSectionID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_bidsection SET UpdateTime=NOW() WHERE BidSectionID=@bidSectionID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), new { bidSectionID });
+                return iResult > 0;
+            }
+        }
     }
 }

@@ -126,5 +126,17 @@ namespace BridaLin.DAL
             vm.TotalNum = pp.TotalNum;
             return list;
         }
+        /// <summary>
+        /// 获取数据（GetVMByBidderName）
+        /// </summary>
+        public BidderModel GetVMByBidderName(string name)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_bidder WHERE Name=@name LIMIT 1");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<BidderModel>(strSql.ToString(), new { name }).FirstOrDefault();
+            }
+        }
 	}
 }

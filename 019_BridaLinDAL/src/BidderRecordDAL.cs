@@ -1,3 +1,4 @@
+using System.Data;
 using System;
 using System.Text;
 using BridaLin.Model;
@@ -220,5 +221,71 @@ namespace BridaLin.DAL
             return result;
         }
         #endregion
+        /// <summary>
+        /// 获取数据（GetBidderAgainRankList）
+        /// </summary>
+        public List<BidderRecordVM> GetBidderAgainRankList(Guid bidSectionID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_bidderrecord WHERE BidSectionID=@bidSectionID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<BidderRecordVM>(strSql.ToString(), new { bidSectionID }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetBidderList）
+        /// </summary>
+        public List<BidderRecordVM> GetBidderList(List<Guid> bidsectionLits)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_bidderrecord WHERE BidsectionLits IN @bidsectionLits");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<BidderRecordVM>(strSql.ToString(), new { bidsectionLits }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetBidderRecordList）
+        /// </summary>
+        public List<BidderRecordVM> GetBidderRecordList(string bidSectionID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_bidderrecord WHERE BidSectionID=@bidSectionID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<BidderRecordVM>(strSql.ToString(), new { bidSectionID }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 保存数据（SaveSignNumber）
+        /// </summary>
+        public bool SaveSignNumber(List<BidderRecordVM> list)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_bidderrecord (RecordID,BidderID,BidSectionID,SortNumber,HideName,BidderDate,IsSign,SignTime,BidderAmount,BidderOfferPrice,IsWinner,Score,IsSubmit,State,Remark,Creator,CreateTime,Updator,UpdateTime,IsPass,PassedStepId,Ranking,OperatorAuditStatus,IsDecrypt,IsImportSuccess,IsUpload,DecryptDate,IsReturnFile,IsEnterPrice,SignNumber,Series,CandidateRanking,DiscountRatio,DiscountBidderAmount,ItemQuoteAttRelaId_First,ItemQuoteAttRelaName_First) VALUES (@RecordID,@BidderID,@BidSectionID,@SortNumber,@HideName,@BidderDate,@IsSign,@SignTime,@BidderAmount,@BidderOfferPrice,@IsWinner,@Score,@IsSubmit,@State,@Remark,@Creator,@CreateTime,@Updator,@UpdateTime,@IsPass,@PassedStepId,@Ranking,@OperatorAuditStatus,@IsDecrypt,@IsImportSuccess,@IsUpload,@DecryptDate,@IsReturnFile,@IsEnterPrice,@SignNumber,@Series,@CandidateRanking,@DiscountRatio,@DiscountBidderAmount,@ItemQuoteAttRelaId_First,@ItemQuoteAttRelaName_First)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), list);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 更新数据（UpdateItemQuoteAttRelaInfo）
+        /// </summary>
+        public bool UpdateItemQuoteAttRelaInfo(BidderRecordModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_bidderrecord SET RecordID=@RecordID,BidderID=@BidderID,BidSectionID=@BidSectionID,SortNumber=@SortNumber,HideName=@HideName,BidderDate=@BidderDate,IsSign=@IsSign,SignTime=@SignTime,BidderAmount=@BidderAmount,BidderOfferPrice=@BidderOfferPrice,IsWinner=@IsWinner,Score=@Score,IsSubmit=@IsSubmit,State=@State,Remark=@Remark,Creator=@Creator,CreateTime=@CreateTime,Updator=@Updator,UpdateTime=@UpdateTime,IsPass=@IsPass,PassedStepId=@PassedStepId,Ranking=@Ranking,OperatorAuditStatus=@OperatorAuditStatus,IsDecrypt=@IsDecrypt,IsImportSuccess=@IsImportSuccess,IsUpload=@IsUpload,DecryptDate=@DecryptDate,IsReturnFile=@IsReturnFile,IsEnterPrice=@IsEnterPrice,SignNumber=@SignNumber,Series=@Series,CandidateRanking=@CandidateRanking,DiscountRatio=@DiscountRatio,DiscountBidderAmount=@DiscountBidderAmount,ItemQuoteAttRelaId_First=@ItemQuoteAttRelaId_First,ItemQuoteAttRelaName_First=@ItemQuoteAttRelaName_First WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
     }
 }

@@ -157,5 +157,17 @@ namespace BridaLin.DAL
         }
 
         #endregion
+        /// <summary>
+        /// 获取数据（GetBidders）
+        /// </summary>
+        public List<BidderSigninOpenDataVM> GetBidders(BidderSigninOpenDataVM model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_BidderSigninOpenData WHERE (@ID IS NULL OR ID=@ID) AND (@BidderID IS NULL OR BidderID=@BidderID) AND (@SectionSourceID IS NULL OR SectionSourceID=@SectionSourceID) AND (@AttRelaID IS NULL OR AttRelaID=@AttRelaID)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<BidderSigninOpenDataVM>(strSql.ToString(), model).ToList();
+            }
+        }
     }
 }

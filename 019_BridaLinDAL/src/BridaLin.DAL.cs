@@ -251,6 +251,18 @@ namespace BridaLin.DAL{
 		}
         #endregion  ExtensionMethod
         #endregion  BasicMethod
+        /// <summary>
+        /// 获取数据（GetNewModel）
+        /// </summary>
+        public ManagerModel GetNewModel(string mangerName)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_manager WHERE MangerName=@mangerName LIMIT 1");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ManagerModel>(strSql.ToString(), new { mangerName }).FirstOrDefault();
+            }
+        }
     }
 }
 namespace BridaLin.DAL{

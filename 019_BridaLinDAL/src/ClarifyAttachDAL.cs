@@ -183,5 +183,17 @@ namespace BridaLin.DAL
             vm.TotalNum = ppModel.TotalNum;
             return lst;
         }
+        /// <summary>
+        /// 获取数据（GetLists）
+        /// </summary>
+        public List<ClarifyAttachVM> GetLists(List<string> clarifyID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_clarifyattach WHERE ClarifyID IN @clarifyID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ClarifyAttachVM>(strSql.ToString(), new { clarifyID }).ToList();
+            }
+        }
     }
 }

@@ -162,5 +162,31 @@ namespace BridaLin.DAL
             vm.TotalNum = ppModel.TotalNum;
             return lst;
         }
+        /// <summary>
+        /// 获取数据（GetClarifyList）
+        /// </summary>
+        public List<ClarifyVM> GetClarifyList(ClarifyVM model, int pageSize, int pageIndex)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_Clarify WHERE PageSize=@pageSize AND PageIndex=@pageIndex");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ClarifyVM>(strSql.ToString(), new { pageSize, pageIndex }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 同步数据（SyncInsertMultRoundQuote）
+        /// </summary>
+        public bool SyncInsertMultRoundQuote(MultBidSectionOfferVM model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_Clarify () VALUES ()");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using Dapper;
 using Maticsoft.DBUtility;
 using System.Collections.Generic;
@@ -137,6 +138,19 @@ namespace BridaLin.DAL
             IEnumerable<EvalBidResultVM> lst = dbHelper.PageList<EvalBidResultVM>(pageParm);
             vm.TotalNum = pageParm.TotalNum;
             return lst;
+        }
+        /// <summary>
+        /// 处理数据（DataItemSummary）
+        /// </summary>
+        public bool DataItemSummary(EvalBidResultVM model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_evalbidresult (StepName,StepType,BidderName,IsPassText,FinalRanking) VALUES (@StepName,@StepType,@BidderName,@IsPassText,@FinalRanking)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
         }
     }
 }

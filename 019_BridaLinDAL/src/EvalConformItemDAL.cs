@@ -135,5 +135,17 @@ namespace BridaLin.DAL
             vm.TotalNum = pageParm.TotalNum;
             return lst;
         }
+        /// <summary>
+        /// 更新数据（UpdateMaxNumGetListByStepID）
+        /// </summary>
+        public List<EvalConformItemVM> UpdateMaxNumGetListByStepID(EvalConformItemModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_EvalConformItem WHERE (@ChapterID IS NULL OR ChapterID=@ChapterID) AND (@BidderID IS NULL OR BidderID=@BidderID)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<EvalConformItemVM>(strSql.ToString(), model).ToList();
+            }
+        }
     }
 }

@@ -705,5 +705,112 @@ namespace BridaLin.DAL
 
 
         #endregion  MyMethod
+        /// <summary>
+        /// 获取数据（GetCurrentNode）
+        /// </summary>
+        public EvalNodeVM GetCurrentNode(string bidsectionID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_evalnode WHERE BidsectionID=@bidsectionID LIMIT 1");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<EvalNodeVM>(strSql.ToString(), new { bidsectionID }).FirstOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetSumDataByGovPur）
+        /// </summary>
+        public EvalNodeDto GetSumDataByGovPur(EvalNodeDto model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_evalnode LIMIT 1");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<EvalNodeDto>(strSql.ToString(), model).FirstOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetVM）
+        /// </summary>
+        public EvalNodeModel GetVM(string bidid, int sortnum, int committeeType)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_evalnode WHERE Bidid=@bidid AND Sortnum=@sortnum AND CommitteeType=@committeeType LIMIT 1");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<EvalNodeModel>(strSql.ToString(), new { bidid, sortnum, committeeType }).FirstOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetWaitForStartList）
+        /// </summary>
+        public IEnumerable<EvalNodeModel> GetWaitForStartList()
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_evalnode");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<EvalNodeModel>(strSql.ToString(), null);
+            }
+        }
+
+        /// <summary>
+        /// 处理数据（ImportEvalItemBidderScore）
+        /// </summary>
+        public bool ImportEvalItemBidderScore(List<SyncEvalItemScore> list)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_evalnode () VALUES ()");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), list);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 保存数据（SaveConfigByGovPur）
+        /// </summary>
+        public bool SaveConfigByGovPur(List<EvalNodeVM> list, string bidid, int committeeType, List<ExpertEvalNodeVM> list3)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_evalnode () VALUES ()");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), list3);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 同步数据（SyncEvalItemBidderScore）
+        /// </summary>
+        public bool SyncEvalItemBidderScore(SyncBidderScoreModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_evalnode () VALUES ()");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 更新数据（UpdateListState）
+        /// </summary>
+        public string UpdateListState(string bidid, int state, string expertid)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_evalnode SET UpdateTime=NOW() WHERE Bidid=@bidid AND State=@state AND Expertid=@expertid");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), new { bidid, state, expertid });
+                return default(string);
+            }
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -309,5 +310,17 @@ where a.BidSectionID=@BidSectionID and b.IsEvalStep=1 and b.StepType<>3 and b.Ev
         }
         #endregion
 
+        /// <summary>
+        /// 获取数据（GetListByExpertIDGovPur）
+        /// </summary>
+        public List<ExpertEvalNodeVM> GetListByExpertIDGovPur(string experterid, string bidid, int committeeType)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_ExpertEvalNode WHERE Experterid=@experterid AND Bidid=@bidid AND CommitteeType=@committeeType");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ExpertEvalNodeVM>(strSql.ToString(), new { experterid, bidid, committeeType }).ToList();
+            }
+        }
     }
 }

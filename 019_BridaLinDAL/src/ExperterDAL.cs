@@ -149,5 +149,43 @@ namespace BridaLin.DAL
         }
 
         #endregion  基本方法 
+        /// <summary>
+        /// 检查数据（CheckExperterRepeat）
+        /// </summary>
+        public bool CheckExperterRepeat(string phone)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT COUNT(1) FROM tb_Experter WHERE Phone=@phone");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.ExecuteScalar<int>(strSql.ToString(), new { phone }) > 0;
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetExperterInfo）
+        /// </summary>
+        public List<ExperterModel> GetExperterInfo(ExperterModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_Experter WHERE (@ID IS NULL OR ID=@ID) AND (@Name IS NULL OR Name=@Name) AND (@LoginID IS NULL OR LoginID=@LoginID) AND (@Phone IS NULL OR Phone=@Phone) AND (@EnterpriseID IS NULL OR EnterpriseID=@EnterpriseID) AND (@SynchronousID IS NULL OR SynchronousID=@SynchronousID)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ExperterModel>(strSql.ToString(), model).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetExperterListByPhone）
+        /// </summary>
+        public List<ExperterVM> GetExperterListByPhone(string phone)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_Experter WHERE Phone=@phone");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ExperterVM>(strSql.ToString(), new { phone }).ToList();
+            }
+        }
     }
 }

@@ -198,5 +198,59 @@ namespace BridaLin.DAL
         }
 
         #endregion  基本方法
+        /// <summary>
+        /// 处理数据（ESignFinish）
+        /// </summary>
+        public bool ESignFinish(ExperterRecordModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_ExperterRecord SET Creator=@Creator,CreateTime=@CreateTime,Updator=@Updator,UpdateTime=@UpdateTime,EvalNodeStepID=@EvalNodeStepID,EvalStepIDList=@EvalStepIDList,EvalState=@EvalState,IsClickOver=@IsClickOver,IsSignture=@IsSignture,RecommendID=@RecommendID,ExpertType=@ExpertType,ESignSort=@ESignSort,ESignStatus=@ESignStatus,ESignAccountId=@ESignAccountId,ESignOnlineUrl=@ESignOnlineUrl,ESignFlowId=@ESignFlowId,HSTName=@HSTName WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 处理数据（ESignUpdateExperterRecord）
+        /// </summary>
+        public bool ESignUpdateExperterRecord(ExperterRecordModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_ExperterRecord SET Creator=@Creator,CreateTime=@CreateTime,Updator=@Updator,UpdateTime=@UpdateTime,EvalNodeStepID=@EvalNodeStepID,EvalStepIDList=@EvalStepIDList,EvalState=@EvalState,IsClickOver=@IsClickOver,IsSignture=@IsSignture,RecommendID=@RecommendID,ExpertType=@ExpertType,ESignSort=@ESignSort,ESignStatus=@ESignStatus,ESignAccountId=@ESignAccountId,ESignOnlineUrl=@ESignOnlineUrl,ESignFlowId=@ESignFlowId,HSTName=@HSTName WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 判断数据（IsExperterAudit）
+        /// </summary>
+        public bool IsExperterAudit(string experterID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT COUNT(1) FROM tb_ExperterRecord WHERE ExperterID=@experterID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.ExecuteScalar<int>(strSql.ToString(), new { experterID }) > 0;
+            }
+        }
+
+        /// <summary>
+        /// 更新数据（UpdateHSTNameByRecordId）
+        /// </summary>
+        public bool UpdateHSTNameByRecordId(ExperterRecordModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_ExperterRecord SET HSTName=@HSTName WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
     }
 }

@@ -10,6 +10,7 @@ using FileHelp = BridaLin.Common.Utility.FileHelp;
 using BridaLin.IDAL;
 using BridaLin.Log.Utility;
 using BridaLin.Model;
+using BridaLin.QueryDTO;
 using BridaLin.ViewModel;
 
 namespace BridaLin.DAL
@@ -300,6 +301,87 @@ namespace BridaLin.DAL
                     int up = conn.Execute(sqlUp, find);
                 }
                 return find;
+            }
+        }
+        /// <summary>
+        /// 获取数据（GetExpertValidateInfo）
+        /// </summary>
+        public ExperterValidateCodeListDto GetExpertValidateInfo(ExperterValidateDto model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_ExperterValidateCodeList LIMIT 1");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ExperterValidateCodeListDto>(strSql.ToString(), model).FirstOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetSmsValidateCodeInfo）
+        /// </summary>
+        public ExperterValidateDto GetSmsValidateCodeInfo(ExperterValidateDto model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_ExperterValidate WHERE (@ID IS NULL OR ID=@ID) AND (@ExperterID IS NULL OR ExperterID=@ExperterID) AND (@Phone IS NULL OR Phone=@Phone) LIMIT 1");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ExperterValidateDto>(strSql.ToString(), model).FirstOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// 增加数据（InsertExpertSmsValidateCodeInfo）
+        /// </summary>
+        public bool InsertExpertSmsValidateCodeInfo(ExperterValidateDto model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_ExperterValidate (ID,ExperterID,ExperterName,Phone,Password,IsReset,ApplyTime,MachineFingerPrint,ResetTime,Updater,UpdateTime,VerificationCode,IsVerificationCodeReset) VALUES (@ID,@ExperterID,@ExperterName,@Phone,@Password,@IsReset,@ApplyTime,@MachineFingerPrint,@ResetTime,@Updater,@UpdateTime,@VerificationCode,@IsVerificationCodeReset)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 重置数据（ResetExpertValidateCode）
+        /// </summary>
+        public bool ResetExpertValidateCode(ExperterValidateDto model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_ExperterValidate SET ExperterID=@ExperterID,ExperterName=@ExperterName,Phone=@Phone,Password=@Password,IsReset=@IsReset,ApplyTime=@ApplyTime,MachineFingerPrint=@MachineFingerPrint,ResetTime=@ResetTime,Updater=@Updater,UpdateTime=@UpdateTime,VerificationCode=@VerificationCode,IsVerificationCodeReset=@IsVerificationCodeReset WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 更新数据（UpdateDeptManagerSupervisionRole）
+        /// </summary>
+        public bool UpdateDeptManagerSupervisionRole(UserInfoVM model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_UserInfo SET UserId=@UserId,UserCode=@UserCode,UserName=@UserName,UserCompany=@UserCompany,UserPosition=@UserPosition,UserBriefIntroduction=@UserBriefIntroduction,UserTelephone=@UserTelephone,UserAddress=@UserAddress,UserGroup=@UserGroup,UserProfessional=@UserProfessional,UserStatus=@UserStatus,UserCardID=@UserCardID,UserCA=@UserCA,UserQQ=@UserQQ,UserMailbox=@UserMailbox,CreateTime=@CreateTime,UpdateTime=@UpdateTime,Memo=@Memo,LoginId=@LoginId,UserPwd=@UserPwd,Department=@Department,EnterpriseID=@EnterpriseID,LoginType=@LoginType,NodeAuthority=@NodeAuthority,SceneURL=@SceneURL,FtpAcc=@FtpAcc,FtpPwd=@FtpPwd WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 更新数据（UpdateValidateCode）
+        /// </summary>
+        public bool UpdateValidateCode(ExperterValidateDto model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_ExperterValidate SET ExperterID=@ExperterID,ExperterName=@ExperterName,Phone=@Phone,Password=@Password,IsReset=@IsReset,ApplyTime=@ApplyTime,MachineFingerPrint=@MachineFingerPrint,ResetTime=@ResetTime,Updater=@Updater,UpdateTime=@UpdateTime,VerificationCode=@VerificationCode,IsVerificationCodeReset=@IsVerificationCodeReset WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
             }
         }
     }

@@ -183,5 +183,58 @@ namespace BridaLin.DAL
             return result;
 
         }
+        /// <summary>
+        /// 检查数据（CheckReslut）
+        /// </summary>
+        public List<MeetItemResultVM> CheckReslut(MeetItemResultVM model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_MeetItemResult WHERE (@ID IS NULL OR ID=@ID) AND (@StepID IS NULL OR StepID=@StepID) AND (@ItemID IS NULL OR ItemID=@ItemID)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<MeetItemResultVM>(strSql.ToString(), model).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetResultList）
+        /// </summary>
+        public List<MeetItemResultVM> GetResultList(MeetItemResultVM model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_MeetItemResult WHERE (@ID IS NULL OR ID=@ID) AND (@StepID IS NULL OR StepID=@StepID) AND (@ItemID IS NULL OR ItemID=@ItemID)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<MeetItemResultVM>(strSql.ToString(), model).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 重置数据（ResetMeetItemResultDefaultValue）
+        /// </summary>
+        public bool ResetMeetItemResultDefaultValue(MeetItemResultVM model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_MeetItemResult SET StepID=@StepID,ItemID=@ItemID,ItemName=@ItemName,Bidder=@Bidder,BidderName=@BidderName,Experter=@Experter,IsPass=@IsPass,Creator=@Creator,CreateTime=@CreateTime,Updator=@Updator,UpdateTime=@UpdateTime,Remark=@Remark,StepName=@StepName,SortNumber=@SortNumber,ExpertName=@ExpertName,IsAudit=@IsAudit,AuditComplete=@AuditComplete WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 处理数据（SysOtherBidderItems）
+        /// </summary>
+        public bool SysOtherBidderItems(MeetItemResultVM model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_MeetItemResult (ID,StepID,ItemID,ItemName,Bidder,BidderName,Experter,IsPass,Creator,CreateTime,Updator,UpdateTime,Remark,StepName,SortNumber,ExpertName,IsAudit,AuditComplete) VALUES (@ID,@StepID,@ItemID,@ItemName,@Bidder,@BidderName,@Experter,@IsPass,@Creator,@CreateTime,@Updator,@UpdateTime,@Remark,@StepName,@SortNumber,@ExpertName,@IsAudit,@AuditComplete)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
     }
 }

@@ -1,7 +1,7 @@
 using Dapper;
-using LogUtility;
+using BridaLin.Log.Utility;
 using Maticsoft.DBUtility;
-using Maticsoft.DBUtility.Dapper;
+using BridaLin.DB.Utility;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,7 +1,7 @@
 using Dapper;
-using LogUtility;
+using BridaLin.Log.Utility;
 using Maticsoft.DBUtility;
-using Maticsoft.DBUtility.Dapper;
+using BridaLin.DB.Utility;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -127,5 +127,18 @@ namespace BridaLin.DAL
             return result;
         }
         #endregion
+        /// <summary>
+        /// 更新数据（UpdateOpenListResultList）
+        /// </summary>
+        public bool UpdateOpenListResultList(List<OpenListResultVM> list)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_OpenListResult SET ID=ID WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), list);
+                return iResult > 0;
+            }
+        }
     }
 }

@@ -478,5 +478,70 @@ namespace BridaLin.DAL
         #endregion  成员方法
 
 
+        /// <summary>
+        /// 获取数据（GetExpertPageList）
+        /// </summary>
+        public List<BidSectionExport> GetExpertPageList(string userID, string seachContent, string txtExpertSubPackAgeContent, string txtExpertSubPackAgeNameContent, DateTime? startDate, DateTime? endDate, int pageSize, int pageIndex)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_bidsection WHERE UserID=@userID AND SeachContent=@seachContent AND TxtExpertSubPackAgeContent=@txtExpertSubPackAgeContent AND TxtExpertSubPackAgeNameContent=@txtExpertSubPackAgeNameContent AND StartDate=@startDate AND EndDate=@endDate AND PageSize=@pageSize AND PageIndex=@pageIndex");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<BidSectionExport>(strSql.ToString(), new { userID, seachContent, txtExpertSubPackAgeContent, txtExpertSubPackAgeNameContent, startDate, endDate, pageSize, pageIndex }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetHallPageList）
+        /// </summary>
+        public List<BidSectionExport> GetHallPageList(string userID, int userType, string seachType, string seachContent, int pageSize, int pageIndex, DateTime? startDate, DateTime? endDate, int orderBy, string enterpriseID, string bidSectionID, int isSelectDecryptCount)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_bidsection WHERE UserID=@userID AND UserType=@userType AND SeachType=@seachType AND SeachContent=@seachContent AND PageSize=@pageSize AND PageIndex=@pageIndex AND StartDate=@startDate AND EndDate=@endDate AND OrderBy=@orderBy AND EnterpriseID=@enterpriseID AND BidSectionID=@bidSectionID AND IsSelectDecryptCount=@isSelectDecryptCount");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<BidSectionExport>(strSql.ToString(), new { userID, userType, seachType, seachContent, pageSize, pageIndex, startDate, endDate, orderBy, enterpriseID, bidSectionID, isSelectDecryptCount }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetManagePageList）
+        /// </summary>
+        public List<BidSectionExport> GetManagePageList(string userID, int userType, string seachType, string seachContent, string txtSubPackAgeContent, string txtSubPackAgeNameContent, int pageSize, int pageIndex, DateTime? startDate, DateTime? endDate, int orderBy, string enterpriseID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_bidsection WHERE UserID=@userID AND UserType=@userType AND SeachType=@seachType AND SeachContent=@seachContent AND TxtSubPackAgeContent=@txtSubPackAgeContent AND TxtSubPackAgeNameContent=@txtSubPackAgeNameContent AND PageSize=@pageSize AND PageIndex=@pageIndex AND StartDate=@startDate AND EndDate=@endDate AND OrderBy=@orderBy AND EnterpriseID=@enterpriseID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<BidSectionExport>(strSql.ToString(), new { userID, userType, seachType, seachContent, txtSubPackAgeContent, txtSubPackAgeNameContent, pageSize, pageIndex, startDate, endDate, orderBy, enterpriseID }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetSupervisionPageList）
+        /// </summary>
+        public List<BidSectionExport> GetSupervisionPageList(string userID, string seachContent, string txtExpertSubPackAgeContent, string txtExpertSubPackAgeNameContent, DateTime? startDate, DateTime? endDate, int pageSize, int pageIndex)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_bidsection WHERE UserID=@userID AND SeachContent=@seachContent AND TxtExpertSubPackAgeContent=@txtExpertSubPackAgeContent AND TxtExpertSubPackAgeNameContent=@txtExpertSubPackAgeNameContent AND StartDate=@startDate AND EndDate=@endDate AND PageSize=@pageSize AND PageIndex=@pageIndex");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<BidSectionExport>(strSql.ToString(), new { userID, seachContent, txtExpertSubPackAgeContent, txtExpertSubPackAgeNameContent, startDate, endDate, pageSize, pageIndex }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 更新数据（UpdateHFSZStatus）
+        /// </summary>
+        public bool UpdateHFSZStatus(ProjectModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_project SET ProjectID=@ProjectID,EnterpriseID=@EnterpriseID,ProjectNumber=@ProjectNumber,ProjectName=@ProjectName,ProjectManager=@ProjectManager,TenderID=@TenderID,AgencyID=@AgencyID,OrganizationType=@OrganizationType,IsDivideNumber=@IsDivideNumber,State=@State,Creator=@Creator,CreateTime=@CreateTime,Updator=@Updator,UpdateTime=@UpdateTime,Remark=@Remark,BusinessType=@BusinessType,EvalType=@EvalType,Version=@Version,ProjectSourceID=@ProjectSourceID,TendWaysName=@TendWaysName,IndustryTwoClsCode=@IndustryTwoClsCode,CValue=@CValue,Number=@Number,BidderName=@BidderName,BidSectionID=@BidSectionID,OpenDate=@OpenDate,IsHFSZProject=@IsHFSZProject,TendProjectNoHF=@TendProjectNoHF,ProjectStyle=@ProjectStyle WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -616,6 +617,18 @@ VALUES (@BidSectionID,@ProjectID,@BidSectionNum,@BidSectionName,@ProjectType,@De
             {
                 var existSql = @" update tb_bidderrecord set IsDecrypt=1,DecryptDate=@Date where bidderId=@bidderId and BidSectionID = @bidSectionId;";
                 return conn.Execute(existSql.ToString(), new { Date = DateTime.Now, bidderId = bidderId, bidSectionId = bidSectionId }) > 0 ? true : false;
+            }
+        }
+        /// <summary>
+        /// 获取数据（GetVMByProNameOrNumOrBidNum）
+        /// </summary>
+        public ProjectVM GetVMByProNameOrNumOrBidNum(string projectName, string projectNumber, int bidNum)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_project WHERE ProjectName=@projectName AND ProjectNumber=@projectNumber AND BidNum=@bidNum LIMIT 1");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ProjectVM>(strSql.ToString(), new { projectName, projectNumber, bidNum }).FirstOrDefault();
             }
         }
     }

@@ -7,6 +7,7 @@ using System.Text;
 using BridaLin.IDAL;
 using Dapper;
 using BridaLin.Model;
+using BridaLin.QueryDTO;
 using BridaLin.ViewModel;
 using BridaLin.DB.Utility;
 using BridaLin.Log.Utility;
@@ -663,5 +664,125 @@ namespace BridaLin.DAL
             }
         }
         #endregion
+        /// <summary>
+        /// 获取数据（GetBidderEvalDataByNORRINIX）
+        /// </summary>
+        public List<BidderEvalResultNORRINIX> GetBidderEvalDataByNORRINIX(string sectionID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_BidderEvalResultNORRINIX WHERE SectionID=@sectionID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<BidderEvalResultNORRINIX>(strSql.ToString(), new { sectionID }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetBidderRemoteBidInfo）
+        /// </summary>
+        public BidderRecordVM GetBidderRemoteBidInfo(BidderRemoteBidDto model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_bidderrecord WHERE (@BidSectionID IS NULL OR BidSectionID=@BidSectionID) LIMIT 1");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<BidderRecordVM>(strSql.ToString(), model).FirstOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetPassBidderBySectionIdBeforeStepID）
+        /// </summary>
+        public List<BidderRecordVM> GetPassBidderBySectionIdBeforeStepID(string bidID, string stepID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_bidderrecord WHERE BidID=@bidID AND StepID=@stepID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<BidderRecordVM>(strSql.ToString(), new { bidID, stepID }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetSignInRecordByGovPur）
+        /// </summary>
+        public List<ExperterRecordVM> GetSignInRecordByGovPur(string bidSectionID, int committeeType)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_ExperterRecord WHERE BidSectionID=@bidSectionID AND CommitteeType=@committeeType");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ExperterRecordVM>(strSql.ToString(), new { bidSectionID, committeeType }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetVMByExperterIDByCommitteeType）
+        /// </summary>
+        public ExperterRecordVM GetVMByExperterIDByCommitteeType(string experterID, string bidSectionID, int committeeType)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_ExperterRecord WHERE ExperterID=@experterID AND BidSectionID=@bidSectionID AND CommitteeType=@committeeType LIMIT 1");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ExperterRecordVM>(strSql.ToString(), new { experterID, bidSectionID, committeeType }).FirstOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// 同步数据（SynchorOther）
+        /// </summary>
+        public bool SynchorOther(List<BidSectionVM> list, string bidsectionID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_bidsection (BidSectionID,ProjectID,BidSectionNum,BidSectionName,ProjectType,BidRange,DepositAmount,SectionContent,WinnerBindder,SupervisionID,QuoteType,Unit,WinnerAmount,IsTwoStage,PackageOrder,OpenDate,OpenAddress,EvalDate,EvalState,EvalBidStopTime,EvalAddress,OpenEvalState,IsHaveControlPrice,IsHideExperter,IsHideBid,IsNeedOpen,AuditType,Remark,ControlPrice,OpenPerson,EvalPerson,PreStatus,Creator,CreateTime,Updator,UpdateTime,SectionSourceID,PreResult,ReferencePrice,PreEvalRole,BulletinContent,YuLiuJin,ZanDingJia,FailReason,FinishReason,IsOnline,IsUseCA,IsBiddingByLaw,IsNegotiation,BidTimeInterval,VersionNum,ConnectMode,FileTransferInfo,IsOpenBusinessBid,IsPublishAllBidderList,ProjectProperty,IsConsultation,TenderWayType,IsRunHSTTool,IsRemoteBid,IsESign,IsAllOffline,IsManualRanking,IsManualJZJ,JZJValue,EvalBidEndTime,IsSummaryAllResults,IsFreeEvalBid,IsHideLogoReport,IsNeedTwoRoundQuote,DeadLine,QuoteContent,EncryptType,PriceFormula,IsAudit,IsItemSynToOther,TechnologyValueDiff,NOTICE_NAME,Inspector,YeZhuRep,JiBiaoRen,ChangBiaoRen,IsShowOpenResult,IsExpertRecord,ExpertRecordStatus) VALUES (@BidSectionID,@ProjectID,@BidSectionNum,@BidSectionName,@ProjectType,@BidRange,@DepositAmount,@SectionContent,@WinnerBindder,@SupervisionID,@QuoteType,@Unit,@WinnerAmount,@IsTwoStage,@PackageOrder,@OpenDate,@OpenAddress,@EvalDate,@EvalState,@EvalBidStopTime,@EvalAddress,@OpenEvalState,@IsHaveControlPrice,@IsHideExperter,@IsHideBid,@IsNeedOpen,@AuditType,@Remark,@ControlPrice,@OpenPerson,@EvalPerson,@PreStatus,@Creator,@CreateTime,@Updator,@UpdateTime,@SectionSourceID,@PreResult,@ReferencePrice,@PreEvalRole,@BulletinContent,@YuLiuJin,@ZanDingJia,@FailReason,@FinishReason,@IsOnline,@IsUseCA,@IsBiddingByLaw,@IsNegotiation,@BidTimeInterval,@VersionNum,@ConnectMode,@FileTransferInfo,@IsOpenBusinessBid,@IsPublishAllBidderList,@ProjectProperty,@IsConsultation,@TenderWayType,@IsRunHSTTool,@IsRemoteBid,@IsESign,@IsAllOffline,@IsManualRanking,@IsManualJZJ,@JZJValue,@EvalBidEndTime,@IsSummaryAllResults,@IsFreeEvalBid,@IsHideLogoReport,@IsNeedTwoRoundQuote,@DeadLine,@QuoteContent,@EncryptType,@PriceFormula,@IsAudit,@IsItemSynToOther,@TechnologyValueDiff,@NOTICE_NAME,@Inspector,@YeZhuRep,@JiBiaoRen,@ChangBiaoRen,@IsShowOpenResult,@IsExpertRecord,@ExpertRecordStatus)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), list);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 更新数据（UpdateManagerHSTNameByMgrId）
+        /// </summary>
+        public bool UpdateManagerHSTNameByMgrId(ManagerRecordVM model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_ManagerRecord SET Name=@Name,HSTName=@HSTName WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 更新数据（UpdateRecordESignInfo）
+        /// </summary>
+        public bool UpdateRecordESignInfo(List<ESignRecordSignInfo> list)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_ESignRecordSign SET ID=ID WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), list);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 更新数据（UpdateRemoteBidBidderRecord）
+        /// </summary>
+        public bool UpdateRemoteBidBidderRecord(List<BidderRecordVM> list)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_bidderrecord SET RecordID=@RecordID,BidderID=@BidderID,BidSectionID=@BidSectionID,SortNumber=@SortNumber,HideName=@HideName,BidderDate=@BidderDate,IsSign=@IsSign,SignTime=@SignTime,BidderAmount=@BidderAmount,BidderOfferPrice=@BidderOfferPrice,IsWinner=@IsWinner,Score=@Score,IsSubmit=@IsSubmit,State=@State,Remark=@Remark,Creator=@Creator,CreateTime=@CreateTime,Updator=@Updator,UpdateTime=@UpdateTime,IsPass=@IsPass,PassedStepId=@PassedStepId,Ranking=@Ranking,OperatorAuditStatus=@OperatorAuditStatus,IsDecrypt=@IsDecrypt,IsImportSuccess=@IsImportSuccess,IsUpload=@IsUpload,DecryptDate=@DecryptDate,IsReturnFile=@IsReturnFile,IsEnterPrice=@IsEnterPrice,SignNumber=@SignNumber,Series=@Series,CandidateRanking=@CandidateRanking,DiscountRatio=@DiscountRatio,DiscountBidderAmount=@DiscountBidderAmount,ItemQuoteAttRelaId_First=@ItemQuoteAttRelaId_First,ItemQuoteAttRelaName_First=@ItemQuoteAttRelaName_First WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), list);
+                return iResult > 0;
+            }
+        }
     }
 }

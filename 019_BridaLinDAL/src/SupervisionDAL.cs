@@ -156,5 +156,17 @@ namespace BridaLin.DAL
             return lst;
         }
 		#endregion
+        /// <summary>
+        /// 判断数据（IsSupervisionAudit）
+        /// </summary>
+        public bool IsSupervisionAudit(string supervisionID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT COUNT(1) FROM tb_supervision WHERE SupervisionID=@supervisionID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.ExecuteScalar<int>(strSql.ToString(), new { supervisionID }) > 0;
+            }
+        }
     }
 }

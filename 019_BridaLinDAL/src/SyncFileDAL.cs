@@ -1,3 +1,5 @@
+using System.Text;
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -79,5 +81,112 @@ namespace BridaLin.DAL
             }
         }
 
+        /// <summary>
+        /// 获取数据（GetEnterpriseIDByProjectID）
+        /// </summary>
+        public ProjectModel GetEnterpriseIDByProjectID(string tendProjectID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_project WHERE TendProjectID=@tendProjectID LIMIT 1");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ProjectModel>(strSql.ToString(), new { tendProjectID }).FirstOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetOssInfo）
+        /// </summary>
+        public List<MQModel> GetOssInfo(MQModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_syncfile WHERE (@OssRelaID IS NULL OR OssRelaID=@OssRelaID) AND (@AttRelaID IS NULL OR AttRelaID=@AttRelaID)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<MQModel>(strSql.ToString(), model).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetSyncMachines）
+        /// </summary>
+        public string GetSyncMachines(string enterpriseID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT ID FROM tb_syncfile WHERE EnterpriseID=@enterpriseID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<string>(strSql.ToString(), new { enterpriseID }).FirstOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// 增加数据（InsertMQ）
+        /// </summary>
+        public bool InsertMQ(MQModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_syncfile (OssRelaID,TendProjectid,AttFileType,AttPath,AttViewName,AttRelaID,TryTimes,IsFailed,CurrentDate,BeginTime,EndTime,CrcCode,FileLength,Authority) VALUES (@OssRelaID,@TendProjectid,@AttFileType,@AttPath,@AttViewName,@AttRelaID,@TryTimes,@IsFailed,@CurrentDate,@BeginTime,@EndTime,@CrcCode,@FileLength,@Authority)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 处理数据（MQAddFailTimes）
+        /// </summary>
+        public MQModel MQAddFailTimes(MQModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_syncfile SET OssRelaID=@OssRelaID,TendProjectid=@TendProjectid,AttFileType=@AttFileType,AttPath=@AttPath,AttViewName=@AttViewName,AttRelaID=@AttRelaID,TryTimes=@TryTimes,IsFailed=@IsFailed,CurrentDate=@CurrentDate,BeginTime=@BeginTime,EndTime=@EndTime,CrcCode=@CrcCode,FileLength=@FileLength,Authority=@Authority WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return default(MQModel);
+            }
+        }
+
+        /// <summary>
+        /// 处理数据（MQDelFile）
+        /// </summary>
+        public bool MQDelFile(MQDelFileModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_syncfile (ID,TendProjectId,AttPath,StartTime,EndTime) VALUES (@ID,@TendProjectId,@AttPath,@StartTime,@EndTime)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 处理数据（MQUpdate）
+        /// </summary>
+        public bool MQUpdate(MQModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_syncfile SET OssRelaID=@OssRelaID,TendProjectid=@TendProjectid,AttFileType=@AttFileType,AttPath=@AttPath,AttViewName=@AttViewName,AttRelaID=@AttRelaID,TryTimes=@TryTimes,IsFailed=@IsFailed,CurrentDate=@CurrentDate,BeginTime=@BeginTime,EndTime=@EndTime,CrcCode=@CrcCode,FileLength=@FileLength,Authority=@Authority WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 同步数据（SyncDelFileEnQueue）
+        /// </summary>
+        public List<MQDelFileModel> SyncDelFileEnQueue(MQDelFileModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_syncfile WHERE (@ID IS NULL OR ID=@ID)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<MQDelFileModel>(strSql.ToString(), model).ToList();
+            }
+        }
     }
 }

@@ -205,5 +205,17 @@ namespace BridaLin.DAL
 
         #endregion
         #endregion
+        /// <summary>
+        /// 获取数据（GetSystemEncryptKeyList）
+        /// </summary>
+        public List<SystemConfigVM> GetSystemEncryptKeyList(SystemConfigDto model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_SystemConfig WHERE (@EnterpriseID IS NULL OR EnterpriseID=@EnterpriseID)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<SystemConfigVM>(strSql.ToString(), model).ToList();
+            }
+        }
     }
 }

@@ -370,5 +370,45 @@ namespace BridaLin.DAL
         }
         #endregion
 
+        /// <summary>
+        /// 增加数据（AddBidEvalAgainSystemNodes）
+        /// </summary>
+        public bool AddBidEvalAgainSystemNodes(SystemNodeVM model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_systemnode (ID,ParentID,SysTemplateID,BidSectionID,SysNodeName,Pre_ID,Pre_Name,StepID,Remark,Creator,CreateTime) VALUES (@ID,@ParentID,@SysTemplateID,@BidSectionID,@SysNodeName,@Pre_ID,@Pre_Name,@StepID,@Remark,@Creator,@CreateTime)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetSystemNodeList）
+        /// </summary>
+        public List<SystemNodeVM> GetSystemNodeList(BidSectionVM model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_systemnode WHERE (@BidSectionID IS NULL OR BidSectionID=@BidSectionID)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<SystemNodeVM>(strSql.ToString(), model).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 设置数据（SetNodeDefaultstate）
+        /// </summary>
+        public bool SetNodeDefaultstate(string bidsectionID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_systemnode SET UpdateTime=NOW() WHERE BidsectionID=@bidsectionID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), new { bidsectionID });
+                return iResult > 0;
+            }
+        }
     }
 }

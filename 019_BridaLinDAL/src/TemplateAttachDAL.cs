@@ -155,5 +155,17 @@ namespace BridaLin.DAL
             return results;
         }
         #endregion
+        /// <summary>
+        /// 获取数据（GetModelBySectionSourceID）
+        /// </summary>
+        public TemplateAttachVM GetModelBySectionSourceID(Guid sectionSourceID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_templateattach WHERE SectionSourceID=@sectionSourceID LIMIT 1");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<TemplateAttachVM>(strSql.ToString(), new { sectionSourceID }).FirstOrDefault();
+            }
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System.Text;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -300,6 +301,33 @@ namespace BridaLin.DAL
             {
                 return conn.Query<DepositModel>(Sql, new { BidSectionID = BidSectionID }, transaction: null)
                     .ToList();
+            }
+        }
+        /// <summary>
+        /// 保存数据（SaveBidder）
+        /// </summary>
+        public bool SaveBidder(List<BidderModel> list, List<BidderRecordModel> list1, List<BidContactInformationModel> list2, string bidSectionID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_bidder (ID,Name,ContactPhone,ContactPerson,Remark,CreateTime,Updator,UpdateTime) VALUES (@ID,@Name,@ContactPhone,@ContactPerson,@Remark,@CreateTime,@Updator,@UpdateTime)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), list2);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 保存数据（SaveProject）
+        /// </summary>
+        public bool SaveProject(ProjectVM model, List<BidSectionVM> list1, DepartmentModel model2, List<ManagerModel> list3, List<ManagerRecordModel> list4, TenderModel model5)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_project () VALUES ()");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), list4);
+                return iResult > 0;
             }
         }
     }

@@ -1,3 +1,4 @@
+using System.Data;
 using Dapper;
 using Maticsoft.DBUtility;
 using System;
@@ -9,6 +10,7 @@ using FileHelp = BridaLin.Common.Utility.FileHelp;
 using BridaLin.DB.Utility;
 using BridaLin.IDAL;
 using BridaLin.Model;
+using BridaLin.QueryDTO;
 using BridaLin.ViewModel;
 
 namespace BridaLin.DAL
@@ -796,6 +798,207 @@ namespace BridaLin.DAL
                 InsertElectionicSign(es);
             }
             return true;
+        }
+        /// <summary>
+        /// 批量保存数据（BatchInsertExpertSupervision）
+        /// </summary>
+        public bool BatchInsertExpertSupervision(List<ExtractExpertToosDto> list)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_ExtractExpertToos (BidSectionId,QualExaminationWay,ExpertName,MobilePhone,CompanyName,Technical,MemberType,Creator,CreatorName,CreatTime,TendProjectId,Company,Title,Phone,EXPERT_TYPE,ID_CARD,ID_CARD_TYPE,EXPERT_PROFESSION_TYPE) VALUES (@BidSectionId,@QualExaminationWay,@ExpertName,@MobilePhone,@CompanyName,@Technical,@MemberType,@Creator,@CreatorName,@CreatTime,@TendProjectId,@Company,@Title,@Phone,@EXPERT_TYPE,@ID_CARD,@ID_CARD_TYPE,@EXPERT_PROFESSION_TYPE)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), list);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetALLBySectionIDByCommitteeType）
+        /// </summary>
+        public List<ExperterVM> GetALLBySectionIDByCommitteeType(string bidSectionID, int committeeType)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_Experter WHERE BidSectionID=@bidSectionID AND CommitteeType=@committeeType");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ExperterVM>(strSql.ToString(), new { bidSectionID, committeeType }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetAllRoleESignInfoByBidSectionId）
+        /// </summary>
+        public List<ElectronicSignatureVM> GetAllRoleESignInfoByBidSectionId(ElectronicSignatureVM model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_electronicsignature WHERE (@ID IS NULL OR ID=@ID) AND (@BidSectionID IS NULL OR BidSectionID=@BidSectionID) AND (@Name IS NULL OR Name=@Name) AND (@PersonID IS NULL OR PersonID=@PersonID) AND (@Phone IS NULL OR Phone=@Phone)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ElectronicSignatureVM>(strSql.ToString(), model).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetBidderList）
+        /// </summary>
+        public List<BidderVM> GetBidderList(List<Guid> bidsections)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_bidder WHERE Bidsections IN @bidsections");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<BidderVM>(strSql.ToString(), new { bidsections }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetListByRecord_New）
+        /// </summary>
+        public List<BidContactInformationVM> GetListByRecord_New(string bidsection)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_BidContactInformation WHERE Bidsection=@bidsection");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<BidContactInformationVM>(strSql.ToString(), new { bidsection }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetListFromContactInformation）
+        /// </summary>
+        public List<BidContactInformationVM> GetListFromContactInformation(string bidsection)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_BidContactInformation WHERE Bidsection=@bidsection");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<BidContactInformationVM>(strSql.ToString(), new { bidsection }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetManagerVMList）
+        /// </summary>
+        public List<ManagerVM> GetManagerVMList(ManagerVM model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_manager WHERE (@ID IS NULL OR ID=@ID) AND (@Name IS NULL OR Name=@Name) AND (@DepartmentID IS NULL OR DepartmentID=@DepartmentID) AND (@CurrentProjectID IS NULL OR CurrentProjectID=@CurrentProjectID) AND (@LoginID IS NULL OR LoginID=@LoginID) AND (@EnterpriseID IS NULL OR EnterpriseID=@EnterpriseID)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ManagerVM>(strSql.ToString(), model).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetSupervisionInfoByBidSectionPhone）
+        /// </summary>
+        public SupervisionVM GetSupervisionInfoByBidSectionPhone(SupervisionVM model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_supervision LIMIT 1");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<SupervisionVM>(strSql.ToString(), model).FirstOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// 查询数据（QueryESignUserPwd）
+        /// </summary>
+        public ElectronicSignatureVM QueryESignUserPwd(ElectronicSignatureVM model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_electronicsignature WHERE (@ID IS NULL OR ID=@ID) AND (@BidSectionID IS NULL OR BidSectionID=@BidSectionID) AND (@Name IS NULL OR Name=@Name) AND (@PersonID IS NULL OR PersonID=@PersonID) AND (@Phone IS NULL OR Phone=@Phone) LIMIT 1");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ElectronicSignatureVM>(strSql.ToString(), model).FirstOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// 保存数据（SaveLeadByGov）
+        /// </summary>
+        public bool SaveLeadByGov(string id, string bidID, int isLeader, int committeeType)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_UserManage (ID,BidID,IsLeader,CommitteeType) VALUES (@id,@bidID,@isLeader,@committeeType)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), new { id, bidID, isLeader, committeeType });
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 同步数据（SyncHandWriteSignByBidSectionId）
+        /// </summary>
+        public bool SyncHandWriteSignByBidSectionId(string bidSectionID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_UserManage (BidSectionID) VALUES (@bidSectionID)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), new { bidSectionID });
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 同步数据（SynchESToOther）
+        /// </summary>
+        public bool SynchESToOther(string para4, List<Guid> para5)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_UserManage (Para4,Para5) VALUES (@para4,@para5)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), new { para4, para5 });
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 更新数据（UpdateESignAccountId）
+        /// </summary>
+        public bool UpdateESignAccountId(List<ElectronicSignatureVM> list)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_electronicsignature SET ESignAccountId=@ESignAccountId WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), list);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 更新数据（UpdateESignPassword）
+        /// </summary>
+        public bool UpdateESignPassword(ElectronicSignatureVM model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_electronicsignature SET BidSectionID=@BidSectionID,Name=@Name,PersonID=@PersonID,PersonType=@PersonType,Company=@Company,Role=@Role,Sort=@Sort,Phone=@Phone,IdCardNum=@IdCardNum,UserRole=@UserRole,ESignAccountId=@ESignAccountId,ESignSort=@ESignSort,ESignFlowId=@ESignFlowId,ESignOnlineUrl=@ESignOnlineUrl,ESignStatus=@ESignStatus,ESignStatusName=@ESignStatusName,ESignPwd=@ESignPwd WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 更新数据（UpdateOnlineESign）
+        /// </summary>
+        public bool UpdateOnlineESign(ElectronicSignatureVM model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_electronicsignature SET BidSectionID=@BidSectionID,Name=@Name,PersonID=@PersonID,PersonType=@PersonType,Company=@Company,Role=@Role,Sort=@Sort,Phone=@Phone,IdCardNum=@IdCardNum,UserRole=@UserRole,ESignAccountId=@ESignAccountId,ESignSort=@ESignSort,ESignFlowId=@ESignFlowId,ESignOnlineUrl=@ESignOnlineUrl,ESignStatus=@ESignStatus,ESignStatusName=@ESignStatusName,ESignPwd=@ESignPwd WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
         }
     }
 }

@@ -534,5 +534,17 @@ namespace BridaLin.DAL.Common
             return sb;
         }
         #endregion
+        /// <summary>
+        /// 获取数据（GetAreaList）
+        /// </summary>
+        public List<AreaModel> GetAreaList(AreaModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_Area");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<AreaModel>(strSql.ToString(), model).ToList();
+            }
+        }
     }
 }

@@ -1792,6 +1792,7 @@ namespace BridaLin.Model
          /// </summary>
          [EnumDescription("账号登录")]
          Account=1
+         ,项目账号 = Account
      }
 
 
@@ -2554,6 +2555,7 @@ namespace BridaLin.Model
         /// 详询
         /// </summary>
         Review = 2,
+        商务标 = Review,
     }
 
     /// <summary>

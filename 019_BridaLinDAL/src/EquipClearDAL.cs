@@ -1,0 +1,556 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Text;
+using BridaLin.IDAL;
+using BridaLin.Model;
+using BridaLin.QueryDTO;
+using BridaLin.ViewModel;
+using Dapper;
+using Maticsoft.DBUtility;
+
+namespace BridaLin.DAL
+{
+    /// <summary>
+    /// 数据访问类:EquipClearDAL
+    /// </summary>
+    public class EquipClearDAL : IEquipClearDAL
+    {
+        /// <summary>
+        /// 数据库帮助类
+        /// </summary>
+        private readonly DBHelper dbHelper = new DBHelper();
+
+        /// <summary>
+        /// 增加数据（AddBidSection）
+        /// </summary>
+        public bool AddBidSection(ECBidSectionInfoModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_ECBidSectionInfo (AudioTypeName,OpenDate,SortNumber,Selected,StepType,ProjectName,ProjectNumber,TenderName) VALUES (@AudioTypeName,@OpenDate,@SortNumber,@Selected,@StepType,@ProjectName,@ProjectNumber,@TenderName)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 增加数据（AddClearStep）
+        /// </summary>
+        public bool AddClearStep(ECClearStepModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_ECClearStep () VALUES ()");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 增加数据（AddFieldInfo）
+        /// </summary>
+        public bool AddFieldInfo(List<ECFieldInfoModel> list)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_ECFieldInfo (RoleType,bShow,bCompareField,IsMust,IsSelect,IsEdit,IsRelation,Algorithm,StepID,IsPrePart,FieldTypeName,ClearStageTypeName,IsFieldNameModify,IsPrimaryField) VALUES (@RoleType,@bShow,@bCompareField,@IsMust,@IsSelect,@IsEdit,@IsRelation,@Algorithm,@StepID,@IsPrePart,@FieldTypeName,@ClearStageTypeName,@IsFieldNameModify,@IsPrimaryField)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), list);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 增加数据（AddFieldResultInfo）
+        /// </summary>
+        public bool AddFieldResultInfo(ECBidderResultDto model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_ECBidderResult (BidderID,BidderName,BidSectionID) VALUES (@BidderID,@BidderName,@BidSectionID)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 处理数据（ChangeSortNumber）
+        /// </summary>
+        public bool ChangeSortNumber(string id1, string id2)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_EquipClear SET UpdateTime=NOW() WHERE Id1=@id1 AND Id2=@id2");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), new { id1, id2 });
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 删除数据（DelFieldInfoList）
+        /// </summary>
+        public bool DelFieldInfoList(List<ECFieldInfoModel> list)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("DELETE FROM tb_ECFieldInfo WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), list);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 删除数据（DeleteAllResponseTable）
+        /// </summary>
+        public bool DeleteAllResponseTable(string stepID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("DELETE FROM tb_EquipClear WHERE StepID=@stepID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), new { stepID });
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 删除数据（DeleteBidSectionByID）
+        /// </summary>
+        public bool DeleteBidSectionByID(ECBidSectionInfoModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("DELETE FROM tb_ECBidSectionInfo WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 删除数据（DeleteClearStep）
+        /// </summary>
+        public bool DeleteClearStep(string stepID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("DELETE FROM tb_EquipClear WHERE StepID=@stepID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), new { stepID });
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 删除数据（DeleteResponseTable）
+        /// </summary>
+        public bool DeleteResponseTable(string id)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("DELETE FROM tb_EquipClear WHERE ID=@id");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), new { id });
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetBidderByBidSection）
+        /// </summary>
+        public List<ECBidderModel> GetBidderByBidSection(ECClearStepModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_ECBidder");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ECBidderModel>(strSql.ToString(), model).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetBrandRating）
+        /// </summary>
+        public ECBidderCompareDto GetBrandRating(ECClearStepModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_ECBidderCompare LIMIT 1");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ECBidderCompareDto>(strSql.ToString(), model).FirstOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetChildNodeMedicalCode）
+        /// </summary>
+        public List<MedicalCodeModel> GetChildNodeMedicalCode(MedicalCodeModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_MedicalCode");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<MedicalCodeModel>(strSql.ToString(), model).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetClearEvalStepByBidSection）
+        /// </summary>
+        public ECEntityModel GetClearEvalStepByBidSection(ECBidSectionInfoModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_ECEntity LIMIT 1");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ECEntityModel>(strSql.ToString(), model).FirstOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetDataSourceByClearRole）
+        /// </summary>
+        public ECBidderCompareDto GetDataSourceByClearRole(ECClearFieldDto model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_ECBidderCompare LIMIT 1");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ECBidderCompareDto>(strSql.ToString(), model).FirstOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetECExperterList）
+        /// </summary>
+        public List<ECExperterReportModel> GetECExperterList(ECExperterReportModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_ECExperterReport");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ECExperterReportModel>(strSql.ToString(), model).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetECStepByBidSectionID）
+        /// </summary>
+        public List<ECClearStepModel> GetECStepByBidSectionID(ECBidSectionInfoModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_ECClearStep");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ECClearStepModel>(strSql.ToString(), model).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetEquipClearDataSource）
+        /// </summary>
+        public ECBidderCompareDto GetEquipClearDataSource(ECClearStepModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_ECBidderCompare LIMIT 1");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ECBidderCompareDto>(strSql.ToString(), model).FirstOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetEquipClearDataSourceEx）
+        /// </summary>
+        public ECBidderCompareDto GetEquipClearDataSourceEx(ECClearStepModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_ECBidderCompare LIMIT 1");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ECBidderCompareDto>(strSql.ToString(), model).FirstOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetFieldInfoByStepID）
+        /// </summary>
+        public List<ECFieldInfoModel> GetFieldInfoByStepID(ECClearStepModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_ECFieldInfo");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ECFieldInfoModel>(strSql.ToString(), model).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetList）
+        /// </summary>
+        public List<ECBidSectionInfoModel> GetList(ECBidSectionInfoModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_ECBidSectionInfo");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ECBidSectionInfoModel>(strSql.ToString(), model).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetMedicalCodeLevel）
+        /// </summary>
+        public List<MedicalCodeLevel> GetMedicalCodeLevel(MedicalCodeLevel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_MedicalCodeLevel");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<MedicalCodeLevel>(strSql.ToString(), model).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetResponseTableList）
+        /// </summary>
+        public List<ClearResponseTableModel> GetResponseTableList(string stepID)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_ClearResponseTable WHERE StepID=@stepID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ClearResponseTableModel>(strSql.ToString(), new { stepID }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 获取数据（GetResponseTableValue）
+        /// </summary>
+        public List<ClearResponseTableValueModel> GetResponseTableValue(ClearResponseTableValueModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_ClearResponseTableValue WHERE (@ID IS NULL OR ID=@ID) AND (@ItemID IS NULL OR ItemID=@ItemID) AND (@StepID IS NULL OR StepID=@StepID) AND (@BidderID IS NULL OR BidderID=@BidderID) AND (@BidSectionID IS NULL OR BidSectionID=@BidSectionID) AND (@ItemParentID IS NULL OR ItemParentID=@ItemParentID)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ClearResponseTableValueModel>(strSql.ToString(), model).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 处理数据（ImportBidderECEntity）
+        /// </summary>
+        public void ImportBidderECEntity(ECEntityModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_ECEntity () VALUES ()");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return;
+            }
+        }
+
+        /// <summary>
+        /// 处理数据（ImportBidderECEntityToMedicalConsumablesDB）
+        /// </summary>
+        public void ImportBidderECEntityToMedicalConsumablesDB(ECEntityModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_ECEntity () VALUES ()");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return;
+            }
+        }
+
+        /// <summary>
+        /// 增加数据（InsertBrandClassify）
+        /// </summary>
+        public bool InsertBrandClassify(BrandClassifyModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_BrandClassify (ID,StepID,FieldID,ListID,ExpertID,BrandName,Classify,ClassifyName,Score,TotalScore,TechnologyItemID) VALUES (@ID,@StepID,@FieldID,@ListID,@ExpertID,@BrandName,@Classify,@ClassifyName,@Score,@TotalScore,@TechnologyItemID)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 增加数据（InsertResponseTable）
+        /// </summary>
+        public bool InsertResponseTable(ClearResponseTableModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_ClearResponseTable (ID,ItemName,ItemParentID,StepID,BidSectionID,IsPrePart,SortNumber,MaxLength,Remark,IsCatalog,Level,Creator,CreateTime,Updator,UpdateTime,BidderID,BidderName,Value) VALUES (@ID,@ItemName,@ItemParentID,@StepID,@BidSectionID,@IsPrePart,@SortNumber,@MaxLength,@Remark,@IsCatalog,@Level,@Creator,@CreateTime,@Updator,@UpdateTime,@BidderID,@BidderName,@Value)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 查询数据（QueryClearStep）
+        /// </summary>
+        public List<ECClearStepModel> QueryClearStep(ECClearStepModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_ECClearStep");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ECClearStepModel>(strSql.ToString(), model).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 同步数据（SyncClearEvalStepByBidSection）
+        /// </summary>
+        public bool SyncClearEvalStepByBidSection(ECEntityModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_ECEntity () VALUES ()");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 同步数据（SyncTechnologyScore）
+        /// </summary>
+        public bool SyncTechnologyScore(BrandClassifyModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_BrandClassify (ID,StepID,FieldID,ListID,ExpertID,BrandName,Classify,ClassifyName,Score,TotalScore,TechnologyItemID) VALUES (@ID,@StepID,@FieldID,@ListID,@ExpertID,@BrandName,@Classify,@ClassifyName,@Score,@TotalScore,@TechnologyItemID)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 更新数据（UpdateBidSectionByID）
+        /// </summary>
+        public bool UpdateBidSectionByID(ECBidSectionInfoModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_ECBidSectionInfo SET AudioTypeName=@AudioTypeName,OpenDate=@OpenDate,SortNumber=@SortNumber,Selected=@Selected,StepType=@StepType,ProjectName=@ProjectName,ProjectNumber=@ProjectNumber,TenderName=@TenderName WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 更新数据（UpdateBidderShowStatus）
+        /// </summary>
+        public bool UpdateBidderShowStatus(ECBidderModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_ECBidder SET BidderID=@BidderID,BidderName=@BidderName,BidSectionID=@BidSectionID,IsPrePart=@IsPrePart,Creator=@Creator,CreateTime=@CreateTime,IsHide=@IsHide,bHide=@bHide,SortNumber=@SortNumber WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 更新数据（UpdateClearStep）
+        /// </summary>
+        public bool UpdateClearStep(ECClearStepModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_ECClearStep SET ID=ID WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 更新数据（UpdateECFieldResult）
+        /// </summary>
+        public bool UpdateECFieldResult(ECFieldResultModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_ECFieldResult SET FieldName=@FieldName,IsPrePart=@IsPrePart,SortNumber=@SortNumber,StepID=@StepID,StateCode=@StateCode,UserAddRowIndex=@UserAddRowIndex,RelationListID=@RelationListID WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 更新数据（UpdateFieldShowStatus）
+        /// </summary>
+        public bool UpdateFieldShowStatus(ECFieldInfoModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_ECFieldInfo SET RoleType=@RoleType,bShow=@bShow,bCompareField=@bCompareField,IsMust=@IsMust,IsSelect=@IsSelect,IsEdit=@IsEdit,IsRelation=@IsRelation,Algorithm=@Algorithm,StepID=@StepID,IsPrePart=@IsPrePart,FieldTypeName=@FieldTypeName,ClearStageTypeName=@ClearStageTypeName,IsFieldNameModify=@IsFieldNameModify,IsPrimaryField=@IsPrimaryField WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 更新数据（UpdateListBrandClassify）
+        /// </summary>
+        public bool UpdateListBrandClassify(List<BrandClassifyModel> list)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_BrandClassify SET Classify=@Classify WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), list);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 更新数据（UpdateListFieldInfo）
+        /// </summary>
+        public bool UpdateListFieldInfo(List<ECFieldInfoModel> list)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_ECFieldInfo SET RoleType=@RoleType,bShow=@bShow,bCompareField=@bCompareField,IsMust=@IsMust,IsSelect=@IsSelect,IsEdit=@IsEdit,IsRelation=@IsRelation,Algorithm=@Algorithm,StepID=@StepID,IsPrePart=@IsPrePart,FieldTypeName=@FieldTypeName,ClearStageTypeName=@ClearStageTypeName,IsFieldNameModify=@IsFieldNameModify,IsPrimaryField=@IsPrimaryField WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), list);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
+        /// 更新数据（UpdateResponseTable）
+        /// </summary>
+        public bool UpdateResponseTable(ClearResponseTableModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_ClearResponseTable SET ItemName=@ItemName,ItemParentID=@ItemParentID,StepID=@StepID,BidSectionID=@BidSectionID,IsPrePart=@IsPrePart,SortNumber=@SortNumber,MaxLength=@MaxLength,Remark=@Remark,IsCatalog=@IsCatalog,Level=@Level,Creator=@Creator,CreateTime=@CreateTime,Updator=@Updator,UpdateTime=@UpdateTime,BidderID=@BidderID,BidderName=@BidderName,Value=@Value WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
+        }
+    }
+}
