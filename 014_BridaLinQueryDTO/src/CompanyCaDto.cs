@@ -1,6 +1,6 @@
 using System;
 
-namespace BridaLin.Model
+namespace BridaLin.QueryDTO
 {
     /// <summary>
     /// CA 证书登录请求：证书序列号与有效期，GetURL 为 CA 登录接口地址
