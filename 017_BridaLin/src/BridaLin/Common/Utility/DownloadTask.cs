@@ -14,6 +14,8 @@ using System.Reflection;
 using System.Collections.Generic;
 using System.Web;
 using System.Windows.Forms;
+using BridaLin.Common.MD5;
+using BridaLin.ServiceLib.Utility;
 
 namespace BridaLin.Common.Utility
 {

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using BridaLin.Common.MD5;
 using BridaLin.Common.Utility;
 using BridaLin.Model;
+using BridaLin.ServiceLib.Utility;
 
 namespace BridaLin.Common.Utility
 {
