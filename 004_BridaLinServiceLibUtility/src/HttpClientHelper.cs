@@ -11,7 +11,10 @@ using BridaLin.Common.Utility;
 using BridaLin.Log.Utility;
 using BridaLin.Model;
 using BridaLin.Model.Synchronous;
+using BridaLin.QueryDTO;
 using BridaLin.ViewModel;
+using Newtonsoft.Json.Linq;
+using VELTATEC.Model.Synchronous;
 using LogHelper = BridaLin.Log.Utility.LogHelper;
 namespace BridaLin.ServiceLib.Utility
 {
@@ -866,6 +869,383 @@ namespace BridaLin.ServiceLib.Utility
             }
             return result;
         }
+
+        /// <summary>
+        /// 获取服务器返回 数据， 通过 post（可指定超时，isLog 为 true 时记录平台日志）
+        /// </summary>
+        /// <typeparam name="T">返回数据类型</typeparam>
+        /// <typeparam name="K">请求的数据</typeparam>
+        /// <param name="url"></param>
+        /// <param name="content"></param>
+        /// <param name="timeout">超时（秒），不足10秒按10秒</param>
+        /// <param name="isLog">是否记录平台日志</param>
+        /// <returns></returns>
+        public static T Get<T, K>(string url, K content, int timeout, bool isLog)
+        {
+            T result = default(T);
+            var modeHandler = new HttpClientHandler
+            {
+                AutomaticDecompression = DecompressionMethods.GZip
+            };
+            using (HttpClient httpClient = new HttpClient(modeHandler))
+            {
+                string apiresult = string.Empty;
+                string json = Newtonsoft.Json.JsonConvert.SerializeObject(content);
+                HttpContent httpContent = new StringContent(json);
+                httpContent.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/json");
+                httpClient.DefaultRequestHeaders.Add("token", string.Empty);
+                httpClient.DefaultRequestHeaders.Connection.Add("keep-alive");
+                httpClient.Timeout = new TimeSpan(0, 0, timeout > 10 ? timeout : 10);
+                httpClient.DefaultRequestHeaders.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
+                //portal 登录
+                httpClient.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", "");
+                try
+                {
+                    //post 异步
+                    HttpResponseMessage response = httpClient.PostAsync(url, httpContent).Result;
+                    if (response.IsSuccessStatusCode)//响应成功
+                    {
+                        apiresult = response.Content.ReadAsStringAsync().Result;
+                        result = Newtonsoft.Json.JsonConvert.DeserializeObject<T>(apiresult);
+                    }
+                    response.Dispose();
+                }
+                catch (Exception ex)
+                {
+                    LogHelper.WriteException(ex);
+                    result = default(T); apiresult = ex.ToString();
+                }
+                if (isLog)
+                {
+                    PlatformLogsModel PlatformLogsModel = platformLogsModel;
+                    PlatformLogsModel.method = "post";
+                    PlatformLogsModel.requestUrl = url;
+                    PlatformLogsModel.parameter = json;
+                    PlatformLogsModel.businessType = "依法招标-工具接口";
+                    PlatformLogsModel.response = apiresult;
+                    PlatformLogsModel.requestTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                    Logger(PlatformLogsModel);
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// 模板服务接口：请求头带 appKey
+        /// </summary>
+        /// <typeparam name="T">返回数据类型</typeparam>
+        /// <typeparam name="K">请求的数据</typeparam>
+        /// <param name="url"></param>
+        /// <param name="content"></param>
+        /// <param name="appKey">模板服务分配的 appKey</param>
+        /// <param name="timeout">超时（秒）</param>
+        /// <returns></returns>
+        public static T Get<T, K>(string url, K content, string appKey, int timeout)
+        {
+            T result = default(T);
+            var modeHandler = new HttpClientHandler
+            {
+                AutomaticDecompression = DecompressionMethods.GZip
+            };
+            using (HttpClient httpClient = new HttpClient(modeHandler))
+            {
+                string json = Newtonsoft.Json.JsonConvert.SerializeObject(content);
+                HttpContent httpContent = new StringContent(json);
+                httpContent.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/json");
+                httpClient.DefaultRequestHeaders.Add("appKey", appKey ?? string.Empty);
+                httpClient.DefaultRequestHeaders.Connection.Add("keep-alive");
+                httpClient.Timeout = new TimeSpan(0, 0, timeout);
+                httpClient.DefaultRequestHeaders.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
+                try
+                {
+                    //post 异步
+                    HttpResponseMessage response = httpClient.PostAsync(url, httpContent).Result;
+                    if (response.IsSuccessStatusCode)//响应成功
+                    {
+                        string apiresult = response.Content.ReadAsStringAsync().Result;
+                        result = Newtonsoft.Json.JsonConvert.DeserializeObject<T>(apiresult);
+                    }
+                    response.Dispose();
+                }
+                catch (Exception ex)
+                {
+                    LogHelper.WriteException(ex);
+                    result = default(T);
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// 调用评标子系统（Java）接口，通过 post；isUserToken 为 true 时请求头带用户 token
+        /// </summary>
+        /// <typeparam name="T">返回数据类型（string 时返回原文）</typeparam>
+        /// <param name="url"></param>
+        /// <param name="xml">请求内容（json 文本）</param>
+        /// <param name="tocken">用户 token</param>
+        /// <param name="appId">应用ID</param>
+        /// <param name="isUserToken">是否带用户 token</param>
+        /// <param name="timeOut">超时（秒）</param>
+        /// <returns></returns>
+        public static T GetJavaInterfaceService<T>(string url, string xml, string tocken, string appId, bool isUserToken = true, int timeOut = 20)
+        {
+            T result = default(T);
+            var modeHandler = new HttpClientHandler
+            {
+                AutomaticDecompression = DecompressionMethods.GZip
+            };
+            using (HttpClient httpClient = new HttpClient(modeHandler))
+            {
+                HttpContent httpContent = new StringContent(xml ?? string.Empty, Encoding.UTF8);
+                httpContent.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/json");
+                httpClient.DefaultRequestHeaders.Add("appId", appId ?? string.Empty);
+                if (isUserToken)
+                {
+                    httpClient.DefaultRequestHeaders.Add("token", tocken ?? string.Empty);
+                }
+                httpClient.DefaultRequestHeaders.Connection.Add("keep-alive");
+                httpClient.Timeout = new TimeSpan(0, 0, timeOut);
+                httpClient.DefaultRequestHeaders.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
+                try
+                {
+                    //post 异步
+                    HttpResponseMessage response = httpClient.PostAsync(url, httpContent).Result;
+                    if (response.IsSuccessStatusCode)//响应成功
+                    {
+                        result = ToResult<T>(response.Content.ReadAsStringAsync().Result);
+                    }
+                    response.Dispose();
+                }
+                catch (Exception ex)
+                {
+                    LogHelper.WriteException(ex);
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// 调用 Java 接口，通过 get，不带 token（参数在 url 中）
+        /// </summary>
+        /// <typeparam name="T">返回数据类型（string 时返回原文）</typeparam>
+        /// <param name="url"></param>
+        /// <param name="timeOut">超时（秒）</param>
+        /// <returns></returns>
+        public static T GetJavaInterfaceServiceIgnoreToken<T>(string url, int timeOut = 20)
+        {
+            T result = default(T);
+            var modeHandler = new HttpClientHandler
+            {
+                AutomaticDecompression = DecompressionMethods.GZip
+            };
+            using (HttpClient httpClient = new HttpClient(modeHandler))
+            {
+                httpClient.DefaultRequestHeaders.Connection.Add("keep-alive");
+                httpClient.Timeout = new TimeSpan(0, 0, timeOut);
+                try
+                {
+                    HttpResponseMessage response = httpClient.GetAsync(url).Result;
+                    if (response.IsSuccessStatusCode)//响应成功
+                    {
+                        result = ToResult<T>(response.Content.ReadAsStringAsync().Result);
+                    }
+                    response.Dispose();
+                }
+                catch (Exception ex)
+                {
+                    LogHelper.WriteException(ex);
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// 扫码（电子保函）接口，通过 post，内容为 json 文本
+        /// </summary>
+        /// <typeparam name="T">返回数据类型（string 时返回原文）</typeparam>
+        /// <param name="url"></param>
+        /// <param name="xml">请求内容（json 文本，可为空）</param>
+        /// <param name="timeOut">超时（秒）</param>
+        /// <returns></returns>
+        public static T GetScanCodeString<T>(string url, string xml, int timeOut = 20)
+        {
+            T result = default(T);
+            var modeHandler = new HttpClientHandler
+            {
+                AutomaticDecompression = DecompressionMethods.GZip
+            };
+            using (HttpClient httpClient = new HttpClient(modeHandler))
+            {
+                HttpContent httpContent = new StringContent(xml ?? string.Empty, Encoding.UTF8);
+                httpContent.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/json");
+                httpClient.DefaultRequestHeaders.Connection.Add("keep-alive");
+                httpClient.Timeout = new TimeSpan(0, 0, timeOut);
+                try
+                {
+                    //post 异步
+                    HttpResponseMessage response = httpClient.PostAsync(url, httpContent).Result;
+                    if (response.IsSuccessStatusCode)//响应成功
+                    {
+                        result = ToResult<T>(response.Content.ReadAsStringAsync().Result);
+                    }
+                    response.Dispose();
+                }
+                catch (Exception ex)
+                {
+                    LogHelper.WriteException(ex);
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// 扫码（电子保函）接口，参数字典以 json 提交
+        /// </summary>
+        /// <typeparam name="T">返回数据类型（string 时返回原文）</typeparam>
+        /// <param name="url"></param>
+        /// <param name="paramters">请求参数</param>
+        /// <param name="timeOut">超时（秒）</param>
+        /// <returns></returns>
+        public static T GetScanCodeString<T>(string url, Dictionary<string, object> paramters, int timeOut = 20)
+        {
+            return GetScanCodeString<T>(url, JsonConvert.SerializeObject(paramters), timeOut);
+        }
+
+        /// <summary>
+        /// 返回内容转为 T：string 时取原文，否则按 json 反序列化
+        /// </summary>
+        private static T ToResult<T>(string apiresult)
+        {
+            if (typeof(T) == typeof(string))
+            {
+                return (T)(object)apiresult;
+            }
+            return JsonConvert.DeserializeObject<T>(apiresult);
+        }
+
+        #region 工具竞价/询比接口
+
+        /// <summary>
+        /// 获取询比（竞价）公告列表
+        /// </summary>
+        public static ToolTendProjectServiceDto GetPurProjectList(string url, ToolTendProjectServiceDto dto)
+        {
+            return Get<ToolTendProjectServiceDto, ToolTendProjectServiceDto>(url, dto, 60);
+        }
+
+        /// <summary>
+        /// 获取询比（竞价）公告详情
+        /// </summary>
+        public static ToolBidSectionInfoDto GetPurProjectListInfo(string url, ToolDepositServiceDto dto)
+        {
+            return Get<ToolBidSectionInfoDto, ToolDepositServiceDto>(url, dto, 60);
+        }
+
+        /// <summary>
+        /// 获取交纳中标服务费的投标人列表
+        /// </summary>
+        public static ToolPayBiddersServiceDto GetPushPayBidderList(string url, ToolPayBiddersServiceDto dto)
+        {
+            return Get<ToolPayBiddersServiceDto, ToolPayBiddersServiceDto>(url, dto, 60);
+        }
+
+        /// <summary>
+        /// 获取开标清单字段
+        /// </summary>
+        public static ToolOpenListFieldServiceDto GetPushListOpenListField(string url, ToolOpenListFieldServiceDto dto)
+        {
+            return Get<ToolOpenListFieldServiceDto, ToolOpenListFieldServiceDto>(url, dto, 60);
+        }
+
+        /// <summary>
+        /// 获取开标结果信息
+        /// </summary>
+        public static ToolOpenListResultServiceDto GetPushListOpenResultInfo(string url, ToolOpenListResultServiceDto dto)
+        {
+            return Get<ToolOpenListResultServiceDto, ToolOpenListResultServiceDto>(url, dto, 60);
+        }
+
+        /// <summary>
+        /// 获取采购文件关联ID
+        /// </summary>
+        public static string GetPurchaseFileAttRelaId(string url, string TenderProjectID)
+        {
+            return Get<string, string>(url, TenderProjectID, 60);
+        }
+
+        /// <summary>
+        /// 查询询比公告附件关联
+        /// </summary>
+        public static List<BiddingVM> GetBiddingScanattrelaIds(string url, string TenderProjectID)
+        {
+            return Get<List<BiddingVM>, string>(url, TenderProjectID, 60);
+        }
+
+        /// <summary>
+        /// 查询询比采购文件的附件详情
+        /// </summary>
+        public static List<BiddingAttachmentModel> GetBiddingAttachmentModels(string url, string[] AttrelaIds)
+        {
+            return Get<List<BiddingAttachmentModel>, string[]>(url, AttrelaIds, 60);
+        }
+
+        /// <summary>
+        /// 查询文件远程地址列表
+        /// </summary>
+        public static List<SupplyExVM> GetScanattrelaIds(string url, string TenderProjectID)
+        {
+            return Get<List<SupplyExVM>, string>(url, TenderProjectID, 60);
+        }
+
+        /// <summary>
+        /// 查询附件关联模型列表
+        /// </summary>
+        public static List<SupplyExAttachmentModel> GetSupplyExAttachmentModels(string url, string[] AttrelaIds)
+        {
+            return Get<List<SupplyExAttachmentModel>, string[]>(url, AttrelaIds, 60);
+        }
+
+        /// <summary>
+        /// 查询有疑问的投标人列表
+        /// </summary>
+        public static List<BidderProblemModel> GetSupplyOnlineQuestions(string url, string TenderProjectID)
+        {
+            return Get<List<BidderProblemModel>, string>(url, TenderProjectID, 60);
+        }
+
+        /// <summary>
+        /// 获取工具小铃铛账户（Cookie 验证地址）
+        /// </summary>
+        public static UnifiedToolsUserDTO GetToolsUserByDTO(string url, UnifiedUserDTO dto)
+        {
+            return Get<UnifiedToolsUserDTO, UnifiedUserDTO>(url, dto, 60);
+        }
+
+        /// <summary>
+        /// 推送废标
+        /// </summary>
+        public static JObject PushCompleteAudit(string url, List<BidderRegistRecordModel> bidderRegistRecordModels)
+        {
+            return Get<JObject, List<BidderRegistRecordModel>>(url, bidderRegistRecordModels, 60);
+        }
+
+        /// <summary>
+        /// 推送预中标
+        /// </summary>
+        public static JObject PushPreWinnerBidder(string url, List<BidderRegistRecordModel> bidderRegistRecordModels)
+        {
+            return Get<JObject, List<BidderRegistRecordModel>>(url, bidderRegistRecordModels, 60);
+        }
+
+        /// <summary>
+        /// 获取投标人报价列表
+        /// </summary>
+        public static JObject GetBidderPriceList(string url, string ProjectId)
+        {
+            return Get<JObject, string>(url, ProjectId, 60);
+        }
+
+        #endregion
 
 
 

@@ -13,6 +13,17 @@ namespace BridaLin.ServiceLib.Utility
 
         public static string ToolAzureBaseAddr { get; set; }
 
+        private static string toolAzureOtherAddr;
+
+        /// <summary>
+        /// 其它服务（如 CA 续签）的基础地址；未设置时用 ToolAzureAddr
+        /// </summary>
+        public static string ToolAzureOtherAddr
+        {
+            get { return toolAzureOtherAddr ?? ToolAzureAddr; }
+            set { toolAzureOtherAddr = value; }
+        }
+
         public static string DecryptFileService
         {
             // Reads GlobalInI each time it is accessed, so later changes to that value are seen.
