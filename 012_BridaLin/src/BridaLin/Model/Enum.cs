@@ -450,6 +450,18 @@ namespace BridaLin.Model
         [EnumDescription("资格审查汇总")]
         QualSummary = 8,
         
+        [EnumDescription("评标开始")]
+        专家签到节点 = ExpertSigned,
+        [EnumDescription("单一来源审核")]
+        单一来源审核节点 = 9,
+        [EnumDescription("签字")]
+        新的签字节点 = 10,
+        [EnumDescription("供应商提交评审表")]
+        供应商提交评审表节点 = 11,
+        [EnumDescription("采购人确定")]
+        采购人确定节点 = 12,
+        [EnumDescription("成交候选人公示")]
+        成交候选人公示节点 = 13,
     }
 
     /// <summary>
@@ -755,6 +767,8 @@ namespace BridaLin.Model
         /// </summary>
         [EnumDescription("客观项")]
         Objective = 2
+        ,[EnumDescription("主观项")]
+        得分项 = Subjective,
     }
 
     /// <summary>
@@ -794,6 +808,8 @@ namespace BridaLin.Model
         /// </summary>
         [EnumDescription("细微偏差")]
         Little=2
+        ,[EnumDescription("重大偏差")]
+        不可偏离 = Great,
     }
     
     /// <summary>
@@ -907,6 +923,8 @@ namespace BridaLin.Model
         /// </summary>
         [EnumDescription("全部")]
         All = 4
+        ,[EnumDescription("招投标")]
+        招投标 = 5,
     }
 
     /// <summary>
@@ -962,6 +980,14 @@ namespace BridaLin.Model
         /// </summary>
         [EnumDescription("综合排序法")]
         EvalComprehensiveSorting=4
+        ,[EnumDescription("符合性评审")]
+        符合性审查 = EvalConform,
+        [EnumDescription("技术评审")]
+        技术评审 = Technology,
+        [EnumDescription("资格审查")]
+        资格审查 = 5,
+        [EnumDescription("备选供应商签字")]
+        备选供应商签字 = 6,
     }
 
     /// <summary>
@@ -1002,6 +1028,8 @@ namespace BridaLin.Model
         /// </summary>
         [EnumDescription("谈判")]
         Negotiation = 7
+        ,[EnumDescription("未开标 ")]
+        未开始 = NoOpen,
     }
 
     /// <summary>
@@ -1096,6 +1124,8 @@ namespace BridaLin.Model
         /// </summary>
         [EnumDescription("专家自由进度")]
         ExpertProcess =2
+        ,[EnumDescription("联合申请模式")]
+        联合申请模式 = 3,
     }
 
     /// <summary>
@@ -1136,6 +1166,10 @@ namespace BridaLin.Model
         /// </summary>
         [EnumDescription("仅限组长")]
         OnlyLeader=2
+        ,[EnumDescription("仅限组长")]
+        专家评审 = OnlyLeader,
+        [EnumDescription("其他环节")]
+        其他环节 = 3,
     }
 
     /// <summary>
@@ -1246,6 +1280,8 @@ namespace BridaLin.Model
         /// </summary>
         [EnumDescription("合计")]
         Sum  =5
+        ,[EnumDescription("供应商评审")]
+        供应商评审 = 6,
     }
 
     /// <summary>
@@ -1457,6 +1493,23 @@ namespace BridaLin.Model
         /// 二阶段
         /// </summary>
         BidMeetingSec =92
+        ,TenderOpen = 100,
+        TenderOpenSetting = 101,
+        OpenBidSetting = 102,
+        OpenEnvelopSetting = 103,
+        RegisterEnvelope = 104,
+        EnvelopeOpen = 105,
+        ReadBid = 106,
+        CKPreview = 107,
+        Calculation = 108,
+        EvalTools = 109,
+        EvalResultPush = 110,
+        EvalAdvice = 111,
+        ChangeFlow = 112,
+        Evalfeedback = 113,
+        ExpertSignIn = 114,
+        AddBond = 115,
+        DocumentNode = 116,
     }
 
      /// <summary>
@@ -1490,6 +1543,24 @@ namespace BridaLin.Model
          [EnumDescription("已结束")]
          End =5
 
+         ,[EnumDescription("未开始")]
+         未开始 = NotStart,
+         [EnumDescription("进行中")]
+         评审中 = OnProcess,
+         [EnumDescription("等待开始")]
+         待确认 = WaitForStart,
+         [EnumDescription("已完成")]
+         已完成 = Finish,
+         [EnumDescription("已结束")]
+         无需评审 = End,
+         [EnumDescription("重新评审")]
+         重新评审 = 6,
+         [EnumDescription("已提示")]
+         已提示 = 7,
+         [EnumDescription("已退场")]
+         已退场 = 8,
+         [EnumDescription("专家发起中")]
+         专家发起中 = 9,
      }
 
     /// <summary>
@@ -2254,6 +2325,8 @@ namespace BridaLin.Model
          /// </summary>
          [EnumDescription("下浮率")]
          FloatingRate = 4
+         ,[EnumDescription("综合打分")]
+         综合打分 = 5,
      }
 
      /// <summary>
@@ -2539,6 +2612,7 @@ namespace BridaLin.Model
          /// Tender=2.
          /// </summary>
          Tender=2
+         ,招投标 = Tender,
      }
 
 
@@ -2556,6 +2630,8 @@ namespace BridaLin.Model
         /// </summary>
         Review = 2,
         商务标 = Review,
+        评标办 = 3,
+        投标人 = 4,
     }
 
     /// <summary>
@@ -2684,6 +2760,8 @@ namespace BridaLin.Model
         /// </summary>
         [EnumDescription("主键")]
         PrimaryKey = 6
+        ,[EnumDescription("单列")]
+        单列 = 7,
     }
 
     /// <summary>
