@@ -244,7 +244,7 @@ namespace BridaLin.Word.Utility
                     BidItem item = new BidItem();
                     item.FieldID = Guid.NewGuid().ToString();
                     item.FieldName = fieldcell.Value;
-                    item.FieldType = FieldType.String;
+                    item.FieldType = FieldType.Description;
                     // 开标默认有效期字段
                     BidItem item2 = bakoldlist.BidItems.Find(l => l.FieldName.Trim().ToDBC() == fieldcell.Value.Trim().ToDBC());
                     if (item2 != null)
@@ -268,7 +268,7 @@ namespace BridaLin.Word.Utility
                     BidItem item = new BidItem();
                     item.FieldID = Guid.NewGuid().ToString();
                     item.FieldName = fieldcell.Value;
-                    item.FieldType = FieldType.String;
+                    item.FieldType = FieldType.Description;
                     // 开标默认有效期字段
                     BidItem item2 = bakoldlist.BidItems.Find(l => l.FieldName.Trim().ToDBC() == fieldcell.Value.Trim().ToDBC());
                     if (item2 != null)
@@ -373,7 +373,7 @@ namespace BridaLin.Word.Utility
                             return false;
                         }
                         // 数字字段类型判断
-                        if (item.FieldType == FieldType.Number)
+                        if (item.FieldType == FieldType.Quote)
                         {
                             if (!vm.Value.IsDecimal())
                             {
@@ -420,7 +420,7 @@ namespace BridaLin.Word.Utility
                             return false;
                         }
                         // 数字字段类型判断
-                        if (item.FieldType == FieldType.Number)
+                        if (item.FieldType == FieldType.Quote)
                         {
                             if (!vm.Value.IsDecimal())
                             {
@@ -612,7 +612,7 @@ namespace BridaLin.Word.Utility
                         return false;
                     }
                     // 数字字段类型判断
-                    if (item.FieldType == FieldType.Number)
+                    if (item.FieldType == FieldType.Quote)
                     {
                         if (!vm.Value.IsDecimal())
                         {
@@ -649,7 +649,7 @@ namespace BridaLin.Word.Utility
                         return false;
                     }
                     // 数字字段类型判断
-                    if (item.FieldType == FieldType.Number)
+                    if (item.FieldType == FieldType.Quote)
                     {
                         if (!vm.Value.IsDecimal())
                         {
@@ -694,7 +694,7 @@ namespace BridaLin.Word.Utility
                 if (method.EvalStepList != null)
                 {
                     //移除需要重新解析的步骤
-                    List<EvalStepVM> lst = lsStep.Where(s => s.StepType != ExtensionMethod.ToInt32(StepType.Price)).ToList();
+                    List<EvalStepVM> lst = lsStep.Where(s => s.StepType != ExtensionMethod.ToInt32(StepType.EvalPrice)).ToList();
                     if (lst != null && lst.Count > 0)
                     {
                         lst.ForEach(step => { method.EvalStepList.Remove(step); });
@@ -725,7 +725,7 @@ namespace BridaLin.Word.Utility
                 // so references to a step survive a re-parse. A renamed step keeps its new GUID.
                 method.EvalStepList.ForEach(model =>
                 {
-                    EvalStepVM vm = lsStep.Find(l => l.StepName == model.StepName && l.StepType != ExtensionMethod.ToInt32(StepType.Price));
+                    EvalStepVM vm = lsStep.Find(l => l.StepName == model.StepName && l.StepType != ExtensionMethod.ToInt32(StepType.EvalPrice));
                     if (vm != null)
                     {
                         model.Score = vm.Score;
@@ -786,7 +786,7 @@ namespace BridaLin.Word.Utility
                     StepName = GlobalVariable.Office.GetBookMarkValue(item + "_T"),
                     EvalMethodID = method.ID,
                     StepID = Guid.NewGuid().ToString(),
-                    StepType = (int)StepType.MeetItem,
+                    StepType = (int)StepType.EvalConform,
                     BookMarkID = item
                 };
                 // Row 0 is the header. In each later row, the last cell is the deviation flag and
@@ -834,14 +834,14 @@ namespace BridaLin.Word.Utility
                         vm.StepID = step.StepID;
                         // SortNumber is the table row. All items created from one row share it.
                         vm.SortNumber = i;
-                        vm.DeviationType = (int)DeviationType.Major;
+                        vm.DeviationType = (int)DeviationType.Great;
                         string strDeviation = row.Cells[row.Cells.Count - 1].Value.Trim();
                         // An empty cell or "是" means a major deviation, and "否" means minor. Any
                         // other text keeps the major default.
                         if (string.IsNullOrEmpty(strDeviation) || strDeviation == "是")
-                            vm.DeviationType = (int)DeviationType.Major;
+                            vm.DeviationType = (int)DeviationType.Great;
                         else if (strDeviation == "否")
-                            vm.DeviationType = (int)DeviationType.Minor;
+                            vm.DeviationType = (int)DeviationType.Little;
 
                         parentVm = vm;
                         listConform.Add(vm);
@@ -889,7 +889,7 @@ namespace BridaLin.Word.Utility
             {
                 DataRow dr = dtTemp.NewRow();
                 int itemp = maxLevel - 1;
-                dr["重大偏差"] = vm.DeviationType == (int)DeviationType.Major ? "是" : "否";
+                dr["重大偏差"] = vm.DeviationType == (int)DeviationType.Great ? "是" : "否";
                 if (bID)
                     dr["ID"] = vm.ID;
                 EvalConformItemVM ParentVm = vm;
@@ -976,12 +976,12 @@ namespace BridaLin.Word.Utility
                         vm.Level = j + 1;
                         vm.StepID = step.StepID;
 
-                        vm.ScoreRangeType = (int)ScoreRangeType.Fix;
+                        vm.ScoreRangeType = (int)ScoreRangeType.Fixed;
                         string strType = row.Cells[row.Cells.Count - 2].Value.Trim();
                         // An empty cell or "是" marks an objective score, and "否" a subjective one.
                         // Any other text leaves the default.
                         if (string.IsNullOrEmpty(strType) || strType == "是")
-                            vm.TechnologyType = (int)TechnologyType.Object;
+                            vm.TechnologyType = (int)TechnologyType.Objective;
                         else if (strType == "否")
                             vm.TechnologyType = (int)TechnologyType.Subjective;
 
@@ -1184,7 +1184,7 @@ namespace BridaLin.Word.Utility
             {
                 DataRow dr = dtTemp.NewRow();
                 int itemp = maxLevel - 1;
-                dr["是否客观"] = vm.TechnologyType == (int)TechnologyType.Object ? "是" : "否";
+                dr["是否客观"] = vm.TechnologyType == (int)TechnologyType.Objective ? "是" : "否";
                 dr["分值"] = vm.ScoreRange;
                 if (bID)
                     dr["ID"] = vm.ID;
@@ -1252,7 +1252,7 @@ namespace BridaLin.Word.Utility
                         dr["ID"] = info.ID;
                     if (dtTemp.Columns.Contains("是否重大偏差"))
                     {
-                        dr["是否重大偏差"] = info.DeviationType == (int)DeviationType.Major ? "是" : "否";
+                        dr["是否重大偏差"] = info.DeviationType == (int)DeviationType.Great ? "是" : "否";
                     }
                     //左侧关联起来一级一级展开的
                     EvalConformItemVM parentVm = info;
@@ -1319,7 +1319,7 @@ namespace BridaLin.Word.Utility
                         dr["ID"] = info.ID;
                     if (dtTemp.Columns.Contains("是否重大偏差"))
                     {
-                        dr["是否重大偏差"] = info.DeviationType == (int)DeviationType.Major ? "是" : "否";
+                        dr["是否重大偏差"] = info.DeviationType == (int)DeviationType.Great ? "是" : "否";
                     }
                     if (dtTemp.Columns.Contains("说明"))
                     {
@@ -1401,7 +1401,7 @@ namespace BridaLin.Word.Utility
                         {
                             // Only "是" maps to Major. Any other text gives 0, not Minor.
                             int DeviationType = rowTemp[EvalItemLength].ToString() == "是" ?
-                                (int)BridaLin.Model.DeviationType.Major :
+                                (int)BridaLin.Model.DeviationType.Great :
                                 0;
                             vm.DeviationType = DeviationType;
                             vm.Description = rowTemp[EvalItemLength + 1].ToString();
@@ -1474,7 +1474,7 @@ namespace BridaLin.Word.Utility
                         dr["ID"] = info.ID;
                     if (IsShowScore)
                     {
-                        dr["是否客观分"] = info.TechnologyType == (int)TechnologyType.Object ? "是" : "否";
+                        dr["是否客观分"] = info.TechnologyType == (int)TechnologyType.Objective ? "是" : "否";
                         dr["分值范围"] = info.ScoreRange;
                     }
                     //左侧关联起来一级一级展开的
@@ -1543,7 +1543,7 @@ namespace BridaLin.Word.Utility
                         dr["ID"] = info.ID;
                     if (IsShowScore)
                     {
-                        dr["是否客观分"] = info.TechnologyType == (int)TechnologyType.Object ? "是" : "否";
+                        dr["是否客观分"] = info.TechnologyType == (int)TechnologyType.Objective ? "是" : "否";
                         dr["最大分值"] = info.MaxScore;
                         dr["分值范围"] = info.ScoreRange;
                         dr["说明"] = info.Description;
@@ -1626,7 +1626,7 @@ namespace BridaLin.Word.Utility
                             vm.MaxScore = dTemp;
                             vm.Description = rowTemp[EvalItemLength + 3].ToString();
                             int TechnologyType = rowTemp[EvalItemLength].ToString() == "是" ?
-                                (int)BridaLin.Model.TechnologyType.Object :
+                                (int)BridaLin.Model.TechnologyType.Objective :
                                 (int)BridaLin.Model.TechnologyType.Subjective;
                             vm.TechnologyType = TechnologyType;
 

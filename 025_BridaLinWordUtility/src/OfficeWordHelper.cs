@@ -16,7 +16,6 @@ using BridaLin.Model;
 using BridaLin.Model.Word;
 using BridaLin.ViewModel;
 using BridaLin.ViewModel.AdminWin;
-using BridaLin.ViewModel.Cbx;
 
 namespace BridaLin.Word.Utility
 {
@@ -1210,12 +1209,12 @@ namespace BridaLin.Word.Utility
             {
                 if (table.Range.Bookmarks["PO_BidOpeningList"] == null)
                     continue;
-                if (table == null || table.Rows == null || table.Rows.Count == 0 || modelList.Dir == TableStyle.TransverseTable && table.Rows.Count < 2 || modelList.Dir == TableStyle.LongitudinalTable && table.Rows[0].Cells.Count < 2)
+                if (table == null || table.Rows == null || table.Rows.Count == 0 || modelList.Dir == TableStyle.Horizontal && table.Rows.Count < 2 || modelList.Dir == TableStyle.Vertical && table.Rows[0].Cells.Count < 2)
                 {
                     msg = "开标一览表解析异常";
                     return false;
                 }
-                if (modelList.Dir == TableStyle.TransverseTable)  //横版表格
+                if (modelList.Dir == TableStyle.Horizontal)  //横版表格
                 {
                     int rowIndex = table.Rows.Count > 2 ? table.Rows.Count - 2 : 0;
                     for (int j = 0; j < table.Rows[rowIndex].Cells.Count; j++)
@@ -1240,7 +1239,7 @@ namespace BridaLin.Word.Utility
                             msg = fileID + "不在开标一览表原始格式中";
                             return false;
                         }
-                        if (itemModel.FieldType == FieldType.Numeral)
+                        if (itemModel.FieldType == FieldType.Quote)
                         {
                             if (!resultModel.Value.IsDecimal())
                             {
@@ -1274,7 +1273,7 @@ namespace BridaLin.Word.Utility
                             msg = fileID + "不在开标一览表原始格式中";
                             return false;
                         }
-                        if (itemModel.FieldType == FieldType.Numeral)
+                        if (itemModel.FieldType == FieldType.Quote)
                         {
                             if (!resultModel.Value.IsDecimal())
                             {
