@@ -507,5 +507,10 @@ namespace BridaLin.ViewModel
         /// 是否开石阶段公布信息 0否,1是
         /// </summary>
         public int? IsShowOpenResult { get; set; } = 0;
+
+        /// <summary>
+        /// 是否是政府转方保障房（0否，1是）
+        /// </summary>
+        public int IsHFSZProject { get; set; }
     }
 }

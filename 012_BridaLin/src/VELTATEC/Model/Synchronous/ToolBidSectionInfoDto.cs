@@ -609,5 +609,11 @@ namespace VELTATEC.Model.Synchronous
         /// 是否有清单预警
         /// </summary>
         public int IsHavePriceWarning { get; set; }
+
+        /// <summary>
+        /// 是否市中心项目（"1" 是）
+        /// </summary>
+        [XmlElement(ElementName = "IsDORMENEXProject")]
+        public string IsDORMENEXProject { get; set; }
     }
 }
