@@ -4,7 +4,6 @@ using BridaLin.IBLL;
 using BridaLin.Model;
 using BridaLin.ViewModel;
 using BridaLin.ServiceLib.Utility;
-using BridaLin.Utility;
 
 namespace BridaLin.ProxyService
 {
