@@ -923,8 +923,10 @@ namespace BridaLin.Model
         /// </summary>
         [EnumDescription("全部")]
         All = 4
-        ,[EnumDescription("招投标")]
-        招投标 = 5,
+        ,[EnumDescription("工程类")]
+        招投标 = Engineering,
+        [EnumDescription("工程类")]
+        ConstructionEngineering = Engineering,
     }
 
     /// <summary>
@@ -988,6 +990,14 @@ namespace BridaLin.Model
         资格审查 = 5,
         [EnumDescription("备选供应商签字")]
         备选供应商签字 = 6,
+        [EnumDescription("符合性评审")]
+        PassOrNotStep = EvalConform,
+        [EnumDescription("技术评审")]
+        RangeStep = Technology,
+        [EnumDescription("价格评审")]
+        StatisticsStep = EvalPrice,
+        [EnumDescription("综合排序法")]
+        SummaryStep = EvalComprehensiveSorting,
     }
 
     /// <summary>
@@ -1030,6 +1040,8 @@ namespace BridaLin.Model
         Negotiation = 7
         ,[EnumDescription("未开标 ")]
         未开始 = NoOpen,
+        [EnumDescription("未开标 ")]
+        Initial = NoOpen,
     }
 
     /// <summary>
@@ -1245,6 +1257,8 @@ namespace BridaLin.Model
         /// </summary>
         [EnumDescription("客服")]
         Service=8
+        ,[EnumDescription("混合身份")]
+        SynchronousUser = Synchronous,
     }
 
     /// <summary>
@@ -2327,6 +2341,8 @@ namespace BridaLin.Model
          FloatingRate = 4
          ,[EnumDescription("综合打分")]
          综合打分 = 5,
+         [EnumDescription("综合打分")]
+         RequirementsRelated = 综合打分,
      }
 
      /// <summary>
@@ -2613,6 +2629,7 @@ namespace BridaLin.Model
          /// </summary>
          Tender=2
          ,招投标 = Tender,
+         PrequalificationOrPostQualification = Tender,
      }
 
 
@@ -2630,8 +2647,9 @@ namespace BridaLin.Model
         /// </summary>
         Review = 2,
         商务标 = Review,
-        评标办 = 3,
-        投标人 = 4,
+        评标办 = Review,
+        投标人 = Inquiry,
+        InquiryAudit = Review,
     }
 
     /// <summary>
