@@ -329,6 +329,16 @@ namespace Aspose.Words
             {
                 using (OpenXmlPackage copy = Package.Clone(ms))
                 {
+                    // 克隆不带核心属性，单独复制
+                    DocumentFormat.OpenXml.Packaging.IPackageProperties from = Package.PackageProperties, to = copy.PackageProperties;
+                    to.Title = from.Title;
+                    to.Subject = from.Subject;
+                    to.Creator = from.Creator;
+                    to.Keywords = from.Keywords;
+                    to.Description = from.Description;
+                    to.LastModifiedBy = from.LastModifiedBy;
+                    to.Created = from.Created;
+                    to.Modified = from.Modified;
                 }
                 return ms.ToArray();
             }
