@@ -36,6 +36,8 @@ namespace BridaLin.IDAL
         List<ECBidSectionInfoModel> GetList(ECBidSectionInfoModel model);
         List<MedicalCodeLevel> GetMedicalCodeLevel(MedicalCodeLevel model);
         List<ClearResponseTableModel> GetResponseTableList(string stepID);
+        List<ClearResponseTableModel> GetResponseTableList(ClearResponseTableModel model);
+        bool InsertResponseTable(List<ClearResponseTableModel> list);
         List<ClearResponseTableValueModel> GetResponseTableValue(ClearResponseTableValueModel model);
         void ImportBidderECEntity(ECEntityModel model);
         void ImportBidderECEntityToMedicalConsumablesDB(ECEntityModel model);

@@ -22,5 +22,6 @@ namespace BridaLin.IDAL
         List<StepResultVM> GetListBySectionid(string Sectionid);
         List<StepScoreVM> GetListByEMID(string EvalMethodID);
         bool BatchInsert(List<EvalStepVM> lstStepForInsert);
+        List<EvalBidResultVM> GetBidderStepResultList(string stepId);
     }
 }

@@ -1,4 +1,5 @@
 using BridaLin.Model;
+using BridaLin.Model.Common;
 using BridaLin.QueryDTO;
 using BridaLin.ViewModel;
 using System;

@@ -65,7 +65,7 @@ namespace BridaLin.BLL
         /// </summary>
         public IEnumerable<BidNodeChildrenVM> PageList(BidNodeChildrenVM vm, ref int total)
         {
-            IEnumerable<BidNodeChildrenModel> models = this.dal.PageList(vm, out total);
+            IEnumerable<BidNodeChildrenModel> models = this.dal.PageList(vm, ref total);
             List<BidNodeChildrenVM> vms = new List<BidNodeChildrenVM>();
             if (models != null)
             {

@@ -65,7 +65,7 @@ namespace BridaLin.BLL
         /// </summary>
         public IEnumerable<BidNodeControlVM> PageList(BidNodeControlVM vm, ref int total)
         {
-            IEnumerable<BidNodeControlModel> models = this.dal.PageList(vm,out total);
+            IEnumerable<BidNodeControlModel> models = this.dal.PageList(vm,ref total);
             List<BidNodeControlVM> vms = new List<BidNodeControlVM>();
             if (models != null)
             {

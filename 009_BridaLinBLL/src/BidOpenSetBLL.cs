@@ -1,3 +1,4 @@
+using System;
 using BridaLin.DAL;
 using BridaLin.DB.Common.Utility;
 using BridaLin.IBLL;

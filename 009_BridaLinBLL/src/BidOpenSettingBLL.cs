@@ -65,7 +65,7 @@ namespace BridaLin.BLL
         /// </summary>
         public IEnumerable<BidOpenSettingVM> PageList(BidOpenSettingVM vm, ref int total)
         {
-            IEnumerable<BidOpenSettingModel> models = this.dal.PageList(vm,out total);
+            IEnumerable<BidOpenSettingModel> models = this.dal.PageList(vm,ref total);
             List<BidOpenSettingVM> vms = new List<BidOpenSettingVM>();
             if (models != null)
             {

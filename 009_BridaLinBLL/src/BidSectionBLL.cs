@@ -119,7 +119,7 @@ namespace BridaLin.BLL
         /// </summary>
         public IEnumerable<BidSectionVM> PageList(BidSectionVM vm, ref int total)
         {
-            IEnumerable<BidSectionModel> models = this.dal.PageList(vm,out total);
+            IEnumerable<BidSectionModel> models = this.dal.PageList(vm,ref total);
             List<BidSectionVM> vms = new List<BidSectionVM>();
             if (models != null)
             {

@@ -75,7 +75,7 @@ namespace BridaLin.BLL {
         /// <returns></returns>
         public List<BidderSigninOpenDataVM> GetVMBySourceID(BidderSigninOpenDataVM vm)
         {
-            return dal.GetVMBySourceID(vm);
+            return dal.GetVMBySourceID(vm.SectionSourceID);
         }
 
         public bool Delete(Guid id)

@@ -96,7 +96,7 @@ namespace BridaLin.BLL
         /// </summary>
         public ClarifyDto GetClarifyData(ClarifyVM model)
         {
-            var result = dal.GetClarifyData(model);
+            var result = dal.GetClarifyData(model.BidSectionID);
             if (model.InqueryType == 1)
             {
                 result.lstClarifyVM.ForEach(c =>

@@ -90,7 +90,7 @@ namespace BridaLin.BLL
         /// <returns></returns>
         public IEnumerable<DepartmentVM> PageList(DepartmentVM vm, ref int total)
         {
-            IEnumerable<DepartmentModel> models = this.dal.PageList(vm, out total);
+            IEnumerable<DepartmentModel> models = this.dal.PageList(vm, ref total);
             List<DepartmentVM> vms = new List<DepartmentVM>();
             if (models != null)
             {

@@ -63,7 +63,7 @@ namespace BridaLin.BLL
         /// </summary>
         public IEnumerable<DeviationConfigVM> PageList(DeviationConfigVM vm, ref int total)
         {
-            IEnumerable<DeviationConfigModel> models = this.dal.PageList(vm,out total);
+            IEnumerable<DeviationConfigModel> models = this.dal.PageList(vm,ref total);
             List<DeviationConfigVM> vms = new List<DeviationConfigVM>();
             if (models != null)
             {

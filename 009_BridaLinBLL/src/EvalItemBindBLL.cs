@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using BridaLin.DAL;
 using BridaLin.IBLL;
+using BridaLin.IDAL;
 
 namespace BridaLin.BLL
 {

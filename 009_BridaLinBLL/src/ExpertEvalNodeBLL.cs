@@ -170,7 +170,7 @@ namespace BridaLin.BLL
 
         public bool UpdateExpertNodeState(ExpertEvalNodeDto dto)
         {
-            return dal.UpdateExpertNodeState(dto);
+            return dal.UpdateExpertNodeState(dto.bidid);
         }
     }
 }

@@ -10,7 +10,7 @@ namespace BridaLin.BLL
     using Model;
     using ViewModel;
     using DAL;
-    using ModelToVMHelpers;
+    using System;
     using QueryDTO;
     /// <summary>
     /// Business wrapper over IProjectDAL: maps ProjectVM to ProjectModel on writes and back on

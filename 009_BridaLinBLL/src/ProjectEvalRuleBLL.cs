@@ -7,7 +7,7 @@ namespace BridaLin.BLL
     using Model;
     using ViewModel;
     using DAL;
-    using ModelToVMHelpers;
+    using System;
     /// <summary>
     /// Business wrapper over IProjectEvalRuleDAL mapping ProjectEvalRuleVM to and from
     /// ProjectEvalRuleModel.

@@ -5,7 +5,7 @@ namespace BridaLin.BLL
     using Model;
     using ViewModel;
     using DAL;
-    using ModelToVMHelpers;
+    using System;
     /// <summary>
     /// Business wrapper over IReEvalRecordDAL; insert takes the stored model directly, with no
     /// view-model mapping.

@@ -10,7 +10,7 @@ namespace BridaLin.BLL
     using Model;
     using ViewModel;
     using DAL;
-    using ModelToVMHelpers;
+    using System;
     using Newtonsoft.Json;
     using QueryDTO;
     using Log.Utility;

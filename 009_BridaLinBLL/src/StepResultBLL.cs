@@ -8,7 +8,7 @@ namespace BridaLin.BLL
     using Model;
     using ViewModel;
     using DAL;
-    using ModelToVMHelpers;
+    using System;
     /// <summary>
     /// Business wrapper over IStepResultDAL mapping StepResultVM to and from StepResultModel.
     /// </summary>

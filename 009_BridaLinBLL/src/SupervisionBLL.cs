@@ -8,7 +8,7 @@ namespace BridaLin.BLL
     using Model;
     using ViewModel;
     using DAL;
-    using ModelToVMHelpers;
+    using System;
     /// <summary>
     /// Business wrapper over ISupervisionDAL mapping SupervisionVM to and from SupervisionModel.
     /// </summary>

@@ -7,7 +7,7 @@ namespace BridaLin.BLL
     using Model;
     using ViewModel;
     using DAL;
-    using ModelToVMHelpers;
+    using System;
     using QueryDTO;
     /// <summary>
     /// Business wrapper over ISureBidMeetingDAL; works with DTOs directly and does no mapping.

@@ -332,6 +332,33 @@ namespace BridaLin.DAL
         }
 
         /// <summary>
+        /// 获取数据（GetResponseTableList，按环节、标段、投标人）
+        /// </summary>
+        public List<ClearResponseTableModel> GetResponseTableList(ClearResponseTableModel model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("SELECT * FROM tb_ClearResponseTable WHERE (@StepID IS NULL OR StepID=@StepID) AND (@BidSectionID IS NULL OR BidSectionID=@BidSectionID) AND (@BidderID IS NULL OR BidderID=@BidderID) ORDER BY SortNumber");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                return conn.Query<ClearResponseTableModel>(strSql.ToString(), new { model.StepID, model.BidSectionID, model.BidderID }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// 批量增加数据（InsertResponseTable）
+        /// </summary>
+        public bool InsertResponseTable(List<ClearResponseTableModel> list)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_ClearResponseTable (ID,ItemName,ItemParentID,StepID,BidSectionID,IsPrePart,SortNumber,MaxLength,Remark,IsCatalog,Level,Creator,CreateTime,Updator,UpdateTime,BidderID,BidderName,Value) VALUES (@ID,@ItemName,@ItemParentID,@StepID,@BidSectionID,@IsPrePart,@SortNumber,@MaxLength,@Remark,@IsCatalog,@Level,@Creator,@CreateTime,@Updator,@UpdateTime,@BidderID,@BidderName,@Value)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), list);
+                return iResult > 0;
+            }
+        }
+
+        /// <summary>
         /// 获取数据（GetResponseTableValue）
         /// </summary>
         public List<ClearResponseTableValueModel> GetResponseTableValue(ClearResponseTableValueModel model)

@@ -214,5 +214,25 @@ namespace BridaLin.DAL
             return success;
         }
         #endregion  BasicMethod
+
+        /// <summary>
+        /// 按投标人汇总环节评分（专家全部通过才通过，得分取专家平均分）
+        /// </summary>
+        /// <param name="stepId">环节ID</param>
+        public List<EvalBidResultVM> GetBidderStepResultList(string stepId)
+        {
+            string sql = @"select c.BidSectionID, a.StepID, b.StepName, MAX(a.StepType) as StepType, a.Bidder as BidderID, e.Name as BidderName,
+                                MIN(a.IsPass) as IsPass, CAST(ROUND(AVG(a.SumScore), 2) AS CHAR) as Score, b.SortNumber as StepSortNum, d.BidderAmount
+                                from tb_stepresult a INNER JOIN tb_evalstep b on a.StepID = b.StepID
+                                INNER JOIN tb_evalmethod c on b.EvalMethodID = c.ID
+                                INNER JOIN tb_bidderrecord d ON a.Bidder = d.BidderID and d.BidSectionID = c.BidSectionID
+                                INNER JOIN tb_bidder e on a.Bidder = e.ID
+                                where a.StepID = @stepId
+                                GROUP BY c.BidSectionID, a.StepID, b.StepName, a.Bidder, e.Name, b.SortNumber, d.BidderAmount";
+            using (IDbConnection connection = dbHelper.OpenConnection())
+            {
+                return connection.Query<EvalBidResultVM>(sql, new { stepId = stepId }).ToList();
+            }
+        }
     }
 }
