@@ -26,6 +26,19 @@ namespace BridaLin.Interface.Utility
             }
         }
         /// <summary>
+        /// 数值；空白或无法解析时为 null
+        /// </summary>
+        public static decimal? ToDecimal(this string s)
+        {
+            if (string.IsNullOrWhiteSpace(s)) return null;
+            decimal d;
+            if (decimal.TryParse(s, out d))
+            {
+                return d;
+            }
+            return null;
+        }
+        /// <summary>
         /// 数值
         /// </summary>
         /// <param name="s"></param>

@@ -48,7 +48,7 @@ namespace BridaLin.Interface.Utility
         /// <returns></returns>
         public IEnumerable<ProjectVM> GetProjectList(ProjectVM vm)
         {
-            IProjectMangeBLL bll = ContractMrg.CreateProxy<IProjectMangeBLL>(EnumConnectMode.Remote);
+            IProjectMangeBLL bll = ContractMrg.CreateProxy<IProjectMangeBLL>(EnumConnectMode.API);
             return bll.GetProjectList(vm);
         }
         #endregion
@@ -63,7 +63,7 @@ namespace BridaLin.Interface.Utility
         {
             // Reads from the remote service; the second proxy below uses the default mode to write
             // locally.
-            ISynToolServiceBLL bll = ContractMrg.CreateProxy<ISynToolServiceBLL>(EnumConnectMode.Remote);
+            ISynToolServiceBLL bll = ContractMrg.CreateProxy<ISynToolServiceBLL>(EnumConnectMode.API);
             SynProjectModel model = bll.GetSynProjectModel(projectid);
             if (model != null)
             {

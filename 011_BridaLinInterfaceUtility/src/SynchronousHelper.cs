@@ -722,7 +722,7 @@ namespace BridaLin.Interface.Utility
             OlfModel.BidSectionID = OpenModel.BidSectionID;
             OlfModel.FieldID = System.Guid.NewGuid().ToString();
             OlfModel.FieldName = "报价";
-            OlfModel.FieldType = ParseHelper.ToIntNull((FieldType.Price).ToNumericString());
+            OlfModel.FieldType = ParseHelper.ToIntNull((FieldType.Quote).ToNumericString());
             return OlfModel;
         }
 
@@ -1499,7 +1499,7 @@ namespace BridaLin.Interface.Utility
                 bool flag = false;
                 if (bidSection.IsUseCA == (int)IsUseCA.Used)
                 {
-                    flag = ContractMrg.CreateProxy<ISynchronousBLL>(BridaLin.Proxy.Utility.EnumConnectMode.CA).ImportOpenListResult(lsResult);
+                    flag = ContractMrg.CreateProxy<ISynchronousBLL>(BridaLin.Proxy.Utility.EnumConnectMode.API).ImportOpenListResult(lsResult);
                 }
                 flag = ContractMrg.CreateProxy<ISynchronousBLL>().ImportOpenListResult(lsResult);
 

@@ -1,5 +1,6 @@
 namespace BridaLin.Interface.Utility.fmapi {
     using System.ServiceModel;
+    using BridaLin.Model;
     
     
     // 注意: 如果更改此处的接口名称“IWebserviceJaxws”，也必须更新 Web.config 中对“IWebserviceJaxws”的引用。
