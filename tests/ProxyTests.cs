@@ -1,0 +1,103 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using BridaLin.Common.Utility;
+using BridaLin.IBLL;
+using BridaLin.Proxy.Utility;
+using BridaLin.ProxyService;
+using BridaLin.QueryDTO;
+using BridaLin.ServiceLib.Utility;
+using BridaLin.ViewModel;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BridaLin.Tests
+{
+    /// <summary>
+    /// 013 代理经 HttpClientHelper 调用平台接口；ContractMrg 的 Api 模式取 013 的代理
+    /// </summary>
+    [Collection("config.txt")]
+    public class ProxyTests
+    {
+        [Fact]
+        public void GetSystemEncryptKeyPostsDtoToRouteAndReadsJsonAnswer()
+        {
+            int port;
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+
+            using (HttpListener listener = new HttpListener())
+            {
+                listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                listener.Start();
+                string path = null;
+                string method = null;
+                string body = null;
+                Task server = Task.Run(() =>
+                {
+                    HttpListenerContext ctx = listener.GetContext();
+                    path = ctx.Request.Url.AbsolutePath;
+                    method = ctx.Request.HttpMethod;
+                    using (StreamReader reader = new StreamReader(ctx.Request.InputStream, Encoding.UTF8))
+                    {
+                        body = reader.ReadToEnd();
+                    }
+                    byte[] answer = Encoding.UTF8.GetBytes("{\"Parameter\":\"http://127.0.0.1/bidding/\"}");
+                    ctx.Response.ContentType = "application/json";
+                    ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                    ctx.Response.Close();
+                });
+
+                string savedAddr = ServiceConfig.ToolAzureAddr;
+                string savedBase = ServiceConfig.ToolAzureBaseAddr;
+                try
+                {
+                    ServiceConfig.ToolAzureAddr = "http://127.0.0.1:" + port;
+                    ServiceConfig.ToolAzureBaseAddr = null;
+                    SystemConfigDto dto = new SystemConfigDto();
+                    dto.Modular = "通用";
+                    dto.KeyValue = "工具竞价接口Webapi地址";
+
+                    SystemConfigVM vm = new SystemConfigService().GetSystemEncryptKey(dto);
+
+                    Assert.True(server.Wait(TimeSpan.FromSeconds(10)));
+                    Assert.Equal("POST", method);
+                    Assert.Equal("/api/systemconfig/getsystemencryptkey/", path);
+                    JObject posted = JObject.Parse(body);
+                    Assert.Equal("通用", (string)posted["Modular"]);
+                    Assert.Equal("工具竞价接口Webapi地址", (string)posted["KeyValue"]);
+                    Assert.NotNull(vm);
+                    Assert.Equal("http://127.0.0.1/bidding/", vm.Parameter);
+                }
+                finally
+                {
+                    ServiceConfig.ToolAzureAddr = savedAddr;
+                    ServiceConfig.ToolAzureBaseAddr = savedBase;
+                    listener.Stop();
+                }
+            }
+        }
+
+        [Fact]
+        public void CreateProxyInApiModeReturnsTheProxyService()
+        {
+            string saved = GlobalInI.ProxyModeDefault;
+            try
+            {
+                GlobalInI.ProxyModeDefault = "Api";
+                ISystemConfigBLL proxy = ContractMrg.CreateProxy<ISystemConfigBLL>();
+                Assert.IsType<SystemConfigService>(proxy);
+                Assert.IsType<SystemConfigService>(ContractMrg.CreateProxy<ISystemConfigBLL>(EnumConnectMode.API));
+            }
+            finally
+            {
+                GlobalInI.ProxyModeDefault = saved;
+            }
+        }
+    }
+}
