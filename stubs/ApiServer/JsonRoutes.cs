@@ -90,7 +90,7 @@ namespace BridaLin.ApiServer
                         bllTypes = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
                         foreach (Type t in types)
                         {
-                            if (t.IsClass && t.IsPublic && !t.IsAbstract && t.Namespace == "BridaLin.BLL" && t.GetConstructor(Type.EmptyTypes) != null)
+                            if (t.IsClass && !t.IsNested && !t.IsAbstract && t.Namespace == "BridaLin.BLL" && t.GetConstructor(Type.EmptyTypes) != null)
                             {
                                 bllTypes[t.Name] = t;
                             }

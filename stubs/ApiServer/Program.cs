@@ -46,6 +46,8 @@ namespace BridaLin.ApiServer
         public static void Init(int port)
         {
             Port = port;
+            // 平台服务器是中文环境：BLL 里 ToString() 出来的日期按 zh-CN 书写
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = new System.Globalization.CultureInfo("zh-CN");
             string self = "http://127.0.0.1:" + port + "/ApiServiceForMainUrl";
             Type config = JsonRoutes.FindType("BridaLin.ServiceLib.Utility", "BridaLin.ServiceLib.Utility.ServiceConfig");
             if (config != null)
