@@ -1,0 +1,80 @@
+using System;
+using System.Data;
+using System.Linq;
+using BridaLin.BLL;
+using BridaLin.IBLL;
+using BridaLin.Proxy.Utility;
+using BridaLin.QueryDTO;
+using BridaLin.ViewModel;
+using Dapper;
+using Maticsoft.DBUtility;
+using Xunit;
+using FileHelp = BridaLin.Common.Utility.FileHelp;
+
+namespace BridaLin.Tests
+{
+    /// <summary>
+    /// 服务端业务层：BLL -> DAL -> MariaDB（连接串见测试程序集的 .config：connString / connName）
+    /// </summary>
+    public class BllTests
+    {
+        private static void Seed(string sql, object param)
+        {
+            using (IDbConnection conn = new DBHelper().OpenConnection())
+            {
+                conn.Execute(sql, param);
+            }
+        }
+
+        [Fact]
+        public void LoginLookupFindsManagerByCodeAndPasswordAndRejectsWrongPassword()
+        {
+            string loginId = Guid.NewGuid().ToString();
+            string code = "mgr" + loginId.Substring(0, 8);
+            Seed("INSERT INTO tb_login (LoginId,UserCode,UserName,UserPWD,UserStatus,UserType,EnterpriseID,CompanyID) VALUES (@loginId,@code,'张经理',@pwd,1,2,'E1','C1')",
+                new { loginId, code, pwd = FileHelp.MD5Encrypt("Pa55word") });
+            Seed("INSERT INTO tb_manager (ID,LoginID,Name,DepartmentID,CreateTime) VALUES (@id,@loginId,'张经理','D1',NOW())",
+                new { id = Guid.NewGuid().ToString(), loginId });
+
+            UserInfoVM user = new LoginExBLL().GetLogin(new UserInfoVM { UserCode = code, UserPwd = "Pa55word", LoginType = 2 });
+
+            Assert.NotNull(user);
+            Assert.Equal("张经理", user.UserName);
+            Assert.Equal(2, user.UserGroup);
+            Assert.Equal("E1", user.EnterpriseID);
+            Assert.Null(new LoginExBLL().GetLogin(new UserInfoVM { UserCode = code, UserPwd = "wrong", LoginType = 2 }));
+        }
+
+        [Fact]
+        public void SystemEncryptKeyIsFoundPerEnterpriseAndModuleOnly()
+        {
+            string enterpriseId = Guid.NewGuid().ToString();
+            SystemConfigBLL bll = new SystemConfigBLL();
+            Assert.True(bll.Insert(new SystemConfigVM { ID = Guid.NewGuid().ToString(), Value = "SM4", Parameter = "0123456789ABCDEF", Modular = "BidFile", EnterpriseID = enterpriseId, CreateTime = DateTime.Now }));
+
+            SystemConfigVM key = bll.GetSystemEncryptKey(new SystemConfigDto { EnterpriseID = enterpriseId, KeyValue = "SM4", Modular = "BidFile" });
+
+            Assert.NotNull(key);
+            Assert.Equal("0123456789ABCDEF", key.Parameter);
+            Assert.Null(bll.GetSystemEncryptKey(new SystemConfigDto { EnterpriseID = enterpriseId, KeyValue = "SM4", Modular = "Other" }));
+        }
+
+        [Fact]
+        public void BidFileKeysTakeBidderKeyFirstAndTenderKeyOnlyAfterIt()
+        {
+            string sourceId = Guid.NewGuid().ToString();
+            string bidderId = Guid.NewGuid().ToString();
+            IBidFileKeysBLL bll = ContractMrg.CreateProxy<IBidFileKeysBLL>(EnumConnectMode.Local);
+            Assert.True(bll.Insert(new BidFileKeysVM { ID = Guid.NewGuid().ToString(), BidderID = bidderId, SectionSourceID = sourceId, UploadTime = DateTime.Now, BidderEncrypKey = "ENC", IsDecrypt = 0, IsManagerDecrypt = 0 }));
+
+            Assert.False(bll.AddTendderDecryptKey(new BidFileKeysVM { SectionSourceID = sourceId, TenderDecryptKey = "TK", ManagerDecryptTime = DateTime.Now }));
+            Assert.True(bll.AddBidderDecryptKey(new BidFileKeysVM { BidderID = bidderId, SectionSourceID = sourceId, BidderDecryptKey = "BK", DecrypIP = "127.0.0.1", DecryptTime = DateTime.Now }));
+            Assert.True(bll.AddTendderDecryptKey(new BidFileKeysVM { SectionSourceID = sourceId, TenderDecryptKey = "TK", ManagerDecryptTime = DateTime.Now }));
+
+            BidFileKeysVM keys = bll.GetVM(sourceId).Single();
+            Assert.Equal("BK", keys.BidderDecryptKey);
+            Assert.Equal("TK", keys.TenderDecryptKey);
+            Assert.Equal(1, keys.IsDecrypt);
+        }
+    }
+}
