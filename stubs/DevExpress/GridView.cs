@@ -30,6 +30,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         private int editorRow = -1;
         private GridColumn editorColumn;
         private bool rebuilding;
+        private bool layoutPending;
+        private readonly HashSet<Point> customForeCells = new HashSet<Point>();
 
         public GridView()
         {
@@ -271,6 +273,26 @@ namespace DevExpress.XtraGrid.Views.Grid
         public override void LayoutChanged()
         {
             if (host == null || Initializing || rebuilding)
+            {
+                return;
+            }
+            if (host.IsHandleCreated)
+            {
+                // 连续的列设置合并为一次重建
+                if (!layoutPending)
+                {
+                    layoutPending = true;
+                    host.BeginInvoke((MethodInvoker)DoLayout);
+                }
+                return;
+            }
+            DoLayout();
+        }
+
+        private void DoLayout()
+        {
+            layoutPending = false;
+            if (host == null || rebuilding)
             {
                 return;
             }
@@ -567,11 +589,20 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             e.Value = GetDisplayText(e.RowIndex, column, e.Value);
             e.FormattingApplied = true;
+            AppearanceObject appearance = column.AppearanceCell.Clone();
             if (RowCellStyle != null)
             {
-                AppearanceObject appearance = column.AppearanceCell.Clone();
                 RowCellStyle(this, new RowCellStyleEventArgs(e.RowIndex, column, appearance));
                 appearance.ApplyTo(e.CellStyle);
+            }
+            Point cell = new Point(e.ColumnIndex, e.RowIndex);
+            if (appearance.Options.UseForeColor)
+            {
+                customForeCells.Add(cell);
+            }
+            else
+            {
+                customForeCells.Remove(cell);
             }
         }
 
@@ -605,6 +636,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             AppearanceObject appearance = new AppearanceObject();
             appearance.Font = e.CellStyle.Font;
             appearance.ForeColor = selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor;
+            // 未经 RowCellStyle 或列外观指定前景色的单元格，链接用自己的颜色
+            appearance.Options.UseForeColor = customForeCells.Contains(new Point(e.ColumnIndex, e.RowIndex));
             appearance.TextOptions.HAlignment = HorzOf(e.CellStyle.Alignment);
             appearance.TextOptions.VAlignment = VertAlignment.Center;
             appearance.TextOptions.WordWrap = e.CellStyle.WrapMode == DataGridViewTriState.True ? WordWrap.Wrap : WordWrap.NoWrap;
@@ -883,7 +916,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public static void Paint(Graphics g, Rectangle bounds, RepositoryItem item, BaseEditViewInfo viewInfo, object value, string text, AppearanceObject appearance)
         {
             Font font = appearance.GetFont(Control.DefaultFont);
-            Color fore = appearance.Options.UseForeColor && !appearance.ForeColor.IsEmpty ? appearance.ForeColor : Color.Black;
+            Color fore = !appearance.ForeColor.IsEmpty ? appearance.ForeColor : Color.Black;
             TextFormatFlags flags = appearance.TextOptions.ToFlags();
             Rectangle textBounds = Rectangle.Inflate(bounds, -2, -1);
             if (item is RepositoryItemCheckEdit)
@@ -899,7 +932,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 using (Font underline = new Font(font, font.Style | FontStyle.Underline))
                 {
-                    Color color = link.ReadOnly ? fore : (appearance.Options.UseForeColor && !appearance.ForeColor.IsEmpty && appearance.ForeColor != Color.Black ? appearance.ForeColor : link.LinkColor);
+                    Color color = link.ReadOnly || appearance.Options.UseForeColor ? fore : link.LinkColor;
                     TextRenderer.DrawText(g, text, link.ReadOnly ? font : underline, textBounds, color, flags);
                 }
                 return;
