@@ -1143,7 +1143,7 @@ namespace BridaLin.BidMaker.UI
         /// <returns></returns>
         public static T getInstance<T, K>(K panel, DockStyle style = DockStyle.Fill, bool IsShow = true)
             where T : UserControl, new()
-            where K : Control
+            where K : System.Windows.Forms.Control
         {
             panel.Visible = true;
             T t = default(T);
@@ -1181,7 +1181,7 @@ namespace BridaLin.BidMaker.UI
         /// <returns></returns>
         public static T getExistControls<T, K>(K panel)
             where T : UserControl, new()
-            where K : Control
+            where K : System.Windows.Forms.Control
         {
             T t = default(T);
             foreach (var con in panel.Controls)

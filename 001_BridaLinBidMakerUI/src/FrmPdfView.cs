@@ -23,7 +23,7 @@ namespace BridaLin.BidMaker.UI
             InitializeComponent();
             // Turning off the cross-thread check lets the waiting dialog's background action call
             // AxHWPostil1 directly without an exception.
-            Control.CheckForIllegalCrossThreadCalls = false;
+            System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = false;
             base.Title = title;
             if (IsSecondBid)
             {

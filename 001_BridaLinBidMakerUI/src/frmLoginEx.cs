@@ -1037,7 +1037,7 @@ namespace BridaLin.BidMaker.UI
         {
             if (this.leftFlag)
             {
-                Point mouseSet = Control.MousePosition;
+                Point mouseSet = System.Windows.Forms.Control.MousePosition;
                 // Applies the stored negative offset to the screen cursor position, so the window
                 // follows the cursor without jumping.
                 mouseSet.Offset(this.mouseOff.X, this.mouseOff.Y);

@@ -230,7 +230,7 @@ namespace BridaLin.BidMaker.UI
             }
             //设置选中项颜色
             SystemNodeVM nodevm = null;
-            foreach (Control item in pnlTopSub.Controls)
+            foreach (System.Windows.Forms.Control item in pnlTopSub.Controls)
             {
                 if (!(item is Label)) continue;
                 Label lab = (Label)item;
@@ -244,7 +244,7 @@ namespace BridaLin.BidMaker.UI
             }
             // Every icon is refreshed from the global list, since advancing a stage can change the
             // state of several nodes.
-            foreach (Control item in pnlTopSub.Controls)
+            foreach (System.Windows.Forms.Control item in pnlTopSub.Controls)
             {
                 if (!(item is PictureBox)) continue;
                 var pic = (PictureBox)item;
@@ -260,7 +260,7 @@ namespace BridaLin.BidMaker.UI
         {
             // Same icon refresh as GotoNextStage, but without changing the selected step or
             // raising ClickAction.
-            foreach (Control item in pnlTopSub.Controls)
+            foreach (System.Windows.Forms.Control item in pnlTopSub.Controls)
             {
                 if (!(item is PictureBox)) continue;
                 var pic = (PictureBox)item;

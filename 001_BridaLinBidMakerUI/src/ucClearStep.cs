@@ -53,7 +53,7 @@ namespace BridaLin.BidMaker.UI
         private void ClickAction(object obj)
         {
             // 切换前提交右侧表格中正在编辑的内容
-            foreach (Control control in splitContainer1.Panel2.Controls)
+            foreach (System.Windows.Forms.Control control in splitContainer1.Panel2.Controls)
             {
                 // CloseEditor commits the cell being edited before the panel is cleared below;
                 // without it the last typed value would be lost along with the control. Only grids
@@ -61,7 +61,7 @@ namespace BridaLin.BidMaker.UI
                 if (control is ucResponseTableValue)
                 {
                     ucResponseTableValue currency = control as ucResponseTableValue;
-                    foreach (Control ctrl in currency.Controls)
+                    foreach (System.Windows.Forms.Control ctrl in currency.Controls)
                     {
                         if (ctrl is GridControl)
                         {
@@ -73,7 +73,7 @@ namespace BridaLin.BidMaker.UI
                 else if (control is ucBidderClearList)
                 {
                     ucBidderClearList currency = control as ucBidderClearList;
-                    foreach (Control ctrl in currency.Controls)
+                    foreach (System.Windows.Forms.Control ctrl in currency.Controls)
                     {
                         if (ctrl is GridControl)
                         {

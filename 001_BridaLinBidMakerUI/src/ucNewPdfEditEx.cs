@@ -675,7 +675,7 @@ namespace BridaLin.BidMaker.UI
                 InitializeComponent();
                 // This static setting turns off cross-thread checks for every control in the
                 // process, not only this one.
-                Control.CheckForIllegalCrossThreadCalls = false;
+                System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = false;
                 GetLeftMenu();
 
                 // Each wheel event adds 1 to the scroll value while it is below 100, on top of the

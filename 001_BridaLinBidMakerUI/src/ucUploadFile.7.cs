@@ -179,7 +179,7 @@ namespace BridaLin.BidMaker.UI
             {
                 // Only direct children of panel1 are searched, and the first match is reused so
                 // that repeated calls do not stack up controls.
-                foreach (Control c in panel1.Controls)
+                foreach (System.Windows.Forms.Control c in panel1.Controls)
                 {
                     if (c is AxCMSCOMLib.AxCMSCOM)
                     {

@@ -95,7 +95,7 @@ namespace BridaLin.ReportPrint
                     return false;
                 }
                 // Takes the first AxCMSCOM found in Controls, replacing whatever the field held.
-                foreach (Control control in this.Controls)
+                foreach (System.Windows.Forms.Control control in this.Controls)
                 {
                     if (control is AxCMSCOM)
                     {

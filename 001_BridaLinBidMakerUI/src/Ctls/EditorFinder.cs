@@ -10,11 +10,11 @@ namespace BridaLin.BidMaker.UI.Ctls
 {
     public static class EditorFinder
     {
-        public static List<BaseEdit> FindEditors(Control drawControl)
+        public static List<BaseEdit> FindEditors(System.Windows.Forms.Control drawControl)
         {
             var editors = new List<BaseEdit>();
 
-            foreach (Control control in drawControl.Controls)
+            foreach (System.Windows.Forms.Control control in drawControl.Controls)
             {
                 // Editors end the descent, so controls nested inside an editor are never
                 // collected.

@@ -737,9 +737,9 @@ namespace BridaLin.BidMaker.UI.Ctls
         /// <param name="e"></param>
         void CustomRepositoryItem2_AcceptButtonClick(object sender, EventArgs e)
         {
-            Control.CheckForIllegalCrossThreadCalls = false;
+            System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = false;
             BindPagePointVM pages = sender as BindPagePointVM;
-            Control.CheckForIllegalCrossThreadCalls = true;
+            System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = true;
         }
         #endregion
         #region PDF文档操作

@@ -420,7 +420,7 @@ namespace BridaLin.BidMaker.UI.UserControls
         /// </summary>
         /// <param name="control"></param>
         /// <param name="str"></param>
-        private void SetlblTimeText(Control control, string str)
+        private void SetlblTimeText(System.Windows.Forms.Control control, string str)
         {
             // The passed control is used only for SafeInvoke; the label, tooltip and panel changed
             // are always this control's own. Errors are logged, not rethrown.
