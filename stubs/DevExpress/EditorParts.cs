@@ -64,8 +64,8 @@ namespace DevExpress.XtraEditors.Controls
                 {
                     case ButtonPredefines.Glyph: return Caption;
                     case ButtonPredefines.Combo: return "▼";
-                    case ButtonPredefines.Search: return "🔍";
-                    case ButtonPredefines.Clear: return "✕";
+                    case ButtonPredefines.Search: return "搜索";
+                    case ButtonPredefines.Clear: return "×";
                     default: return string.IsNullOrEmpty(Caption) ? "…" : Caption;
                 }
             }
@@ -108,6 +108,32 @@ namespace DevExpress.XtraEditors.Controls
             }
             defaultButton = null;
             base.InsertItem(index, item);
+            OnChanged();
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            base.RemoveItem(index);
+            OnChanged();
+        }
+
+        protected override void ClearItems()
+        {
+            base.ClearItems();
+            OnChanged();
+        }
+
+        /// <summary>
+        /// 按钮增减时通知显示它们的编辑器
+        /// </summary>
+        internal event EventHandler Changed;
+
+        private void OnChanged()
+        {
+            if (Changed != null)
+            {
+                Changed(this, EventArgs.Empty);
+            }
         }
     }
 

@@ -227,6 +227,8 @@ namespace DevExpress.XtraEditors
             BuildButtons();
         }
 
+        private EditorButtonCollection hookedButtons;
+
         protected override void OnLayout(LayoutEventArgs e)
         {
             // 按钮标题可能在显示后被改，布局时同步
@@ -253,6 +255,15 @@ namespace DevExpress.XtraEditors
             {
                 return;
             }
+            if (hookedButtons != Properties.Buttons)
+            {
+                if (hookedButtons != null)
+                {
+                    hookedButtons.Changed -= Buttons_Changed;
+                }
+                hookedButtons = Properties.Buttons;
+                hookedButtons.Changed += Buttons_Changed;
+            }
             buttonPanel.Controls.Clear();
             bool hideText = Properties.TextEditStyle == TextEditStyles.HideTextEditor;
             textBox.Visible = !hideText;
@@ -274,6 +285,11 @@ namespace DevExpress.XtraEditors
                 b.Click += (s, e) => OnButtonPressed((EditorButton)((Control)s).Tag);
                 buttonPanel.Controls.Add(b);
             }
+        }
+
+        private void Buttons_Changed(object sender, EventArgs e)
+        {
+            BuildButtons();
         }
 
         /// <summary>

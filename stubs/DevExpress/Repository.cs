@@ -127,7 +127,10 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemButtonEdit()
         {
             Buttons = new EditorButtonCollection();
-            Buttons.AddDefault(new EditorButton(DefaultButtonKind));
+            if (HasDefaultButton)
+            {
+                Buttons.AddDefault(new EditorButton(DefaultButtonKind));
+            }
         }
 
         public event ButtonPressedEventHandler ButtonClick;
@@ -139,6 +142,14 @@ namespace DevExpress.XtraEditors.Repository
         protected virtual ButtonPredefines DefaultButtonKind
         {
             get { return ButtonPredefines.Ellipsis; }
+        }
+
+        /// <summary>
+        /// 构造时是否放一个默认按钮
+        /// </summary>
+        protected virtual bool HasDefaultButton
+        {
+            get { return true; }
         }
 
         public override BaseEditViewInfo CreateViewInfo()
@@ -269,6 +280,11 @@ namespace DevExpress.XtraEditors.Repository
     {
         public string NullValuePrompt { get; set; }
         public ShowDefaultButtonsMode ShowDefaultButtonsMode { get; set; }
+
+        protected override bool HasDefaultButton
+        {
+            get { return false; }
+        }
 
         protected internal override BaseEdit CreateEditorCore()
         {
