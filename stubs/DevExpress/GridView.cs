@@ -31,6 +31,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private GridColumn editorColumn;
         private bool rebuilding;
         private bool layoutPending;
+        private bool painting;
         private readonly HashSet<Point> customForeCells = new HashSet<Point>();
 
         public GridView()
@@ -309,7 +310,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal void InvalidateGrid()
         {
-            if (host != null)
+            // 绘制事件里改列的编辑器（CustomDrawCell 中常见）不再引发重绘，免得循环
+            if (host != null && !painting)
             {
                 host.Invalidate();
             }
@@ -592,7 +594,17 @@ namespace DevExpress.XtraGrid.Views.Grid
             AppearanceObject appearance = column.AppearanceCell.Clone();
             if (RowCellStyle != null)
             {
-                RowCellStyle(this, new RowCellStyleEventArgs(e.RowIndex, column, appearance));
+                painting = true;
+                try
+                {
+                    RowCellStyle(this, new RowCellStyleEventArgs(e.RowIndex, column, appearance));
+                }
+                finally
+                {
+                    painting = false;
+                }
+                // 事件里也可能改了列的外观
+                column.AppearanceCell.ApplyTo(e.CellStyle);
                 appearance.ApplyTo(e.CellStyle);
             }
             Point cell = new Point(e.ColumnIndex, e.RowIndex);
@@ -623,6 +635,19 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 return;
             }
+            painting = true;
+            try
+            {
+                PaintCell(e, column);
+            }
+            finally
+            {
+                painting = false;
+            }
+        }
+
+        private void PaintCell(DataGridViewCellPaintingEventArgs e, GridColumn column)
+        {
             e.Paint(e.ClipBounds, DataGridViewPaintParts.Background | DataGridViewPaintParts.Border | DataGridViewPaintParts.SelectionBackground);
             RepositoryItem item = GetCellItem(e.RowIndex, column, false);
             object value = GetRowCellValue(e.RowIndex, column);
