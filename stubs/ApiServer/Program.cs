@@ -20,24 +20,44 @@ namespace BridaLin.ApiServer
     /// </summary>
     public class Program
     {
-        /// <summary>
-        /// 监听端口
-        /// </summary>
-        public static int Port { get; private set; }
-
         public static void Main(string[] args)
         {
-            Port = args.Length > 0 ? int.Parse(args[0]) : int.Parse(ConfigurationManager.AppSettings["Port"] ?? "8080");
-            Init(Port);
+            int port = args.Length > 0 ? int.Parse(args[0]) : int.Parse(ConfigurationManager.AppSettings["Port"] ?? "8080");
+            // 平台服务器是中文环境：BLL 里 ToString() 出来的日期按 zh-CN 书写
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = new System.Globalization.CultureInfo("zh-CN");
+            Start(port);
+            Console.WriteLine("ApiServer listening on http://127.0.0.1:" + port + "/");
+            Thread.Sleep(Timeout.Infinite);
+        }
+
+        /// <summary>
+        /// 在 127.0.0.1:port 上开始应答（后台线程），返回监听器（Stop 即停）
+        /// </summary>
+        public static HttpListener Start(int port)
+        {
+            Init(port);
             HttpListener listener = new HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:" + Port + "/");
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
-            Console.WriteLine("ApiServer listening on http://127.0.0.1:" + Port + "/");
-            while (true)
+            Thread accept = new Thread(() =>
             {
-                HttpListenerContext ctx = listener.GetContext();
-                ThreadPool.QueueUserWorkItem(o => Handle(ctx));
-            }
+                while (listener.IsListening)
+                {
+                    HttpListenerContext ctx;
+                    try
+                    {
+                        ctx = listener.GetContext();
+                    }
+                    catch (Exception)
+                    {
+                        break;
+                    }
+                    ThreadPool.QueueUserWorkItem(o => Handle(ctx));
+                }
+            });
+            accept.IsBackground = true;
+            accept.Start();
+            return listener;
         }
 
         /// <summary>
@@ -45,9 +65,6 @@ namespace BridaLin.ApiServer
         /// </summary>
         public static void Init(int port)
         {
-            Port = port;
-            // 平台服务器是中文环境：BLL 里 ToString() 出来的日期按 zh-CN 书写
-            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = new System.Globalization.CultureInfo("zh-CN");
             string self = "http://127.0.0.1:" + port + "/ApiServiceForMainUrl";
             Type config = JsonRoutes.FindType("BridaLin.ServiceLib.Utility", "BridaLin.ServiceLib.Utility.ServiceConfig");
             if (config != null)
