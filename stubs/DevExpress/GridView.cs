@@ -452,9 +452,10 @@ namespace DevExpress.XtraGrid.Views.Grid
                 }
                 Appearance.Row.ApplyTo(col.DefaultCellStyle);
                 column.AppearanceCell.ApplyTo(col.DefaultCellStyle);
-                if (column.AppearanceCell.Options.UseTextOptions || Appearance.Row.Options.UseTextOptions)
+                RepositoryItemMemoEdit memo = column.ColumnEdit as RepositoryItemMemoEdit;
+                if (memo != null && memo.WordWrap)
                 {
-                    // 单元格自行绘制，对齐取自外观
+                    col.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
                 }
                 col.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 Appearance.HeaderPanel.ApplyTo(col.HeaderCell.Style);
@@ -472,7 +473,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             host.ColumnHeadersVisible = OptionsView.ShowColumnHeaders || ExtraHeaderHeight > 0;
             int headerHeight = (OptionsView.ShowColumnHeaders ? (ColumnPanelRowHeight > 0 ? ColumnPanelRowHeight : 24) : 0) + ExtraHeaderHeight;
+            host.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             host.ColumnHeadersHeight = Math.Max(4, headerHeight);
+            if (OptionsView.ColumnHeaderAutoHeight == DefaultBoolean.True && ExtraHeaderHeight == 0)
+            {
+                host.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            }
             if (rowFont != null)
             {
                 host.DefaultCellStyle.Font = rowFont;
