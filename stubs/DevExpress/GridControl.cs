@@ -95,6 +95,11 @@ namespace DevExpress.XtraGrid
                 {
                     mainView.CloseEditor();
                 }
+                if (mainView == null && value != null)
+                {
+                    // 与原控件一样，没有视图时用一个默认的表格视图
+                    MainView = new Views.Grid.GridView();
+                }
                 dataSource = value;
                 Host.DataSource = value;
                 if (mainView != null)
