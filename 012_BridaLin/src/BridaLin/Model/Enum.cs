@@ -701,6 +701,32 @@ namespace BridaLin.Model
         [EnumDescription("分项报价对比")]
         ItemizedQuote = 15
 
+        ,[EnumDescription("开标一览表")]
+        开标记录单 = ReOpenList,
+        [EnumDescription("初步评审(符合性)结果")]
+        初步评审汇总表 = ReEvalConformResult,
+        [EnumDescription("最终评审统计结果")]
+        详细评审汇总表 = ReEvalSummaryResult,
+        [EnumDescription("专家签到表")]
+        评标专家签字 = ReExpertSign,
+        [EnumDescription("专家抽取")]
+        评标专家抽取表 = ReExpertExtraction,
+        [EnumDescription("监察报告")]
+        监察报告 = ReSupervision,
+        [EnumDescription("评标纪律")]
+        评审工作纪律 = EvalDiscipline,
+        [EnumDescription("商务标")]
+        商务标 = 16,
+        [EnumDescription("技术标")]
+        技术标 = 17,
+        [EnumDescription("包价预算表")]
+        包价预算表 = 18,
+        [EnumDescription("谈判情况表")]
+        谈判情况表 = 19,
+        [EnumDescription("开标唱标录")]
+        开标唱标录 = 20,
+        [EnumDescription("评标工作程序")]
+        评标工作程序 = 21,
     }
 
     /// <summary>
@@ -733,6 +759,11 @@ namespace BridaLin.Model
         /// </summary>
         [EnumDescription("监察报告")]
         SupervisionReport = 5
+        ,[EnumDescription("打印")]
+        打印 = 6,
+        [EnumDescription("预览")]
+        预览 = 7,
+        OnlyKey = 8,
     }
 
     /// <summary>
