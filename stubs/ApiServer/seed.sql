@@ -59,4 +59,5 @@ INSERT INTO tb_systemconfig (ID, Value, Parameter, Modular, Remark, CreateTime) 
  ('pf-ftpacc',  'FTP账号',    '{"FtpAcc":"bidftp","FtpPwd":"Ftp@12345"}', '通用', '本机 vsftpd 账号', NOW()),
  ('pf-ftpali',  'FTP_AliYun', 'ftp://127.0.0.1', '通用', '文件服务器（上传）', NOW()),
  ('pf-ftpin',   'FTP_Intranet', 'ftp://127.0.0.1', '通用', '文件服务器（下载）', NOW()),
+ ('pf-decrypt', '解密服务地址', 'https://ebidding.client.example/DecryptService', '通用', '解密服务（文件校验）', NOW()),
  ('pf-tender',  'TenderURL',  'https://ebidding.client.example/services/api/ToolService/', '通用', '平台工具服务', NOW());
