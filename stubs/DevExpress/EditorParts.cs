@@ -160,16 +160,6 @@ namespace DevExpress.XtraEditors.Controls
             OnChanged();
         }
 
-        public void AddRange(object[] items)
-        {
-            BeginUpdate();
-            foreach (object item in items)
-            {
-                Add(item);
-            }
-            EndUpdate();
-        }
-
         protected override void InsertItem(int index, object item)
         {
             base.InsertItem(index, item);

@@ -377,7 +377,6 @@ namespace DevExpress.XtraEditors
         }
 
         public event EventHandler SelectedValueChanged;
-        public event EventHandler SelectedIndexChanged;
 
         public new RepositoryItemComboBox Properties
         {
@@ -393,7 +392,6 @@ namespace DevExpress.XtraEditors
         public object SelectedItem
         {
             get { return comboBox.SelectedItem; }
-            set { comboBox.SelectedItem = value; }
         }
 
         public override Font Font
@@ -479,10 +477,6 @@ namespace DevExpress.XtraEditors
                 return;
             }
             SetValueFromInner(comboBox.SelectedItem);
-            if (SelectedIndexChanged != null)
-            {
-                SelectedIndexChanged(this, EventArgs.Empty);
-            }
             if (SelectedValueChanged != null)
             {
                 SelectedValueChanged(this, EventArgs.Empty);
@@ -500,19 +494,10 @@ namespace DevExpress.XtraEditors
         public CheckEdit()
         {
             checkBox.Dock = DockStyle.Fill;
-            checkBox.CheckedChanged += (s, e) =>
-            {
-                SetValueFromInner(checkBox.Checked);
-                if (CheckedChanged != null)
-                {
-                    CheckedChanged(this, EventArgs.Empty);
-                }
-            };
+            checkBox.CheckedChanged += (s, e) => SetValueFromInner(checkBox.Checked);
             Controls.Add(checkBox);
             Height = 20;
         }
-
-        public event EventHandler CheckedChanged;
 
         public new RepositoryItemCheckEdit Properties
         {

@@ -137,14 +137,6 @@ namespace DevExpress.XtraGrid
                 mainView.LayoutChanged();
             }
         }
-
-        public void RefreshDataSource()
-        {
-            if (mainView != null)
-            {
-                mainView.RefreshData();
-            }
-        }
     }
 }
 

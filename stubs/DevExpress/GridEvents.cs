@@ -197,7 +197,6 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public GraphicsCache Cache { get; private set; }
-        public Graphics Graphics { get { return Cache.Graphics; } }
         public Rectangle Bounds { get; private set; }
         public AppearanceObject Appearance { get; private set; }
         public int RowHandle { get; private set; }
@@ -212,18 +211,16 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class CustomColumnDisplayTextEventArgs : EventArgs
     {
-        public CustomColumnDisplayTextEventArgs(GridColumn column, object value, string displayText, int listSourceRowIndex)
+        public CustomColumnDisplayTextEventArgs(GridColumn column, object value, string displayText)
         {
             Column = column;
             Value = value;
             DisplayText = displayText;
-            ListSourceRowIndex = listSourceRowIndex;
         }
 
         public GridColumn Column { get; private set; }
         public object Value { get; private set; }
         public string DisplayText { get; set; }
-        public int ListSourceRowIndex { get; private set; }
     }
 
     public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);

@@ -125,7 +125,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>
         /// 行句柄对应的数据源对象
         /// </summary>
-        public object GetRow(int rowHandle)
+        internal object GetRow(int rowHandle)
         {
             if (host == null || rowHandle < 0 || rowHandle >= host.Rows.Count)
             {
@@ -581,7 +581,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             string text = column.DisplayFormat.Format(value);
             if (CustomColumnDisplayText != null)
             {
-                CustomColumnDisplayTextEventArgs args = new CustomColumnDisplayTextEventArgs(column, value, text, rowHandle);
+                CustomColumnDisplayTextEventArgs args = new CustomColumnDisplayTextEventArgs(column, value, text);
                 CustomColumnDisplayText(this, args);
                 text = args.DisplayText;
             }
@@ -834,7 +834,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>
         /// 在焦点单元格上打开编辑器
         /// </summary>
-        public void ShowEditor()
+        internal void ShowEditor()
         {
             if (host == null || host.CurrentCell == null)
             {
@@ -921,7 +921,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>
         /// 关闭编辑器，不写回值
         /// </summary>
-        public void HideEditor()
+        internal void HideEditor()
         {
             BaseEdit editor = activeEditor;
             if (editor == null)
