@@ -128,5 +128,11 @@ if [ ! -f bin/BridaLin.BidMaker.UI.exe ]; then
     echo "bin/BridaLin.BidMaker.UI.exe is not built yet; the services are running"
     exit 1
 fi
+# the program's ini (Program.Main writes TenderUrl/ToolAzure into it; OprateIniHelper cannot write without the file);
+# without an update manifest (UpdateList.xml) ToolTest=1 skips the self-update check (its hosts use port 8000)
+if [ ! -f bin/config.txt ]; then
+    printf '[Root]\nSkin=1\n' > bin/config.txt
+    [ -f bin/UpdateList.xml ] || printf 'ToolTest=1\n' >> bin/config.txt
+fi
 cd bin
 exec xvfb-run -a mono BridaLin.BidMaker.UI.exe "$@"
