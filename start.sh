@@ -106,16 +106,19 @@ grep -qx /usr/sbin/nologin /etc/shells || echo /usr/sbin/nologin >> /etc/shells
 sed -i 's/^#\?write_enable=.*/write_enable=YES/; s/^#\?local_umask=.*/local_umask=022/' /etc/vsftpd.conf
 grep -q '^pasv_min_port' /etc/vsftpd.conf || printf 'pasv_min_port=40000\npasv_max_port=40100\n' >> /etc/vsftpd.conf
 service vsftpd restart >/dev/null
-# a tender package per tender-file record: ProjectInfo.xml as the platform serves it and the tender PDF
-mysql -uroot -N "$db" -e "select s.SectionSourceID, s.ProjectID, f.FileName from pf_tenderfile f join tb_bidsection s on s.SectionSourceID=f.SectionSourceID where f.IsPdf='1'" |
-while IFS=$'\t' read -r sid pid fname; do
-    dir=/srv/bidftp/$pid; pkg=$(mktemp -d)
-    mkdir -p "$dir" "$pkg/$sid"
+# the tender files: the package (IsPdf 2) holds ProjectInfo.xml as the platform serves it and the tender PDF,
+# the PDF version (IsPdf 1) is the PDF itself
+mysql -uroot -N "$db" -e "select s.SectionSourceID, s.ProjectID, f.FileName, f.IsPdf from pf_tenderfile f join tb_bidsection s on s.SectionSourceID=f.SectionSourceID where f.IsPdf in ('1','2')" |
+while IFS=$'\t' read -r sid pid fname ispdf; do
+    dir=/srv/bidftp/$pid
+    mkdir -p "$dir"
+    if [ "$ispdf" = 1 ]; then cp stubs/ApiServer/tender/Temp_000.pdf "$dir/$fname"; continue; fi
+    pkg=$(mktemp -d); mkdir -p "$pkg/$sid"
     req="<ToolDepositServiceDto><BidSectionId>$sid</BidSectionId><IsPrePart>0</IsPrePart></ToolDepositServiceDto>"
     curl -s -X POST -H 'Content-Type: application/json' --data-binary "\"$req\"" \
         "http://127.0.0.1:$api_port/services/api/ToolService/PushTendProjectInfo?xml=" > "$pkg/$sid/ProjectInfo.xml"
-    [ -f "stubs/ApiServer/tender/Temp_000.pdf" ] && cp stubs/ApiServer/tender/Temp_000.pdf "$pkg/$sid/"
-    (cd "$pkg" && zip -qr "$dir/$fname" "$sid")
+    cp stubs/ApiServer/tender/Temp_000.pdf "$pkg/$sid/"
+    rm -f "$dir/$fname"; (cd "$pkg" && zip -qr "$dir/$fname" "$sid")
     rm -rf "$pkg"
 done
 chown -R bidftp:bidftp /srv/bidftp

@@ -223,12 +223,12 @@ namespace BridaLin.ApiServer
         private static List<Dictionary<string, object>> TenderFiles(string sectionSourceId, string isPre, string isPdf)
         {
             return Db.Query("select FileId, FileName, Version, Uploader, UploaderName, IsPdf, CreateTime from pf_tenderfile where SectionSourceID=@s and IsPreQualPart=@p"
-                + (isPdf == null ? string.Empty : " and IsPdf=@pdf") + " order by CreateTime desc",
+                + (isPdf == null ? string.Empty : " and IsPdf=@pdf") + " order by CreateTime desc, IsPdf desc",
                 "@s", sectionSourceId, "@p", isPre == "1" ? "1" : "0", "@pdf", isPdf);
         }
 
         /// <summary>
-        /// 最新的招标文件（IsPdf 1 为 PDF、2 为 CAD 版），附件为介质附件（IsPdf 0）
+        /// 最新的招标文件（IsPdf 1 为 PDF 版、2 为电子招标文件包），附件为介质附件（IsPdf 0）
         /// </summary>
         private static ToolSendTenderFileDto TenderFile(ToolSendTenderFileServiceDto q)
         {

@@ -19,7 +19,7 @@ CREATE TABLE IF NOT EXISTS `pf_bidsection` (
   `BidFileSubmitEndTime` DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
 
--- 招标文件的各版（IsPdf：1 PDF 版、2 CAD 版、0 介质附件）
+-- 招标文件的各版（IsPdf：1 PDF 版、2 电子招标文件包、0 介质附件）
 CREATE TABLE IF NOT EXISTS `pf_tenderfile` (
   `ID` VARCHAR(64) NOT NULL PRIMARY KEY,
   `SectionSourceID` VARCHAR(64) NOT NULL,

@@ -1,5 +1,6 @@
 -- 平台的初始数据（只由 start.sh 装入，可重复装入）：一个投标人账号、一个正在招标的项目与标段及其招标文件、
 -- 平台服务器的系统设置。账号 bidder01 / 密码 Bid@12345，tb_login.UserPWD 为 LoginExDAL 核对的 MD5-crypt（$apr1$）。
+-- 招标文件两版：电子招标文件包（.zip，IsPdf 2，start.sh 由平台应答的 ProjectInfo.xml 与 PDF 打包）与 PDF 版（IsPdf 1）。
 -- 时间取装入时的当前时间：标段在 10 天后开标，始终处于投标文件编制阶段。
 SET NAMES utf8mb4;
 SET @company = 'c3a1f0e2-5b7d-4c61-9a0e-1f2d3c4b5a60';
@@ -44,8 +45,9 @@ INSERT INTO tb_bidderrecord (RecordID, BidderID, BidSectionID, SortNumber, Bidde
 VALUES ('0b1c2d3e-4f5a-4b6c-9d7e-7f8a9b0c1d66', @company, @section, 1, NOW() - INTERVAL 3 DAY, 0, 0, 1, NOW());
 
 DELETE FROM pf_tenderfile WHERE SectionSourceID = @section;
-INSERT INTO pf_tenderfile (ID, SectionSourceID, IsPreQualPart, FileId, FileName, Version, Uploader, UploaderName, IsPdf, CreateTime)
-VALUES ('1c2d3e4f-5a6b-4c7d-8e9f-8a9b0c1d2e67', @section, '0', '2d3e4f5a-6b7c-4d8e-9fa0-9b0c1d2e3f68', '招标文件.zip', '1', @agency, '示例招标代理有限公司', '1', NOW() - INTERVAL 5 DAY);
+INSERT INTO pf_tenderfile (ID, SectionSourceID, IsPreQualPart, FileId, FileName, Version, Uploader, UploaderName, IsPdf, CreateTime) VALUES
+ ('1c2d3e4f-5a6b-4c7d-8e9f-8a9b0c1d2e67', @section, '0', '2d3e4f5a-6b7c-4d8e-9fa0-9b0c1d2e3f68', '招标文件.zip', '1', @agency, '示例招标代理有限公司', '2', NOW() - INTERVAL 5 DAY),
+ ('4f5a6b7c-8d9e-4fa0-b1c2-1d2e3f4a5b6a', @section, '0', '5a6b7c8d-9e0f-4a1b-8c2d-2e3f4a5b6c7b', '招标文件.pdf', '1', @agency, '示例招标代理有限公司', '1', NOW() - INTERVAL 5 DAY);
 
 DELETE FROM pf_notice WHERE id = '3e4f5a6b-7c8d-4e9f-a0b1-0c1d2e3f4a69';
 INSERT INTO pf_notice (id, UserId, noticeType, Title, CreateTime)
