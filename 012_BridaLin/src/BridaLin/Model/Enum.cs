@@ -18,6 +18,13 @@ namespace BridaLin.Model
         /// 锁
         /// </summary>
         UseSoftPWD = 1
+        ,CA = UseCA,
+        Electronic = 2,
+        电子签章 = Electronic,
+        AjbCa = 3,
+        DriveClient = 4,
+        OpenBid = 5,
+        国检EH网 = 6,
     }
 
     /// <summary>
@@ -330,6 +337,10 @@ namespace BridaLin.Model
         /// </summary>
         [EnumDescription("竞争性磋商")]
         Consultation = 6
+        ,[EnumDescription("公开招标")]
+        Open = Public,
+        [EnumDescription("询价")]
+        Inquire = Enquiry,
     }
 
 
@@ -594,6 +605,10 @@ namespace BridaLin.Model
         /// </summary>
         [EnumDescription("综合评分法")]
         ComprehensiveScore = 8
+        ,[EnumDescription("综合评估法")]
+        CombinedMethod = Comprehensive,
+        [EnumDescription("有效最低价法")]
+        MinCost = EffectiveLowestPrice,
     }
     
     /// <summary>
@@ -958,6 +973,8 @@ namespace BridaLin.Model
         招投标 = Engineering,
         [EnumDescription("工程类")]
         ConstructionEngineering = Engineering,
+        [EnumDescription("工程类")]
+        XMLX = Engineering,
     }
 
     /// <summary>
@@ -1029,6 +1046,12 @@ namespace BridaLin.Model
         StatisticsStep = EvalPrice,
         [EnumDescription("综合排序法")]
         SummaryStep = EvalComprehensiveSorting,
+        [EnumDescription("符合性评审")]
+        EvalBaseCondition = EvalConform,
+        [EnumDescription("技术评审")]
+        EvalTechCondition = Technology,
+        [EnumDescription("价格评审")]
+        Quotation = EvalPrice,
     }
 
     /// <summary>
@@ -1555,6 +1578,42 @@ namespace BridaLin.Model
         ExpertSignIn = 114,
         AddBond = 115,
         DocumentNode = 116,
+        Open = BidOpen,
+        OpenBidNode = BidOpen,
+        TechBidOpen = 120,
+        OpenTech1 = TechBidOpen,
+        CommBidOpen = 121,
+        OpenTech2 = CommBidOpen,
+        BidFileKey = Decrypt,
+        投标文件 = Decrypt,
+        技术标文件 = Decrypt,
+        DecryptFile = DecryptBusinessbid,
+        商务标文件 = DecryptBusinessbid,
+        ContractResultManager = CheckResult,
+        签到结果 = CheckResult,
+        技术标检查结果 = CheckResult,
+        CheckBusinessBidResult = CheckBusinessbidResult,
+        商务标检查结果 = CheckBusinessbidResult,
+        投标人签到 = BiddersSignin,
+        Attachment = UploadFile,
+        SubmitFile = UploadFile,
+        Question = BidInquriy,
+        Inquiry = BidInquriy,
+        Bidding = MultipleOffer,
+        EvalBidPrepare = BidPrepare,
+        TenderSign = SignatureFile,
+        ClearStepFile = EquipClearBid,
+        OfferPriceFile = BidSheetReport,
+        OpenBid = OpenList,
+        定时开启 = 122,
+        CreatePrePackage = 123,
+        Assembly = 124,
+        StandardBidFile = 125,
+        StandardBidFileNew = 126,
+        ElectronicSign = 127,
+        ElectronMethod = 128,
+        BidFileSecondary = 129,
+        EvalBidScore = 130,
     }
 
      /// <summary>
@@ -1771,6 +1830,9 @@ namespace BridaLin.Model
          ClearListNode=26
 
 
+         ,FillFile = BidFileCreate,
+         位置块名称 = EvalMethodNode,
+         投标人列表 = BidderList,
      }
 
      /// <summary>
@@ -1868,6 +1930,11 @@ namespace BridaLin.Model
         /// </summary>
         [Description("界面型开标一览表")]
         OpenListGraph =5
+        ,OpeningList = OpenList,
+        UnfilledForm = OpenList,
+        OpenListResult = OpenListGraph,
+        BidFormNoSignSection = OpenListGraph,
+        CommitmentSection = MaterialList,
      }
 
      /// <summary>
@@ -2681,6 +2748,8 @@ namespace BridaLin.Model
         评标办 = Review,
         投标人 = Inquiry,
         InquiryAudit = Review,
+        SectionOpenBid = Review,
+        Pre_SectionOpenBid = Inquiry,
     }
 
     /// <summary>
@@ -2811,6 +2880,36 @@ namespace BridaLin.Model
         PrimaryKey = 6
         ,[EnumDescription("单列")]
         单列 = 7,
+        [EnumDescription("报价")]
+        报价项 = Quote,
+        [EnumDescription("报价")]
+        Price = Quote,
+        [EnumDescription("报价")]
+        Money = Quote,
+        [EnumDescription("费率")]
+        费率 = Rate,
+        [EnumDescription("费率")]
+        Ratio = Rate,
+        [EnumDescription("下浮率")]
+        下浮率 = FloatingRate,
+        [EnumDescription("下浮率")]
+        DownRate = FloatingRate,
+        [EnumDescription("下浮率")]
+        DownPercent = FloatingRate,
+        [EnumDescription("下浮率")]
+        Floating = FloatingRate,
+        [EnumDescription("工期")]
+        工期 = GongQi,
+        [EnumDescription("工期")]
+        ProDays = GongQi,
+        [EnumDescription("描述/备注")]
+        Remark = Description,
+        [EnumDescription("描述/备注")]
+        附件 = Description,
+        [EnumDescription("整数")]
+        Integer = 8,
+        [EnumDescription("报表")]
+        Report = 9,
     }
 
     /// <summary>
