@@ -31,5 +31,7 @@ namespace BridaLin.QueryDTO
         /// 未上传文件信息
         /// </summary>
         NotUpload = 6
+        , Success = 1 // 投标人解密成功（IsBidderDecrypt 为 1）
+        , Failed = 2 // 投标人解密失败（IsBidderDecrypt 为 2）
     }
 }
