@@ -659,6 +659,35 @@ namespace BridaLin.ReportPrint
         }
 
         /// <summary>
+        /// 构建单个报表：按报表类型与是否隐藏单位Logo选模板
+        /// </summary>
+        /// <param name="print"></param>
+        /// <param name="RType">打印或预览</param>
+        public static GridppReport GetGridppReport(ReportPrintVM print, ReportPrintType RType = ReportPrintType.打印)
+        {
+            bool hideLogo = print.IsHideLogoReport == 1;
+            string reportFile = hideLogo ? grfPath_HideLogo : grfPath;//报表模板文件
+            if (print.ReportType == (int)ReportType.评审工作纪律)
+            {
+                reportFile = hideLogo ? grfEvalDiscipline_HideLogo : grfEvalDiscipline;
+            }
+            else if (print.ReportType == (int)ReportType.评标专家抽取表)
+            {
+                reportFile = grfExpertExtraction;
+            }
+            else if (print.ReportType == (int)ReportType.监察报告)
+            {
+                reportFile = grfSupervisionReport;
+            }
+
+            GridppReport Report = new GridppReportClass();
+            Report.LoadFromFile(reportFile);
+            Report.Title = print.ReportTitle;
+            GetGridppReport(true, print, Report, RType);
+            return Report;
+        }
+
+        /// <summary>
         /// 构建报表
         /// </summary>
         /// <param name="lst"></param>

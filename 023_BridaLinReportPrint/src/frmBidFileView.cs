@@ -263,7 +263,7 @@ namespace BridaLin.ReportPrint
                     try
                     {
                         //文件较大.采用FTP方式
-                        ISystemConfigBLL _SystemConfigBLL = ContractMrg.CreateProxy<ISystemConfigBLL>(EnumConnectMode.Object);
+                        ISystemConfigBLL _SystemConfigBLL = ContractMrg.CreateProxy<ISystemConfigBLL>(EnumConnectMode.API);
 
                         //专线网URL
                         SystemConfigDto dto = new SystemConfigDto();
@@ -447,7 +447,7 @@ namespace BridaLin.ReportPrint
                 // Highlights the bidder in the left menu, then reloads that bidder's attachment
                 // list.
                 ucLeft1.ChoseItem(currentBidder.Name);
-                DoAction(OperationMenuType.投标人列表, currentBidder);
+                DoAction(OperationMenuType.BidderList, currentBidder);
 
                 FileChapterRecordVM recordVM = lstReocrd.Where(a => a.BidderID == bidderID && a.ChapterID == chapterID).FirstOrDefault();
 
@@ -534,7 +534,7 @@ namespace BridaLin.ReportPrint
                 ucLeft1.ClickAction -= DoAction;
                 ucLeft1.ClickAction += new Action<OperationMenuType, object>(DoAction);
                 ucLeft1.HeadText("投标人列表");
-                ucLeft1.Init(OperationMenuType.投标人列表, list);
+                ucLeft1.Init(OperationMenuType.BidderList, list);
                 // Attached without a detach; SetLeftMenu runs only from the constructor, so this
                 // handler is added once.
                 ucLeft1.DownAllFile += new ucLeft.downAllFile(ucLeft1_DownAllFile);
@@ -565,7 +565,7 @@ namespace BridaLin.ReportPrint
                 {
                     if (currentBidder != null)
                     {
-                        DoAction(OperationMenuType.投标人列表, currentBidder);
+                        DoAction(OperationMenuType.BidderList, currentBidder);
                     }
                 });
             });
@@ -578,7 +578,7 @@ namespace BridaLin.ReportPrint
                 switch (menuType)
                 {
                     #region 投标人列表
-                    case OperationMenuType.投标人列表:
+                    case OperationMenuType.BidderList:
                         // A BidderVM key replaces currentBidder; any other key keeps the current
                         // bidder and reloads its files.
                         if (key is BidderVM)
@@ -751,7 +751,7 @@ namespace BridaLin.ReportPrint
                                 try
                                 {
                                     //调用Service获取文件传输信息
-                                    ISystemConfigBLL _SystemConfigBLL = ContractMrg.CreateProxy<ISystemConfigBLL>(EnumConnectMode.Object);
+                                    ISystemConfigBLL _SystemConfigBLL = ContractMrg.CreateProxy<ISystemConfigBLL>(EnumConnectMode.API);
 
                                     //专线网URL
                                     SystemConfigDto dto = new SystemConfigDto();
@@ -846,7 +846,7 @@ namespace BridaLin.ReportPrint
                 if (downloadList.Count > 0)
                 {
                     //调用Service获取文件传输信息
-                    ISystemConfigBLL _SystemConfigBLL = ContractMrg.CreateProxy<ISystemConfigBLL>(EnumConnectMode.Object);
+                    ISystemConfigBLL _SystemConfigBLL = ContractMrg.CreateProxy<ISystemConfigBLL>(EnumConnectMode.API);
 
                     //专线网URL
                     SystemConfigDto dto = new SystemConfigDto();
@@ -857,10 +857,10 @@ namespace BridaLin.ReportPrint
                     // The batch window receives the intranet URL only.
                     string intranetUrl = config.Parameter;
 
-                    // This FrmDownload overload takes the whole file list plus the bidders and
+                    // FrmDownloadEx takes the whole file list plus the bidders and
                     // pdfDir for the target folders.
-                    var win = new FrmDownload(intranetUrl, CurrentBidSection.TendProjectId, downloadList, lstBidder, pdfDir, AttFileType.投标文件);
-                    win.DownFileOverExceptionEvent += new FrmDownload.DownFileOverException((Exception ex) =>
+                    var win = new FrmDownloadEx(intranetUrl, CurrentBidSection.TendProjectId, downloadList, lstBidder, pdfDir, AttFileType.投标文件);
+                    win.DownFileOverExceptionEvent += new FrmDownloadEx.DownFileOverException((Exception ex) =>
                     {
                         LogHelper.WriteException(ex);
                     });

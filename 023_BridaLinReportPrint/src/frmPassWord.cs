@@ -146,7 +146,7 @@ namespace BridaLin.ReportPrint
                 // DateTime.Parse throws on text it cannot read, both here and for the server date.
                 // The catch then logs the error and returns false without showing a message.
                 DateTime expirydate = DateTime.Parse(time);
-                ICommonBLL _client = ContractMrg.CreateProxy<ICommonBLL>(EnumConnectMode.Remote);
+                ICommonBLL _client = ContractMrg.CreateProxy<ICommonBLL>(EnumConnectMode.API);
                 DateTime serverTime = DateTime.Parse(_client.GetServerDate(null));
                 // Counts as expired only when the server time is strictly later, so equal times
                 // pass.

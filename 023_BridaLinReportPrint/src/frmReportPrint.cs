@@ -48,6 +48,35 @@ namespace BridaLin.ReportPrint
 
         }
         /// <summary>
+        /// 绑定单个报表到显示控件
+        /// </summary>
+        private void BindingData(ReportPrintVM print)
+        {
+            BindingReport(Utility.GetGridppReport(print));
+        }
+
+        /// <summary>
+        /// 绑定多个报表（每项一个子报表）到显示控件
+        /// </summary>
+        private void BindingData(List<ReportPrintVM> lst)
+        {
+            BindingReport(Utility.GetGridppReport(lst));
+        }
+
+        /// <summary>
+        /// 挂上打印、导出事件后交给显示控件；窗体标题取报表标题
+        /// </summary>
+        private void BindingReport(gregn6Lib.GridppReport report)
+        {
+            report.PrintBegin += Report_PrintBegin;
+            report.PrintEnd += Report_PrintEnd;
+            report.ExportBegin += Report_ExportBegin;
+            report.ExportEnd += Report_ExportEnd;
+            this.axGRDisplayViewer1.Report = report;
+            this.Text = report.Title;
+        }
+
+        /// <summary>
         /// PrintBegin, PrintEnd and ExportEnd have empty bodies; only ExportBegin changes anything.
         /// </summary>
         void Report_PrintBegin()
