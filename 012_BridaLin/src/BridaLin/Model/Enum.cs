@@ -778,6 +778,7 @@ namespace BridaLin.Model
         打印 = 6,
         [EnumDescription("预览")]
         预览 = 7,
+        [EnumDescription("OnlyKey")]
         OnlyKey = 8,
     }
 
@@ -1975,7 +1976,7 @@ namespace BridaLin.Model
          /// </summary>
          [EnumDescription("账号登录")]
          Account=1
-         ,项目账号 = Account
+         ,[EnumDescription("账号登录")] 项目账号 = Account
      }
 
 
