@@ -76,13 +76,19 @@ cp "$tls/ca.crt" /usr/local/share/ca-certificates/bridalin-local-ca.crt
 update-ca-certificates >/dev/null 2>&1
 cert-sync --quiet /etc/ssl/certs/ca-certificates.crt
 
-# 7. nginx: https on 443 (and 8000 / 30443 for the ToolTest variants), http on 18090 (notice service)
+# 7. nginx: https on 443 (and 8000 / 30443 for the ToolTest variants), http on 18090 (notice service) and on
+#    203.0.113.69:8090 (the opinion service's fixed address, added to the loopback device)
+opinion_ip=203.0.113.69
+ip addr show dev lo | grep -q "$opinion_ip/" || ip addr add "$opinion_ip/32" dev lo || echo "warning: cannot add $opinion_ip to lo"
+opinion_listen=""
+ip addr show dev lo | grep -q "$opinion_ip/" && opinion_listen="listen $opinion_ip:8090;"
 cat > /etc/nginx/conf.d/bridalin.conf <<EOF
 server {
     listen 127.0.0.1:443 ssl;
     listen 127.0.0.1:8000 ssl;
     listen 127.0.0.1:30443 ssl;
     listen 127.0.0.1:18090;
+    $opinion_listen
     server_name $hosts;
     ssl_certificate $tls/server.crt;
     ssl_certificate_key $tls/server.key;

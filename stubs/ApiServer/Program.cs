@@ -4,6 +4,7 @@
 //   .../services/api/ToolService/{M}   平台 XML 工具服务（ToolService），数据取自 MariaDB
 //   /usercenter/...                    统一身份（登录地址 / CA登录地址），账号在 tb_login 中核对（UserCentre）
 //   /DecryptService/api/file/filecheck 解密服务的文件校验（解密服务地址；FileService）
+//   /SubmitAdvise.asp                  意见收集（OpinionService）
 //   .../UpdateList.xml                 升级清单（程序目录里发布的 UpdateList.xml）
 // 前面由 nginx 提供 https（start.sh），本进程只说 http。
 using System;
@@ -136,6 +137,10 @@ namespace BridaLin.ApiServer
             if (lower.StartsWith("/data-mount-rec/item"))
             {
                 return ToolService.Notices(request.QueryString["userId"], request.QueryString["pageNum"], request.QueryString["pageSize"]);
+            }
+            if (lower.EndsWith("/submitadvise.asp"))
+            {
+                return OpinionService.Submit(body);
             }
             if (lower.StartsWith("/decryptservice/api/file/"))
             {

@@ -54,3 +54,18 @@ CREATE TABLE IF NOT EXISTS `pf_notice` (
   `Title` VARCHAR(300) NULL,
   `CreateTime` DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
+
+-- 投标人的意见建议（frmAdvise 经 SetOpinionCollect 提交）
+CREATE TABLE IF NOT EXISTS `pf_opinion` (
+  `ID` VARCHAR(64) NOT NULL PRIMARY KEY,
+  `MethodCode` VARCHAR(64) NULL,
+  `MethodName` VARCHAR(200) NULL,
+  `TendProjectNo` VARCHAR(100) NULL,
+  `IsWhole` VARCHAR(8) NULL,
+  `ByDept` VARCHAR(200) NULL,
+  `ByMan` VARCHAR(100) NULL,
+  `sType` VARCHAR(32) NULL,
+  `Suggest` TEXT NULL,
+  `KbDate` VARCHAR(32) NULL,
+  `CreateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
