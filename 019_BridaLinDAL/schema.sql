@@ -43,14 +43,9 @@ CREATE TABLE IF NOT EXISTS `tb_attachment` (
   `FileTitle` TEXT NULL,
   `FileSize` TEXT NULL,
   `FileMd5` TEXT NULL,
-  `SortNumber` VARCHAR(64) NULL,
-  `BidderID` VARCHAR(64) NULL,
-  `bidsectionid` TEXT NULL,
-  `IsSign` INT NULL,
-  `BidderDecryptKey` TEXT NULL,
-  `TenderDecryptKey` TEXT NULL,
-  `IsRevert` INT NULL,
-  `AttachID` VARCHAR(64) NULL
+  `Directory` TEXT NULL,
+  `AttachMentID` VARCHAR(64) NULL,
+  `x` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_bidderattach` (
   `ID` VARCHAR(64) NULL,
@@ -73,11 +68,7 @@ CREATE TABLE IF NOT EXISTS `tb_bidderattach` (
   `IsRevert` INT NULL,
   `RevertTime` DATETIME NULL,
   `Updator` TEXT NULL,
-  `UpdateTime` DATETIME NULL,
-  `AttRelaID` VARCHAR(64) NULL,
-  `AttFileType` INT NULL,
-  `Name` TEXT NULL,
-  `DepartmentID` VARCHAR(64) NULL
+  `UpdateTime` DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_bidfilekeys` (
   `ID` VARCHAR(64) NULL,
@@ -101,7 +92,16 @@ CREATE TABLE IF NOT EXISTS `tb_bidfilekeys` (
   `Memo2` INT NULL,
   `TendererBidderEncrypt` TEXT NULL,
   `IsTwoStage` INT NULL,
-  `Name` TEXT NULL
+  `ItemID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `ProjectSourceID` VARCHAR(64) NULL,
+  `FileType` INT NULL,
+  `IsImportSuccess` INT NULL,
+  `FileTitle` TEXT NULL,
+  `FieldID` VARCHAR(64) NULL,
+  `AuditType` INT NULL,
+  `AttFileType` INT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_bidcontactinformation` (
   `ID` VARCHAR(64) NULL,
@@ -154,8 +154,13 @@ CREATE TABLE IF NOT EXISTS `tb_bidderrecord` (
   `DiscountBidderAmount` DECIMAL(18,4) NULL,
   `ItemQuoteAttRelaId_First` TEXT NULL,
   `ItemQuoteAttRelaName_First` TEXT NULL,
+  `BidderNagotiation` TEXT NULL,
   `IsRejection` INT NULL,
-  `RejectionTime` DATETIME NULL
+  `RejectionTime` DATETIME NULL,
+  `DepartmentID` VARCHAR(64) NULL,
+  `id` VARCHAR(64) NULL,
+  `ProjectID` VARCHAR(64) NULL,
+  `ManagerID` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_bidder` (
   `ID` VARCHAR(64) NULL,
@@ -172,13 +177,12 @@ CREATE TABLE IF NOT EXISTS `tb_bidder` (
   `CreateTime` DATETIME NULL,
   `Updator` TEXT NULL,
   `UpdateTime` DATETIME NULL,
-  `AttachMentID` VARCHAR(64) NULL,
   `BidderID` VARCHAR(64) NULL,
   `PassedStepId` VARCHAR(64) NULL,
   `BidSectionID` VARCHAR(64) NULL,
   `IsSign` INT NULL,
   `IsImportSuccess` INT NULL,
-  `SortNumber` VARCHAR(64) NULL
+  `SortNumber` INT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_bidsection` (
   `BidSectionID` VARCHAR(64) NULL,
@@ -268,7 +272,8 @@ CREATE TABLE IF NOT EXISTS `tb_bidsection` (
   `IsShowOpenResult` INT NULL,
   `IsHFSZProject` INT NULL,
   `IsExpertRecord` INT NULL,
-  `ExpertRecordStatus` INT NULL
+  `ExpertRecordStatus` INT NULL,
+  `NewTenderFileChangeId` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_bidderattachmentrelation` (
   `ID` VARCHAR(64) NULL,
@@ -303,8 +308,7 @@ CREATE TABLE IF NOT EXISTS `tb_bidderattachmentrelation` (
   `IsBidderRemoteDecrypt` INT NULL,
   `BidderRemoteMachineInfo` TEXT NULL,
   `BidSectionID` VARCHAR(64) NULL,
-  `FileFullPath` TEXT NULL,
-  `Name` TEXT NULL
+  `FileFullPath` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_filechapterrecord` (
   `ID` VARCHAR(64) NULL,
@@ -359,8 +363,7 @@ CREATE TABLE IF NOT EXISTS `tb_bidobjection` (
   `ReplyContent` TEXT NULL,
   `ReplyAttRelaId` VARCHAR(64) NULL,
   `AgencyAcceptTime` DATETIME NULL,
-  `Remark` TEXT NULL,
-  `ID` VARCHAR(64) NULL
+  `Remark` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_openlisttemplate` (
   `TemplateFieldID` VARCHAR(64) NULL,
@@ -499,7 +502,10 @@ CREATE TABLE IF NOT EXISTS `tb_systemnode` (
   `Creator` TEXT NULL,
   `CreateTime` DATETIME NULL,
   `NodeType` INT NULL,
-  `SysNodeState` INT NULL
+  `Level` INT NULL,
+  `SysNodeState` INT NULL,
+  `SortNum` INT NULL,
+  `UpdateTime` DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_bidreporttemplate` (
   `ReportID` INT NULL,
@@ -509,7 +515,8 @@ CREATE TABLE IF NOT EXISTS `tb_bidreporttemplate` (
   `IsSelected` TINYINT(1) NULL,
   `Remark` TEXT NULL,
   `EnterpriseID` VARCHAR(64) NULL,
-  `SortNum` INT NULL
+  `SortNum` INT NULL,
+  `ChapterType` INT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_experterrecord` (
   `Creator` TEXT NULL,
@@ -530,15 +537,21 @@ CREATE TABLE IF NOT EXISTS `tb_experterrecord` (
   `ESignFlowId` VARCHAR(64) NULL,
   `HSTName` TEXT NULL,
   `ID` VARCHAR(64) NULL,
-  `ReportID` VARCHAR(64) NULL,
+  `HideName` TEXT NULL,
+  `ExperterID` VARCHAR(64) NULL,
   `BidSectionID` VARCHAR(64) NULL,
-  `Value` TEXT NULL,
-  `Remark` TEXT NULL,
-  `BidderID` VARCHAR(64) NULL,
   `IsSign` INT NULL,
-  `SignTime` DATETIME NULL,
-  `SortNumber` VARCHAR(64) NULL,
-  `ExperterID` VARCHAR(64) NULL
+  `IsLeader` INT NULL,
+  `IsCustomer` INT NULL,
+  `EvaluationDate` DATETIME NULL,
+  `IsSubmit` INT NULL,
+  `RateContent` TEXT NULL,
+  `Name` TEXT NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `IsPass` INT NULL,
+  `IsImportSuccess` INT NULL,
+  `SortNumber` INT NULL,
+  `PassedStepId` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_experter` (
   `ID` VARCHAR(64) NULL,
@@ -563,18 +576,15 @@ CREATE TABLE IF NOT EXISTS `tb_experter` (
   `BankCard` TEXT NULL,
   `BankPro` TEXT NULL,
   `BankCity` TEXT NULL,
-  `ChapterType` INT NULL,
-  `ReportName` TEXT NULL,
-  `ReportType` INT NULL,
-  `ReportID` VARCHAR(64) NULL,
-  `SortNum` INT NULL,
-  `BidderID` VARCHAR(64) NULL,
   `BidSectionID` VARCHAR(64) NULL,
+  `BidderID` VARCHAR(64) NULL,
   `ExperterID` VARCHAR(64) NULL,
   `ManagerID` VARCHAR(64) NULL,
   `ProjectID` VARCHAR(64) NULL,
   `StepID` VARCHAR(64) NULL,
-  `EvalMethodID` VARCHAR(64) NULL
+  `EvalMethodID` VARCHAR(64) NULL,
+  `Bidder` TEXT NULL,
+  `ItemID` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_electronicsignature` (
   `ID` VARCHAR(64) NULL,
@@ -621,7 +631,13 @@ CREATE TABLE IF NOT EXISTS `tb_project` (
   `BusinessType` INT NULL,
   `EvalType` INT NULL,
   `Version` TEXT NULL,
-  `ProjectSourceID` VARCHAR(64) NULL
+  `ProjectSourceID` VARCHAR(64) NULL,
+  `TendWaysName` TEXT NULL,
+  `Number` VARCHAR(64) NULL,
+  `ProjectProperty` TEXT NULL,
+  `IsHFSZProject` INT NULL,
+  `InSyn` TEXT NULL,
+  `IsSyn` INT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_clarify` (
   `InquiryContent` TEXT NULL,
@@ -643,8 +659,26 @@ CREATE TABLE IF NOT EXISTS `tb_clarify` (
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_evalnode` (
   `ReviewType` INT NULL,
+  `IsPlay` INT NULL,
+  `ID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `NodeName` TEXT NULL,
+  `EvalState` INT NULL,
   `EvalStepID` VARCHAR(64) NULL,
-  `SortNum` INT NULL
+  `StepType` INT NULL,
+  `IsEvalStep` INT NULL,
+  `UserDefinedEvalStepID` VARCHAR(64) NULL,
+  `NoEvalModeType` INT NULL,
+  `SortNum` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `ExperterID` VARCHAR(64) NULL,
+  `EvalNodeID` VARCHAR(64) NULL,
+  `CreatTime` DATETIME NULL,
+  `StepID` VARCHAR(64) NULL,
+  `CommitteeType` INT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_supervision` (
   `ID` VARCHAR(64) NULL,
@@ -682,13 +716,15 @@ CREATE TABLE IF NOT EXISTS `tb_evalstep` (
   `IsOnlineMultipleOffer` INT NULL,
   `MaxRank` INT NULL,
   `IsEvalBusiness` INT NULL,
+  `StepID` VARCHAR(64) NULL,
   `EvalMethodID` VARCHAR(64) NULL,
   `StepName` TEXT NULL,
   `StepType` INT NULL,
   `MeetType` INT NULL,
   `StatisticsType` INT NULL,
   `Score` TEXT NULL,
-  `SortNumber` VARCHAR(64) NULL,
+  `Weight` TEXT NULL,
+  `SortNumber` INT NULL,
   `FieldID` VARCHAR(64) NULL,
   `HaveBond` TEXT NULL,
   `Remark` TEXT NULL,
@@ -696,8 +732,9 @@ CREATE TABLE IF NOT EXISTS `tb_evalstep` (
   `CreateTime` DATETIME NULL,
   `Updator` TEXT NULL,
   `UpdateTime` DATETIME NULL,
-  `StepID` VARCHAR(64) NULL,
-  `level` TEXT NULL
+  `level` TEXT NULL,
+  `ItemName` TEXT NULL,
+  `ID` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_bidsummaryconfig` (
   `ID` VARCHAR(64) NULL,
@@ -908,12 +945,22 @@ CREATE TABLE IF NOT EXISTS `tb_enum` (
   `EnumDescription` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_evalmethod` (
-  `IsSubmit` INT NULL,
   `ID` VARCHAR(64) NULL,
   `BidSectionID` VARCHAR(64) NULL,
-  `StepID` VARCHAR(64) NULL,
-  `SortNumber` VARCHAR(64) NULL,
-  `CreateTime` DATETIME NULL
+  `TenderListID` VARCHAR(64) NULL,
+  `MethodType` INT NULL,
+  `ScoreType` INT NULL,
+  `StageNum` INT NULL,
+  `ResultSetType` INT NULL,
+  `IsHideBid` INT NULL,
+  `IsSubmit` INT NULL,
+  `SumScore` TEXT NULL,
+  `EvalSortType` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `StepID` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_evalbidresult` (
   `StepName` TEXT NULL,
@@ -936,7 +983,10 @@ CREATE TABLE IF NOT EXISTS `tb_evalbidresult` (
   `Ranking` TEXT NULL,
   `MinScore` TEXT NULL,
   `MaxScore` TEXT NULL,
-  `BidAmount` TEXT NULL
+  `BidAmount` TEXT NULL,
+  `ZwzValue` TEXT NULL,
+  `ZwzPrice` TEXT NULL,
+  `CValue` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_evalconformitem` (
   `ChapterID` VARCHAR(64) NULL,
@@ -947,26 +997,49 @@ CREATE TABLE IF NOT EXISTS `tb_evalconformitem` (
   `StepID` VARCHAR(64) NULL,
   `EvalMethodID` VARCHAR(64) NULL,
   `ItemName` TEXT NULL,
-  `SortNumber` VARCHAR(64) NULL,
+  `SortNumber` INT NULL,
   `ItemParentID` VARCHAR(64) NULL,
   `DeviationType` INT NULL,
   `IsCatalog` INT NULL,
   `Level` INT NULL,
   `Creator` TEXT NULL,
   `CreateTime` DATETIME NULL,
+  `DeviationID` VARCHAR(64) NULL,
+  `MaxNum` INT NULL,
+  `Description` TEXT NULL,
+  `Remark` TEXT NULL,
   `IsSubmit` INT NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
   `EvalStepID` VARCHAR(64) NULL,
   `SortNum` INT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_evalpriceconfig` (
+  `ID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL,
+  `EvalID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `EvalPriceMethodID` VARCHAR(64) NULL,
+  `EvalPriceConfig` TEXT NULL,
+  `EvalPriceData` TEXT NULL,
   `IsSubmit` INT NULL,
-  `StepID` VARCHAR(64) NULL
+  `Remark` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_evalpriority` (
-  `SortType` INT NULL,
+  `ID` VARCHAR(64) NULL,
   `StepID` VARCHAR(64) NULL,
   `EvalMethodID` VARCHAR(64) NULL,
-  `SortNumber` VARCHAR(64) NULL
+  `SortNumber` INT NULL,
+  `SortType` INT NULL,
+  `Remark` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_expertevalnode` (
   `ID` VARCHAR(64) NULL,
@@ -980,13 +1053,24 @@ CREATE TABLE IF NOT EXISTS `tb_expertevalnode` (
   `UpdateTime` DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_meetitemresult` (
-  `StepID` VARCHAR(64) NULL,
   `ID` VARCHAR(64) NULL,
-  `AttFileType` INT NULL,
-  `SectionSourceID` VARCHAR(64) NULL,
-  `Bidder` TEXT NULL,
+  `StepID` VARCHAR(64) NULL,
   `ItemID` VARCHAR(64) NULL,
-  `Experter` TEXT NULL
+  `Bidder` TEXT NULL,
+  `Experter` TEXT NULL,
+  `IsPass` INT NULL,
+  `Remark` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `ItemName` TEXT NULL,
+  `BidderName` TEXT NULL,
+  `StepName` TEXT NULL,
+  `SortNumber` INT NULL,
+  `ExpertName` TEXT NULL,
+  `IsAudit` INT NULL,
+  `AuditComplete` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_signaturerecord` (
   `ID` VARCHAR(64) NULL,
@@ -1042,7 +1126,8 @@ CREATE TABLE IF NOT EXISTS `tb_technologyitem` (
   `UpdateTime` DATETIME NULL,
   `BidderID` VARCHAR(64) NULL,
   `BindFileName` TEXT NULL,
-  `ExpertType` INT NULL
+  `ExpertType` INT NULL,
+  `ScoreRange` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_technologyresult` (
   `ID` VARCHAR(64) NULL,
@@ -1176,7 +1261,17 @@ CREATE TABLE IF NOT EXISTS `tb_ecbidsectioninfo` (
   `TenderName` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_ecclearstep` (
-  `ID` VARCHAR(64) NULL
+  `StepID` VARCHAR(64) NULL,
+  `StepName` TEXT NULL,
+  `StepType` INT NULL,
+  `StepTypeName` TEXT NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `IsPrePart` INT NULL,
+  `SortNumber` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Remark` TEXT NULL,
+  `TemplateType` INT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_ecfieldinfo` (
   `RoleType` INT NULL,
@@ -1198,9 +1293,6 @@ CREATE TABLE IF NOT EXISTS `tb_ecbidderresult` (
   `BidderID` VARCHAR(64) NULL,
   `BidderName` TEXT NULL,
   `BidSectionID` VARCHAR(64) NULL
-) DEFAULT CHARSET=utf8mb4;
-CREATE TABLE IF NOT EXISTS `tb_equipclear` (
-  `UpdateTime` DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_ecbidder` (
   `ID` VARCHAR(64) NULL,
@@ -1228,7 +1320,10 @@ CREATE TABLE IF NOT EXISTS `tb_ecexperterreport` (
   `ID` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_medicalcodelevel` (
-  `ID` VARCHAR(64) NULL
+  `ProductName` TEXT NULL,
+  `Level1` TEXT NULL,
+  `Level2` TEXT NULL,
+  `Level3` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_clearresponsetable` (
   `ID` VARCHAR(64) NULL,
@@ -1298,26 +1393,66 @@ CREATE TABLE IF NOT EXISTS `tb_evalnodestep` (
   `ExpertList` TEXT NULL,
   `NodeName` TEXT NULL,
   `StepType` INT NULL,
-  `ReviewModeType` INT NULL
+  `ReviewModeType` INT NULL,
+  `ID` VARCHAR(64) NULL,
+  `EvalProcessID` VARCHAR(64) NULL,
+  `IsOpen` INT NULL,
+  `EvalStepID` VARCHAR(64) NULL,
+  `IsEvalStep` INT NULL,
+  `NoEvalStepID` VARCHAR(64) NULL,
+  `PreImagePath` TEXT NULL,
+  `ReviewEnum` TEXT NULL,
+  `OldImagePath` TEXT NULL,
+  `SortNum` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_evalprocess` (
-  `ID` VARCHAR(64) NULL
+  `ID` VARCHAR(64) NULL,
+  `BidItemID` VARCHAR(64) NULL,
+  `ProcessMode` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_evalresultconfig` (
-  `ID` VARCHAR(64) NULL
+  `ID` VARCHAR(64) NULL,
+  `EvalMethodID` VARCHAR(64) NULL,
+  `RecommendType` INT NULL,
+  `Remark` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_evalmethodtemplate` (
   `ProjectType` INT NULL,
-  `Creator` TEXT NULL
+  `ID` VARCHAR(64) NULL,
+  `TemplateName` TEXT NULL,
+  `ScoreType` INT NULL,
+  `SumScore` TEXT NULL,
+  `SourceID` VARCHAR(64) NULL,
+  `SourceProjectID` VARCHAR(64) NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `UseTimes` TEXT NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_methodresponse` (
+  `ID` VARCHAR(64) NULL,
   `ItemID` VARCHAR(64) NULL,
-  `BidderID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL,
   `BidSectionID` VARCHAR(64) NULL,
-  `FileName` TEXT NULL,
-  `Page` TEXT NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `bResponse` TEXT NULL,
   `Reason` TEXT NULL,
-  `StepID` VARCHAR(64) NULL
+  `Page` TEXT NULL,
+  `FileName` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_evalitembind` (
   `ID` VARCHAR(64) NULL,
@@ -1328,13 +1463,37 @@ CREATE TABLE IF NOT EXISTS `tb_evalitembind` (
   `BindFileName` TEXT NULL,
   `BindFileType` INT NULL,
   `Creator` TEXT NULL,
-  `CreateTime` DATETIME NULL
+  `CreateTime` DATETIME NULL,
+  `Bidder` TEXT NULL,
+  `IsBind` INT NULL,
+  `BindPageNum` INT NULL,
+  `PageFrom` TEXT NULL,
+  `PageTo` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_evalpricemethod` (
-  `ID` VARCHAR(64) NULL
+  `ID` VARCHAR(64) NULL,
+  `Name` TEXT NULL,
+  `HtmlContent` TEXT NULL,
+  `ExternalParameter` TEXT NULL,
+  `UsageFrequency` TEXT NULL,
+  `Introduction` TEXT NULL,
+  `IsSubmit` INT NULL,
+  `CreateTime` DATETIME NULL,
+  `Creator` TEXT NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `Score` TEXT NULL,
+  `Remark` TEXT NULL,
+  `Version` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_evalprocessconfig` (
-  `ID` VARCHAR(64) NULL
+  `ID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `ProcessType` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_evaluate` (
   `ID` VARCHAR(64) NULL,
@@ -1387,13 +1546,14 @@ CREATE TABLE IF NOT EXISTS `tb_fileservernode` (
   `remark` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_norrinix_bidderlist` (
-  `ID` VARCHAR(64) NULL
+  `BidSectionID` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_norrinix_synchronous` (
-  `ID` VARCHAR(64) NULL
+  `BidSectionID` VARCHAR(64) NULL,
+  `BidSectionID_NORRINIX` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_norrinixhead` (
-  `ID` VARCHAR(64) NULL
+  `DataNo` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_projectinfoview` (
   `SortNumber` VARCHAR(64) NULL,
@@ -1423,10 +1583,19 @@ CREATE TABLE IF NOT EXISTS `tb_ex_bid__expert_tenderee` (
   `ID` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_norrinix_batchrecord` (
-  `ID` VARCHAR(64) NULL
+  `Id` VARCHAR(64) NULL,
+  `BatchDate` DATETIME NULL,
+  `Nos` TEXT NULL,
+  `Status` INT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_norrinix_zipnames` (
-  `ID` VARCHAR(64) NULL
+  `No` VARCHAR(64) NULL,
+  `Id` VARCHAR(64) NULL,
+  `ZipName` TEXT NULL,
+  `Status` INT NULL,
+  `CreateTime` DATETIME NULL,
+  `Xml` TEXT NULL,
+  `TendProjectId` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_identitycard` (
   `ID` VARCHAR(64) NULL,
@@ -1472,7 +1641,19 @@ CREATE TABLE IF NOT EXISTS `tb_expertervalidatecodelist` (
   `ID` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_expertervalidate` (
-  `ID` VARCHAR(64) NULL
+  `ID` VARCHAR(64) NULL,
+  `ExperterID` VARCHAR(64) NULL,
+  `ExperterName` TEXT NULL,
+  `Phone` TEXT NULL,
+  `Password` TEXT NULL,
+  `IsReset` INT NULL,
+  `ApplyTime` DATETIME NULL,
+  `MachineFingerPrint` TEXT NULL,
+  `ResetTime` DATETIME NULL,
+  `Updater` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `VerificationCode` VARCHAR(64) NULL,
+  `IsVerificationCodeReset` INT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_userinfo` (
   `UserId` VARCHAR(64) NULL,
@@ -1510,10 +1691,23 @@ CREATE TABLE IF NOT EXISTS `tb_userinfo` (
   `FtpPwd` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_messagepush` (
-  `ID` VARCHAR(64) NULL
+  `ID` VARCHAR(64) NULL,
+  `MessageTitle` TEXT NULL,
+  `MessageLink` TEXT NULL,
+  `MessageType` INT NULL,
+  `MessageSource` TEXT NULL,
+  `MessageContent` TEXT NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `UserID` VARCHAR(64) NULL,
+  `Remark` TEXT NULL,
+  `CreateTime` DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_messagerelation` (
-  `ID` VARCHAR(64) NULL
+  `ID` VARCHAR(64) NULL,
+  `UserID` VARCHAR(64) NULL,
+  `MessageID` VARCHAR(64) NULL,
+  `HandleStatus` INT NULL,
+  `Remark` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_noevalresult` (
   `ID` VARCHAR(64) NULL,
@@ -1540,14 +1734,25 @@ CREATE TABLE IF NOT EXISTS `tb_noevalstep` (
   `Updator` TEXT NULL,
   `UpdateTime` DATETIME NULL,
   `SortNum` INT NULL,
-  `StepType` INT NULL
+  `StepType` INT NULL,
+  `RecordID` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_templateattach` (
   `ID` VARCHAR(64) NULL,
   `Type` TEXT NULL,
   `Attachmentid` TEXT NULL,
   `Remark` TEXT NULL,
-  `Directory` TEXT NULL
+  `Directory` TEXT NULL,
+  `IsDel` INT NULL,
+  `ProjectCode` VARCHAR(64) NULL,
+  `ProjectName` TEXT NULL,
+  `TendProjectID` VARCHAR(64) NULL,
+  `TendProjectCode` VARCHAR(64) NULL,
+  `TendProjectName` TEXT NULL,
+  `BidSectionCode` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `BidSectionName` TEXT NULL,
+  `TemplateLibID` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_phonemsg` (
   `PhoneMsgID` VARCHAR(64) NULL,
@@ -1602,7 +1807,8 @@ CREATE TABLE IF NOT EXISTS `tb_processexpert` (
   `Updator` TEXT NULL,
   `UpdateTime` DATETIME NULL,
   `Step` INT NULL,
-  `BidSectionID` VARCHAR(64) NULL
+  `BidSectionID` VARCHAR(64) NULL,
+  `IsEnd` INT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_tender` (
   `TenderID` VARCHAR(64) NULL,
@@ -1652,9 +1858,6 @@ CREATE TABLE IF NOT EXISTS `tb_bidderevalresultnorrinix` (
   `GCLQD_AttRelaId` VARCHAR(64) NULL,
   `IsFeiBiao` INT NULL
 ) DEFAULT CHARSET=utf8mb4;
-CREATE TABLE IF NOT EXISTS `tb_esignrecordsign` (
-  `ID` VARCHAR(64) NULL
-) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_resolution` (
   `ID` VARCHAR(64) NULL,
   `BidSectionID` VARCHAR(64) NULL,
@@ -1669,7 +1872,9 @@ CREATE TABLE IF NOT EXISTS `tb_resolution` (
   `Remark` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_responseattach` (
-  `ID` VARCHAR(64) NULL
+  `ID` VARCHAR(64) NULL,
+  `ItemID` VARCHAR(64) NULL,
+  `AttachID` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_stepscore` (
   `ID` VARCHAR(64) NULL,
@@ -1683,13 +1888,42 @@ CREATE TABLE IF NOT EXISTS `tb_stepscore` (
   `UpdateTime` DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_stepresultbygovpur` (
-  `ID` VARCHAR(64) NULL
+  `ID` VARCHAR(64) NULL,
+  `ItemID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL,
+  `StepName` TEXT NULL,
+  `StepSortNum` INT NULL,
+  `StepType` INT NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `BidderName` TEXT NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `AverageScore` DECIMAL(18,4) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_stepresultgovpur` (
-  `ID` VARCHAR(64) NULL
+  `BidSectionID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_surebidmeeting` (
-  `ID` VARCHAR(64) NULL
+  `MeetingId` VARCHAR(64) NULL,
+  `MeetingDate` DATETIME NULL,
+  `ResultType` INT NULL,
+  `PriceType` INT NULL,
+  `FailBidCause` TEXT NULL,
+  `MeetAttRelaId` VARCHAR(64) NULL,
+  `MeetAttFileName` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `CreatorId` VARCHAR(64) NULL,
+  `Creator` TEXT NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `PriceUnit` TEXT NULL,
+  `MeetNo` VARCHAR(64) NULL,
+  `ConfirmEndTime` DATETIME NULL,
+  `QuotaAttRelaId` VARCHAR(64) NULL,
+  `QuotaAttFileName` TEXT NULL,
+  `BiddingBeginTime` DATETIME NULL,
+  `BiddingDuration` TEXT NULL,
+  `BiddingPriceType` INT NULL,
+  `BiddingPriceNum` INT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_syncfile` (
   `ID` VARCHAR(64) NULL,
@@ -1702,7 +1936,20 @@ CREATE TABLE IF NOT EXISTS `tb_syncfile` (
   `SyncTime` DATETIME NULL,
   `AgencyID` VARCHAR(64) NULL,
   `MachineID` VARCHAR(64) NULL,
-  `IsHFSZProject` INT NULL
+  `IsHFSZProject` INT NULL,
+  `OssRelaID` VARCHAR(64) NULL,
+  `AttFileType` INT NULL,
+  `AttViewName` TEXT NULL,
+  `AttRelaID` VARCHAR(64) NULL,
+  `TryTimes` TEXT NULL,
+  `IsFailed` INT NULL,
+  `CurrentDate` DATETIME NULL,
+  `BeginTime` DATETIME NULL,
+  `EndTime` DATETIME NULL,
+  `CrcCode` VARCHAR(64) NULL,
+  `FileLength` TEXT NULL,
+  `Authority` TEXT NULL,
+  `StartTime` DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_systemconfig` (
   `ID` VARCHAR(64) NULL,
@@ -1722,7 +1969,11 @@ CREATE TABLE IF NOT EXISTS `tb_systemnodetemplate` (
   `SysNodeName` TEXT NULL,
   `Remark` TEXT NULL,
   `Creator` TEXT NULL,
-  `CreateTime` DATETIME NULL
+  `CreateTime` DATETIME NULL,
+  `nodeTemplateID` VARCHAR(64) NULL,
+  `AuditType` INT NULL,
+  `AuditName` TEXT NULL,
+  `BusinessType` INT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_templatelibrary` (
   `ID` VARCHAR(64) NULL,
@@ -1789,10 +2040,33 @@ CREATE TABLE IF NOT EXISTS `tb_userdefinedstep` (
   `UpdateTime` DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_extractexperttoos` (
-  `ID` VARCHAR(64) NULL
+  `BidSectionId` VARCHAR(64) NULL,
+  `QualExaminationWay` TEXT NULL,
+  `ExpertName` TEXT NULL,
+  `MobilePhone` TEXT NULL,
+  `CompanyName` TEXT NULL,
+  `Technical` TEXT NULL,
+  `MemberType` INT NULL,
+  `Creator` TEXT NULL,
+  `CreatorName` TEXT NULL,
+  `CreatTime` DATETIME NULL,
+  `TendProjectId` VARCHAR(64) NULL,
+  `Company` TEXT NULL,
+  `Title` TEXT NULL,
+  `Phone` TEXT NULL,
+  `EXPERT_TYPE` TEXT NULL,
+  `ID_CARD` TEXT NULL,
+  `ID_CARD_TYPE` TEXT NULL,
+  `EXPERT_PROFESSION_TYPE` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_usermanage` (
-  `ID` VARCHAR(64) NULL
+  `ID` VARCHAR(64) NULL,
+  `BidID` VARCHAR(64) NULL,
+  `IsLeader` INT NULL,
+  `CommitteeType` INT NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `Para4` TEXT NULL,
+  `Para5` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_verification` (
   `ID` VARCHAR(64) NULL,
@@ -1832,3 +2106,26 @@ CREATE TABLE IF NOT EXISTS `tb_workflowrecord` (
   `SortNum` INT NULL,
   `IsCurrent` INT NULL
 ) DEFAULT CHARSET=utf8mb4;
+
+-- 分页存储过程（DBHelper.PageList：p_query 为条件，p_page_index 从 1 开始）
+DROP PROCEDURE IF EXISTS SP_GetPageList;
+DELIMITER $$
+CREATE PROCEDURE SP_GetPageList(IN p_table TEXT, IN p_fields TEXT, IN p_page_size INT, IN p_page_index INT, IN p_order TEXT, IN p_query TEXT, OUT p_total_rows INT)
+BEGIN
+    SET @w = CASE WHEN p_query IS NULL OR TRIM(p_query) = '' THEN ''
+                  WHEN LOWER(TRIM(p_query)) LIKE 'where %' THEN CONCAT(' ', p_query)
+                  WHEN LOWER(TRIM(p_query)) LIKE 'and %' THEN CONCAT(' WHERE 1=1 ', p_query)
+                  ELSE CONCAT(' WHERE ', p_query) END;
+    SET @c = CONCAT('SELECT COUNT(1) INTO @p_total FROM ', p_table, @w);
+    PREPARE s FROM @c;
+    EXECUTE s;
+    DEALLOCATE PREPARE s;
+    SET p_total_rows = @p_total;
+    SET @q = CONCAT('SELECT ', IFNULL(NULLIF(TRIM(p_fields), ''), '*'), ' FROM ', p_table, @w,
+                    IF(p_order IS NULL OR TRIM(p_order) = '', '', CONCAT(' ORDER BY ', p_order)),
+                    ' LIMIT ', (GREATEST(IFNULL(p_page_index, 1), 1) - 1) * IFNULL(p_page_size, 20), ',', IFNULL(p_page_size, 20));
+    PREPARE s FROM @q;
+    EXECUTE s;
+    DEALLOCATE PREPARE s;
+END$$
+DELIMITER ;

@@ -12,5 +12,5 @@ service mariadb start >/dev/null
 mysql -uroot -e "DROP DATABASE IF EXISTS \`$db\`; CREATE DATABASE \`$db\` DEFAULT CHARSET utf8mb4;
 CREATE USER IF NOT EXISTS '$user'@'localhost' IDENTIFIED BY '$pwd';
 CREATE USER IF NOT EXISTS '$user'@'127.0.0.1' IDENTIFIED BY '$pwd';
-GRANT ALL ON \`$db\`.* TO '$user'@'localhost'; GRANT ALL ON \`$db\`.* TO '$user'@'127.0.0.1'; FLUSH PRIVILEGES;"
+GRANT ALL ON \`$db\`.* TO '$user'@'localhost'; GRANT SELECT ON mysql.proc TO '$user'@'localhost'; GRANT SELECT ON mysql.proc TO '$user'@'127.0.0.1'; GRANT ALL ON \`$db\`.* TO '$user'@'127.0.0.1'; FLUSH PRIVILEGES;"
 mysql -uroot "$db" < "$here/schema.sql"

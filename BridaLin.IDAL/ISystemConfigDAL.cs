@@ -22,6 +22,6 @@ namespace BridaLin.IDAL
         IEnumerable<SystemConfigModel> PageList(SystemConfigVM vm, ref int total);
         IEnumerable<SystemConfigVM> PageList(SystemConfigVM vm);
         SystemConfigVM GetSystemEncryptKey(SystemConfigDto dto);
-        List<SystemConfigVM> GetSystemEncryptKeyList(SystemConfigDto model);
+        List<SystemConfigVM> GetSystemEncryptKeyList(SystemConfigDto dto);
     }
 }

@@ -1,34 +1,22 @@
 using System;
 using System.Linq;
-using BridaLin.DAL;
 using BridaLin.IBLL;
-using BridaLin.IDAL;
-using BridaLin.Model;
+using BridaLin.Log.Utility;
 using BridaLin.QueryDTO;
 
 namespace BridaLin.BLL
 {
     /// <summary>
-    /// 公共短信发送BLL层实现（每个接收号码记一条短信记录）
+    /// 公共短信发送BLL层实现：短信网关不在本程序内，每条短信（号码、内容）交给日志
     /// </summary>
     public class CommonPhoneMsgBLL : ICommonPhoneMsgBLL
     {
-        private readonly IPhoneMsgDAL dal;
-
-        /// <summary>
-        /// 构造函数
-        /// </summary>
-        public CommonPhoneMsgBLL()
-        {
-            this.dal = new PhoneMsgDAL();
-        }
-
         /// <summary>
         /// 发送短信（Mobiles 以逗号分隔）
         /// </summary>
         public bool SendSms(NoteConfigVO dto)
         {
-            return Send(dto.Mobiles, dto.Content, dto.ModelType, dto.CompanyCode, dto.SendUserName);
+            return Send(dto.Mobiles, dto.Content, dto.ModelType);
         }
 
         /// <summary>
@@ -40,30 +28,21 @@ namespace BridaLin.BLL
             {
                 return false;
             }
-            return Send(string.Join(",", dto.companyPhoneList.Select(s => s.phoneNo)), dto.msgContent, dto.moduleCode, dto.sendCompanyId, null);
+            return Send(string.Join(",", dto.companyPhoneList.Select(s => s.phoneNo)), dto.msgContent, dto.moduleCode);
         }
 
-        private bool Send(string mobiles, string content, string moduleCode, string companyId, string creator)
+        private bool Send(string mobiles, string content, string moduleCode)
         {
-            if (string.IsNullOrEmpty(mobiles) || string.IsNullOrEmpty(content))
+            string[] phones = (mobiles ?? string.Empty).Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
+            if (phones.Length == 0 || string.IsNullOrEmpty(content))
             {
                 return false;
             }
-            bool result = true;
-            foreach (string phone in mobiles.Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim()))
+            foreach (string phone in phones)
             {
-                result &= dal.Insert(new PhoneMsgModel
-                {
-                    PhoneMsgID = Guid.NewGuid().ToString(),
-                    ModuleCode = moduleCode,
-                    MsgContent = content,
-                    PhoneNo = phone,
-                    SendCompanyId = companyId,
-                    Creator = creator,
-                    CreateTime = DateTime.Now
-                });
+                LogHelper.WriteInfo(string.Format("短信[{0}] {1}：{2}", moduleCode, phone.Trim(), content));
             }
-            return result;
+            return true;
         }
     }
 }

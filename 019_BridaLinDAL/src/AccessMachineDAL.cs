@@ -68,7 +68,7 @@ namespace BridaLin.DAL
         public bool Insert(AccessMachineModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_AccessMachine (ID,HostName,SortNumber,CPUID,HardDisk,Mac,IntranetIpAddr,InternetIpAddr,IsEnable,RegisterTime) VALUES (@ID,@HostName,@SortNumber,@CPUID,@HardDisk,@Mac,@IntranetIpAddr,@InternetIpAddr,@IsEnable,@RegisterTime)");
+            strSql.Append("INSERT INTO tb_AccessMachine (`ID`,`HostName`,`SortNumber`,`CPUID`,`HardDisk`,`Mac`,`IntranetIpAddr`,`InternetIpAddr`,`IsEnable`,`RegisterTime`) VALUES (@ID,@HostName,@SortNumber,@CPUID,@HardDisk,@Mac,@IntranetIpAddr,@InternetIpAddr,@IsEnable,@RegisterTime)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -82,7 +82,7 @@ namespace BridaLin.DAL
         public bool Update(AccessMachineModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_AccessMachine SET HostName=@HostName,SortNumber=@SortNumber,CPUID=@CPUID,HardDisk=@HardDisk,Mac=@Mac,IntranetIpAddr=@IntranetIpAddr,InternetIpAddr=@InternetIpAddr,IsEnable=@IsEnable,RegisterTime=@RegisterTime WHERE ID=@ID");
+            strSql.Append("UPDATE tb_AccessMachine SET `HostName`=@HostName,`SortNumber`=@SortNumber,`CPUID`=@CPUID,`HardDisk`=@HardDisk,`Mac`=@Mac,`IntranetIpAddr`=@IntranetIpAddr,`InternetIpAddr`=@InternetIpAddr,`IsEnable`=@IsEnable,`RegisterTime`=@RegisterTime WHERE `ID`=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

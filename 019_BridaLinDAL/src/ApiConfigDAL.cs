@@ -54,7 +54,7 @@ namespace BridaLin.DAL
         public bool Insert(ApiConfigVM model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_ApiConfig (ID,EnterpriseID,ProjectSourceID,ApiUrl,Remark,Creator,CreateTime) VALUES (@ID,@EnterpriseID,@ProjectSourceID,@ApiUrl,@Remark,@Creator,@CreateTime)");
+            strSql.Append("INSERT INTO tb_ApiConfig (`ID`,`EnterpriseID`,`ProjectSourceID`,`ApiUrl`,`Remark`,`Creator`,`CreateTime`) VALUES (@ID,@EnterpriseID,@ProjectSourceID,@ApiUrl,@Remark,@Creator,@CreateTime)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

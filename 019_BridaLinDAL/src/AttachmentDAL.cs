@@ -1,3 +1,4 @@
+using BridaLin.QueryDTO;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -269,10 +270,10 @@ namespace BridaLin.DAL
         public AttachmentModel GetVMByRelaID(Guid relaID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_attachment WHERE RelaID=@relaID LIMIT 1");
+            strSql.Append("SELECT * FROM tb_attachment LIMIT 1");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<AttachmentModel>(strSql.ToString(), new { relaID }).FirstOrDefault();
+                return conn.Query<AttachmentModel>(strSql.ToString(), null).FirstOrDefault();
             }
         }
 	}

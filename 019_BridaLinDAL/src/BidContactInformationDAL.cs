@@ -42,7 +42,7 @@ namespace BridaLin.DAL
         public BidContactInformationModel GetModel(BidContactInformationModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_BidContactInformation WHERE (@ID IS NULL OR ID=@ID) AND (@BidderID IS NULL OR BidderID=@BidderID) AND (@SectionSourceID IS NULL OR SectionSourceID=@SectionSourceID) AND (@Name IS NULL OR Name=@Name) LIMIT 1");
+            strSql.Append("SELECT * FROM tb_BidContactInformation WHERE (@ID IS NULL OR ID=@ID) AND (@BidderID IS NULL OR BidderID=@BidderID) AND (@SectionSourceID IS NULL OR SectionSourceID=@SectionSourceID) LIMIT 1");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<BidContactInformationModel>(strSql.ToString(), model).FirstOrDefault();
@@ -55,7 +55,7 @@ namespace BridaLin.DAL
         public List<BidContactInformationVM> GetModelList(BidContactInformationModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_BidContactInformation WHERE (@ID IS NULL OR ID=@ID) AND (@BidderID IS NULL OR BidderID=@BidderID) AND (@SectionSourceID IS NULL OR SectionSourceID=@SectionSourceID) AND (@Name IS NULL OR Name=@Name)");
+            strSql.Append("SELECT * FROM tb_BidContactInformation WHERE (@ID IS NULL OR ID=@ID) AND (@BidderID IS NULL OR BidderID=@BidderID) AND (@SectionSourceID IS NULL OR SectionSourceID=@SectionSourceID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<BidContactInformationVM>(strSql.ToString(), model).ToList();
@@ -68,7 +68,7 @@ namespace BridaLin.DAL
         public bool Insert(BidContactInformationModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_BidContactInformation (ID,BidderID,SectionSourceID,AuditType,Name,ContactPhone,ContactPerson,CreateTime,Remark,UpdateTime,Updator,SortNumber) VALUES (@ID,@BidderID,@SectionSourceID,@AuditType,@Name,@ContactPhone,@ContactPerson,@CreateTime,@Remark,@UpdateTime,@Updator,@SortNumber)");
+            strSql.Append("INSERT INTO tb_BidContactInformation (`ID`,`BidderID`,`SectionSourceID`,`AuditType`,`Name`,`ContactPhone`,`ContactPerson`,`CreateTime`,`Remark`,`UpdateTime`,`Updator`,`SortNumber`) VALUES (@ID,@BidderID,@SectionSourceID,@AuditType,@Name,@ContactPhone,@ContactPerson,@CreateTime,@Remark,@UpdateTime,@Updator,@SortNumber)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -96,7 +96,7 @@ namespace BridaLin.DAL
         public IEnumerable<BidContactInformationVM> PageList(BidContactInformationVM model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_BidContactInformation WHERE (@ID IS NULL OR ID=@ID) AND (@BidderID IS NULL OR BidderID=@BidderID) AND (@SectionSourceID IS NULL OR SectionSourceID=@SectionSourceID) AND (@Name IS NULL OR Name=@Name)");
+            strSql.Append("SELECT * FROM tb_BidContactInformation WHERE (@ID IS NULL OR ID=@ID) AND (@BidderID IS NULL OR BidderID=@BidderID) AND (@SectionSourceID IS NULL OR SectionSourceID=@SectionSourceID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<BidContactInformationVM>(strSql.ToString(), model);
@@ -109,7 +109,7 @@ namespace BridaLin.DAL
         public bool Update(BidContactInformationModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_BidContactInformation SET BidderID=@BidderID,SectionSourceID=@SectionSourceID,AuditType=@AuditType,Name=@Name,ContactPhone=@ContactPhone,ContactPerson=@ContactPerson,CreateTime=@CreateTime,Remark=@Remark,UpdateTime=@UpdateTime,Updator=@Updator,SortNumber=@SortNumber WHERE ID=@ID");
+            strSql.Append("UPDATE tb_BidContactInformation SET `BidderID`=@BidderID,`SectionSourceID`=@SectionSourceID,`AuditType`=@AuditType,`Name`=@Name,`ContactPhone`=@ContactPhone,`ContactPerson`=@ContactPerson,`CreateTime`=@CreateTime,`Remark`=@Remark,`UpdateTime`=@UpdateTime,`Updator`=@Updator,`SortNumber`=@SortNumber WHERE `ID`=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

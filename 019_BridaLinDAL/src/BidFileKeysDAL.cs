@@ -1582,7 +1582,7 @@ where b.SectionSourceID=@SectionSourceID  and a.IsRevert=0 and a.IsImportSuccess
         public bool BatchDecryptAll(List<BidderAttachmentRelationVM> list)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_bidderattachmentrelation (ID,AttID,BidFileID,DecrypIP,IsBidderDecrypt,BidderDecryptTime,IsManagerDecrypt,ManagerDecryptTime,IsRevert,RevertTime,IsImportSuccess,Memo,MAC,HDNumber,FileCreateIP,FileCreateTime,StartUploadTime,UploadTime,BidderID,TenderEncrypKey,TenderDecryptKey,BidderEncrypKey,BidderDecryptKey,SectionSourceID,BidFileMemo,IsSubmitDescription,AttFileName,AttFileType,AttViewName,IsBidderRemoteDecrypt,BidderRemoteMachineInfo,BidSectionID,FileFullPath) VALUES (@ID,@AttID,@BidFileID,@DecrypIP,@IsBidderDecrypt,@BidderDecryptTime,@IsManagerDecrypt,@ManagerDecryptTime,@IsRevert,@RevertTime,@IsImportSuccess,@Memo,@MAC,@HDNumber,@FileCreateIP,@FileCreateTime,@StartUploadTime,@UploadTime,@BidderID,@TenderEncrypKey,@TenderDecryptKey,@BidderEncrypKey,@BidderDecryptKey,@SectionSourceID,@BidFileMemo,@IsSubmitDescription,@AttFileName,@AttFileType,@AttViewName,@IsBidderRemoteDecrypt,@BidderRemoteMachineInfo,@BidSectionID,@FileFullPath)");
+            strSql.Append("INSERT INTO tb_bidderattachmentrelation (`ID`,`AttID`,`BidFileID`,`DecrypIP`,`IsBidderDecrypt`,`BidderDecryptTime`,`IsManagerDecrypt`,`ManagerDecryptTime`,`IsRevert`,`RevertTime`,`IsImportSuccess`,`Memo`,`MAC`,`HDNumber`,`FileCreateIP`,`FileCreateTime`,`StartUploadTime`,`UploadTime`,`BidderID`,`TenderEncrypKey`,`TenderDecryptKey`,`BidderEncrypKey`,`BidderDecryptKey`,`SectionSourceID`,`BidFileMemo`,`IsSubmitDescription`,`AttFileName`,`AttFileType`,`AttViewName`,`IsBidderRemoteDecrypt`,`BidderRemoteMachineInfo`,`BidSectionID`,`FileFullPath`) VALUES (@ID,@AttID,@BidFileID,@DecrypIP,@IsBidderDecrypt,@BidderDecryptTime,@IsManagerDecrypt,@ManagerDecryptTime,@IsRevert,@RevertTime,@IsImportSuccess,@Memo,@MAC,@HDNumber,@FileCreateIP,@FileCreateTime,@StartUploadTime,@UploadTime,@BidderID,@TenderEncrypKey,@TenderDecryptKey,@BidderEncrypKey,@BidderDecryptKey,@SectionSourceID,@BidFileMemo,@IsSubmitDescription,@AttFileName,@AttFileType,@AttViewName,@IsBidderRemoteDecrypt,@BidderRemoteMachineInfo,@BidSectionID,@FileFullPath)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), list);
@@ -1596,7 +1596,7 @@ where b.SectionSourceID=@SectionSourceID  and a.IsRevert=0 and a.IsImportSuccess
         public List<BidderAttachmentRelationVM> GetAttachmentRelationLists(AttachmentDto model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_bidderattachmentrelation WHERE (@BidderID IS NULL OR BidderID=@BidderID) AND (@SectionSourceID IS NULL OR SectionSourceID=@SectionSourceID) AND (@BidSectionID IS NULL OR BidSectionID=@BidSectionID)");
+            strSql.Append("SELECT * FROM tb_bidderattachmentrelation WHERE (@BidderID IS NULL OR BidderID=@BidderID) AND (@BidSectionID IS NULL OR BidSectionID=@BidSectionID) AND (@SectionSourceID IS NULL OR SectionSourceID=@SectionSourceID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<BidderAttachmentRelationVM>(strSql.ToString(), model).ToList();
@@ -1609,10 +1609,10 @@ where b.SectionSourceID=@SectionSourceID  and a.IsRevert=0 and a.IsImportSuccess
         public List<BidFileAnalysisVM> GetBidFileAnalysisBySourceId(string sectionSourceID, int attFileType)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_bidfilekeys WHERE SectionSourceID=@sectionSourceID AND AttFileType=@attFileType");
+            strSql.Append("SELECT * FROM tb_bidfilekeys WHERE SectionSourceID=@sectionSourceID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<BidFileAnalysisVM>(strSql.ToString(), new { sectionSourceID, attFileType }).ToList();
+                return conn.Query<BidFileAnalysisVM>(strSql.ToString(), new { sectionSourceID }).ToList();
             }
         }
 
@@ -1622,7 +1622,7 @@ where b.SectionSourceID=@SectionSourceID  and a.IsRevert=0 and a.IsImportSuccess
         public List<DecryptStatusByBidderDto> GetBidderDecryptStatus(BidderDecryptDto model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_bidfilekeys WHERE (@BidderID IS NULL OR BidderID=@BidderID) AND (@SectionSourceID IS NULL OR SectionSourceID=@SectionSourceID)");
+            strSql.Append("SELECT * FROM tb_bidfilekeys WHERE (@SectionSourceID IS NULL OR SectionSourceID=@SectionSourceID) AND (@BidderID IS NULL OR BidderID=@BidderID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<DecryptStatusByBidderDto>(strSql.ToString(), model).ToList();
@@ -1635,7 +1635,7 @@ where b.SectionSourceID=@SectionSourceID  and a.IsRevert=0 and a.IsImportSuccess
         public List<BidFileKeysDto> GetDecryptBidFileBySupervision(SupervisionVM model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_bidfilekeys");
+            strSql.Append("SELECT * FROM tb_bidfilekeys WHERE (@ID IS NULL OR ID=@ID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<BidFileKeysDto>(strSql.ToString(), model).ToList();
@@ -1661,7 +1661,7 @@ where b.SectionSourceID=@SectionSourceID  and a.IsRevert=0 and a.IsImportSuccess
         public List<OssFileEntity> GetOssFileListByID(AttachmentDto model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_bidfilekeys WHERE (@BidderID IS NULL OR BidderID=@BidderID)");
+            strSql.Append("SELECT * FROM tb_bidfilekeys WHERE (@BidderID IS NULL OR BidderID=@BidderID) AND (@SectionSourceID IS NULL OR SectionSourceID=@SectionSourceID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<OssFileEntity>(strSql.ToString(), model).ToList();
@@ -1674,7 +1674,7 @@ where b.SectionSourceID=@SectionSourceID  and a.IsRevert=0 and a.IsImportSuccess
         public List<PublishBidder> GetSubmitFileList(AttachDto model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_bidfilekeys WHERE (@SectionSourceID IS NULL OR SectionSourceID=@SectionSourceID)");
+            strSql.Append("SELECT * FROM tb_bidfilekeys WHERE (@SectionSourceID IS NULL OR SectionSourceID=@SectionSourceID) AND (@bidderID IS NULL OR bidderID=@bidderID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<PublishBidder>(strSql.ToString(), model).ToList();
@@ -1713,7 +1713,7 @@ where b.SectionSourceID=@SectionSourceID  and a.IsRevert=0 and a.IsImportSuccess
         public List<MQModel> SyncAttachmentToAliOss(AttachmentDto model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_bidfilekeys () VALUES ()");
+            strSql.Append("INSERT INTO tb_bidfilekeys (`BidderID`,`ItemID`,`StepID`,`BidSectionID`,`SectionSourceID`,`ProjectSourceID`,`FileType`,`IsImportSuccess`,`FileTitle`,`FieldID`,`AuditType`,`IsTwoStage`) VALUES (@BidderID,@ItemID,@StepID,@BidSectionID,@SectionSourceID,@ProjectSourceID,@FileType,@IsImportSuccess,@FileTitle,@FieldID,@AuditType,@IsTwoStage)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

@@ -28,7 +28,7 @@ namespace BridaLin.DAL
         public List<BidObjectionVM> GetBidObjectionList(BidObjectionVM model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_BidObjection");
+            strSql.Append("SELECT * FROM tb_BidObjection WHERE (@BidObjectionId IS NULL OR BidObjectionId=@BidObjectionId) AND (@BidSectionId IS NULL OR BidSectionId=@BidSectionId) AND (@ObjectionUserId IS NULL OR ObjectionUserId=@ObjectionUserId) AND (@ObjectionAttRelaId IS NULL OR ObjectionAttRelaId=@ObjectionAttRelaId)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<BidObjectionVM>(strSql.ToString(), model).ToList();
@@ -41,7 +41,7 @@ namespace BridaLin.DAL
         public bool Insert(BidObjectionModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_BidObjection (BidObjectionId,BidSectionId,Stage,ObjectionUserId,ObjectionUserName,ObjectionTitle,ObjectionReason,ObjectionContent,ObjectionAttRelaId,ObjectionWordAttId,ObjectionOtherAttId,Creator,CreatorName,CreateTime,ReplyContent,ReplyAttRelaId,AgencyAcceptTime,Remark) VALUES (@BidObjectionId,@BidSectionId,@Stage,@ObjectionUserId,@ObjectionUserName,@ObjectionTitle,@ObjectionReason,@ObjectionContent,@ObjectionAttRelaId,@ObjectionWordAttId,@ObjectionOtherAttId,@Creator,@CreatorName,@CreateTime,@ReplyContent,@ReplyAttRelaId,@AgencyAcceptTime,@Remark)");
+            strSql.Append("INSERT INTO tb_BidObjection (`BidObjectionId`,`BidSectionId`,`Stage`,`ObjectionUserId`,`ObjectionUserName`,`ObjectionTitle`,`ObjectionReason`,`ObjectionContent`,`ObjectionAttRelaId`,`ObjectionWordAttId`,`ObjectionOtherAttId`,`Creator`,`CreatorName`,`CreateTime`,`ReplyContent`,`ReplyAttRelaId`,`AgencyAcceptTime`,`Remark`) VALUES (@BidObjectionId,@BidSectionId,@Stage,@ObjectionUserId,@ObjectionUserName,@ObjectionTitle,@ObjectionReason,@ObjectionContent,@ObjectionAttRelaId,@ObjectionWordAttId,@ObjectionOtherAttId,@Creator,@CreatorName,@CreateTime,@ReplyContent,@ReplyAttRelaId,@AgencyAcceptTime,@Remark)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -55,7 +55,7 @@ namespace BridaLin.DAL
         public bool ReplyBidObjection(BidObjectionVM model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_BidObjection SET ID=ID WHERE ID=@ID");
+            strSql.Append("UPDATE tb_BidObjection SET `ReplyContent`=@ReplyContent,`ReplyAttRelaId`=@ReplyAttRelaId WHERE `BidObjectionId`=@BidObjectionId");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

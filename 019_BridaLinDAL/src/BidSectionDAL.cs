@@ -203,7 +203,7 @@ namespace BridaLin.DAL
         public List<ClarifyVM> GetClarifyAttList(List<Guid> bidList)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_Clarify WHERE BidList IN @bidList");
+            strSql.Append("SELECT * FROM tb_Clarify WHERE BidSectionID IN @bidList");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<ClarifyVM>(strSql.ToString(), new { bidList }).ToList();
@@ -216,7 +216,7 @@ namespace BridaLin.DAL
         public List<ClarifyVM> GetClarifyAttQuoteList(List<Guid> bidList)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_Clarify WHERE BidList IN @bidList");
+            strSql.Append("SELECT * FROM tb_Clarify WHERE BidSectionID IN @bidList");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<ClarifyVM>(strSql.ToString(), new { bidList }).ToList();
@@ -229,7 +229,7 @@ namespace BridaLin.DAL
         public List<ElectronicSignatureVM> GetElectronicSignatureList(List<Guid> bidList)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_electronicsignature WHERE BidList IN @bidList");
+            strSql.Append("SELECT * FROM tb_electronicsignature WHERE BidSectionID IN @bidList");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<ElectronicSignatureVM>(strSql.ToString(), new { bidList }).ToList();
@@ -255,7 +255,7 @@ namespace BridaLin.DAL
         public List<EvalNodeVM> GetEvalNodeList(List<Guid> bidList)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_evalnode WHERE BidList IN @bidList");
+            strSql.Append("SELECT * FROM tb_evalnode WHERE BidSectionID IN @bidList");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<EvalNodeVM>(strSql.ToString(), new { bidList }).ToList();
@@ -268,7 +268,7 @@ namespace BridaLin.DAL
         public List<ExperterVM> GetExperterList(List<Guid> bidList)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_Experter WHERE BidList IN @bidList");
+            strSql.Append("SELECT * FROM tb_Experter WHERE BidSectionID IN @bidList");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<ExperterVM>(strSql.ToString(), new { bidList }).ToList();
@@ -281,7 +281,7 @@ namespace BridaLin.DAL
         public List<OpenListResultExport> GetOpenListResultList(List<Guid> bidList)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_OpenListResult WHERE BidList IN @bidList");
+            strSql.Append("SELECT * FROM tb_OpenListResult WHERE BidSectionID IN @bidList");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<OpenListResultExport>(strSql.ToString(), new { bidList }).ToList();
@@ -307,7 +307,7 @@ namespace BridaLin.DAL
         public List<SupervisionVM> GetSupervisionList(List<Guid> bidList)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_supervision WHERE BidList IN @bidList");
+            strSql.Append("SELECT * FROM tb_supervision WHERE BidSectionID IN @bidList");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<SupervisionVM>(strSql.ToString(), new { bidList }).ToList();
@@ -320,7 +320,7 @@ namespace BridaLin.DAL
         public Dictionary<bool, string> SaveAvaiable(EvalStepModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_EvalStep (EvalMethodType,AllowInputScore,AllowIncluded,KRValueConfig,IsNegotiation,CommitteeType,IsHiddenStep,FileCanReadName,FileCanReadStageNum,IsOnlineMultipleOffer,MaxRank,IsEvalBusiness) VALUES (@EvalMethodType,@AllowInputScore,@AllowIncluded,@KRValueConfig,@IsNegotiation,@CommitteeType,@IsHiddenStep,@FileCanReadName,@FileCanReadStageNum,@IsOnlineMultipleOffer,@MaxRank,@IsEvalBusiness)");
+            strSql.Append("INSERT INTO tb_EvalStep (`EvalMethodType`,`AllowInputScore`,`AllowIncluded`,`KRValueConfig`,`IsNegotiation`,`CommitteeType`,`IsHiddenStep`,`FileCanReadName`,`FileCanReadStageNum`,`IsOnlineMultipleOffer`,`MaxRank`,`IsEvalBusiness`) VALUES (@EvalMethodType,@AllowInputScore,@AllowIncluded,@KRValueConfig,@IsNegotiation,@CommitteeType,@IsHiddenStep,@FileCanReadName,@FileCanReadStageNum,@IsOnlineMultipleOffer,@MaxRank,@IsEvalBusiness)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -334,7 +334,7 @@ namespace BridaLin.DAL
         public bool UpdateEvalBidEndTime(BidSectionModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_bidsection SET EvalBidEndTime=@EvalBidEndTime WHERE ID=@ID");
+            strSql.Append("UPDATE tb_bidsection SET `EvalBidEndTime`=@EvalBidEndTime WHERE `BidSectionID`=@BidSectionID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -348,7 +348,7 @@ namespace BridaLin.DAL
         public bool UpdateExpertRecordStatus(BidSectionModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_bidsection SET ExpertRecordStatus=@ExpertRecordStatus WHERE ID=@ID");
+            strSql.Append("UPDATE tb_bidsection SET `ExpertRecordStatus`=@ExpertRecordStatus WHERE `BidSectionID`=@BidSectionID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -362,7 +362,7 @@ namespace BridaLin.DAL
         public bool UpdateIsSummaryAllResults(BidSectionModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_bidsection SET IsSummaryAllResults=@IsSummaryAllResults WHERE ID=@ID");
+            strSql.Append("UPDATE tb_bidsection SET `IsSummaryAllResults`=@IsSummaryAllResults WHERE `BidSectionID`=@BidSectionID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -376,7 +376,7 @@ namespace BridaLin.DAL
         public bool UpdateJZJ(BidSectionModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_bidsection SET BidSectionID=@BidSectionID,ProjectID=@ProjectID,BidSectionNum=@BidSectionNum,BidSectionName=@BidSectionName,ProjectType=@ProjectType,BidRange=@BidRange,DepositAmount=@DepositAmount,SectionContent=@SectionContent,WinnerBindder=@WinnerBindder,SupervisionID=@SupervisionID,QuoteType=@QuoteType,Unit=@Unit,WinnerAmount=@WinnerAmount,IsTwoStage=@IsTwoStage,PackageOrder=@PackageOrder,OpenDate=@OpenDate,OpenAddress=@OpenAddress,EvalDate=@EvalDate,EvalState=@EvalState,EvalBidStopTime=@EvalBidStopTime,EvalAddress=@EvalAddress,OpenEvalState=@OpenEvalState,IsHaveControlPrice=@IsHaveControlPrice,IsHideExperter=@IsHideExperter,IsHideBid=@IsHideBid,IsNeedOpen=@IsNeedOpen,AuditType=@AuditType,Remark=@Remark,ControlPrice=@ControlPrice,OpenPerson=@OpenPerson,EvalPerson=@EvalPerson,PreStatus=@PreStatus,Creator=@Creator,CreateTime=@CreateTime,Updator=@Updator,UpdateTime=@UpdateTime,SectionSourceID=@SectionSourceID,PreResult=@PreResult,ReferencePrice=@ReferencePrice,PreEvalRole=@PreEvalRole,BulletinTitle=@BulletinTitle,BulletinType=@BulletinType,BulletinContent=@BulletinContent,YuLiuJin=@YuLiuJin,ZanDingJia=@ZanDingJia,FailReason=@FailReason,FinishReason=@FinishReason,IsOnline=@IsOnline,IsUseCA=@IsUseCA,IsBiddingByLaw=@IsBiddingByLaw,IsNegotiation=@IsNegotiation,BidTimeInterval=@BidTimeInterval,VersionNum=@VersionNum,ConnectMode=@ConnectMode,FileTransferInfo=@FileTransferInfo,IsOpenBusinessBid=@IsOpenBusinessBid,IsPublishAllBidderList=@IsPublishAllBidderList,ProjectProperty=@ProjectProperty,IsConsultation=@IsConsultation,TenderWayType=@TenderWayType,IsRunHSTTool=@IsRunHSTTool,IsRemoteBid=@IsRemoteBid,IsESign=@IsESign,IsAllOffline=@IsAllOffline,IsManualRanking=@IsManualRanking,IsManualJZJ=@IsManualJZJ,JZJValue=@JZJValue,EvalBidEndTime=@EvalBidEndTime,IsSummaryAllResults=@IsSummaryAllResults,IsFreeEvalBid=@IsFreeEvalBid,IsHideLogoReport=@IsHideLogoReport,IsNeedTwoRoundQuote=@IsNeedTwoRoundQuote,DeadLine=@DeadLine,QuoteContent=@QuoteContent,EncryptType=@EncryptType,PriceFormula=@PriceFormula,IsAudit=@IsAudit,IsItemSynToOther=@IsItemSynToOther,TechnologyValueDiff=@TechnologyValueDiff,NOTICE_NAME=@NOTICE_NAME,Inspector=@Inspector,YeZhuRep=@YeZhuRep,JiBiaoRen=@JiBiaoRen,ChangBiaoRen=@ChangBiaoRen,IsShowOpenResult=@IsShowOpenResult,IsHFSZProject=@IsHFSZProject,IsExpertRecord=@IsExpertRecord,ExpertRecordStatus=@ExpertRecordStatus WHERE ID=@ID");
+            strSql.Append("UPDATE tb_bidsection SET `IsManualJZJ`=@IsManualJZJ,`JZJValue`=@JZJValue WHERE `BidSectionID`=@BidSectionID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

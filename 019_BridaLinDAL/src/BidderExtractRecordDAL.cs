@@ -28,7 +28,7 @@ namespace BridaLin.DAL
         public List<BidderExtractRecordVM> GetRecordList(BidderExtractRecordVM model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_BidderExtractRecord");
+            strSql.Append("SELECT * FROM tb_BidderExtractRecord WHERE (@ID IS NULL OR ID=@ID) AND (@BidSectionID IS NULL OR BidSectionID=@BidSectionID) AND (@StepID IS NULL OR StepID=@StepID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<BidderExtractRecordVM>(strSql.ToString(), model).ToList();
@@ -41,7 +41,7 @@ namespace BridaLin.DAL
         public bool Insert(BidderExtractRecordModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_BidderExtractRecord (ID,BidSectionID,StepID,StepName,IsCurrent,Data,IP,Mac,Creator,CreateName,CreateTime) VALUES (@ID,@BidSectionID,@StepID,@StepName,@IsCurrent,@Data,@IP,@Mac,@Creator,@CreateName,@CreateTime)");
+            strSql.Append("INSERT INTO tb_BidderExtractRecord (`ID`,`BidSectionID`,`StepID`,`StepName`,`IsCurrent`,`Data`,`IP`,`Mac`,`Creator`,`CreateName`,`CreateTime`) VALUES (@ID,@BidSectionID,@StepID,@StepName,@IsCurrent,@Data,@IP,@Mac,@Creator,@CreateName,@CreateTime)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

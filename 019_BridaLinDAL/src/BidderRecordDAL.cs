@@ -1,4 +1,5 @@
 using System.Data;
+using BridaLin.QueryDTO;
 using System;
 using System.Text;
 using BridaLin.Model;
@@ -240,7 +241,7 @@ namespace BridaLin.DAL
         public List<BidderRecordVM> GetBidderList(List<Guid> bidsectionLits)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_bidderrecord WHERE BidsectionLits IN @bidsectionLits");
+            strSql.Append("SELECT * FROM tb_bidderrecord WHERE BidSectionID IN @bidsectionLits");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<BidderRecordVM>(strSql.ToString(), new { bidsectionLits }).ToList();
@@ -266,7 +267,7 @@ namespace BridaLin.DAL
         public bool SaveSignNumber(List<BidderRecordVM> list)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_bidderrecord (RecordID,BidderID,BidSectionID,SortNumber,HideName,BidderDate,IsSign,SignTime,BidderAmount,BidderOfferPrice,IsWinner,Score,IsSubmit,State,Remark,Creator,CreateTime,Updator,UpdateTime,IsPass,PassedStepId,Ranking,OperatorAuditStatus,IsDecrypt,IsImportSuccess,IsUpload,DecryptDate,IsReturnFile,IsEnterPrice,SignNumber,Series,CandidateRanking,DiscountRatio,DiscountBidderAmount,ItemQuoteAttRelaId_First,ItemQuoteAttRelaName_First) VALUES (@RecordID,@BidderID,@BidSectionID,@SortNumber,@HideName,@BidderDate,@IsSign,@SignTime,@BidderAmount,@BidderOfferPrice,@IsWinner,@Score,@IsSubmit,@State,@Remark,@Creator,@CreateTime,@Updator,@UpdateTime,@IsPass,@PassedStepId,@Ranking,@OperatorAuditStatus,@IsDecrypt,@IsImportSuccess,@IsUpload,@DecryptDate,@IsReturnFile,@IsEnterPrice,@SignNumber,@Series,@CandidateRanking,@DiscountRatio,@DiscountBidderAmount,@ItemQuoteAttRelaId_First,@ItemQuoteAttRelaName_First)");
+            strSql.Append("INSERT INTO tb_bidderrecord (`RecordID`,`BidderID`,`BidSectionID`,`SortNumber`,`HideName`,`BidderDate`,`IsSign`,`SignTime`,`BidderAmount`,`BidderOfferPrice`,`IsWinner`,`Score`,`IsSubmit`,`State`,`Remark`,`Creator`,`CreateTime`,`Updator`,`UpdateTime`,`IsPass`,`PassedStepId`,`Ranking`,`OperatorAuditStatus`,`IsDecrypt`,`IsImportSuccess`,`IsUpload`,`DecryptDate`,`IsReturnFile`,`IsEnterPrice`,`SignNumber`,`Series`,`CandidateRanking`,`DiscountRatio`,`DiscountBidderAmount`,`ItemQuoteAttRelaId_First`,`ItemQuoteAttRelaName_First`) VALUES (@RecordID,@BidderID,@BidSectionID,@SortNumber,@HideName,@BidderDate,@IsSign,@SignTime,@BidderAmount,@BidderOfferPrice,@IsWinner,@Score,@IsSubmit,@State,@Remark,@Creator,@CreateTime,@Updator,@UpdateTime,@IsPass,@PassedStepId,@Ranking,@OperatorAuditStatus,@IsDecrypt,@IsImportSuccess,@IsUpload,@DecryptDate,@IsReturnFile,@IsEnterPrice,@SignNumber,@Series,@CandidateRanking,@DiscountRatio,@DiscountBidderAmount,@ItemQuoteAttRelaId_First,@ItemQuoteAttRelaName_First)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), list);
@@ -280,7 +281,7 @@ namespace BridaLin.DAL
         public bool UpdateItemQuoteAttRelaInfo(BidderRecordModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_bidderrecord SET RecordID=@RecordID,BidderID=@BidderID,BidSectionID=@BidSectionID,SortNumber=@SortNumber,HideName=@HideName,BidderDate=@BidderDate,IsSign=@IsSign,SignTime=@SignTime,BidderAmount=@BidderAmount,BidderOfferPrice=@BidderOfferPrice,IsWinner=@IsWinner,Score=@Score,IsSubmit=@IsSubmit,State=@State,Remark=@Remark,Creator=@Creator,CreateTime=@CreateTime,Updator=@Updator,UpdateTime=@UpdateTime,IsPass=@IsPass,PassedStepId=@PassedStepId,Ranking=@Ranking,OperatorAuditStatus=@OperatorAuditStatus,IsDecrypt=@IsDecrypt,IsImportSuccess=@IsImportSuccess,IsUpload=@IsUpload,DecryptDate=@DecryptDate,IsReturnFile=@IsReturnFile,IsEnterPrice=@IsEnterPrice,SignNumber=@SignNumber,Series=@Series,CandidateRanking=@CandidateRanking,DiscountRatio=@DiscountRatio,DiscountBidderAmount=@DiscountBidderAmount,ItemQuoteAttRelaId_First=@ItemQuoteAttRelaId_First,ItemQuoteAttRelaName_First=@ItemQuoteAttRelaName_First WHERE ID=@ID");
+            strSql.Append("UPDATE tb_bidderrecord SET `ItemQuoteAttRelaId_First`=@ItemQuoteAttRelaId_First,`ItemQuoteAttRelaName_First`=@ItemQuoteAttRelaName_First WHERE `RecordID`=@RecordID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

@@ -119,7 +119,7 @@ namespace BridaLin.DAL
         public bool SaveAgainPriceRank(List<BiddingPriceRankDto> list)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_BiddingPriceRank (BidSectionID,BidderId,Price,Rank,PriceScore,TotalScore,Deviation) VALUES (@BidSectionID,@BidderId,@Price,@Rank,@PriceScore,@TotalScore,@Deviation)");
+            strSql.Append("INSERT INTO tb_BiddingPriceRank (`BidSectionID`,`BidderId`,`Price`,`Rank`,`PriceScore`,`TotalScore`,`Deviation`) VALUES (@BidSectionID,@BidderId,@Price,@Rank,@PriceScore,@TotalScore,@Deviation)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), list);
@@ -133,7 +133,7 @@ namespace BridaLin.DAL
         public bool SaveBiddingConfirm(BiddingConfirmDto model, string act)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_BiddingConfirm (RecordId,BidSectionID,BidderId,BidderName,PriceMoney,PriceUnit,Explain,PriceAttRelaId,PriceAttFileName,QuoteAttRelaId,QuoteAttRelaName,ConfirmDate,IsConfirm,CreateTime,CreatorId,Creator) VALUES (@RecordId,@BidSectionID,@BidderId,@BidderName,@PriceMoney,@PriceUnit,@Explain,@PriceAttRelaId,@PriceAttFileName,@QuoteAttRelaId,@QuoteAttRelaName,@ConfirmDate,@IsConfirm,@CreateTime,@CreatorId,@Creator)");
+            strSql.Append("INSERT INTO tb_BiddingConfirm (`RecordId`,`BidSectionID`,`BidderId`,`BidderName`,`PriceMoney`,`PriceUnit`,`Explain`,`PriceAttRelaId`,`PriceAttFileName`,`QuoteAttRelaId`,`QuoteAttRelaName`,`ConfirmDate`,`IsConfirm`,`CreateTime`,`CreatorId`,`Creator`) VALUES (@RecordId,@BidSectionID,@BidderId,@BidderName,@PriceMoney,@PriceUnit,@Explain,@PriceAttRelaId,@PriceAttFileName,@QuoteAttRelaId,@QuoteAttRelaName,@ConfirmDate,@IsConfirm,@CreateTime,@CreatorId,@Creator)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -147,7 +147,7 @@ namespace BridaLin.DAL
         public bool SaveBiddingRules(BiddingRulesDto model, string act)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_BiddingRules (QuoteType,BidSectionID,BiddingType,BiddingTypeStr,BiddingBeginTime,BeginTimeStr,BiddingDuration,DurationStr,IsBidding,BiddingPriceType,Createtime,Creatorid,Creator,IsConfirm,ConfirmStartTime,ConfirmEndTime,ConfirmEndTimeStr,PriceMoney,IsConfirmDue,Unit,BiddingPriceNum) VALUES (@QuoteType,@BidSectionID,@BiddingType,@BiddingTypeStr,@BiddingBeginTime,@BeginTimeStr,@BiddingDuration,@DurationStr,@IsBidding,@BiddingPriceType,@Createtime,@Creatorid,@Creator,@IsConfirm,@ConfirmStartTime,@ConfirmEndTime,@ConfirmEndTimeStr,@PriceMoney,@IsConfirmDue,@Unit,@BiddingPriceNum)");
+            strSql.Append("INSERT INTO tb_BiddingRules (`QuoteType`,`BidSectionID`,`BiddingType`,`BiddingTypeStr`,`BiddingBeginTime`,`BeginTimeStr`,`BiddingDuration`,`DurationStr`,`IsBidding`,`BiddingPriceType`,`Createtime`,`Creatorid`,`Creator`,`IsConfirm`,`ConfirmStartTime`,`ConfirmEndTime`,`ConfirmEndTimeStr`,`PriceMoney`,`IsConfirmDue`,`Unit`,`BiddingPriceNum`) VALUES (@QuoteType,@BidSectionID,@BiddingType,@BiddingTypeStr,@BiddingBeginTime,@BeginTimeStr,@BiddingDuration,@DurationStr,@IsBidding,@BiddingPriceType,@Createtime,@Creatorid,@Creator,@IsConfirm,@ConfirmStartTime,@ConfirmEndTime,@ConfirmEndTimeStr,@PriceMoney,@IsConfirmDue,@Unit,@BiddingPriceNum)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -161,7 +161,7 @@ namespace BridaLin.DAL
         public bool SaveBidingPrice(BiddingPriceRecordsDto model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_BiddingPriceRecords (PriceRecordsId,BidSectionID,BidderId,BidderName,PriceMoney,PriceTime,PriceTimeStr,CreatorId,Creator,PriceSource,PriceRange) VALUES (@PriceRecordsId,@BidSectionID,@BidderId,@BidderName,@PriceMoney,@PriceTime,@PriceTimeStr,@CreatorId,@Creator,@PriceSource,@PriceRange)");
+            strSql.Append("INSERT INTO tb_BiddingPriceRecords (`PriceRecordsId`,`BidSectionID`,`BidderId`,`BidderName`,`PriceMoney`,`PriceTime`,`PriceTimeStr`,`CreatorId`,`Creator`,`PriceSource`,`PriceRange`) VALUES (@PriceRecordsId,@BidSectionID,@BidderId,@BidderName,@PriceMoney,@PriceTime,@PriceTimeStr,@CreatorId,@Creator,@PriceSource,@PriceRange)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -175,7 +175,7 @@ namespace BridaLin.DAL
         public bool SaveBithBidddingConfim(List<BiddingConfirmDto> list)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_BiddingConfirm (RecordId,BidSectionID,BidderId,BidderName,PriceMoney,PriceUnit,Explain,PriceAttRelaId,PriceAttFileName,QuoteAttRelaId,QuoteAttRelaName,ConfirmDate,IsConfirm,CreateTime,CreatorId,Creator) VALUES (@RecordId,@BidSectionID,@BidderId,@BidderName,@PriceMoney,@PriceUnit,@Explain,@PriceAttRelaId,@PriceAttFileName,@QuoteAttRelaId,@QuoteAttRelaName,@ConfirmDate,@IsConfirm,@CreateTime,@CreatorId,@Creator)");
+            strSql.Append("INSERT INTO tb_BiddingConfirm (`RecordId`,`BidSectionID`,`BidderId`,`BidderName`,`PriceMoney`,`PriceUnit`,`Explain`,`PriceAttRelaId`,`PriceAttFileName`,`QuoteAttRelaId`,`QuoteAttRelaName`,`ConfirmDate`,`IsConfirm`,`CreateTime`,`CreatorId`,`Creator`) VALUES (@RecordId,@BidSectionID,@BidderId,@BidderName,@PriceMoney,@PriceUnit,@Explain,@PriceAttRelaId,@PriceAttFileName,@QuoteAttRelaId,@QuoteAttRelaName,@ConfirmDate,@IsConfirm,@CreateTime,@CreatorId,@Creator)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), list);

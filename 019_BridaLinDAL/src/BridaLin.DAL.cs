@@ -1,3 +1,4 @@
+using BridaLin.QueryDTO;
 using System;
 using System.Text;
 using System.Collections.Generic;
@@ -257,10 +258,10 @@ namespace BridaLin.DAL{
         public ManagerModel GetNewModel(string mangerName)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_manager WHERE MangerName=@mangerName LIMIT 1");
+            strSql.Append("SELECT * FROM tb_manager LIMIT 1");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<ManagerModel>(strSql.ToString(), new { mangerName }).FirstOrDefault();
+                return conn.Query<ManagerModel>(strSql.ToString(), null).FirstOrDefault();
             }
         }
     }

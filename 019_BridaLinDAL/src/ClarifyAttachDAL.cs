@@ -1,3 +1,4 @@
+using BridaLin.QueryDTO;
 using System;
 using System.Text;
 using System.Data;

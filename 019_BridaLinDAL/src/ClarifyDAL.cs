@@ -168,25 +168,19 @@ namespace BridaLin.DAL
         public List<ClarifyVM> GetClarifyList(ClarifyVM model, int pageSize, int pageIndex)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_Clarify WHERE PageSize=@pageSize AND PageIndex=@pageIndex");
+            strSql.Append("SELECT * FROM tb_Clarify WHERE (@ID IS NULL OR ID=@ID) AND (@BidSectionID IS NULL OR BidSectionID=@BidSectionID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<ClarifyVM>(strSql.ToString(), new { pageSize, pageIndex }).ToList();
+                return conn.Query<ClarifyVM>(strSql.ToString(), model).ToList();
             }
         }
 
         /// <summary>
-        /// 同步数据（SyncInsertMultRoundQuote）
+        /// 同步数据（SyncInsertMultRoundQuote）：参数类型没有可写入的列，不写库
         /// </summary>
         public bool SyncInsertMultRoundQuote(MultBidSectionOfferVM model)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_Clarify () VALUES ()");
-            using (IDbConnection conn = dbHelper.OpenConnection())
-            {
-                int iResult = conn.Execute(strSql.ToString(), model);
-                return iResult > 0;
-            }
+            return false;
         }
     }
 }

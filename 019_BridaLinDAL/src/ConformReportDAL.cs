@@ -67,7 +67,7 @@ namespace BridaLin.DAL
         public bool OperateConformReport(ConformReportVM model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_ConformReport (ID,FlagID,SectionID,FileName,Creator,CreateTime,Updator,UpdateTime,AttRelaID) VALUES (@ID,@FlagID,@SectionID,@FileName,@Creator,@CreateTime,@Updator,@UpdateTime,@AttRelaID)");
+            strSql.Append("INSERT INTO tb_ConformReport (`ID`,`FlagID`,`SectionID`,`FileName`,`Creator`,`CreateTime`,`Updator`,`UpdateTime`,`AttRelaID`) VALUES (@ID,@FlagID,@SectionID,@FileName,@Creator,@CreateTime,@Updator,@UpdateTime,@AttRelaID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

@@ -54,7 +54,7 @@ namespace BridaLin.DAL
         public bool Insert(ContactManageModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_ContactManage (ID,BidsectionID,MachineIP,MachineName,UserId,EnterpriseID,FromUserName,ToUserName,TelePhone,CreateTime) VALUES (@ID,@BidsectionID,@MachineIP,@MachineName,@UserId,@EnterpriseID,@FromUserName,@ToUserName,@TelePhone,@CreateTime)");
+            strSql.Append("INSERT INTO tb_ContactManage (`ID`,`BidsectionID`,`MachineIP`,`MachineName`,`UserId`,`EnterpriseID`,`FromUserName`,`ToUserName`,`TelePhone`,`CreateTime`) VALUES (@ID,@BidsectionID,@MachineIP,@MachineName,@UserId,@EnterpriseID,@FromUserName,@ToUserName,@TelePhone,@CreateTime)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

@@ -81,7 +81,7 @@ namespace BridaLin.DAL
         public bool Insert(DataReportModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_DataReport (ID,BidSectionID,StepID,FileName,Data,EnterpriseID,Creator,CreateTime) VALUES (@ID,@BidSectionID,@StepID,@FileName,@Data,@EnterpriseID,@Creator,@CreateTime)");
+            strSql.Append("INSERT INTO tb_DataReport (`ID`,`BidSectionID`,`StepID`,`FileName`,`Data`,`EnterpriseID`,`Creator`,`CreateTime`) VALUES (@ID,@BidSectionID,@StepID,@FileName,@Data,@EnterpriseID,@Creator,@CreateTime)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -95,7 +95,7 @@ namespace BridaLin.DAL
         public bool Update(DataReportModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_DataReport SET BidSectionID=@BidSectionID,StepID=@StepID,FileName=@FileName,Data=@Data,EnterpriseID=@EnterpriseID,Creator=@Creator,CreateTime=@CreateTime WHERE ID=@ID");
+            strSql.Append("UPDATE tb_DataReport SET `BidSectionID`=@BidSectionID,`StepID`=@StepID,`FileName`=@FileName,`Data`=@Data,`EnterpriseID`=@EnterpriseID,`Creator`=@Creator,`CreateTime`=@CreateTime WHERE `ID`=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

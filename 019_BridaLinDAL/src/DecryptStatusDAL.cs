@@ -106,7 +106,7 @@ namespace BridaLin.DAL
         public bool Insert(DecryptStatusModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_DecryptStatus (id,sectionsource_id,is_prepart,bidder_id,decrypt_status,failure_reason,is_current,node_id,create_time,update_time) VALUES (@id,@sectionsource_id,@is_prepart,@bidder_id,@decrypt_status,@failure_reason,@is_current,@node_id,@create_time,@update_time)");
+            strSql.Append("INSERT INTO tb_DecryptStatus (`id`,`sectionsource_id`,`is_prepart`,`bidder_id`,`decrypt_status`,`failure_reason`,`is_current`,`node_id`,`create_time`,`update_time`) VALUES (@id,@sectionsource_id,@is_prepart,@bidder_id,@decrypt_status,@failure_reason,@is_current,@node_id,@create_time,@update_time)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -120,7 +120,7 @@ namespace BridaLin.DAL
         public bool SetStatusById(DecryptStatusModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_DecryptStatus SET id=@id WHERE ID=@ID");
+            strSql.Append("UPDATE tb_DecryptStatus SET `sectionsource_id`=@sectionsource_id,`is_prepart`=@is_prepart,`bidder_id`=@bidder_id,`decrypt_status`=@decrypt_status,`failure_reason`=@failure_reason,`is_current`=@is_current,`node_id`=@node_id,`create_time`=@create_time,`update_time`=@update_time WHERE `id`=@id");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -134,7 +134,7 @@ namespace BridaLin.DAL
         public bool UpdateDecryptStatus(DecryptStatusModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_DecryptStatus SET id=@id,sectionsource_id=@sectionsource_id,is_prepart=@is_prepart,bidder_id=@bidder_id,decrypt_status=@decrypt_status,failure_reason=@failure_reason,is_current=@is_current,node_id=@node_id,create_time=@create_time,update_time=@update_time WHERE ID=@ID");
+            strSql.Append("UPDATE tb_DecryptStatus SET `decrypt_status`=@decrypt_status WHERE `id`=@id");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -148,7 +148,7 @@ namespace BridaLin.DAL
         public bool UpdateOverTimeFailture(DecryptStatusModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_DecryptStatus SET id=@id,sectionsource_id=@sectionsource_id,is_prepart=@is_prepart,bidder_id=@bidder_id,decrypt_status=@decrypt_status,failure_reason=@failure_reason,is_current=@is_current,node_id=@node_id,create_time=@create_time,update_time=@update_time WHERE ID=@ID");
+            strSql.Append("UPDATE tb_DecryptStatus SET `sectionsource_id`=@sectionsource_id,`is_prepart`=@is_prepart,`bidder_id`=@bidder_id,`decrypt_status`=@decrypt_status,`failure_reason`=@failure_reason,`is_current`=@is_current,`node_id`=@node_id,`create_time`=@create_time,`update_time`=@update_time WHERE `id`=@id");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

@@ -55,7 +55,7 @@ namespace BridaLin.DAL
         public bool Insert(EnterpriseTemplateModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_EnterpriseTemplate (ID,ProjectName,ProjectNumber,BidSectionNum,BidSectionID,SectionSourceID,TendProjectID,AttPath,EnterpriseID,Creator,CreateTime) VALUES (@ID,@ProjectName,@ProjectNumber,@BidSectionNum,@BidSectionID,@SectionSourceID,@TendProjectID,@AttPath,@EnterpriseID,@Creator,@CreateTime)");
+            strSql.Append("INSERT INTO tb_EnterpriseTemplate (`ID`,`ProjectName`,`ProjectNumber`,`BidSectionNum`,`BidSectionID`,`SectionSourceID`,`TendProjectID`,`AttPath`,`EnterpriseID`,`Creator`,`CreateTime`) VALUES (@ID,@ProjectName,@ProjectNumber,@BidSectionNum,@BidSectionID,@SectionSourceID,@TendProjectID,@AttPath,@EnterpriseID,@Creator,@CreateTime)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -83,7 +83,7 @@ namespace BridaLin.DAL
         public IEnumerable<EnterpriseTemplateVM> PageList(EnterpriseTemplateVM model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_EnterpriseTemplate WHERE (@ID IS NULL OR ID=@ID) AND (@BidSectionID IS NULL OR BidSectionID=@BidSectionID) AND (@SectionSourceID IS NULL OR SectionSourceID=@SectionSourceID) AND (@TendProjectID IS NULL OR TendProjectID=@TendProjectID) AND (@EnterpriseID IS NULL OR EnterpriseID=@EnterpriseID)");
+            strSql.Append("SELECT * FROM tb_EnterpriseTemplate WHERE (@ID IS NULL OR ID=@ID) AND (@BidSectionID IS NULL OR BidSectionID=@BidSectionID) AND (@SectionSourceID IS NULL OR SectionSourceID=@SectionSourceID) AND (@TendProjectID IS NULL OR TendProjectID=@TendProjectID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<EnterpriseTemplateVM>(strSql.ToString(), model);
@@ -96,7 +96,7 @@ namespace BridaLin.DAL
         public bool Update(EnterpriseTemplateModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_EnterpriseTemplate SET ProjectName=@ProjectName,ProjectNumber=@ProjectNumber,BidSectionNum=@BidSectionNum,BidSectionID=@BidSectionID,SectionSourceID=@SectionSourceID,TendProjectID=@TendProjectID,AttPath=@AttPath,EnterpriseID=@EnterpriseID,Creator=@Creator,CreateTime=@CreateTime WHERE ID=@ID");
+            strSql.Append("UPDATE tb_EnterpriseTemplate SET `ProjectName`=@ProjectName,`ProjectNumber`=@ProjectNumber,`BidSectionNum`=@BidSectionNum,`BidSectionID`=@BidSectionID,`SectionSourceID`=@SectionSourceID,`TendProjectID`=@TendProjectID,`AttPath`=@AttPath,`EnterpriseID`=@EnterpriseID,`Creator`=@Creator,`CreateTime`=@CreateTime WHERE `ID`=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

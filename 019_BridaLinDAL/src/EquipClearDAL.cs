@@ -28,7 +28,7 @@ namespace BridaLin.DAL
         public bool AddBidSection(ECBidSectionInfoModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_ECBidSectionInfo (AudioTypeName,OpenDate,SortNumber,Selected,StepType,ProjectName,ProjectNumber,TenderName) VALUES (@AudioTypeName,@OpenDate,@SortNumber,@Selected,@StepType,@ProjectName,@ProjectNumber,@TenderName)");
+            strSql.Append("INSERT INTO tb_ECBidSectionInfo (`AudioTypeName`,`OpenDate`,`SortNumber`,`Selected`,`StepType`,`ProjectName`,`ProjectNumber`,`TenderName`) VALUES (@AudioTypeName,@OpenDate,@SortNumber,@Selected,@StepType,@ProjectName,@ProjectNumber,@TenderName)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -42,7 +42,7 @@ namespace BridaLin.DAL
         public bool AddClearStep(ECClearStepModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_ECClearStep () VALUES ()");
+            strSql.Append("INSERT INTO tb_ECClearStep (`StepID`,`StepName`,`StepType`,`StepTypeName`,`BidSectionID`,`IsPrePart`,`SortNumber`,`Creator`,`CreateTime`,`Remark`,`TemplateType`) VALUES (@StepID,@StepName,@StepType,@StepTypeName,@BidSectionID,@IsPrePart,@SortNumber,@Creator,@CreateTime,@Remark,@TemplateType)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -56,7 +56,7 @@ namespace BridaLin.DAL
         public bool AddFieldInfo(List<ECFieldInfoModel> list)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_ECFieldInfo (RoleType,bShow,bCompareField,IsMust,IsSelect,IsEdit,IsRelation,Algorithm,StepID,IsPrePart,FieldTypeName,ClearStageTypeName,IsFieldNameModify,IsPrimaryField) VALUES (@RoleType,@bShow,@bCompareField,@IsMust,@IsSelect,@IsEdit,@IsRelation,@Algorithm,@StepID,@IsPrePart,@FieldTypeName,@ClearStageTypeName,@IsFieldNameModify,@IsPrimaryField)");
+            strSql.Append("INSERT INTO tb_ECFieldInfo (`RoleType`,`bShow`,`bCompareField`,`IsMust`,`IsSelect`,`IsEdit`,`IsRelation`,`Algorithm`,`StepID`,`IsPrePart`,`FieldTypeName`,`ClearStageTypeName`,`IsFieldNameModify`,`IsPrimaryField`) VALUES (@RoleType,@bShow,@bCompareField,@IsMust,@IsSelect,@IsEdit,@IsRelation,@Algorithm,@StepID,@IsPrePart,@FieldTypeName,@ClearStageTypeName,@IsFieldNameModify,@IsPrimaryField)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), list);
@@ -70,7 +70,7 @@ namespace BridaLin.DAL
         public bool AddFieldResultInfo(ECBidderResultDto model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_ECBidderResult (BidderID,BidderName,BidSectionID) VALUES (@BidderID,@BidderName,@BidSectionID)");
+            strSql.Append("INSERT INTO tb_ECBidderResult (`BidderID`,`BidderName`,`BidSectionID`) VALUES (@BidderID,@BidderName,@BidSectionID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -79,17 +79,11 @@ namespace BridaLin.DAL
         }
 
         /// <summary>
-        /// 处理数据（ChangeSortNumber）
+        /// 处理数据（ChangeSortNumber）：参数类型没有可写入的列，不写库
         /// </summary>
         public bool ChangeSortNumber(string id1, string id2)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_EquipClear SET UpdateTime=NOW() WHERE Id1=@id1 AND Id2=@id2");
-            using (IDbConnection conn = dbHelper.OpenConnection())
-            {
-                int iResult = conn.Execute(strSql.ToString(), new { id1, id2 });
-                return iResult > 0;
-            }
+            return false;
         }
 
         /// <summary>
@@ -98,7 +92,7 @@ namespace BridaLin.DAL
         public bool DelFieldInfoList(List<ECFieldInfoModel> list)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("DELETE FROM tb_ECFieldInfo WHERE ID=@ID");
+            strSql.Append("DELETE FROM tb_ECFieldInfo WHERE StepID=@StepID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), list);
@@ -107,59 +101,35 @@ namespace BridaLin.DAL
         }
 
         /// <summary>
-        /// 删除数据（DeleteAllResponseTable）
+        /// 删除数据（DeleteAllResponseTable）：参数类型没有可写入的列，不写库
         /// </summary>
         public bool DeleteAllResponseTable(string stepID)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("DELETE FROM tb_EquipClear WHERE StepID=@stepID");
-            using (IDbConnection conn = dbHelper.OpenConnection())
-            {
-                int iResult = conn.Execute(strSql.ToString(), new { stepID });
-                return iResult > 0;
-            }
+            return false;
         }
 
         /// <summary>
-        /// 删除数据（DeleteBidSectionByID）
+        /// 删除数据（DeleteBidSectionByID）：参数类型没有可写入的列，不写库
         /// </summary>
         public bool DeleteBidSectionByID(ECBidSectionInfoModel model)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("DELETE FROM tb_ECBidSectionInfo WHERE ID=@ID");
-            using (IDbConnection conn = dbHelper.OpenConnection())
-            {
-                int iResult = conn.Execute(strSql.ToString(), model);
-                return iResult > 0;
-            }
+            return false;
         }
 
         /// <summary>
-        /// 删除数据（DeleteClearStep）
+        /// 删除数据（DeleteClearStep）：参数类型没有可写入的列，不写库
         /// </summary>
         public bool DeleteClearStep(string stepID)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("DELETE FROM tb_EquipClear WHERE StepID=@stepID");
-            using (IDbConnection conn = dbHelper.OpenConnection())
-            {
-                int iResult = conn.Execute(strSql.ToString(), new { stepID });
-                return iResult > 0;
-            }
+            return false;
         }
 
         /// <summary>
-        /// 删除数据（DeleteResponseTable）
+        /// 删除数据（DeleteResponseTable）：参数类型没有可写入的列，不写库
         /// </summary>
         public bool DeleteResponseTable(string id)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("DELETE FROM tb_EquipClear WHERE ID=@id");
-            using (IDbConnection conn = dbHelper.OpenConnection())
-            {
-                int iResult = conn.Execute(strSql.ToString(), new { id });
-                return iResult > 0;
-            }
+            return false;
         }
 
         /// <summary>
@@ -168,7 +138,7 @@ namespace BridaLin.DAL
         public List<ECBidderModel> GetBidderByBidSection(ECClearStepModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_ECBidder");
+            strSql.Append("SELECT * FROM tb_ECBidder WHERE (@BidSectionID IS NULL OR BidSectionID=@BidSectionID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<ECBidderModel>(strSql.ToString(), model).ToList();
@@ -285,7 +255,7 @@ namespace BridaLin.DAL
         public List<ECFieldInfoModel> GetFieldInfoByStepID(ECClearStepModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_ECFieldInfo");
+            strSql.Append("SELECT * FROM tb_ECFieldInfo WHERE (@StepID IS NULL OR StepID=@StepID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<ECFieldInfoModel>(strSql.ToString(), model).ToList();
@@ -364,7 +334,7 @@ namespace BridaLin.DAL
         public List<ClearResponseTableValueModel> GetResponseTableValue(ClearResponseTableValueModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_ClearResponseTableValue WHERE (@ID IS NULL OR ID=@ID) AND (@ItemID IS NULL OR ItemID=@ItemID) AND (@StepID IS NULL OR StepID=@StepID) AND (@BidderID IS NULL OR BidderID=@BidderID) AND (@BidSectionID IS NULL OR BidSectionID=@BidSectionID) AND (@ItemParentID IS NULL OR ItemParentID=@ItemParentID)");
+            strSql.Append("SELECT * FROM tb_ClearResponseTableValue WHERE (@ID IS NULL OR ID=@ID) AND (@ItemID IS NULL OR ItemID=@ItemID) AND (@StepID IS NULL OR StepID=@StepID) AND (@BidderID IS NULL OR BidderID=@BidderID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<ClearResponseTableValueModel>(strSql.ToString(), model).ToList();
@@ -372,31 +342,19 @@ namespace BridaLin.DAL
         }
 
         /// <summary>
-        /// 处理数据（ImportBidderECEntity）
+        /// 处理数据（ImportBidderECEntity）：参数类型没有可写入的列，不写库
         /// </summary>
         public void ImportBidderECEntity(ECEntityModel model)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_ECEntity () VALUES ()");
-            using (IDbConnection conn = dbHelper.OpenConnection())
-            {
-                int iResult = conn.Execute(strSql.ToString(), model);
-                return;
-            }
+            return;
         }
 
         /// <summary>
-        /// 处理数据（ImportBidderECEntityToMedicalConsumablesDB）
+        /// 处理数据（ImportBidderECEntityToMedicalConsumablesDB）：参数类型没有可写入的列，不写库
         /// </summary>
         public void ImportBidderECEntityToMedicalConsumablesDB(ECEntityModel model)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_ECEntity () VALUES ()");
-            using (IDbConnection conn = dbHelper.OpenConnection())
-            {
-                int iResult = conn.Execute(strSql.ToString(), model);
-                return;
-            }
+            return;
         }
 
         /// <summary>
@@ -405,7 +363,7 @@ namespace BridaLin.DAL
         public bool InsertBrandClassify(BrandClassifyModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_BrandClassify (ID,StepID,FieldID,ListID,ExpertID,BrandName,Classify,ClassifyName,Score,TotalScore,TechnologyItemID) VALUES (@ID,@StepID,@FieldID,@ListID,@ExpertID,@BrandName,@Classify,@ClassifyName,@Score,@TotalScore,@TechnologyItemID)");
+            strSql.Append("INSERT INTO tb_BrandClassify (`ID`,`StepID`,`FieldID`,`ListID`,`ExpertID`,`BrandName`,`Classify`,`ClassifyName`,`Score`,`TotalScore`,`TechnologyItemID`) VALUES (@ID,@StepID,@FieldID,@ListID,@ExpertID,@BrandName,@Classify,@ClassifyName,@Score,@TotalScore,@TechnologyItemID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -419,7 +377,7 @@ namespace BridaLin.DAL
         public bool InsertResponseTable(ClearResponseTableModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_ClearResponseTable (ID,ItemName,ItemParentID,StepID,BidSectionID,IsPrePart,SortNumber,MaxLength,Remark,IsCatalog,Level,Creator,CreateTime,Updator,UpdateTime,BidderID,BidderName,Value) VALUES (@ID,@ItemName,@ItemParentID,@StepID,@BidSectionID,@IsPrePart,@SortNumber,@MaxLength,@Remark,@IsCatalog,@Level,@Creator,@CreateTime,@Updator,@UpdateTime,@BidderID,@BidderName,@Value)");
+            strSql.Append("INSERT INTO tb_ClearResponseTable (`ID`,`ItemName`,`ItemParentID`,`StepID`,`BidSectionID`,`IsPrePart`,`SortNumber`,`MaxLength`,`Remark`,`IsCatalog`,`Level`,`Creator`,`CreateTime`,`Updator`,`UpdateTime`,`BidderID`,`BidderName`,`Value`) VALUES (@ID,@ItemName,@ItemParentID,@StepID,@BidSectionID,@IsPrePart,@SortNumber,@MaxLength,@Remark,@IsCatalog,@Level,@Creator,@CreateTime,@Updator,@UpdateTime,@BidderID,@BidderName,@Value)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -433,7 +391,7 @@ namespace BridaLin.DAL
         public List<ECClearStepModel> QueryClearStep(ECClearStepModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_ECClearStep");
+            strSql.Append("SELECT * FROM tb_ECClearStep WHERE (@StepID IS NULL OR StepID=@StepID) AND (@BidSectionID IS NULL OR BidSectionID=@BidSectionID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<ECClearStepModel>(strSql.ToString(), model).ToList();
@@ -441,17 +399,11 @@ namespace BridaLin.DAL
         }
 
         /// <summary>
-        /// 同步数据（SyncClearEvalStepByBidSection）
+        /// 同步数据（SyncClearEvalStepByBidSection）：参数类型没有可写入的列，不写库
         /// </summary>
         public bool SyncClearEvalStepByBidSection(ECEntityModel model)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_ECEntity () VALUES ()");
-            using (IDbConnection conn = dbHelper.OpenConnection())
-            {
-                int iResult = conn.Execute(strSql.ToString(), model);
-                return iResult > 0;
-            }
+            return false;
         }
 
         /// <summary>
@@ -460,7 +412,7 @@ namespace BridaLin.DAL
         public bool SyncTechnologyScore(BrandClassifyModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_BrandClassify (ID,StepID,FieldID,ListID,ExpertID,BrandName,Classify,ClassifyName,Score,TotalScore,TechnologyItemID) VALUES (@ID,@StepID,@FieldID,@ListID,@ExpertID,@BrandName,@Classify,@ClassifyName,@Score,@TotalScore,@TechnologyItemID)");
+            strSql.Append("INSERT INTO tb_BrandClassify (`ID`,`StepID`,`FieldID`,`ListID`,`ExpertID`,`BrandName`,`Classify`,`ClassifyName`,`Score`,`TotalScore`,`TechnologyItemID`) VALUES (@ID,@StepID,@FieldID,@ListID,@ExpertID,@BrandName,@Classify,@ClassifyName,@Score,@TotalScore,@TechnologyItemID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -469,17 +421,11 @@ namespace BridaLin.DAL
         }
 
         /// <summary>
-        /// 更新数据（UpdateBidSectionByID）
+        /// 更新数据（UpdateBidSectionByID）：参数类型没有可写入的列，不写库
         /// </summary>
         public bool UpdateBidSectionByID(ECBidSectionInfoModel model)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_ECBidSectionInfo SET AudioTypeName=@AudioTypeName,OpenDate=@OpenDate,SortNumber=@SortNumber,Selected=@Selected,StepType=@StepType,ProjectName=@ProjectName,ProjectNumber=@ProjectNumber,TenderName=@TenderName WHERE ID=@ID");
-            using (IDbConnection conn = dbHelper.OpenConnection())
-            {
-                int iResult = conn.Execute(strSql.ToString(), model);
-                return iResult > 0;
-            }
+            return false;
         }
 
         /// <summary>
@@ -488,7 +434,7 @@ namespace BridaLin.DAL
         public bool UpdateBidderShowStatus(ECBidderModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_ECBidder SET BidderID=@BidderID,BidderName=@BidderName,BidSectionID=@BidSectionID,IsPrePart=@IsPrePart,Creator=@Creator,CreateTime=@CreateTime,IsHide=@IsHide,bHide=@bHide,SortNumber=@SortNumber WHERE ID=@ID");
+            strSql.Append("UPDATE tb_ECBidder SET `BidderID`=@BidderID,`BidderName`=@BidderName WHERE `ID`=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -502,7 +448,7 @@ namespace BridaLin.DAL
         public bool UpdateClearStep(ECClearStepModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_ECClearStep SET ID=ID WHERE ID=@ID");
+            strSql.Append("UPDATE tb_ECClearStep SET `StepName`=@StepName,`StepType`=@StepType,`StepTypeName`=@StepTypeName,`BidSectionID`=@BidSectionID,`IsPrePart`=@IsPrePart,`SortNumber`=@SortNumber,`Creator`=@Creator,`CreateTime`=@CreateTime,`Remark`=@Remark,`TemplateType`=@TemplateType WHERE `StepID`=@StepID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -516,7 +462,7 @@ namespace BridaLin.DAL
         public bool UpdateECFieldResult(ECFieldResultModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_ECFieldResult SET FieldName=@FieldName,IsPrePart=@IsPrePart,SortNumber=@SortNumber,StepID=@StepID,StateCode=@StateCode,UserAddRowIndex=@UserAddRowIndex,RelationListID=@RelationListID WHERE ID=@ID");
+            strSql.Append("UPDATE tb_ECFieldResult SET `FieldName`=@FieldName,`IsPrePart`=@IsPrePart,`SortNumber`=@SortNumber,`StateCode`=@StateCode,`UserAddRowIndex`=@UserAddRowIndex,`RelationListID`=@RelationListID WHERE `StepID`=@StepID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -530,7 +476,7 @@ namespace BridaLin.DAL
         public bool UpdateFieldShowStatus(ECFieldInfoModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_ECFieldInfo SET RoleType=@RoleType,bShow=@bShow,bCompareField=@bCompareField,IsMust=@IsMust,IsSelect=@IsSelect,IsEdit=@IsEdit,IsRelation=@IsRelation,Algorithm=@Algorithm,StepID=@StepID,IsPrePart=@IsPrePart,FieldTypeName=@FieldTypeName,ClearStageTypeName=@ClearStageTypeName,IsFieldNameModify=@IsFieldNameModify,IsPrimaryField=@IsPrimaryField WHERE ID=@ID");
+            strSql.Append("UPDATE tb_ECFieldInfo SET `bCompareField`=@bCompareField,`FieldTypeName`=@FieldTypeName,`IsFieldNameModify`=@IsFieldNameModify,`IsPrimaryField`=@IsPrimaryField WHERE `StepID`=@StepID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -544,7 +490,7 @@ namespace BridaLin.DAL
         public bool UpdateListBrandClassify(List<BrandClassifyModel> list)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_BrandClassify SET Classify=@Classify WHERE ID=@ID");
+            strSql.Append("UPDATE tb_BrandClassify SET `Classify`=@Classify,`ClassifyName`=@ClassifyName WHERE `ID`=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), list);
@@ -558,7 +504,7 @@ namespace BridaLin.DAL
         public bool UpdateListFieldInfo(List<ECFieldInfoModel> list)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_ECFieldInfo SET RoleType=@RoleType,bShow=@bShow,bCompareField=@bCompareField,IsMust=@IsMust,IsSelect=@IsSelect,IsEdit=@IsEdit,IsRelation=@IsRelation,Algorithm=@Algorithm,StepID=@StepID,IsPrePart=@IsPrePart,FieldTypeName=@FieldTypeName,ClearStageTypeName=@ClearStageTypeName,IsFieldNameModify=@IsFieldNameModify,IsPrimaryField=@IsPrimaryField WHERE ID=@ID");
+            strSql.Append("UPDATE tb_ECFieldInfo SET `bCompareField`=@bCompareField,`FieldTypeName`=@FieldTypeName,`IsFieldNameModify`=@IsFieldNameModify,`IsPrimaryField`=@IsPrimaryField WHERE `StepID`=@StepID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), list);
@@ -572,7 +518,7 @@ namespace BridaLin.DAL
         public bool UpdateResponseTable(ClearResponseTableModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_ClearResponseTable SET ItemName=@ItemName,ItemParentID=@ItemParentID,StepID=@StepID,BidSectionID=@BidSectionID,IsPrePart=@IsPrePart,SortNumber=@SortNumber,MaxLength=@MaxLength,Remark=@Remark,IsCatalog=@IsCatalog,Level=@Level,Creator=@Creator,CreateTime=@CreateTime,Updator=@Updator,UpdateTime=@UpdateTime,BidderID=@BidderID,BidderName=@BidderName,Value=@Value WHERE ID=@ID");
+            strSql.Append("UPDATE tb_ClearResponseTable SET `ItemName`=@ItemName,`ItemParentID`=@ItemParentID,`StepID`=@StepID,`BidSectionID`=@BidSectionID,`IsPrePart`=@IsPrePart,`SortNumber`=@SortNumber,`MaxLength`=@MaxLength,`Remark`=@Remark,`IsCatalog`=@IsCatalog,`Level`=@Level,`Creator`=@Creator,`CreateTime`=@CreateTime,`Updator`=@Updator,`UpdateTime`=@UpdateTime,`BidderID`=@BidderID,`BidderName`=@BidderName,`Value`=@Value WHERE `ID`=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

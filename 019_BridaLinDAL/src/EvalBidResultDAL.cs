@@ -1,4 +1,5 @@
 using System;
+using BridaLin.QueryDTO;
 using Dapper;
 using Maticsoft.DBUtility;
 using System.Collections.Generic;
@@ -145,7 +146,7 @@ namespace BridaLin.DAL
         public bool DataItemSummary(EvalBidResultVM model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_evalbidresult (StepName,StepType,BidderName,IsPassText,FinalRanking) VALUES (@StepName,@StepType,@BidderName,@IsPassText,@FinalRanking)");
+            strSql.Append("INSERT INTO tb_evalbidresult (`StepName`,`StepType`,`BidderName`,`IsPassText`,`FinalRanking`) VALUES (@StepName,@StepType,@BidderName,@IsPassText,@FinalRanking)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

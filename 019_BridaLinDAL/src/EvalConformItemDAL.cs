@@ -1,3 +1,4 @@
+using BridaLin.QueryDTO;
 using Dapper;
 using Maticsoft.DBUtility;
 using System;

@@ -737,10 +737,10 @@ namespace BridaLin.DAL
         public EvalNodeModel GetVM(string bidid, int sortnum, int committeeType)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_evalnode WHERE Bidid=@bidid AND Sortnum=@sortnum AND CommitteeType=@committeeType LIMIT 1");
+            strSql.Append("SELECT * FROM tb_evalnode WHERE BidSectionID=@bidid AND Sortnum=@sortnum LIMIT 1");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<EvalNodeModel>(strSql.ToString(), new { bidid, sortnum, committeeType }).FirstOrDefault();
+                return conn.Query<EvalNodeModel>(strSql.ToString(), new { bidid, sortnum }).FirstOrDefault();
             }
         }
 
@@ -758,17 +758,11 @@ namespace BridaLin.DAL
         }
 
         /// <summary>
-        /// 处理数据（ImportEvalItemBidderScore）
+        /// 处理数据（ImportEvalItemBidderScore）：参数类型没有可写入的列，不写库
         /// </summary>
         public bool ImportEvalItemBidderScore(List<SyncEvalItemScore> list)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_evalnode () VALUES ()");
-            using (IDbConnection conn = dbHelper.OpenConnection())
-            {
-                int iResult = conn.Execute(strSql.ToString(), list);
-                return iResult > 0;
-            }
+            return false;
         }
 
         /// <summary>
@@ -777,7 +771,7 @@ namespace BridaLin.DAL
         public bool SaveConfigByGovPur(List<EvalNodeVM> list, string bidid, int committeeType, List<ExpertEvalNodeVM> list3)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_evalnode () VALUES ()");
+            strSql.Append("INSERT INTO tb_evalnode (`ID`,`ExperterID`,`EvalState`,`BidSectionID`,`EvalNodeID`,`Creator`,`CreatTime`,`Updator`,`UpdateTime`,`StepID`,`StepType`,`CommitteeType`,`SortNum`,`NodeName`) VALUES (@ID,@ExperterID,@EvalState,@BidSectionID,@EvalNodeID,@Creator,@CreatTime,@Updator,@UpdateTime,@StepID,@StepType,@CommitteeType,@SortNum,@NodeName)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), list3);
@@ -786,17 +780,11 @@ namespace BridaLin.DAL
         }
 
         /// <summary>
-        /// 同步数据（SyncEvalItemBidderScore）
+        /// 同步数据（SyncEvalItemBidderScore）：参数类型没有可写入的列，不写库
         /// </summary>
         public bool SyncEvalItemBidderScore(SyncBidderScoreModel model)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_evalnode () VALUES ()");
-            using (IDbConnection conn = dbHelper.OpenConnection())
-            {
-                int iResult = conn.Execute(strSql.ToString(), model);
-                return iResult > 0;
-            }
+            return false;
         }
 
         /// <summary>
@@ -805,10 +793,10 @@ namespace BridaLin.DAL
         public string UpdateListState(string bidid, int state, string expertid)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_evalnode SET UpdateTime=NOW() WHERE Bidid=@bidid AND State=@state AND Expertid=@expertid");
+            strSql.Append("UPDATE tb_evalnode SET UpdateTime=NOW() WHERE BidSectionID=@bidid");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                int iResult = conn.Execute(strSql.ToString(), new { bidid, state, expertid });
+                int iResult = conn.Execute(strSql.ToString(), new { bidid });
                 return default(string);
             }
         }

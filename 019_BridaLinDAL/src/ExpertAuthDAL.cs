@@ -41,7 +41,7 @@ namespace BridaLin.DAL
         public List<ExperterModel> GetExperterInfo(ExperterModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_Experter WHERE (@ID IS NULL OR ID=@ID) AND (@Name IS NULL OR Name=@Name) AND (@LoginID IS NULL OR LoginID=@LoginID) AND (@Phone IS NULL OR Phone=@Phone) AND (@EnterpriseID IS NULL OR EnterpriseID=@EnterpriseID) AND (@SynchronousID IS NULL OR SynchronousID=@SynchronousID)");
+            strSql.Append("SELECT * FROM tb_Experter WHERE (@ID IS NULL OR ID=@ID) AND (@LoginID IS NULL OR LoginID=@LoginID) AND (@Phone IS NULL OR Phone=@Phone) AND (@EnterpriseID IS NULL OR EnterpriseID=@EnterpriseID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<ExperterModel>(strSql.ToString(), model).ToList();
@@ -54,7 +54,7 @@ namespace BridaLin.DAL
         public bool InsertExpertAccount(ExperterModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_Experter (ID,Name,Company,LoginID,Title,Major,Phone,EnterpriseID,Creator,CreateTime,Updator,UpdateTime,SynchronousID,IsOnline,CertNum,IDCardNum,ESignAccountId,HSTName,BankName,BankCard,BankPro,BankCity) VALUES (@ID,@Name,@Company,@LoginID,@Title,@Major,@Phone,@EnterpriseID,@Creator,@CreateTime,@Updator,@UpdateTime,@SynchronousID,@IsOnline,@CertNum,@IDCardNum,@ESignAccountId,@HSTName,@BankName,@BankCard,@BankPro,@BankCity)");
+            strSql.Append("INSERT INTO tb_Experter (`ID`,`Name`,`Company`,`LoginID`,`Title`,`Major`,`Phone`,`EnterpriseID`,`Creator`,`CreateTime`,`Updator`,`UpdateTime`,`SynchronousID`,`IsOnline`,`CertNum`,`IDCardNum`,`ESignAccountId`,`HSTName`,`BankName`,`BankCard`,`BankPro`,`BankCity`) VALUES (@ID,@Name,@Company,@LoginID,@Title,@Major,@Phone,@EnterpriseID,@Creator,@CreateTime,@Updator,@UpdateTime,@SynchronousID,@IsOnline,@CertNum,@IDCardNum,@ESignAccountId,@HSTName,@BankName,@BankCard,@BankPro,@BankCity)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -68,7 +68,7 @@ namespace BridaLin.DAL
         public bool InsertLoginAccount(LoginModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_login (LoginId,UserCode,UserName,UserPWD,UserStatus,IsOnLine,EnterpriseID,UserType,CANumber,Remark,CompanyID) VALUES (@LoginId,@UserCode,@UserName,@UserPWD,@UserStatus,@IsOnLine,@EnterpriseID,@UserType,@CANumber,@Remark,@CompanyID)");
+            strSql.Append("INSERT INTO tb_login (`LoginId`,`UserCode`,`UserName`,`UserPWD`,`UserStatus`,`IsOnLine`,`EnterpriseID`,`UserType`,`CANumber`,`Remark`,`CompanyID`) VALUES (@LoginId,@UserCode,@UserName,@UserPWD,@UserStatus,@IsOnLine,@EnterpriseID,@UserType,@CANumber,@Remark,@CompanyID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -82,7 +82,7 @@ namespace BridaLin.DAL
         public bool UpdateExpertAccount(ExperterModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_Experter SET Name=@Name,Company=@Company,LoginID=@LoginID,Title=@Title,Major=@Major,Phone=@Phone,EnterpriseID=@EnterpriseID,Creator=@Creator,CreateTime=@CreateTime,Updator=@Updator,UpdateTime=@UpdateTime,SynchronousID=@SynchronousID,IsOnline=@IsOnline,CertNum=@CertNum,IDCardNum=@IDCardNum,ESignAccountId=@ESignAccountId,HSTName=@HSTName,BankName=@BankName,BankCard=@BankCard,BankPro=@BankPro,BankCity=@BankCity WHERE ID=@ID");
+            strSql.Append("UPDATE tb_Experter SET `ESignAccountId`=@ESignAccountId WHERE `ID`=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

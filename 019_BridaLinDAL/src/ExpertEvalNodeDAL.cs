@@ -1,4 +1,5 @@
 using System.Data;
+using BridaLin.QueryDTO;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -316,10 +317,10 @@ where a.BidSectionID=@BidSectionID and b.IsEvalStep=1 and b.StepType<>3 and b.Ev
         public List<ExpertEvalNodeVM> GetListByExpertIDGovPur(string experterid, string bidid, int committeeType)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_ExpertEvalNode WHERE Experterid=@experterid AND Bidid=@bidid AND CommitteeType=@committeeType");
+            strSql.Append("SELECT * FROM tb_ExpertEvalNode WHERE Experterid=@experterid AND BidSectionID=@bidid");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<ExpertEvalNodeVM>(strSql.ToString(), new { experterid, bidid, committeeType }).ToList();
+                return conn.Query<ExpertEvalNodeVM>(strSql.ToString(), new { experterid, bidid }).ToList();
             }
         }
     }

@@ -28,7 +28,7 @@ namespace BridaLin.DAL
         public List<ExpertOpinionVM> GetExpertOpinionList(List<Guid> bidSectionlist)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_ExpertOpinion WHERE BidSectionlist IN @bidSectionlist");
+            strSql.Append("SELECT * FROM tb_ExpertOpinion WHERE ID IN @bidSectionlist");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<ExpertOpinionVM>(strSql.ToString(), new { bidSectionlist }).ToList();
@@ -41,7 +41,7 @@ namespace BridaLin.DAL
         public ExpertOpinionVM GetOpinionVM(ExpertOpinionVM model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_ExpertOpinion LIMIT 1");
+            strSql.Append("SELECT * FROM tb_ExpertOpinion WHERE (@ID IS NULL OR ID=@ID) AND (@BidSectionID IS NULL OR BidSectionID=@BidSectionID) AND (@ExperterID IS NULL OR ExperterID=@ExperterID) LIMIT 1");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<ExpertOpinionVM>(strSql.ToString(), model).FirstOrDefault();
@@ -54,7 +54,7 @@ namespace BridaLin.DAL
         public bool Insert(ExpertOpinionModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_ExpertOpinion (ID,BidSectionID,BidSectionName,ExperterID,ExperterName,Message,IP,Mac,Creator,CreateTime,UpdateTime) VALUES (@ID,@BidSectionID,@BidSectionName,@ExperterID,@ExperterName,@Message,@IP,@Mac,@Creator,@CreateTime,@UpdateTime)");
+            strSql.Append("INSERT INTO tb_ExpertOpinion (`ID`,`BidSectionID`,`BidSectionName`,`ExperterID`,`ExperterName`,`Message`,`IP`,`Mac`,`Creator`,`CreateTime`,`UpdateTime`) VALUES (@ID,@BidSectionID,@BidSectionName,@ExperterID,@ExperterName,@Message,@IP,@Mac,@Creator,@CreateTime,@UpdateTime)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -68,7 +68,7 @@ namespace BridaLin.DAL
         public bool Update(ExpertOpinionModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_ExpertOpinion SET BidSectionID=@BidSectionID,BidSectionName=@BidSectionName,ExperterID=@ExperterID,ExperterName=@ExperterName,Message=@Message,IP=@IP,Mac=@Mac,Creator=@Creator,CreateTime=@CreateTime,UpdateTime=@UpdateTime WHERE ID=@ID");
+            strSql.Append("UPDATE tb_ExpertOpinion SET `BidSectionID`=@BidSectionID,`BidSectionName`=@BidSectionName,`ExperterID`=@ExperterID,`ExperterName`=@ExperterName,`Message`=@Message,`IP`=@IP,`Mac`=@Mac,`Creator`=@Creator,`CreateTime`=@CreateTime,`UpdateTime`=@UpdateTime WHERE `ID`=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

@@ -41,7 +41,7 @@ namespace BridaLin.DAL
         public bool InsertExpertVideo(List<ExpertVideoVM> list)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_ExpertVideo (ID,SectionID,ProjectID,ProjectNumber,ExpertID,Experter,VideoNameUrl,VideoName,UploadTime,UploadStatus) VALUES (@ID,@SectionID,@ProjectID,@ProjectNumber,@ExpertID,@Experter,@VideoNameUrl,@VideoName,@UploadTime,@UploadStatus)");
+            strSql.Append("INSERT INTO tb_ExpertVideo (`ID`,`SectionID`,`ProjectID`,`ProjectNumber`,`ExpertID`,`Experter`,`VideoNameUrl`,`VideoName`,`UploadTime`,`UploadStatus`) VALUES (@ID,@SectionID,@ProjectID,@ProjectNumber,@ExpertID,@Experter,@VideoNameUrl,@VideoName,@UploadTime,@UploadStatus)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), list);

@@ -1,3 +1,4 @@
+using BridaLin.QueryDTO;
 using Maticsoft.DBUtility;
 using System;
 using System.Collections.Generic;
@@ -168,7 +169,7 @@ namespace BridaLin.DAL
         public List<ExperterModel> GetExperterInfo(ExperterModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_Experter WHERE (@ID IS NULL OR ID=@ID) AND (@Name IS NULL OR Name=@Name) AND (@LoginID IS NULL OR LoginID=@LoginID) AND (@Phone IS NULL OR Phone=@Phone) AND (@EnterpriseID IS NULL OR EnterpriseID=@EnterpriseID) AND (@SynchronousID IS NULL OR SynchronousID=@SynchronousID)");
+            strSql.Append("SELECT * FROM tb_Experter WHERE (@ID IS NULL OR ID=@ID) AND (@LoginID IS NULL OR LoginID=@LoginID) AND (@Phone IS NULL OR Phone=@Phone) AND (@EnterpriseID IS NULL OR EnterpriseID=@EnterpriseID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<ExperterModel>(strSql.ToString(), model).ToList();

@@ -1,3 +1,4 @@
+using BridaLin.QueryDTO;
 using Maticsoft.DBUtility;
 using System;
 using System.Collections.Generic;
@@ -204,7 +205,7 @@ namespace BridaLin.DAL
         public bool ESignFinish(ExperterRecordModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_ExperterRecord SET Creator=@Creator,CreateTime=@CreateTime,Updator=@Updator,UpdateTime=@UpdateTime,EvalNodeStepID=@EvalNodeStepID,EvalStepIDList=@EvalStepIDList,EvalState=@EvalState,IsClickOver=@IsClickOver,IsSignture=@IsSignture,RecommendID=@RecommendID,ExpertType=@ExpertType,ESignSort=@ESignSort,ESignStatus=@ESignStatus,ESignAccountId=@ESignAccountId,ESignOnlineUrl=@ESignOnlineUrl,ESignFlowId=@ESignFlowId,HSTName=@HSTName WHERE ID=@ID");
+            strSql.Append("UPDATE tb_ExperterRecord SET `Creator`=@Creator,`CreateTime`=@CreateTime,`Updator`=@Updator,`UpdateTime`=@UpdateTime,`EvalStepIDList`=@EvalStepIDList,`EvalState`=@EvalState,`IsClickOver`=@IsClickOver,`IsSignture`=@IsSignture,`RecommendID`=@RecommendID,`ExpertType`=@ExpertType,`ESignSort`=@ESignSort,`ESignStatus`=@ESignStatus,`ESignAccountId`=@ESignAccountId,`ESignOnlineUrl`=@ESignOnlineUrl,`ESignFlowId`=@ESignFlowId,`HSTName`=@HSTName WHERE `EvalNodeStepID`=@EvalNodeStepID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -218,7 +219,7 @@ namespace BridaLin.DAL
         public bool ESignUpdateExperterRecord(ExperterRecordModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_ExperterRecord SET Creator=@Creator,CreateTime=@CreateTime,Updator=@Updator,UpdateTime=@UpdateTime,EvalNodeStepID=@EvalNodeStepID,EvalStepIDList=@EvalStepIDList,EvalState=@EvalState,IsClickOver=@IsClickOver,IsSignture=@IsSignture,RecommendID=@RecommendID,ExpertType=@ExpertType,ESignSort=@ESignSort,ESignStatus=@ESignStatus,ESignAccountId=@ESignAccountId,ESignOnlineUrl=@ESignOnlineUrl,ESignFlowId=@ESignFlowId,HSTName=@HSTName WHERE ID=@ID");
+            strSql.Append("UPDATE tb_ExperterRecord SET `Creator`=@Creator,`CreateTime`=@CreateTime,`Updator`=@Updator,`UpdateTime`=@UpdateTime,`EvalStepIDList`=@EvalStepIDList,`EvalState`=@EvalState,`IsClickOver`=@IsClickOver,`IsSignture`=@IsSignture,`RecommendID`=@RecommendID,`ExpertType`=@ExpertType,`ESignSort`=@ESignSort,`ESignStatus`=@ESignStatus,`ESignAccountId`=@ESignAccountId,`ESignOnlineUrl`=@ESignOnlineUrl,`ESignFlowId`=@ESignFlowId,`HSTName`=@HSTName WHERE `EvalNodeStepID`=@EvalNodeStepID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -245,7 +246,7 @@ namespace BridaLin.DAL
         public bool UpdateHSTNameByRecordId(ExperterRecordModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_ExperterRecord SET HSTName=@HSTName WHERE ID=@ID");
+            strSql.Append("UPDATE tb_ExperterRecord SET `HSTName`=@HSTName WHERE `EvalNodeStepID`=@EvalNodeStepID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

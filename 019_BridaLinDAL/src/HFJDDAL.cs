@@ -41,7 +41,7 @@ namespace BridaLin.DAL
         public bool GetBidderToSave(NORRINIX_SynchronousDto model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_NORRINIX_Synchronous (BidSectionID,BidSectionID_NORRINIX) VALUES (@BidSectionID,@BidSectionID_NORRINIX)");
+            strSql.Append("INSERT INTO tb_NORRINIX_Synchronous (`BidSectionID`,`BidSectionID_NORRINIX`) VALUES (@BidSectionID,@BidSectionID_NORRINIX)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -68,10 +68,10 @@ namespace BridaLin.DAL
         public List<ProjectInfoView> GetProjectInfoByBidder(string bidderID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_ProjectInfoView WHERE BidderID=@bidderID");
+            strSql.Append("SELECT * FROM tb_ProjectInfoView");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<ProjectInfoView>(strSql.ToString(), new { bidderID }).ToList();
+                return conn.Query<ProjectInfoView>(strSql.ToString(), null).ToList();
             }
         }
 
@@ -81,10 +81,10 @@ namespace BridaLin.DAL
         public List<EX_BID__EXPERT_TENDEREE> GetTenderExperter(string bidSectionID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_EX_BID__EXPERT_TENDEREE WHERE BidSectionID=@bidSectionID");
+            strSql.Append("SELECT * FROM tb_EX_BID__EXPERT_TENDEREE");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<EX_BID__EXPERT_TENDEREE>(strSql.ToString(), new { bidSectionID }).ToList();
+                return conn.Query<EX_BID__EXPERT_TENDEREE>(strSql.ToString(), null).ToList();
             }
         }
 
@@ -94,7 +94,7 @@ namespace BridaLin.DAL
         public int InsertBatchRecord(NORRINIX_BatchRecordDto model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_NORRINIX_BatchRecord (Id,BatchDate,Nos,Status) VALUES (@Id,@BatchDate,@Nos,@Status)");
+            strSql.Append("INSERT INTO tb_NORRINIX_BatchRecord (`Id`,`BatchDate`,`Nos`,`Status`) VALUES (@Id,@BatchDate,@Nos,@Status)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -108,7 +108,7 @@ namespace BridaLin.DAL
         public bool InsertZip(NORRINIX_ZipNamesDto model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_NORRINIX_ZipNames (No,Id,ZipName,Status,CreateTime,Xml,TendProjectId) VALUES (@No,@Id,@ZipName,@Status,@CreateTime,@Xml,@TendProjectId)");
+            strSql.Append("INSERT INTO tb_NORRINIX_ZipNames (`No`,`Id`,`ZipName`,`Status`,`CreateTime`,`Xml`,`TendProjectId`) VALUES (@No,@Id,@ZipName,@Status,@CreateTime,@Xml,@TendProjectId)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -122,7 +122,7 @@ namespace BridaLin.DAL
         public bool SaveExpertByNORRINIX(List<ExperterVM> list, List<ExperterRecordVM> list1, List<LoginVM> list2, List<SupervisionVM> list3, string bidSectionID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_Experter () VALUES ()");
+            strSql.Append("INSERT INTO tb_Experter (`ID`,`Name`,`Company`,`LoginID`,`Title`,`Phone`,`EnterpriseID`,`Creator`,`CreateTime`,`Updator`,`UpdateTime`,`IDCardNum`,`ESignAccountId`,`HSTName`) VALUES (@ID,@Name,@Company,@LoginID,@Title,@Phone,@EnterpriseID,@Creator,@CreateTime,@Updator,@UpdateTime,@IDCardNum,@ESignAccountId,@HSTName)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), list3);

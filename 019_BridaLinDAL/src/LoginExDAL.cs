@@ -1,3 +1,4 @@
+using BridaLin.QueryDTO;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -10,7 +11,6 @@ using FileHelp = BridaLin.Common.Utility.FileHelp;
 using BridaLin.IDAL;
 using BridaLin.Log.Utility;
 using BridaLin.Model;
-using BridaLin.QueryDTO;
 using BridaLin.ViewModel;
 
 namespace BridaLin.DAL
@@ -335,7 +335,7 @@ namespace BridaLin.DAL
         public bool InsertExpertSmsValidateCodeInfo(ExperterValidateDto model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_ExperterValidate (ID,ExperterID,ExperterName,Phone,Password,IsReset,ApplyTime,MachineFingerPrint,ResetTime,Updater,UpdateTime,VerificationCode,IsVerificationCodeReset) VALUES (@ID,@ExperterID,@ExperterName,@Phone,@Password,@IsReset,@ApplyTime,@MachineFingerPrint,@ResetTime,@Updater,@UpdateTime,@VerificationCode,@IsVerificationCodeReset)");
+            strSql.Append("INSERT INTO tb_ExperterValidate (`ID`,`ExperterID`,`ExperterName`,`Phone`,`Password`,`IsReset`,`ApplyTime`,`MachineFingerPrint`,`ResetTime`,`Updater`,`UpdateTime`,`VerificationCode`,`IsVerificationCodeReset`) VALUES (@ID,@ExperterID,@ExperterName,@Phone,@Password,@IsReset,@ApplyTime,@MachineFingerPrint,@ResetTime,@Updater,@UpdateTime,@VerificationCode,@IsVerificationCodeReset)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -349,7 +349,7 @@ namespace BridaLin.DAL
         public bool ResetExpertValidateCode(ExperterValidateDto model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_ExperterValidate SET ExperterID=@ExperterID,ExperterName=@ExperterName,Phone=@Phone,Password=@Password,IsReset=@IsReset,ApplyTime=@ApplyTime,MachineFingerPrint=@MachineFingerPrint,ResetTime=@ResetTime,Updater=@Updater,UpdateTime=@UpdateTime,VerificationCode=@VerificationCode,IsVerificationCodeReset=@IsVerificationCodeReset WHERE ID=@ID");
+            strSql.Append("UPDATE tb_ExperterValidate SET `IsReset`=@IsReset,`ResetTime`=@ResetTime,`IsVerificationCodeReset`=@IsVerificationCodeReset WHERE `ID`=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -363,7 +363,7 @@ namespace BridaLin.DAL
         public bool UpdateDeptManagerSupervisionRole(UserInfoVM model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_UserInfo SET UserId=@UserId,UserCode=@UserCode,UserName=@UserName,UserCompany=@UserCompany,UserPosition=@UserPosition,UserBriefIntroduction=@UserBriefIntroduction,UserTelephone=@UserTelephone,UserAddress=@UserAddress,UserGroup=@UserGroup,UserProfessional=@UserProfessional,UserStatus=@UserStatus,UserCardID=@UserCardID,UserCA=@UserCA,UserQQ=@UserQQ,UserMailbox=@UserMailbox,CreateTime=@CreateTime,UpdateTime=@UpdateTime,Memo=@Memo,LoginId=@LoginId,UserPwd=@UserPwd,Department=@Department,EnterpriseID=@EnterpriseID,LoginType=@LoginType,NodeAuthority=@NodeAuthority,SceneURL=@SceneURL,FtpAcc=@FtpAcc,FtpPwd=@FtpPwd WHERE ID=@ID");
+            strSql.Append("UPDATE tb_UserInfo SET `UserCode`=@UserCode,`UserName`=@UserName,`UserCompany`=@UserCompany,`UserPosition`=@UserPosition,`UserBriefIntroduction`=@UserBriefIntroduction,`UserTelephone`=@UserTelephone,`UserAddress`=@UserAddress,`UserGroup`=@UserGroup,`UserProfessional`=@UserProfessional,`UserStatus`=@UserStatus,`UserCardID`=@UserCardID,`UserCA`=@UserCA,`UserQQ`=@UserQQ,`UserMailbox`=@UserMailbox,`CreateTime`=@CreateTime,`UpdateTime`=@UpdateTime,`Memo`=@Memo,`LoginId`=@LoginId,`UserPwd`=@UserPwd,`Department`=@Department,`EnterpriseID`=@EnterpriseID,`LoginType`=@LoginType,`NodeAuthority`=@NodeAuthority,`SceneURL`=@SceneURL,`FtpAcc`=@FtpAcc,`FtpPwd`=@FtpPwd WHERE `UserId`=@UserId");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -377,7 +377,7 @@ namespace BridaLin.DAL
         public bool UpdateValidateCode(ExperterValidateDto model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_ExperterValidate SET ExperterID=@ExperterID,ExperterName=@ExperterName,Phone=@Phone,Password=@Password,IsReset=@IsReset,ApplyTime=@ApplyTime,MachineFingerPrint=@MachineFingerPrint,ResetTime=@ResetTime,Updater=@Updater,UpdateTime=@UpdateTime,VerificationCode=@VerificationCode,IsVerificationCodeReset=@IsVerificationCodeReset WHERE ID=@ID");
+            strSql.Append("UPDATE tb_ExperterValidate SET `ExperterID`=@ExperterID,`ExperterName`=@ExperterName,`Phone`=@Phone,`Password`=@Password,`IsReset`=@IsReset,`ApplyTime`=@ApplyTime,`MachineFingerPrint`=@MachineFingerPrint,`ResetTime`=@ResetTime,`Updater`=@Updater,`UpdateTime`=@UpdateTime,`VerificationCode`=@VerificationCode,`IsVerificationCodeReset`=@IsVerificationCodeReset WHERE `ID`=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

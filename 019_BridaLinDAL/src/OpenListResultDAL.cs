@@ -133,7 +133,7 @@ namespace BridaLin.DAL
         public bool UpdateOpenListResultList(List<OpenListResultVM> list)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_OpenListResult SET ID=ID WHERE ID=@ID");
+            strSql.Append("UPDATE tb_OpenListResult SET `FieldID`=@FieldID,`BidderID`=@BidderID,`BidSectionID`=@BidSectionID,`Value`=@Value,`IsSubmit`=@IsSubmit,`Remark`=@Remark,`Creator`=@Creator,`CreateTime`=@CreateTime,`Updator`=@Updator,`UpdateTime`=@UpdateTime WHERE `ID`=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), list);

@@ -28,7 +28,7 @@ namespace BridaLin.DAL
         public bool AddPriceEvalDetails(PriceEvalModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_PriceEval (ID,ProjectType,ProjectType_CValue,CValue,KValue,NHigh,NLow,MValue,GValue,YHigh,YLow,ControlPrice,AveragePrice,MiddleValue,Avaiable,AvaiableD,ReferenceValue,AverageH,AverageL,BidSectionID,ReservedFund,IsClearHighOrLow) VALUES (@ID,@ProjectType,@ProjectType_CValue,@CValue,@KValue,@NHigh,@NLow,@MValue,@GValue,@YHigh,@YLow,@ControlPrice,@AveragePrice,@MiddleValue,@Avaiable,@AvaiableD,@ReferenceValue,@AverageH,@AverageL,@BidSectionID,@ReservedFund,@IsClearHighOrLow)");
+            strSql.Append("INSERT INTO tb_PriceEval (`ID`,`ProjectType`,`ProjectType_CValue`,`CValue`,`KValue`,`NHigh`,`NLow`,`MValue`,`GValue`,`YHigh`,`YLow`,`ControlPrice`,`AveragePrice`,`MiddleValue`,`Avaiable`,`AvaiableD`,`ReferenceValue`,`AverageH`,`AverageL`,`BidSectionID`,`ReservedFund`,`IsClearHighOrLow`) VALUES (@ID,@ProjectType,@ProjectType_CValue,@CValue,@KValue,@NHigh,@NLow,@MValue,@GValue,@YHigh,@YLow,@ControlPrice,@AveragePrice,@MiddleValue,@Avaiable,@AvaiableD,@ReferenceValue,@AverageH,@AverageL,@BidSectionID,@ReservedFund,@IsClearHighOrLow)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

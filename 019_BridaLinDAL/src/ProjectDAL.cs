@@ -1,3 +1,4 @@
+using BridaLin.QueryDTO;
 using Dapper;
 using MySql.Data.MySqlClient;
 using System;
@@ -484,10 +485,10 @@ namespace BridaLin.DAL
         public List<BidSectionExport> GetExpertPageList(string userID, string seachContent, string txtExpertSubPackAgeContent, string txtExpertSubPackAgeNameContent, DateTime? startDate, DateTime? endDate, int pageSize, int pageIndex)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_bidsection WHERE UserID=@userID AND SeachContent=@seachContent AND TxtExpertSubPackAgeContent=@txtExpertSubPackAgeContent AND TxtExpertSubPackAgeNameContent=@txtExpertSubPackAgeNameContent AND StartDate=@startDate AND EndDate=@endDate AND PageSize=@pageSize AND PageIndex=@pageIndex");
+            strSql.Append("SELECT * FROM tb_bidsection");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<BidSectionExport>(strSql.ToString(), new { userID, seachContent, txtExpertSubPackAgeContent, txtExpertSubPackAgeNameContent, startDate, endDate, pageSize, pageIndex }).ToList();
+                return conn.Query<BidSectionExport>(strSql.ToString(), null).ToList();
             }
         }
 
@@ -497,10 +498,10 @@ namespace BridaLin.DAL
         public List<BidSectionExport> GetHallPageList(string userID, int userType, string seachType, string seachContent, int pageSize, int pageIndex, DateTime? startDate, DateTime? endDate, int orderBy, string enterpriseID, string bidSectionID, int isSelectDecryptCount)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_bidsection WHERE UserID=@userID AND UserType=@userType AND SeachType=@seachType AND SeachContent=@seachContent AND PageSize=@pageSize AND PageIndex=@pageIndex AND StartDate=@startDate AND EndDate=@endDate AND OrderBy=@orderBy AND EnterpriseID=@enterpriseID AND BidSectionID=@bidSectionID AND IsSelectDecryptCount=@isSelectDecryptCount");
+            strSql.Append("SELECT * FROM tb_bidsection WHERE BidSectionID=@bidSectionID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<BidSectionExport>(strSql.ToString(), new { userID, userType, seachType, seachContent, pageSize, pageIndex, startDate, endDate, orderBy, enterpriseID, bidSectionID, isSelectDecryptCount }).ToList();
+                return conn.Query<BidSectionExport>(strSql.ToString(), new { bidSectionID }).ToList();
             }
         }
 
@@ -510,10 +511,10 @@ namespace BridaLin.DAL
         public List<BidSectionExport> GetManagePageList(string userID, int userType, string seachType, string seachContent, string txtSubPackAgeContent, string txtSubPackAgeNameContent, int pageSize, int pageIndex, DateTime? startDate, DateTime? endDate, int orderBy, string enterpriseID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_bidsection WHERE UserID=@userID AND UserType=@userType AND SeachType=@seachType AND SeachContent=@seachContent AND TxtSubPackAgeContent=@txtSubPackAgeContent AND TxtSubPackAgeNameContent=@txtSubPackAgeNameContent AND PageSize=@pageSize AND PageIndex=@pageIndex AND StartDate=@startDate AND EndDate=@endDate AND OrderBy=@orderBy AND EnterpriseID=@enterpriseID");
+            strSql.Append("SELECT * FROM tb_bidsection");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<BidSectionExport>(strSql.ToString(), new { userID, userType, seachType, seachContent, txtSubPackAgeContent, txtSubPackAgeNameContent, pageSize, pageIndex, startDate, endDate, orderBy, enterpriseID }).ToList();
+                return conn.Query<BidSectionExport>(strSql.ToString(), null).ToList();
             }
         }
 
@@ -523,10 +524,10 @@ namespace BridaLin.DAL
         public List<BidSectionExport> GetSupervisionPageList(string userID, string seachContent, string txtExpertSubPackAgeContent, string txtExpertSubPackAgeNameContent, DateTime? startDate, DateTime? endDate, int pageSize, int pageIndex)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_bidsection WHERE UserID=@userID AND SeachContent=@seachContent AND TxtExpertSubPackAgeContent=@txtExpertSubPackAgeContent AND TxtExpertSubPackAgeNameContent=@txtExpertSubPackAgeNameContent AND StartDate=@startDate AND EndDate=@endDate AND PageSize=@pageSize AND PageIndex=@pageIndex");
+            strSql.Append("SELECT * FROM tb_bidsection");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<BidSectionExport>(strSql.ToString(), new { userID, seachContent, txtExpertSubPackAgeContent, txtExpertSubPackAgeNameContent, startDate, endDate, pageSize, pageIndex }).ToList();
+                return conn.Query<BidSectionExport>(strSql.ToString(), null).ToList();
             }
         }
 
@@ -536,7 +537,7 @@ namespace BridaLin.DAL
         public bool UpdateHFSZStatus(ProjectModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_project SET ProjectID=@ProjectID,EnterpriseID=@EnterpriseID,ProjectNumber=@ProjectNumber,ProjectName=@ProjectName,ProjectManager=@ProjectManager,TenderID=@TenderID,AgencyID=@AgencyID,OrganizationType=@OrganizationType,IsDivideNumber=@IsDivideNumber,State=@State,Creator=@Creator,CreateTime=@CreateTime,Updator=@Updator,UpdateTime=@UpdateTime,Remark=@Remark,BusinessType=@BusinessType,EvalType=@EvalType,Version=@Version,ProjectSourceID=@ProjectSourceID,TendWaysName=@TendWaysName,IndustryTwoClsCode=@IndustryTwoClsCode,CValue=@CValue,Number=@Number,BidderName=@BidderName,BidSectionID=@BidSectionID,OpenDate=@OpenDate,IsHFSZProject=@IsHFSZProject,TendProjectNoHF=@TendProjectNoHF,ProjectStyle=@ProjectStyle WHERE ID=@ID");
+            strSql.Append("UPDATE tb_project SET `IsHFSZProject`=@IsHFSZProject WHERE `ProjectID`=@ProjectID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

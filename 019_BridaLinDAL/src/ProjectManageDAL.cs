@@ -1,4 +1,5 @@
 using System.Data;
+using BridaLin.QueryDTO;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -625,10 +626,10 @@ VALUES (@BidSectionID,@ProjectID,@BidSectionNum,@BidSectionName,@ProjectType,@De
         public ProjectVM GetVMByProNameOrNumOrBidNum(string projectName, string projectNumber, int bidNum)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_project WHERE ProjectName=@projectName AND ProjectNumber=@projectNumber AND BidNum=@bidNum LIMIT 1");
+            strSql.Append("SELECT * FROM tb_project WHERE ProjectName=@projectName AND ProjectNumber=@projectNumber LIMIT 1");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<ProjectVM>(strSql.ToString(), new { projectName, projectNumber, bidNum }).FirstOrDefault();
+                return conn.Query<ProjectVM>(strSql.ToString(), new { projectName, projectNumber }).FirstOrDefault();
             }
         }
     }

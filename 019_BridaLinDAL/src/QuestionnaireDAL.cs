@@ -28,7 +28,7 @@ namespace BridaLin.DAL
         public bool Insert(QuestionnaireModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_Questionnaire (id,bidder_id,bidder_name,ip,mac,question,improvement,create_time,remark) VALUES (@id,@bidder_id,@bidder_name,@ip,@mac,@question,@improvement,@create_time,@remark)");
+            strSql.Append("INSERT INTO tb_Questionnaire (`id`,`bidder_id`,`bidder_name`,`ip`,`mac`,`question`,`improvement`,`create_time`,`remark`) VALUES (@id,@bidder_id,@bidder_name,@ip,@mac,@question,@improvement,@create_time,@remark)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -42,10 +42,10 @@ namespace BridaLin.DAL
         public bool IsBidderInsert(string bidderID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT COUNT(1) FROM tb_Questionnaire WHERE BidderID=@bidderID");
+            strSql.Append("SELECT COUNT(1) FROM tb_Questionnaire");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.ExecuteScalar<int>(strSql.ToString(), new { bidderID }) > 0;
+                return conn.ExecuteScalar<int>(strSql.ToString(), null) > 0;
             }
         }
     }

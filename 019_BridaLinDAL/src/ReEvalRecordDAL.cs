@@ -28,7 +28,7 @@ namespace BridaLin.DAL
         public bool Insert(ReEvalRecordModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_ReEvalRecord (ID,BidSectionID,StepID,StepName,CurrentStepID,CurrentStepName,Remark,IP,Mac,Creator,CreateName,CreateTime) VALUES (@ID,@BidSectionID,@StepID,@StepName,@CurrentStepID,@CurrentStepName,@Remark,@IP,@Mac,@Creator,@CreateName,@CreateTime)");
+            strSql.Append("INSERT INTO tb_ReEvalRecord (`ID`,`BidSectionID`,`StepID`,`StepName`,`CurrentStepID`,`CurrentStepName`,`Remark`,`IP`,`Mac`,`Creator`,`CreateName`,`CreateTime`) VALUES (@ID,@BidSectionID,@StepID,@StepName,@CurrentStepID,@CurrentStepName,@Remark,@IP,@Mac,@Creator,@CreateName,@CreateTime)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

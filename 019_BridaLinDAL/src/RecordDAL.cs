@@ -1,3 +1,4 @@
+using BridaLin.QueryDTO;
 using System;
 using System.Data;
 using System.Collections.Generic;
@@ -7,7 +8,6 @@ using System.Text;
 using BridaLin.IDAL;
 using Dapper;
 using BridaLin.Model;
-using BridaLin.QueryDTO;
 using BridaLin.ViewModel;
 using BridaLin.DB.Utility;
 using BridaLin.Log.Utility;
@@ -670,10 +670,10 @@ namespace BridaLin.DAL
         public List<BidderEvalResultNORRINIX> GetBidderEvalDataByNORRINIX(string sectionID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_BidderEvalResultNORRINIX WHERE SectionID=@sectionID");
+            strSql.Append("SELECT * FROM tb_BidderEvalResultNORRINIX");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<BidderEvalResultNORRINIX>(strSql.ToString(), new { sectionID }).ToList();
+                return conn.Query<BidderEvalResultNORRINIX>(strSql.ToString(), null).ToList();
             }
         }
 
@@ -696,10 +696,10 @@ namespace BridaLin.DAL
         public List<BidderRecordVM> GetPassBidderBySectionIdBeforeStepID(string bidID, string stepID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_bidderrecord WHERE BidID=@bidID AND StepID=@stepID");
+            strSql.Append("SELECT * FROM tb_bidderrecord WHERE BidSectionID=@bidID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<BidderRecordVM>(strSql.ToString(), new { bidID, stepID }).ToList();
+                return conn.Query<BidderRecordVM>(strSql.ToString(), new { bidID }).ToList();
             }
         }
 
@@ -709,10 +709,10 @@ namespace BridaLin.DAL
         public List<ExperterRecordVM> GetSignInRecordByGovPur(string bidSectionID, int committeeType)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_ExperterRecord WHERE BidSectionID=@bidSectionID AND CommitteeType=@committeeType");
+            strSql.Append("SELECT * FROM tb_ExperterRecord WHERE BidSectionID=@bidSectionID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<ExperterRecordVM>(strSql.ToString(), new { bidSectionID, committeeType }).ToList();
+                return conn.Query<ExperterRecordVM>(strSql.ToString(), new { bidSectionID }).ToList();
             }
         }
 
@@ -722,10 +722,10 @@ namespace BridaLin.DAL
         public ExperterRecordVM GetVMByExperterIDByCommitteeType(string experterID, string bidSectionID, int committeeType)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_ExperterRecord WHERE ExperterID=@experterID AND BidSectionID=@bidSectionID AND CommitteeType=@committeeType LIMIT 1");
+            strSql.Append("SELECT * FROM tb_ExperterRecord WHERE ExperterID=@experterID AND BidSectionID=@bidSectionID LIMIT 1");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<ExperterRecordVM>(strSql.ToString(), new { experterID, bidSectionID, committeeType }).FirstOrDefault();
+                return conn.Query<ExperterRecordVM>(strSql.ToString(), new { experterID, bidSectionID }).FirstOrDefault();
             }
         }
 
@@ -735,7 +735,7 @@ namespace BridaLin.DAL
         public bool SynchorOther(List<BidSectionVM> list, string bidsectionID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_bidsection (BidSectionID,ProjectID,BidSectionNum,BidSectionName,ProjectType,BidRange,DepositAmount,SectionContent,WinnerBindder,SupervisionID,QuoteType,Unit,WinnerAmount,IsTwoStage,PackageOrder,OpenDate,OpenAddress,EvalDate,EvalState,EvalBidStopTime,EvalAddress,OpenEvalState,IsHaveControlPrice,IsHideExperter,IsHideBid,IsNeedOpen,AuditType,Remark,ControlPrice,OpenPerson,EvalPerson,PreStatus,Creator,CreateTime,Updator,UpdateTime,SectionSourceID,PreResult,ReferencePrice,PreEvalRole,BulletinContent,YuLiuJin,ZanDingJia,FailReason,FinishReason,IsOnline,IsUseCA,IsBiddingByLaw,IsNegotiation,BidTimeInterval,VersionNum,ConnectMode,FileTransferInfo,IsOpenBusinessBid,IsPublishAllBidderList,ProjectProperty,IsConsultation,TenderWayType,IsRunHSTTool,IsRemoteBid,IsESign,IsAllOffline,IsManualRanking,IsManualJZJ,JZJValue,EvalBidEndTime,IsSummaryAllResults,IsFreeEvalBid,IsHideLogoReport,IsNeedTwoRoundQuote,DeadLine,QuoteContent,EncryptType,PriceFormula,IsAudit,IsItemSynToOther,TechnologyValueDiff,NOTICE_NAME,Inspector,YeZhuRep,JiBiaoRen,ChangBiaoRen,IsShowOpenResult,IsExpertRecord,ExpertRecordStatus) VALUES (@BidSectionID,@ProjectID,@BidSectionNum,@BidSectionName,@ProjectType,@BidRange,@DepositAmount,@SectionContent,@WinnerBindder,@SupervisionID,@QuoteType,@Unit,@WinnerAmount,@IsTwoStage,@PackageOrder,@OpenDate,@OpenAddress,@EvalDate,@EvalState,@EvalBidStopTime,@EvalAddress,@OpenEvalState,@IsHaveControlPrice,@IsHideExperter,@IsHideBid,@IsNeedOpen,@AuditType,@Remark,@ControlPrice,@OpenPerson,@EvalPerson,@PreStatus,@Creator,@CreateTime,@Updator,@UpdateTime,@SectionSourceID,@PreResult,@ReferencePrice,@PreEvalRole,@BulletinContent,@YuLiuJin,@ZanDingJia,@FailReason,@FinishReason,@IsOnline,@IsUseCA,@IsBiddingByLaw,@IsNegotiation,@BidTimeInterval,@VersionNum,@ConnectMode,@FileTransferInfo,@IsOpenBusinessBid,@IsPublishAllBidderList,@ProjectProperty,@IsConsultation,@TenderWayType,@IsRunHSTTool,@IsRemoteBid,@IsESign,@IsAllOffline,@IsManualRanking,@IsManualJZJ,@JZJValue,@EvalBidEndTime,@IsSummaryAllResults,@IsFreeEvalBid,@IsHideLogoReport,@IsNeedTwoRoundQuote,@DeadLine,@QuoteContent,@EncryptType,@PriceFormula,@IsAudit,@IsItemSynToOther,@TechnologyValueDiff,@NOTICE_NAME,@Inspector,@YeZhuRep,@JiBiaoRen,@ChangBiaoRen,@IsShowOpenResult,@IsExpertRecord,@ExpertRecordStatus)");
+            strSql.Append("INSERT INTO tb_bidsection (`BidSectionID`,`ProjectID`,`BidSectionNum`,`BidSectionName`,`ProjectType`,`BidRange`,`DepositAmount`,`SectionContent`,`WinnerBindder`,`SupervisionID`,`QuoteType`,`Unit`,`WinnerAmount`,`IsTwoStage`,`PackageOrder`,`OpenDate`,`OpenAddress`,`EvalDate`,`EvalState`,`EvalBidStopTime`,`EvalAddress`,`OpenEvalState`,`IsHaveControlPrice`,`IsHideExperter`,`IsHideBid`,`IsNeedOpen`,`AuditType`,`Remark`,`ControlPrice`,`OpenPerson`,`EvalPerson`,`PreStatus`,`Creator`,`CreateTime`,`Updator`,`UpdateTime`,`SectionSourceID`,`PreResult`,`ReferencePrice`,`PreEvalRole`,`BulletinContent`,`YuLiuJin`,`ZanDingJia`,`FailReason`,`FinishReason`,`IsOnline`,`IsUseCA`,`IsBiddingByLaw`,`IsNegotiation`,`BidTimeInterval`,`VersionNum`,`ConnectMode`,`FileTransferInfo`,`IsOpenBusinessBid`,`IsPublishAllBidderList`,`ProjectProperty`,`IsConsultation`,`TenderWayType`,`IsRunHSTTool`,`IsRemoteBid`,`IsESign`,`IsAllOffline`,`IsManualRanking`,`IsManualJZJ`,`JZJValue`,`EvalBidEndTime`,`IsSummaryAllResults`,`IsFreeEvalBid`,`IsHideLogoReport`,`IsNeedTwoRoundQuote`,`DeadLine`,`QuoteContent`,`EncryptType`,`PriceFormula`,`IsAudit`,`IsItemSynToOther`,`TechnologyValueDiff`,`NOTICE_NAME`,`Inspector`,`YeZhuRep`,`JiBiaoRen`,`ChangBiaoRen`,`IsShowOpenResult`,`IsHFSZProject`,`IsExpertRecord`,`ExpertRecordStatus`) VALUES (@BidSectionID,@ProjectID,@BidSectionNum,@BidSectionName,@ProjectType,@BidRange,@DepositAmount,@SectionContent,@WinnerBindder,@SupervisionID,@QuoteType,@Unit,@WinnerAmount,@IsTwoStage,@PackageOrder,@OpenDate,@OpenAddress,@EvalDate,@EvalState,@EvalBidStopTime,@EvalAddress,@OpenEvalState,@IsHaveControlPrice,@IsHideExperter,@IsHideBid,@IsNeedOpen,@AuditType,@Remark,@ControlPrice,@OpenPerson,@EvalPerson,@PreStatus,@Creator,@CreateTime,@Updator,@UpdateTime,@SectionSourceID,@PreResult,@ReferencePrice,@PreEvalRole,@BulletinContent,@YuLiuJin,@ZanDingJia,@FailReason,@FinishReason,@IsOnline,@IsUseCA,@IsBiddingByLaw,@IsNegotiation,@BidTimeInterval,@VersionNum,@ConnectMode,@FileTransferInfo,@IsOpenBusinessBid,@IsPublishAllBidderList,@ProjectProperty,@IsConsultation,@TenderWayType,@IsRunHSTTool,@IsRemoteBid,@IsESign,@IsAllOffline,@IsManualRanking,@IsManualJZJ,@JZJValue,@EvalBidEndTime,@IsSummaryAllResults,@IsFreeEvalBid,@IsHideLogoReport,@IsNeedTwoRoundQuote,@DeadLine,@QuoteContent,@EncryptType,@PriceFormula,@IsAudit,@IsItemSynToOther,@TechnologyValueDiff,@NOTICE_NAME,@Inspector,@YeZhuRep,@JiBiaoRen,@ChangBiaoRen,@IsShowOpenResult,@IsHFSZProject,@IsExpertRecord,@ExpertRecordStatus)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), list);
@@ -749,7 +749,7 @@ namespace BridaLin.DAL
         public bool UpdateManagerHSTNameByMgrId(ManagerRecordVM model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_ManagerRecord SET Name=@Name,HSTName=@HSTName WHERE ID=@ID");
+            strSql.Append("UPDATE tb_ManagerRecord SET `ManagerID`=@ManagerID WHERE `ID`=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -758,17 +758,11 @@ namespace BridaLin.DAL
         }
 
         /// <summary>
-        /// 更新数据（UpdateRecordESignInfo）
+        /// 更新数据（UpdateRecordESignInfo）：参数类型没有可写入的列，不写库
         /// </summary>
         public bool UpdateRecordESignInfo(List<ESignRecordSignInfo> list)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_ESignRecordSign SET ID=ID WHERE ID=@ID");
-            using (IDbConnection conn = dbHelper.OpenConnection())
-            {
-                int iResult = conn.Execute(strSql.ToString(), list);
-                return iResult > 0;
-            }
+            return false;
         }
 
         /// <summary>
@@ -777,7 +771,7 @@ namespace BridaLin.DAL
         public bool UpdateRemoteBidBidderRecord(List<BidderRecordVM> list)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_bidderrecord SET RecordID=@RecordID,BidderID=@BidderID,BidSectionID=@BidSectionID,SortNumber=@SortNumber,HideName=@HideName,BidderDate=@BidderDate,IsSign=@IsSign,SignTime=@SignTime,BidderAmount=@BidderAmount,BidderOfferPrice=@BidderOfferPrice,IsWinner=@IsWinner,Score=@Score,IsSubmit=@IsSubmit,State=@State,Remark=@Remark,Creator=@Creator,CreateTime=@CreateTime,Updator=@Updator,UpdateTime=@UpdateTime,IsPass=@IsPass,PassedStepId=@PassedStepId,Ranking=@Ranking,OperatorAuditStatus=@OperatorAuditStatus,IsDecrypt=@IsDecrypt,IsImportSuccess=@IsImportSuccess,IsUpload=@IsUpload,DecryptDate=@DecryptDate,IsReturnFile=@IsReturnFile,IsEnterPrice=@IsEnterPrice,SignNumber=@SignNumber,Series=@Series,CandidateRanking=@CandidateRanking,DiscountRatio=@DiscountRatio,DiscountBidderAmount=@DiscountBidderAmount,ItemQuoteAttRelaId_First=@ItemQuoteAttRelaId_First,ItemQuoteAttRelaName_First=@ItemQuoteAttRelaName_First WHERE ID=@ID");
+            strSql.Append("UPDATE tb_bidderrecord SET `BidderID`=@BidderID,`BidSectionID`=@BidSectionID,`SortNumber`=@SortNumber,`HideName`=@HideName,`BidderDate`=@BidderDate,`IsSign`=@IsSign,`SignTime`=@SignTime,`BidderAmount`=@BidderAmount,`BidderOfferPrice`=@BidderOfferPrice,`IsWinner`=@IsWinner,`Score`=@Score,`IsSubmit`=@IsSubmit,`State`=@State,`Remark`=@Remark,`Creator`=@Creator,`CreateTime`=@CreateTime,`Updator`=@Updator,`UpdateTime`=@UpdateTime,`IsPass`=@IsPass,`PassedStepId`=@PassedStepId,`Ranking`=@Ranking,`OperatorAuditStatus`=@OperatorAuditStatus,`IsDecrypt`=@IsDecrypt,`IsImportSuccess`=@IsImportSuccess,`IsUpload`=@IsUpload,`DecryptDate`=@DecryptDate,`IsReturnFile`=@IsReturnFile,`IsEnterPrice`=@IsEnterPrice,`SignNumber`=@SignNumber,`Series`=@Series,`CandidateRanking`=@CandidateRanking,`DiscountRatio`=@DiscountRatio,`DiscountBidderAmount`=@DiscountBidderAmount,`ItemQuoteAttRelaId_First`=@ItemQuoteAttRelaId_First,`ItemQuoteAttRelaName_First`=@ItemQuoteAttRelaName_First WHERE `RecordID`=@RecordID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), list);

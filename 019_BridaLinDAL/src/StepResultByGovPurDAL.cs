@@ -68,7 +68,7 @@ namespace BridaLin.DAL
         public List<StepResultByGovPurModel> GetSummaryResultByGovPur(StepResultGovPurDto model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_StepResultByGovPur");
+            strSql.Append("SELECT * FROM tb_StepResultByGovPur WHERE (@BidSectionID IS NULL OR BidSectionID=@BidSectionID) AND (@StepID IS NULL OR StepID=@StepID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<StepResultByGovPurModel>(strSql.ToString(), model).ToList();
@@ -81,7 +81,7 @@ namespace BridaLin.DAL
         public bool Insert(StepResultByGovPurModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_StepResultByGovPur () VALUES ()");
+            strSql.Append("INSERT INTO tb_StepResultByGovPur (`ID`,`ItemID`,`StepID`,`StepName`,`StepSortNum`,`StepType`,`BidderID`,`BidderName`,`BidSectionID`,`AverageScore`) VALUES (@ID,@ItemID,@StepID,@StepName,@StepSortNum,@StepType,@BidderID,@BidderName,@BidSectionID,@AverageScore)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -95,7 +95,7 @@ namespace BridaLin.DAL
         public bool InsertList(List<StepResultByGovPurModel> list)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_StepResultByGovPur () VALUES ()");
+            strSql.Append("INSERT INTO tb_StepResultByGovPur (`ID`,`ItemID`,`StepID`,`StepName`,`StepSortNum`,`StepType`,`BidderID`,`BidderName`,`BidSectionID`,`AverageScore`) VALUES (@ID,@ItemID,@StepID,@StepName,@StepSortNum,@StepType,@BidderID,@BidderName,@BidSectionID,@AverageScore)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), list);
@@ -109,7 +109,7 @@ namespace BridaLin.DAL
         public bool Update(StepResultByGovPurModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_StepResultByGovPur SET ID=ID WHERE ID=@ID");
+            strSql.Append("UPDATE tb_StepResultByGovPur SET `ItemID`=@ItemID,`StepID`=@StepID,`StepName`=@StepName,`StepSortNum`=@StepSortNum,`StepType`=@StepType,`BidderID`=@BidderID,`BidderName`=@BidderName,`BidSectionID`=@BidSectionID,`AverageScore`=@AverageScore WHERE `ID`=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -123,7 +123,7 @@ namespace BridaLin.DAL
         public void ClearGovPurSummaryResultByStepID(string bidSectionID, string evalStepID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("DELETE FROM tb_StepResultByGovPur WHERE BidSectionID=@bidSectionID AND EvalStepID=@evalStepID");
+            strSql.Append("DELETE FROM tb_StepResultByGovPur WHERE BidSectionID=@bidSectionID AND stepid=@evalStepID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), new { bidSectionID, evalStepID });

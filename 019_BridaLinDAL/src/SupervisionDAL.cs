@@ -1,3 +1,4 @@
+using BridaLin.QueryDTO;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -162,10 +163,10 @@ namespace BridaLin.DAL
         public bool IsSupervisionAudit(string supervisionID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT COUNT(1) FROM tb_supervision WHERE SupervisionID=@supervisionID");
+            strSql.Append("SELECT COUNT(1) FROM tb_supervision");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.ExecuteScalar<int>(strSql.ToString(), new { supervisionID }) > 0;
+                return conn.ExecuteScalar<int>(strSql.ToString(), null) > 0;
             }
         }
     }

@@ -54,7 +54,7 @@ namespace BridaLin.DAL
         public bool SaveSureBidMeeting(SureBidMeetingDto model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_SureBidMeeting (MeetingId,MeetingDate,ResultType,PriceType,FailBidCause,MeetAttRelaId,MeetAttFileName,CreateTime,CreatorId,Creator,BidSectionID,PriceUnit,MeetNo,ConfirmEndTime,QuotaAttRelaId,QuotaAttFileName,BiddingBeginTime,BiddingDuration,BiddingPriceType,BiddingPriceNum) VALUES (@MeetingId,@MeetingDate,@ResultType,@PriceType,@FailBidCause,@MeetAttRelaId,@MeetAttFileName,@CreateTime,@CreatorId,@Creator,@BidSectionID,@PriceUnit,@MeetNo,@ConfirmEndTime,@QuotaAttRelaId,@QuotaAttFileName,@BiddingBeginTime,@BiddingDuration,@BiddingPriceType,@BiddingPriceNum)");
+            strSql.Append("INSERT INTO tb_SureBidMeeting (`MeetingId`,`MeetingDate`,`ResultType`,`PriceType`,`FailBidCause`,`MeetAttRelaId`,`MeetAttFileName`,`CreateTime`,`CreatorId`,`Creator`,`BidSectionID`,`PriceUnit`,`MeetNo`,`ConfirmEndTime`,`QuotaAttRelaId`,`QuotaAttFileName`,`BiddingBeginTime`,`BiddingDuration`,`BiddingPriceType`,`BiddingPriceNum`) VALUES (@MeetingId,@MeetingDate,@ResultType,@PriceType,@FailBidCause,@MeetAttRelaId,@MeetAttFileName,@CreateTime,@CreatorId,@Creator,@BidSectionID,@PriceUnit,@MeetNo,@ConfirmEndTime,@QuotaAttRelaId,@QuotaAttFileName,@BiddingBeginTime,@BiddingDuration,@BiddingPriceType,@BiddingPriceNum)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

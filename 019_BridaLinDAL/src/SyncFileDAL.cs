@@ -1,5 +1,7 @@
 using System.Text;
 using System;
+using BridaLin.QueryDTO;
+using BridaLin.ViewModel;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -87,7 +89,7 @@ namespace BridaLin.DAL
         public ProjectModel GetEnterpriseIDByProjectID(string tendProjectID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_project WHERE TendProjectID=@tendProjectID LIMIT 1");
+            strSql.Append("SELECT * FROM tb_project WHERE projectid=@tendProjectID LIMIT 1");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<ProjectModel>(strSql.ToString(), new { tendProjectID }).FirstOrDefault();
@@ -113,10 +115,10 @@ namespace BridaLin.DAL
         public string GetSyncMachines(string enterpriseID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT ID FROM tb_syncfile WHERE EnterpriseID=@enterpriseID");
+            strSql.Append("SELECT ID FROM tb_syncfile");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<string>(strSql.ToString(), new { enterpriseID }).FirstOrDefault();
+                return conn.Query<string>(strSql.ToString(), null).FirstOrDefault();
             }
         }
 
@@ -126,7 +128,7 @@ namespace BridaLin.DAL
         public bool InsertMQ(MQModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_syncfile (OssRelaID,TendProjectid,AttFileType,AttPath,AttViewName,AttRelaID,TryTimes,IsFailed,CurrentDate,BeginTime,EndTime,CrcCode,FileLength,Authority) VALUES (@OssRelaID,@TendProjectid,@AttFileType,@AttPath,@AttViewName,@AttRelaID,@TryTimes,@IsFailed,@CurrentDate,@BeginTime,@EndTime,@CrcCode,@FileLength,@Authority)");
+            strSql.Append("INSERT INTO tb_syncfile (`OssRelaID`,`TendProjectid`,`AttFileType`,`AttPath`,`AttViewName`,`AttRelaID`,`TryTimes`,`IsFailed`,`CurrentDate`,`BeginTime`,`EndTime`,`CrcCode`,`FileLength`,`Authority`) VALUES (@OssRelaID,@TendProjectid,@AttFileType,@AttPath,@AttViewName,@AttRelaID,@TryTimes,@IsFailed,@CurrentDate,@BeginTime,@EndTime,@CrcCode,@FileLength,@Authority)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -140,7 +142,7 @@ namespace BridaLin.DAL
         public MQModel MQAddFailTimes(MQModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_syncfile SET OssRelaID=@OssRelaID,TendProjectid=@TendProjectid,AttFileType=@AttFileType,AttPath=@AttPath,AttViewName=@AttViewName,AttRelaID=@AttRelaID,TryTimes=@TryTimes,IsFailed=@IsFailed,CurrentDate=@CurrentDate,BeginTime=@BeginTime,EndTime=@EndTime,CrcCode=@CrcCode,FileLength=@FileLength,Authority=@Authority WHERE ID=@ID");
+            strSql.Append("UPDATE tb_syncfile SET `TryTimes`=@TryTimes WHERE `OssRelaID`=@OssRelaID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -154,7 +156,7 @@ namespace BridaLin.DAL
         public bool MQDelFile(MQDelFileModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_syncfile (ID,TendProjectId,AttPath,StartTime,EndTime) VALUES (@ID,@TendProjectId,@AttPath,@StartTime,@EndTime)");
+            strSql.Append("INSERT INTO tb_syncfile (`ID`,`TendProjectId`,`AttPath`,`StartTime`,`EndTime`) VALUES (@ID,@TendProjectId,@AttPath,@StartTime,@EndTime)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -168,7 +170,7 @@ namespace BridaLin.DAL
         public bool MQUpdate(MQModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_syncfile SET OssRelaID=@OssRelaID,TendProjectid=@TendProjectid,AttFileType=@AttFileType,AttPath=@AttPath,AttViewName=@AttViewName,AttRelaID=@AttRelaID,TryTimes=@TryTimes,IsFailed=@IsFailed,CurrentDate=@CurrentDate,BeginTime=@BeginTime,EndTime=@EndTime,CrcCode=@CrcCode,FileLength=@FileLength,Authority=@Authority WHERE ID=@ID");
+            strSql.Append("UPDATE tb_syncfile SET `TendProjectid`=@TendProjectid,`AttFileType`=@AttFileType,`AttPath`=@AttPath,`AttViewName`=@AttViewName,`AttRelaID`=@AttRelaID,`TryTimes`=@TryTimes,`IsFailed`=@IsFailed,`CurrentDate`=@CurrentDate,`BeginTime`=@BeginTime,`EndTime`=@EndTime,`CrcCode`=@CrcCode,`FileLength`=@FileLength,`Authority`=@Authority WHERE `OssRelaID`=@OssRelaID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -182,7 +184,7 @@ namespace BridaLin.DAL
         public List<MQDelFileModel> SyncDelFileEnQueue(MQDelFileModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_syncfile WHERE (@ID IS NULL OR ID=@ID)");
+            strSql.Append("SELECT * FROM tb_syncfile WHERE (@ID IS NULL OR ID=@ID) AND (@TendProjectId IS NULL OR TendProjectId=@TendProjectId)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<MQDelFileModel>(strSql.ToString(), model).ToList();

@@ -206,15 +206,16 @@ namespace BridaLin.DAL
         #endregion
         #endregion
         /// <summary>
-        /// 获取数据（GetSystemEncryptKeyList）
+        /// 获取系统默认密钥（全部匹配项）
         /// </summary>
-        public List<SystemConfigVM> GetSystemEncryptKeyList(SystemConfigDto model)
+        public List<SystemConfigVM> GetSystemEncryptKeyList(SystemConfigDto dto)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_SystemConfig WHERE (@EnterpriseID IS NULL OR EnterpriseID=@EnterpriseID)");
+            strSql.Append("select Value,Parameter,Modular,EnterpriseID from tb_SystemConfig ");
+            strSql.Append(" where EnterpriseID=@ID and Value=@value and Modular=@Modular");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<SystemConfigVM>(strSql.ToString(), model).ToList();
+                return conn.Query<SystemConfigVM>(strSql.ToString(), new { ID = dto.EnterpriseID, value = dto.KeyValue, Modular = dto.Modular }).ToList();
             }
         }
     }

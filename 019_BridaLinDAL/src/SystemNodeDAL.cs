@@ -1,3 +1,4 @@
+using BridaLin.QueryDTO;
 using Maticsoft.DBUtility;
 using System;
 using System.Collections.Generic;
@@ -376,7 +377,7 @@ namespace BridaLin.DAL
         public bool AddBidEvalAgainSystemNodes(SystemNodeVM model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_systemnode (ID,ParentID,SysTemplateID,BidSectionID,SysNodeName,Pre_ID,Pre_Name,StepID,Remark,Creator,CreateTime) VALUES (@ID,@ParentID,@SysTemplateID,@BidSectionID,@SysNodeName,@Pre_ID,@Pre_Name,@StepID,@Remark,@Creator,@CreateTime)");
+            strSql.Append("INSERT INTO tb_systemnode (`ID`,`ParentID`,`SysTemplateID`,`BidSectionID`,`SysNodeName`,`Pre_ID`,`Pre_Name`,`StepID`,`Remark`,`Creator`,`CreateTime`) VALUES (@ID,@ParentID,@SysTemplateID,@BidSectionID,@SysNodeName,@Pre_ID,@Pre_Name,@StepID,@Remark,@Creator,@CreateTime)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

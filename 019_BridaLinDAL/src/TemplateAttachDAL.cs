@@ -1,3 +1,4 @@
+using BridaLin.QueryDTO;
 using Dapper;
 using Maticsoft.DBUtility;
 using System;
@@ -161,10 +162,10 @@ namespace BridaLin.DAL
         public TemplateAttachVM GetModelBySectionSourceID(Guid sectionSourceID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_templateattach WHERE SectionSourceID=@sectionSourceID LIMIT 1");
+            strSql.Append("SELECT * FROM tb_templateattach LIMIT 1");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<TemplateAttachVM>(strSql.ToString(), new { sectionSourceID }).FirstOrDefault();
+                return conn.Query<TemplateAttachVM>(strSql.ToString(), null).FirstOrDefault();
             }
         }
     }

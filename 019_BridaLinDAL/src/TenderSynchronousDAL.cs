@@ -1,4 +1,5 @@
 using System.Text;
+using BridaLin.QueryDTO;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -309,7 +310,7 @@ namespace BridaLin.DAL
         public bool SaveBidder(List<BidderModel> list, List<BidderRecordModel> list1, List<BidContactInformationModel> list2, string bidSectionID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_bidder (ID,Name,ContactPhone,ContactPerson,Remark,CreateTime,Updator,UpdateTime) VALUES (@ID,@Name,@ContactPhone,@ContactPerson,@Remark,@CreateTime,@Updator,@UpdateTime)");
+            strSql.Append("INSERT INTO tb_bidder (`ID`,`Name`,`ContactPhone`,`ContactPerson`,`Remark`,`CreateTime`,`Updator`,`UpdateTime`) VALUES (@ID,@Name,@ContactPhone,@ContactPerson,@Remark,@CreateTime,@Updator,@UpdateTime)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), list2);
@@ -318,17 +319,11 @@ namespace BridaLin.DAL
         }
 
         /// <summary>
-        /// 保存数据（SaveProject）
+        /// 保存数据（SaveProject）：参数类型没有可写入的列，不写库
         /// </summary>
         public bool SaveProject(ProjectVM model, List<BidSectionVM> list1, DepartmentModel model2, List<ManagerModel> list3, List<ManagerRecordModel> list4, TenderModel model5)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_project () VALUES ()");
-            using (IDbConnection conn = dbHelper.OpenConnection())
-            {
-                int iResult = conn.Execute(strSql.ToString(), list4);
-                return iResult > 0;
-            }
+            return false;
         }
     }
 }

@@ -55,7 +55,7 @@ namespace BridaLin.DAL
         public bool Insert(UserActionMsgModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_UserActionMsg (ID,UserName,UserCode,HostName,Mac,IntranetIpAddr,InternetIpAddr,CreateTime,Message,EnterpriseID) VALUES (@ID,@UserName,@UserCode,@HostName,@Mac,@IntranetIpAddr,@InternetIpAddr,@CreateTime,@Message,@EnterpriseID)");
+            strSql.Append("INSERT INTO tb_UserActionMsg (`ID`,`UserName`,`UserCode`,`HostName`,`Mac`,`IntranetIpAddr`,`InternetIpAddr`,`CreateTime`,`Message`,`EnterpriseID`) VALUES (@ID,@UserName,@UserCode,@HostName,@Mac,@IntranetIpAddr,@InternetIpAddr,@CreateTime,@Message,@EnterpriseID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -69,7 +69,7 @@ namespace BridaLin.DAL
         public bool Update(UserActionMsgModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_UserActionMsg SET UserName=@UserName,UserCode=@UserCode,HostName=@HostName,Mac=@Mac,IntranetIpAddr=@IntranetIpAddr,InternetIpAddr=@InternetIpAddr,CreateTime=@CreateTime,Message=@Message,EnterpriseID=@EnterpriseID WHERE ID=@ID");
+            strSql.Append("UPDATE tb_UserActionMsg SET `UserName`=@UserName,`UserCode`=@UserCode,`HostName`=@HostName,`Mac`=@Mac,`IntranetIpAddr`=@IntranetIpAddr,`InternetIpAddr`=@InternetIpAddr,`CreateTime`=@CreateTime,`Message`=@Message,`EnterpriseID`=@EnterpriseID WHERE `ID`=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

@@ -1,4 +1,5 @@
 using System.Data;
+using BridaLin.QueryDTO;
 using Dapper;
 using Maticsoft.DBUtility;
 using System;
@@ -10,7 +11,6 @@ using FileHelp = BridaLin.Common.Utility.FileHelp;
 using BridaLin.DB.Utility;
 using BridaLin.IDAL;
 using BridaLin.Model;
-using BridaLin.QueryDTO;
 using BridaLin.ViewModel;
 
 namespace BridaLin.DAL
@@ -805,7 +805,7 @@ namespace BridaLin.DAL
         public bool BatchInsertExpertSupervision(List<ExtractExpertToosDto> list)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_ExtractExpertToos (BidSectionId,QualExaminationWay,ExpertName,MobilePhone,CompanyName,Technical,MemberType,Creator,CreatorName,CreatTime,TendProjectId,Company,Title,Phone,EXPERT_TYPE,ID_CARD,ID_CARD_TYPE,EXPERT_PROFESSION_TYPE) VALUES (@BidSectionId,@QualExaminationWay,@ExpertName,@MobilePhone,@CompanyName,@Technical,@MemberType,@Creator,@CreatorName,@CreatTime,@TendProjectId,@Company,@Title,@Phone,@EXPERT_TYPE,@ID_CARD,@ID_CARD_TYPE,@EXPERT_PROFESSION_TYPE)");
+            strSql.Append("INSERT INTO tb_ExtractExpertToos (`BidSectionId`,`QualExaminationWay`,`ExpertName`,`MobilePhone`,`CompanyName`,`Technical`,`MemberType`,`Creator`,`CreatorName`,`CreatTime`,`TendProjectId`,`Company`,`Title`,`Phone`,`EXPERT_TYPE`,`ID_CARD`,`ID_CARD_TYPE`,`EXPERT_PROFESSION_TYPE`) VALUES (@BidSectionId,@QualExaminationWay,@ExpertName,@MobilePhone,@CompanyName,@Technical,@MemberType,@Creator,@CreatorName,@CreatTime,@TendProjectId,@Company,@Title,@Phone,@EXPERT_TYPE,@ID_CARD,@ID_CARD_TYPE,@EXPERT_PROFESSION_TYPE)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), list);
@@ -819,10 +819,10 @@ namespace BridaLin.DAL
         public List<ExperterVM> GetALLBySectionIDByCommitteeType(string bidSectionID, int committeeType)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_Experter WHERE BidSectionID=@bidSectionID AND CommitteeType=@committeeType");
+            strSql.Append("SELECT * FROM tb_Experter WHERE BidSectionID=@bidSectionID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<ExperterVM>(strSql.ToString(), new { bidSectionID, committeeType }).ToList();
+                return conn.Query<ExperterVM>(strSql.ToString(), new { bidSectionID }).ToList();
             }
         }
 
@@ -832,7 +832,7 @@ namespace BridaLin.DAL
         public List<ElectronicSignatureVM> GetAllRoleESignInfoByBidSectionId(ElectronicSignatureVM model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_electronicsignature WHERE (@ID IS NULL OR ID=@ID) AND (@BidSectionID IS NULL OR BidSectionID=@BidSectionID) AND (@Name IS NULL OR Name=@Name) AND (@PersonID IS NULL OR PersonID=@PersonID) AND (@Phone IS NULL OR Phone=@Phone)");
+            strSql.Append("SELECT * FROM tb_electronicsignature WHERE (@ID IS NULL OR ID=@ID) AND (@BidSectionID IS NULL OR BidSectionID=@BidSectionID) AND (@PersonID IS NULL OR PersonID=@PersonID) AND (@Phone IS NULL OR Phone=@Phone)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<ElectronicSignatureVM>(strSql.ToString(), model).ToList();
@@ -845,7 +845,7 @@ namespace BridaLin.DAL
         public List<BidderVM> GetBidderList(List<Guid> bidsections)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_bidder WHERE Bidsections IN @bidsections");
+            strSql.Append("SELECT * FROM tb_bidder WHERE BidSectionID IN @bidsections");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<BidderVM>(strSql.ToString(), new { bidsections }).ToList();
@@ -858,10 +858,10 @@ namespace BridaLin.DAL
         public List<BidContactInformationVM> GetListByRecord_New(string bidsection)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_BidContactInformation WHERE Bidsection=@bidsection");
+            strSql.Append("SELECT * FROM tb_BidContactInformation");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<BidContactInformationVM>(strSql.ToString(), new { bidsection }).ToList();
+                return conn.Query<BidContactInformationVM>(strSql.ToString(), null).ToList();
             }
         }
 
@@ -871,10 +871,10 @@ namespace BridaLin.DAL
         public List<BidContactInformationVM> GetListFromContactInformation(string bidsection)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_BidContactInformation WHERE Bidsection=@bidsection");
+            strSql.Append("SELECT * FROM tb_BidContactInformation");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<BidContactInformationVM>(strSql.ToString(), new { bidsection }).ToList();
+                return conn.Query<BidContactInformationVM>(strSql.ToString(), null).ToList();
             }
         }
 
@@ -884,7 +884,7 @@ namespace BridaLin.DAL
         public List<ManagerVM> GetManagerVMList(ManagerVM model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_manager WHERE (@ID IS NULL OR ID=@ID) AND (@Name IS NULL OR Name=@Name) AND (@DepartmentID IS NULL OR DepartmentID=@DepartmentID) AND (@CurrentProjectID IS NULL OR CurrentProjectID=@CurrentProjectID) AND (@LoginID IS NULL OR LoginID=@LoginID) AND (@EnterpriseID IS NULL OR EnterpriseID=@EnterpriseID)");
+            strSql.Append("SELECT * FROM tb_manager WHERE (@ID IS NULL OR ID=@ID) AND (@DepartmentID IS NULL OR DepartmentID=@DepartmentID) AND (@CurrentProjectID IS NULL OR CurrentProjectID=@CurrentProjectID) AND (@LoginID IS NULL OR LoginID=@LoginID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<ManagerVM>(strSql.ToString(), model).ToList();
@@ -897,7 +897,7 @@ namespace BridaLin.DAL
         public SupervisionVM GetSupervisionInfoByBidSectionPhone(SupervisionVM model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_supervision LIMIT 1");
+            strSql.Append("SELECT * FROM tb_supervision WHERE (@ID IS NULL OR ID=@ID) AND (@BidSectionID IS NULL OR BidSectionID=@BidSectionID) AND (@Phone IS NULL OR Phone=@Phone) AND (@LoginID IS NULL OR LoginID=@LoginID) LIMIT 1");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<SupervisionVM>(strSql.ToString(), model).FirstOrDefault();
@@ -910,7 +910,7 @@ namespace BridaLin.DAL
         public ElectronicSignatureVM QueryESignUserPwd(ElectronicSignatureVM model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_electronicsignature WHERE (@ID IS NULL OR ID=@ID) AND (@BidSectionID IS NULL OR BidSectionID=@BidSectionID) AND (@Name IS NULL OR Name=@Name) AND (@PersonID IS NULL OR PersonID=@PersonID) AND (@Phone IS NULL OR Phone=@Phone) LIMIT 1");
+            strSql.Append("SELECT * FROM tb_electronicsignature WHERE (@ID IS NULL OR ID=@ID) AND (@BidSectionID IS NULL OR BidSectionID=@BidSectionID) AND (@PersonID IS NULL OR PersonID=@PersonID) AND (@Phone IS NULL OR Phone=@Phone) LIMIT 1");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<ElectronicSignatureVM>(strSql.ToString(), model).FirstOrDefault();
@@ -965,7 +965,7 @@ namespace BridaLin.DAL
         public bool UpdateESignAccountId(List<ElectronicSignatureVM> list)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_electronicsignature SET ESignAccountId=@ESignAccountId WHERE ID=@ID");
+            strSql.Append("UPDATE tb_electronicsignature SET `ESignAccountId`=@ESignAccountId WHERE `ID`=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), list);
@@ -979,7 +979,7 @@ namespace BridaLin.DAL
         public bool UpdateESignPassword(ElectronicSignatureVM model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_electronicsignature SET BidSectionID=@BidSectionID,Name=@Name,PersonID=@PersonID,PersonType=@PersonType,Company=@Company,Role=@Role,Sort=@Sort,Phone=@Phone,IdCardNum=@IdCardNum,UserRole=@UserRole,ESignAccountId=@ESignAccountId,ESignSort=@ESignSort,ESignFlowId=@ESignFlowId,ESignOnlineUrl=@ESignOnlineUrl,ESignStatus=@ESignStatus,ESignStatusName=@ESignStatusName,ESignPwd=@ESignPwd WHERE ID=@ID");
+            strSql.Append("UPDATE tb_electronicsignature SET `BidSectionID`=@BidSectionID,`Name`=@Name,`PersonID`=@PersonID,`PersonType`=@PersonType,`Company`=@Company,`Role`=@Role,`Sort`=@Sort,`Phone`=@Phone,`IdCardNum`=@IdCardNum,`UserRole`=@UserRole,`ESignAccountId`=@ESignAccountId,`ESignSort`=@ESignSort,`ESignFlowId`=@ESignFlowId,`ESignOnlineUrl`=@ESignOnlineUrl,`ESignStatus`=@ESignStatus,`ESignStatusName`=@ESignStatusName,`ESignPwd`=@ESignPwd WHERE `ID`=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -993,7 +993,7 @@ namespace BridaLin.DAL
         public bool UpdateOnlineESign(ElectronicSignatureVM model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_electronicsignature SET BidSectionID=@BidSectionID,Name=@Name,PersonID=@PersonID,PersonType=@PersonType,Company=@Company,Role=@Role,Sort=@Sort,Phone=@Phone,IdCardNum=@IdCardNum,UserRole=@UserRole,ESignAccountId=@ESignAccountId,ESignSort=@ESignSort,ESignFlowId=@ESignFlowId,ESignOnlineUrl=@ESignOnlineUrl,ESignStatus=@ESignStatus,ESignStatusName=@ESignStatusName,ESignPwd=@ESignPwd WHERE ID=@ID");
+            strSql.Append("UPDATE tb_electronicsignature SET `ESignOnlineUrl`=@ESignOnlineUrl WHERE `ID`=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

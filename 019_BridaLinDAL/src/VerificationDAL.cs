@@ -28,7 +28,7 @@ namespace BridaLin.DAL
         public bool Insert(VerificationModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_Verification (ID,OperateType,BidsectionID,ExperterID,MachineIP,MachineName,MsgContent,Sender,SenderName,SendTime,PhoneNo,VerificationCode) VALUES (@ID,@OperateType,@BidsectionID,@ExperterID,@MachineIP,@MachineName,@MsgContent,@Sender,@SenderName,@SendTime,@PhoneNo,@VerificationCode)");
+            strSql.Append("INSERT INTO tb_Verification (`ID`,`OperateType`,`BidsectionID`,`ExperterID`,`MachineIP`,`MachineName`,`MsgContent`,`Sender`,`SenderName`,`SendTime`,`PhoneNo`,`VerificationCode`) VALUES (@ID,@OperateType,@BidsectionID,@ExperterID,@MachineIP,@MachineName,@MsgContent,@Sender,@SenderName,@SendTime,@PhoneNo,@VerificationCode)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

@@ -55,10 +55,10 @@ namespace BridaLin.DAL
         public List<BidSectionExport> GetNotificationList(string expertID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_bidsection WHERE ExpertID=@expertID");
+            strSql.Append("SELECT * FROM tb_bidsection");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<BidSectionExport>(strSql.ToString(), new { expertID }).ToList();
+                return conn.Query<BidSectionExport>(strSql.ToString(), null).ToList();
             }
         }
 
@@ -94,7 +94,7 @@ namespace BridaLin.DAL
         public List<WorkFlowRecordVM> GetWorkFlowRecordListByGroupIds(List<Guid> groupIdList)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_WorkFlowRecord WHERE GroupIdList IN @groupIdList");
+            strSql.Append("SELECT * FROM tb_WorkFlowRecord WHERE GroupID IN @groupIdList");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<WorkFlowRecordVM>(strSql.ToString(), new { groupIdList }).ToList();
@@ -107,7 +107,7 @@ namespace BridaLin.DAL
         public bool InsertWorkFlow(WorkFlowRecordVM model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_WorkFlowRecord (ID,BidSectionID,StepID,StepName,BidderID,BidderName,ItemID,ItemName,GroupID,ApplyID,ApplyName,ApplyRole,ApplyRoleName,ApplyTime,ApplyReason,AuditUserID,AuditUserName,AuditTime,AuditDescription,AuditStatus,SortNum,IsCurrent) VALUES (@ID,@BidSectionID,@StepID,@StepName,@BidderID,@BidderName,@ItemID,@ItemName,@GroupID,@ApplyID,@ApplyName,@ApplyRole,@ApplyRoleName,@ApplyTime,@ApplyReason,@AuditUserID,@AuditUserName,@AuditTime,@AuditDescription,@AuditStatus,@SortNum,@IsCurrent)");
+            strSql.Append("INSERT INTO tb_WorkFlowRecord (`ID`,`BidSectionID`,`StepID`,`StepName`,`BidderID`,`BidderName`,`ItemID`,`ItemName`,`GroupID`,`ApplyID`,`ApplyName`,`ApplyRole`,`ApplyRoleName`,`ApplyTime`,`ApplyReason`,`AuditUserID`,`AuditUserName`,`AuditTime`,`AuditDescription`,`AuditStatus`,`SortNum`,`IsCurrent`) VALUES (@ID,@BidSectionID,@StepID,@StepName,@BidderID,@BidderName,@ItemID,@ItemName,@GroupID,@ApplyID,@ApplyName,@ApplyRole,@ApplyRoleName,@ApplyTime,@ApplyReason,@AuditUserID,@AuditUserName,@AuditTime,@AuditDescription,@AuditStatus,@SortNum,@IsCurrent)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
