@@ -19,7 +19,6 @@ using BridaLin.Common.Utility;
 using BridaLin.Common.Utility.PdfMerge;
 using BridaLin.Common.Utility.Signalr;
 using BridaLin.Control.Utility;
-using BridaLin.DevExpressHelp.Utility;
 using BridaLin.IBLL;
 using BridaLin.Interface.Utility;
 using BridaLin.Model;
@@ -30,9 +29,7 @@ using BridaLin.ViewModel;
 using BridaLin.Word.Utility;
 using CSharp.Common;
 using System.Linq;
-using BridaLin.CAUtils.Utility;
 using CSharp.SkinControls;
-using BridaLin.BidMaker.Properties;
 using BridaLin.ServiceLib.Utility;
 using BridaLin.Infrastructure.Utility;
 using CSharp.SkinMessage;
@@ -40,7 +37,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using Newtonsoft.Json.Linq;
 using iTextSharp.text.pdf;
-using BridaLin.ViewModel.Common;
 
 namespace BridaLin.BidMaker.UI
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using BridaLin.Word.UI;
 
 using BridaLin.Common.Utility;
 using BridaLin.Control.Utility;
