@@ -168,6 +168,17 @@ namespace BridaLin.ApiServer
                 sql.Append(" and (p.ProjectName like @name or p.ProjectNumber like @name)");
                 args.AddRange(new object[] { "@name", "%" + q.TendProjectName + "%" });
             }
+            if (q.IsUseCA.HasValue)
+            {
+                sql.Append(" and s.IsUseCA = @ca");
+                args.AddRange(new object[] { "@ca", q.IsUseCA.Value });
+            }
+            DateTime openDay;
+            if (DateTime.TryParse(q.OpenBidTime, out openDay))
+            {
+                sql.Append(" and date(s.OpenDate) = @openday");
+                args.AddRange(new object[] { "@openday", openDay.Date });
+            }
             if (!string.IsNullOrEmpty(q.BidSectionId))
             {
                 sql.Append(" and s.SectionSourceID = @sid");
