@@ -16,14 +16,12 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using BridaLin.BidMaker.ViewModel;
 using BridaLin.Common.Utility;
 using BridaLin.ViewModel;
 using System.IO;
 using BridaLin.Base.Utility;
 using DevExpress.XtraEditors.Mask;
 using BridaLin.QueryDTO;
-using BridaLin.BidMaker.BLL;
 using DevExpress.XtraEditors;
 
 namespace BridaLin.BidMaker.UI
