@@ -112,7 +112,8 @@ grep -qx /usr/sbin/nologin /etc/shells || echo /usr/sbin/nologin >> /etc/shells
 sed -i 's/^#\?write_enable=.*/write_enable=YES/; s/^#\?local_umask=.*/local_umask=022/' /etc/vsftpd.conf
 grep -q '^pasv_min_port' /etc/vsftpd.conf || printf 'pasv_min_port=40000\npasv_max_port=40100\n' >> /etc/vsftpd.conf
 service vsftpd restart >/dev/null
-# the tender files: the package (IsPdf 2) holds ProjectInfo.xml as the platform serves it and the tender PDF,
+# the tender files: the package (IsPdf 2) holds ProjectInfo.xml as the platform serves it and the files of
+# stubs/ApiServer/tender/ (the tender PDF Temp_000.pdf),
 # the PDF version (IsPdf 1) is the PDF itself
 mysql -uroot -N "$db" -e "select s.SectionSourceID, s.ProjectID, f.FileName, f.IsPdf from pf_tenderfile f join tb_bidsection s on s.SectionSourceID=f.SectionSourceID where f.IsPdf in ('1','2')" |
 while IFS=$'\t' read -r sid pid fname ispdf; do
@@ -123,7 +124,7 @@ while IFS=$'\t' read -r sid pid fname ispdf; do
     req="<ToolDepositServiceDto><BidSectionId>$sid</BidSectionId><IsPrePart>0</IsPrePart></ToolDepositServiceDto>"
     curl -s -X POST -H 'Content-Type: application/json' --data-binary "\"$req\"" \
         "http://127.0.0.1:$api_port/services/api/ToolService/PushTendProjectInfo?xml=" > "$pkg/$sid/ProjectInfo.xml"
-    cp stubs/ApiServer/tender/Temp_000.pdf "$pkg/$sid/"
+    cp stubs/ApiServer/tender/* "$pkg/$sid/"
     rm -f "$dir/$fname"; (cd "$pkg" && zip -qr "$dir/$fname" "$sid")
     rm -rf "$pkg"
 done
