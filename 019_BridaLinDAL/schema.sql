@@ -54,21 +54,22 @@ CREATE TABLE IF NOT EXISTS `tb_bidderattach` (
   `BidderID` VARCHAR(64) NULL,
   `AttachMentID` VARCHAR(64) NULL,
   `Remark` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
   `IP` TEXT NULL,
   `MAC` TEXT NULL,
   `HDNumber` VARCHAR(64) NULL,
   `FileCreateTime` DATETIME NULL,
   `NoResReason` TEXT NULL,
-  `Creator` TEXT NULL,
-  `CreateTime` DATETIME NULL,
   `FileType` INT NULL,
   `AttFileName` TEXT NULL,
-  `TendProjectId` VARCHAR(64) NULL,
-  `AttPath` TEXT NULL,
+  `UpLoadTime` DATETIME NULL,
   `IsRevert` INT NULL,
   `RevertTime` DATETIME NULL,
   `Updator` TEXT NULL,
-  `UpdateTime` DATETIME NULL
+  `UpdateTime` DATETIME NULL,
+  `TendProjectId` VARCHAR(64) NULL,
+  `AttPath` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_bidfilekeys` (
   `ID` VARCHAR(64) NULL,
@@ -115,7 +116,8 @@ CREATE TABLE IF NOT EXISTS `tb_bidcontactinformation` (
   `Remark` TEXT NULL,
   `UpdateTime` DATETIME NULL,
   `Updator` TEXT NULL,
-  `SortNumber` INT NULL
+  `SortNumber` INT NULL,
+  `Bidsection` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_bidderrecord` (
   `RecordID` VARCHAR(64) NULL,
@@ -312,12 +314,12 @@ CREATE TABLE IF NOT EXISTS `tb_bidderattachmentrelation` (
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_filechapterrecord` (
   `ID` VARCHAR(64) NULL,
+  `SectionSourceID` VARCHAR(64) NULL,
   `FileID` VARCHAR(64) NULL,
   `BidderID` VARCHAR(64) NULL,
   `ChapterID` VARCHAR(64) NULL,
-  `PageNumber` VARCHAR(64) NULL,
-  `FileType` INT NULL,
-  `SectionSourceID` VARCHAR(64) NULL
+  `PageNumber` INT NULL,
+  `FileType` INT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_temp` (
   `ID` VARCHAR(64) NULL
@@ -444,7 +446,8 @@ CREATE TABLE IF NOT EXISTS `tb_manager` (
   `CreateTime` DATETIME NULL,
   `Updator` TEXT NULL,
   `UpdateTime` DATETIME NULL,
-  `Remark` TEXT NULL
+  `Remark` TEXT NULL,
+  `BidSectionID` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_bidopensetting` (
   `OpenSetID` VARCHAR(64) NULL,
@@ -519,6 +522,15 @@ CREATE TABLE IF NOT EXISTS `tb_bidreporttemplate` (
   `ChapterType` INT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_experterrecord` (
+  `ID` VARCHAR(64) NULL,
+  `ExperterID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `HideName` TEXT NULL,
+  `IsSign` INT NULL,
+  `IsLeader` INT NULL,
+  `IsCustomer` INT NULL,
+  `EvaluationDate` DATETIME NULL,
+  `IsSubmit` INT NULL,
   `Creator` TEXT NULL,
   `CreateTime` DATETIME NULL,
   `Updator` TEXT NULL,
@@ -529,6 +541,7 @@ CREATE TABLE IF NOT EXISTS `tb_experterrecord` (
   `IsClickOver` INT NULL,
   `IsSignture` INT NULL,
   `RecommendID` VARCHAR(64) NULL,
+  `CommitteeType` INT NULL,
   `ExpertType` INT NULL,
   `ESignSort` INT NULL,
   `ESignStatus` INT NULL,
@@ -536,15 +549,6 @@ CREATE TABLE IF NOT EXISTS `tb_experterrecord` (
   `ESignOnlineUrl` TEXT NULL,
   `ESignFlowId` VARCHAR(64) NULL,
   `HSTName` TEXT NULL,
-  `ID` VARCHAR(64) NULL,
-  `HideName` TEXT NULL,
-  `ExperterID` VARCHAR(64) NULL,
-  `BidSectionID` VARCHAR(64) NULL,
-  `IsSign` INT NULL,
-  `IsLeader` INT NULL,
-  `IsCustomer` INT NULL,
-  `EvaluationDate` DATETIME NULL,
-  `IsSubmit` INT NULL,
   `RateContent` TEXT NULL,
   `Name` TEXT NULL,
   `BidderID` VARCHAR(64) NULL,
@@ -635,6 +639,7 @@ CREATE TABLE IF NOT EXISTS `tb_project` (
   `TendWaysName` TEXT NULL,
   `Number` VARCHAR(64) NULL,
   `ProjectProperty` TEXT NULL,
+  `BidSectionID` VARCHAR(64) NULL,
   `IsHFSZProject` INT NULL,
   `InSyn` TEXT NULL,
   `IsSyn` INT NULL
@@ -653,13 +658,11 @@ CREATE TABLE IF NOT EXISTS `tb_clarify` (
   `StepName` TEXT NULL,
   `ItemName` TEXT NULL,
   `Title` TEXT NULL,
-  `Content` TEXT NULL,
+  `Content` LONGBLOB NULL,
   `Creater` TEXT NULL,
   `CreateTime` DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_evalnode` (
-  `ReviewType` INT NULL,
-  `IsPlay` INT NULL,
   `ID` VARCHAR(64) NULL,
   `BidSectionID` VARCHAR(64) NULL,
   `NodeName` TEXT NULL,
@@ -667,6 +670,7 @@ CREATE TABLE IF NOT EXISTS `tb_evalnode` (
   `EvalStepID` VARCHAR(64) NULL,
   `StepType` INT NULL,
   `IsEvalStep` INT NULL,
+  `IsPlay` TEXT NULL,
   `UserDefinedEvalStepID` VARCHAR(64) NULL,
   `NoEvalModeType` INT NULL,
   `SortNum` INT NULL,
@@ -674,10 +678,7 @@ CREATE TABLE IF NOT EXISTS `tb_evalnode` (
   `CreateTime` DATETIME NULL,
   `Updator` TEXT NULL,
   `UpdateTime` DATETIME NULL,
-  `ExperterID` VARCHAR(64) NULL,
-  `EvalNodeID` VARCHAR(64) NULL,
-  `CreatTime` DATETIME NULL,
-  `StepID` VARCHAR(64) NULL,
+  `ReviewType` INT NULL,
   `CommitteeType` INT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_supervision` (
@@ -721,12 +722,13 @@ CREATE TABLE IF NOT EXISTS `tb_evalstep` (
   `StepName` TEXT NULL,
   `StepType` INT NULL,
   `MeetType` INT NULL,
+  `MeetSumType` INT NULL,
   `StatisticsType` INT NULL,
-  `Score` TEXT NULL,
-  `Weight` TEXT NULL,
+  `Score` DECIMAL(18,4) NULL,
+  `Weight` DECIMAL(18,4) NULL,
   `SortNumber` INT NULL,
   `FieldID` VARCHAR(64) NULL,
-  `HaveBond` TEXT NULL,
+  `HaveBond` INT NULL,
   `Remark` TEXT NULL,
   `Creator` TEXT NULL,
   `CreateTime` DATETIME NULL,
@@ -741,6 +743,7 @@ CREATE TABLE IF NOT EXISTS `tb_bidsummaryconfig` (
   `StepID` VARCHAR(64) NULL,
   `BidSectionID` VARCHAR(64) NULL,
   `EvalPriceMethodID` VARCHAR(64) NULL,
+  `IsAddSum` TINYINT(1) NULL,
   `Creator` TEXT NULL,
   `CreateTime` DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
@@ -885,7 +888,8 @@ CREATE TABLE IF NOT EXISTS `tb_managerrecord` (
   `ManagerID` VARCHAR(64) NULL,
   `Remark` TEXT NULL,
   `Creater` TEXT NULL,
-  `CreateTime` DATETIME NULL
+  `CreateTime` DATETIME NULL,
+  `BidSectionID` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_materiallist` (
   `ID` BIGINT NULL,
@@ -901,9 +905,9 @@ CREATE TABLE IF NOT EXISTS `tb_materiallist` (
   `UnitPrice` DECIMAL(18,4) NULL,
   `TotalPrice` DECIMAL(18,4) NULL,
   `Memo` TEXT NULL,
-  `BidderName` TEXT NULL,
   `BidderID` VARCHAR(64) NULL,
-  `BidsectionID` VARCHAR(64) NULL
+  `BidsectionID` VARCHAR(64) NULL,
+  `BidderName` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_chapter` (
   `ID` VARCHAR(64) NULL,
@@ -954,7 +958,7 @@ CREATE TABLE IF NOT EXISTS `tb_evalmethod` (
   `ResultSetType` INT NULL,
   `IsHideBid` INT NULL,
   `IsSubmit` INT NULL,
-  `SumScore` TEXT NULL,
+  `SumScore` DECIMAL(18,4) NULL,
   `EvalSortType` INT NULL,
   `Creator` TEXT NULL,
   `CreateTime` DATETIME NULL,
@@ -972,18 +976,18 @@ CREATE TABLE IF NOT EXISTS `tb_evalbidresult` (
   `BidSectionID` VARCHAR(64) NULL,
   `StepID` VARCHAR(64) NULL,
   `BidderID` VARCHAR(64) NULL,
+  `BidAmount` DECIMAL(18,4) NULL,
   `IsPass` INT NULL,
   `Score` TEXT NULL,
+  `SumScore` TEXT NULL,
+  `MinScore` TEXT NULL,
+  `MaxScore` TEXT NULL,
+  `Ranking` INT NULL,
+  `StepSortNum` INT NULL,
+  `StageNum` INT NULL,
   `Remark` TEXT NULL,
   `Creator` TEXT NULL,
   `CreateTime` DATETIME NULL,
-  `StepSortNum` INT NULL,
-  `StageNum` INT NULL,
-  `SumScore` TEXT NULL,
-  `Ranking` TEXT NULL,
-  `MinScore` TEXT NULL,
-  `MaxScore` TEXT NULL,
-  `BidAmount` TEXT NULL,
   `ZwzValue` TEXT NULL,
   `ZwzPrice` TEXT NULL,
   `CValue` TEXT NULL
@@ -997,18 +1001,19 @@ CREATE TABLE IF NOT EXISTS `tb_evalconformitem` (
   `StepID` VARCHAR(64) NULL,
   `EvalMethodID` VARCHAR(64) NULL,
   `ItemName` TEXT NULL,
-  `SortNumber` INT NULL,
   `ItemParentID` VARCHAR(64) NULL,
-  `DeviationType` INT NULL,
-  `IsCatalog` INT NULL,
-  `Level` INT NULL,
-  `Creator` TEXT NULL,
-  `CreateTime` DATETIME NULL,
+  `SortNumber` INT NULL,
   `DeviationID` VARCHAR(64) NULL,
+  `DeviationType` INT NULL,
   `MaxNum` INT NULL,
   `Description` TEXT NULL,
   `Remark` TEXT NULL,
+  `IsCatalog` INT NULL,
+  `IsBind` INT NULL,
+  `Level` INT NULL,
   `IsSubmit` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
   `Updator` TEXT NULL,
   `UpdateTime` DATETIME NULL,
   `EvalStepID` VARCHAR(64) NULL,
@@ -1059,18 +1064,13 @@ CREATE TABLE IF NOT EXISTS `tb_meetitemresult` (
   `Bidder` TEXT NULL,
   `Experter` TEXT NULL,
   `IsPass` INT NULL,
-  `Remark` TEXT NULL,
   `Creator` TEXT NULL,
   `CreateTime` DATETIME NULL,
   `Updator` TEXT NULL,
   `UpdateTime` DATETIME NULL,
-  `ItemName` TEXT NULL,
-  `BidderName` TEXT NULL,
-  `StepName` TEXT NULL,
-  `SortNumber` INT NULL,
-  `ExpertName` TEXT NULL,
+  `Remark` TEXT NULL,
   `IsAudit` INT NULL,
-  `AuditComplete` TEXT NULL
+  `AuditComplete` INT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_signaturerecord` (
   `ID` VARCHAR(64) NULL,
@@ -1174,12 +1174,15 @@ CREATE TABLE IF NOT EXISTS `tb_contactmanage` (
   `CreateTime` DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_datadictionary` (
-  `ID` VARCHAR(64) NULL,
+  `ID` INT NULL,
+  `Data` TEXT NULL,
+  `DataDescription` TEXT NULL,
+  `DataGroup` INT NULL,
+  `Remark` TEXT NULL,
   `DataValue` TEXT NULL,
   `DefaultValue` TEXT NULL,
   `EnterpriseID` VARCHAR(64) NULL,
-  `DataType` INT NULL,
-  `Remark` TEXT NULL
+  `DataType` INT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_datareport` (
   `ID` VARCHAR(64) NULL,
@@ -1251,8 +1254,17 @@ CREATE TABLE IF NOT EXISTS `tb_enterprisetemplate` (
   `CreateTime` DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_ecbidsectioninfo` (
+  `ID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `IsPrePart` INT NULL,
   `AudioTypeName` TEXT NULL,
+  `BidSectionNumber` VARCHAR(64) NULL,
+  `BidSectionName` TEXT NULL,
+  `Number` VARCHAR(64) NULL,
   `OpenDate` DATETIME NULL,
+  `ProjectID` VARCHAR(64) NULL,
+  `CreateTime` DATETIME NULL,
+  `Creator` TEXT NULL,
   `SortNumber` INT NULL,
   `Selected` TINYINT(1) NULL,
   `StepType` INT NULL,
@@ -1274,6 +1286,17 @@ CREATE TABLE IF NOT EXISTS `tb_ecclearstep` (
   `TemplateType` INT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_ecfieldinfo` (
+  `ID` VARCHAR(64) NULL,
+  `FieldID` VARCHAR(64) NULL,
+  `FieldName` TEXT NULL,
+  `SortNumber` INT NULL,
+  `ClearStageType` INT NULL,
+  `FieldType` INT NULL,
+  `IsShow` INT NULL,
+  `IsCompareField` INT NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `CreateTime` DATETIME NULL,
+  `Creator` TEXT NULL,
   `RoleType` INT NULL,
   `bShow` TINYINT(1) NULL,
   `bCompareField` TINYINT(1) NULL,
@@ -1293,6 +1316,13 @@ CREATE TABLE IF NOT EXISTS `tb_ecbidderresult` (
   `BidderID` VARCHAR(64) NULL,
   `BidderName` TEXT NULL,
   `BidSectionID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_equipclear` (
+  `UpdateTime` DATETIME NULL,
+  `Id1` TEXT NULL,
+  `Id2` TEXT NULL,
+  `StepID` VARCHAR(64) NULL,
+  `ID` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_ecbidder` (
   `ID` VARCHAR(64) NULL,
@@ -1345,6 +1375,27 @@ CREATE TABLE IF NOT EXISTS `tb_clearresponsetable` (
   `BidderName` TEXT NULL,
   `Value` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_ecfieldresult` (
+  `ID` VARCHAR(64) NULL,
+  `ListID` VARCHAR(64) NULL,
+  `FieldID` VARCHAR(64) NULL,
+  `FieldName` TEXT NULL,
+  `RowIndex` INT NULL,
+  `ColIndex` INT NULL,
+  `Value` TEXT NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `IsPrePart` INT NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `BidderName` TEXT NULL,
+  `RoleType` INT NULL,
+  `CreateTime` DATETIME NULL,
+  `Creator` TEXT NULL,
+  `SortNumber` INT NULL,
+  `StepID` VARCHAR(64) NULL,
+  `StateCode` INT NULL,
+  `UserAddRowIndex` INT NULL,
+  `RelationListID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_clearresponsetablevalue` (
   `ID` VARCHAR(64) NULL,
   `ItemID` VARCHAR(64) NULL,
@@ -1380,39 +1431,30 @@ CREATE TABLE IF NOT EXISTS `tb_brandclassify` (
   `TotalScore` DECIMAL(18,4) NULL,
   `TechnologyItemID` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
-CREATE TABLE IF NOT EXISTS `tb_ecfieldresult` (
-  `FieldName` TEXT NULL,
-  `IsPrePart` INT NULL,
-  `SortNumber` INT NULL,
-  `StepID` VARCHAR(64) NULL,
-  `StateCode` INT NULL,
-  `UserAddRowIndex` INT NULL,
-  `RelationListID` VARCHAR(64) NULL
-) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_evalnodestep` (
-  `ExpertList` TEXT NULL,
-  `NodeName` TEXT NULL,
-  `StepType` INT NULL,
-  `ReviewModeType` INT NULL,
   `ID` VARCHAR(64) NULL,
   `EvalProcessID` VARCHAR(64) NULL,
-  `IsOpen` INT NULL,
+  `IsOpen` TINYINT(1) NULL,
   `EvalStepID` VARCHAR(64) NULL,
-  `IsEvalStep` INT NULL,
   `NoEvalStepID` VARCHAR(64) NULL,
   `PreImagePath` TEXT NULL,
-  `ReviewEnum` TEXT NULL,
+  `ReviewEnum` INT NULL,
   `OldImagePath` TEXT NULL,
   `SortNum` INT NULL,
   `Creator` TEXT NULL,
   `CreateTime` DATETIME NULL,
   `Updator` TEXT NULL,
-  `UpdateTime` DATETIME NULL
+  `UpdateTime` DATETIME NULL,
+  `ExpertList` TEXT NULL,
+  `NodeName` TEXT NULL,
+  `StepType` INT NULL,
+  `ReviewModeType` INT NULL,
+  `IsEvalStep` INT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_evalprocess` (
   `ID` VARCHAR(64) NULL,
   `BidItemID` VARCHAR(64) NULL,
-  `ProcessMode` TEXT NULL,
+  `ProcessMode` INT NULL,
   `Creator` TEXT NULL,
   `CreateTime` DATETIME NULL,
   `Updator` TEXT NULL,
@@ -1429,15 +1471,15 @@ CREATE TABLE IF NOT EXISTS `tb_evalresultconfig` (
   `UpdateTime` DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_evalmethodtemplate` (
-  `ProjectType` INT NULL,
   `ID` VARCHAR(64) NULL,
+  `ProjectType` INT NULL,
   `TemplateName` TEXT NULL,
   `ScoreType` INT NULL,
-  `SumScore` TEXT NULL,
+  `SumScore` DECIMAL(18,4) NULL,
   `SourceID` VARCHAR(64) NULL,
   `SourceProjectID` VARCHAR(64) NULL,
   `EnterpriseID` VARCHAR(64) NULL,
-  `UseTimes` TEXT NULL,
+  `UseTimes` INT NULL,
   `Updator` TEXT NULL,
   `UpdateTime` DATETIME NULL,
   `Creator` TEXT NULL,
@@ -1447,11 +1489,11 @@ CREATE TABLE IF NOT EXISTS `tb_methodresponse` (
   `ID` VARCHAR(64) NULL,
   `ItemID` VARCHAR(64) NULL,
   `StepID` VARCHAR(64) NULL,
-  `BidSectionID` VARCHAR(64) NULL,
   `BidderID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
   `bResponse` TEXT NULL,
   `Reason` TEXT NULL,
-  `Page` TEXT NULL,
+  `page` INT NULL,
   `FileName` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_evalitembind` (
@@ -1475,14 +1517,14 @@ CREATE TABLE IF NOT EXISTS `tb_evalpricemethod` (
   `Name` TEXT NULL,
   `HtmlContent` TEXT NULL,
   `ExternalParameter` TEXT NULL,
-  `UsageFrequency` TEXT NULL,
+  `UsageFrequency` INT NULL,
   `Introduction` TEXT NULL,
   `IsSubmit` INT NULL,
-  `CreateTime` DATETIME NULL,
   `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
   `Updator` TEXT NULL,
   `UpdateTime` DATETIME NULL,
-  `Score` TEXT NULL,
+  `Score` DECIMAL(18,4) NULL,
   `Remark` TEXT NULL,
   `Version` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
@@ -1520,7 +1562,8 @@ CREATE TABLE IF NOT EXISTS `tb_expertopinion` (
   `Mac` TEXT NULL,
   `Creator` TEXT NULL,
   `CreateTime` TEXT NULL,
-  `UpdateTime` TEXT NULL
+  `UpdateTime` TEXT NULL,
+  `BidSectionlistID` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_expertvideo` (
   `ID` CHAR(36) NULL,
@@ -1577,10 +1620,11 @@ CREATE TABLE IF NOT EXISTS `tb_projectinfoview` (
   `ProjectProperty` TEXT NULL,
   `IsOpenOver` INT NULL,
   `ProjectNameWithBidNum` TEXT NULL,
-  `EvalSectionID` VARCHAR(64) NULL
+  `EvalSectionID` VARCHAR(64) NULL,
+  `BidderID` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_ex_bid__expert_tenderee` (
-  `ID` VARCHAR(64) NULL
+  `BidSectionID` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_norrinix_batchrecord` (
   `Id` VARCHAR(64) NULL,
@@ -1695,7 +1739,7 @@ CREATE TABLE IF NOT EXISTS `tb_messagepush` (
   `MessageTitle` TEXT NULL,
   `MessageLink` TEXT NULL,
   `MessageType` INT NULL,
-  `MessageSource` TEXT NULL,
+  `MessageSource` INT NULL,
   `MessageContent` TEXT NULL,
   `EnterpriseID` VARCHAR(64) NULL,
   `UserID` VARCHAR(64) NULL,
@@ -1833,7 +1877,8 @@ CREATE TABLE IF NOT EXISTS `tb_questionnaire` (
   `question` TEXT NULL,
   `improvement` TEXT NULL,
   `create_time` DATETIME NULL,
-  `remark` TEXT NULL
+  `remark` TEXT NULL,
+  `BidderID` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_reevalrecord` (
   `ID` VARCHAR(64) NULL,
@@ -1856,7 +1901,8 @@ CREATE TABLE IF NOT EXISTS `tb_bidderevalresultnorrinix` (
   `AttPath` TEXT NULL,
   `AttViewName` TEXT NULL,
   `GCLQD_AttRelaId` VARCHAR(64) NULL,
-  `IsFeiBiao` INT NULL
+  `IsFeiBiao` INT NULL,
+  `SectionID` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_resolution` (
   `ID` VARCHAR(64) NULL,

@@ -38,13 +38,13 @@ namespace BridaLin.IDAL
         List<ClearResponseTableModel> GetResponseTableList(string stepID);
         List<ClearResponseTableModel> GetResponseTableList(ClearResponseTableModel model);
         bool InsertResponseTable(List<ClearResponseTableModel> list);
-        List<ClearResponseTableValueModel> GetResponseTableValue(ClearResponseTableValueModel model);
         void ImportBidderECEntity(ECEntityModel model);
         void ImportBidderECEntityToMedicalConsumablesDB(ECEntityModel model);
+        bool SyncClearEvalStepByBidSection(ECEntityModel model);
+        List<ClearResponseTableValueModel> GetResponseTableValue(ClearResponseTableValueModel model);
         bool InsertBrandClassify(BrandClassifyModel model);
         bool InsertResponseTable(ClearResponseTableModel model);
         List<ECClearStepModel> QueryClearStep(ECClearStepModel model);
-        bool SyncClearEvalStepByBidSection(ECEntityModel model);
         bool SyncTechnologyScore(BrandClassifyModel model);
         bool UpdateBidSectionByID(ECBidSectionInfoModel model);
         bool UpdateBidderShowStatus(ECBidderModel model);

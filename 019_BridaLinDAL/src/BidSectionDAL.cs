@@ -320,7 +320,7 @@ namespace BridaLin.DAL
         public Dictionary<bool, string> SaveAvaiable(EvalStepModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_EvalStep (`EvalMethodType`,`AllowInputScore`,`AllowIncluded`,`KRValueConfig`,`IsNegotiation`,`CommitteeType`,`IsHiddenStep`,`FileCanReadName`,`FileCanReadStageNum`,`IsOnlineMultipleOffer`,`MaxRank`,`IsEvalBusiness`) VALUES (@EvalMethodType,@AllowInputScore,@AllowIncluded,@KRValueConfig,@IsNegotiation,@CommitteeType,@IsHiddenStep,@FileCanReadName,@FileCanReadStageNum,@IsOnlineMultipleOffer,@MaxRank,@IsEvalBusiness)");
+            strSql.Append("INSERT INTO tb_EvalStep (`EvalMethodType`,`AllowInputScore`,`AllowIncluded`,`KRValueConfig`,`IsNegotiation`,`CommitteeType`,`IsHiddenStep`,`FileCanReadName`,`FileCanReadStageNum`,`IsOnlineMultipleOffer`,`MaxRank`,`IsEvalBusiness`,`StepID`,`EvalMethodID`,`StepName`,`StepType`,`MeetType`,`MeetSumType`,`StatisticsType`,`Score`,`Weight`,`SortNumber`,`FieldID`,`HaveBond`,`Remark`,`Creator`,`CreateTime`,`Updator`,`UpdateTime`) VALUES (@EvalMethodType,@AllowInputScore,@AllowIncluded,@KRValueConfig,@IsNegotiation,@CommitteeType,@IsHiddenStep,@FileCanReadName,@FileCanReadStageNum,@IsOnlineMultipleOffer,@MaxRank,@IsEvalBusiness,@StepID,@EvalMethodID,@StepName,@StepType,@MeetType,@MeetSumType,@StatisticsType,@Score,@Weight,@SortNumber,@FieldID,@HaveBond,@Remark,@Creator,@CreateTime,@Updator,@UpdateTime)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

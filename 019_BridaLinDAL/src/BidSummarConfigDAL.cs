@@ -41,7 +41,7 @@ namespace BridaLin.DAL
         public bool InsertBidSummaryConfig(List<BidSummaryConfig> list)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_BidSummaryConfig (`ID`,`StepID`,`BidSectionID`,`EvalPriceMethodID`,`Creator`,`CreateTime`) VALUES (@ID,@StepID,@BidSectionID,@EvalPriceMethodID,@Creator,@CreateTime)");
+            strSql.Append("INSERT INTO tb_BidSummaryConfig (`ID`,`StepID`,`BidSectionID`,`EvalPriceMethodID`,`IsAddSum`,`Creator`,`CreateTime`) VALUES (@ID,@StepID,@BidSectionID,@EvalPriceMethodID,@IsAddSum,@Creator,@CreateTime)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), list);

@@ -28,7 +28,7 @@ namespace BridaLin.DAL
         public bool AddBidSection(ECBidSectionInfoModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_ECBidSectionInfo (`AudioTypeName`,`OpenDate`,`SortNumber`,`Selected`,`StepType`,`ProjectName`,`ProjectNumber`,`TenderName`) VALUES (@AudioTypeName,@OpenDate,@SortNumber,@Selected,@StepType,@ProjectName,@ProjectNumber,@TenderName)");
+            strSql.Append("INSERT INTO tb_ECBidSectionInfo (`ID`,`BidSectionID`,`IsPrePart`,`AudioTypeName`,`BidSectionNumber`,`BidSectionName`,`Number`,`OpenDate`,`ProjectID`,`CreateTime`,`Creator`,`SortNumber`,`Selected`,`StepType`,`ProjectName`,`ProjectNumber`,`TenderName`) VALUES (@ID,@BidSectionID,@IsPrePart,@AudioTypeName,@BidSectionNumber,@BidSectionName,@Number,@OpenDate,@ProjectID,@CreateTime,@Creator,@SortNumber,@Selected,@StepType,@ProjectName,@ProjectNumber,@TenderName)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -56,7 +56,7 @@ namespace BridaLin.DAL
         public bool AddFieldInfo(List<ECFieldInfoModel> list)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_ECFieldInfo (`RoleType`,`bShow`,`bCompareField`,`IsMust`,`IsSelect`,`IsEdit`,`IsRelation`,`Algorithm`,`StepID`,`IsPrePart`,`FieldTypeName`,`ClearStageTypeName`,`IsFieldNameModify`,`IsPrimaryField`) VALUES (@RoleType,@bShow,@bCompareField,@IsMust,@IsSelect,@IsEdit,@IsRelation,@Algorithm,@StepID,@IsPrePart,@FieldTypeName,@ClearStageTypeName,@IsFieldNameModify,@IsPrimaryField)");
+            strSql.Append("INSERT INTO tb_ECFieldInfo (`ID`,`FieldID`,`FieldName`,`SortNumber`,`ClearStageType`,`FieldType`,`IsShow`,`IsCompareField`,`BidSectionID`,`CreateTime`,`Creator`,`RoleType`,`bShow`,`bCompareField`,`IsMust`,`IsSelect`,`IsEdit`,`IsRelation`,`Algorithm`,`StepID`,`IsPrePart`,`FieldTypeName`,`ClearStageTypeName`,`IsFieldNameModify`,`IsPrimaryField`) VALUES (@ID,@FieldID,@FieldName,@SortNumber,@ClearStageType,@FieldType,@IsShow,@IsCompareField,@BidSectionID,@CreateTime,@Creator,@RoleType,@bShow,@bCompareField,@IsMust,@IsSelect,@IsEdit,@IsRelation,@Algorithm,@StepID,@IsPrePart,@FieldTypeName,@ClearStageTypeName,@IsFieldNameModify,@IsPrimaryField)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), list);
@@ -79,11 +79,17 @@ namespace BridaLin.DAL
         }
 
         /// <summary>
-        /// 处理数据（ChangeSortNumber）：参数类型没有可写入的列，不写库
+        /// 处理数据（ChangeSortNumber）
         /// </summary>
         public bool ChangeSortNumber(string id1, string id2)
         {
-            return false;
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_EquipClear SET UpdateTime=NOW() WHERE Id1=@id1 AND Id2=@id2");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), new { id1, id2 });
+                return iResult > 0;
+            }
         }
 
         /// <summary>
@@ -92,7 +98,7 @@ namespace BridaLin.DAL
         public bool DelFieldInfoList(List<ECFieldInfoModel> list)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("DELETE FROM tb_ECFieldInfo WHERE StepID=@StepID");
+            strSql.Append("DELETE FROM tb_ECFieldInfo WHERE ID=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), list);
@@ -101,35 +107,59 @@ namespace BridaLin.DAL
         }
 
         /// <summary>
-        /// 删除数据（DeleteAllResponseTable）：参数类型没有可写入的列，不写库
+        /// 删除数据（DeleteAllResponseTable）
         /// </summary>
         public bool DeleteAllResponseTable(string stepID)
         {
-            return false;
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("DELETE FROM tb_EquipClear WHERE StepID=@stepID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), new { stepID });
+                return iResult > 0;
+            }
         }
 
         /// <summary>
-        /// 删除数据（DeleteBidSectionByID）：参数类型没有可写入的列，不写库
+        /// 删除数据（DeleteBidSectionByID）
         /// </summary>
         public bool DeleteBidSectionByID(ECBidSectionInfoModel model)
         {
-            return false;
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("DELETE FROM tb_ECBidSectionInfo WHERE ID=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
         }
 
         /// <summary>
-        /// 删除数据（DeleteClearStep）：参数类型没有可写入的列，不写库
+        /// 删除数据（DeleteClearStep）
         /// </summary>
         public bool DeleteClearStep(string stepID)
         {
-            return false;
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("DELETE FROM tb_EquipClear WHERE StepID=@stepID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), new { stepID });
+                return iResult > 0;
+            }
         }
 
         /// <summary>
-        /// 删除数据（DeleteResponseTable）：参数类型没有可写入的列，不写库
+        /// 删除数据（DeleteResponseTable）
         /// </summary>
         public bool DeleteResponseTable(string id)
         {
-            return false;
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("DELETE FROM tb_EquipClear WHERE ID=@id");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), new { id });
+                return iResult > 0;
+            }
         }
 
         /// <summary>
@@ -216,7 +246,7 @@ namespace BridaLin.DAL
         public List<ECClearStepModel> GetECStepByBidSectionID(ECBidSectionInfoModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_ECClearStep");
+            strSql.Append("SELECT * FROM tb_ECClearStep WHERE (@BidSectionID IS NULL OR BidSectionID=@BidSectionID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<ECClearStepModel>(strSql.ToString(), model).ToList();
@@ -255,7 +285,7 @@ namespace BridaLin.DAL
         public List<ECFieldInfoModel> GetFieldInfoByStepID(ECClearStepModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_ECFieldInfo WHERE (@StepID IS NULL OR StepID=@StepID)");
+            strSql.Append("SELECT * FROM tb_ECFieldInfo WHERE (@StepID IS NULL OR StepID=@StepID) AND (@BidSectionID IS NULL OR BidSectionID=@BidSectionID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<ECFieldInfoModel>(strSql.ToString(), model).ToList();
@@ -268,7 +298,7 @@ namespace BridaLin.DAL
         public List<ECBidSectionInfoModel> GetList(ECBidSectionInfoModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_ECBidSectionInfo");
+            strSql.Append("SELECT * FROM tb_ECBidSectionInfo WHERE (@ID IS NULL OR ID=@ID) AND (@BidSectionID IS NULL OR BidSectionID=@BidSectionID) AND (@ProjectID IS NULL OR ProjectID=@ProjectID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<ECBidSectionInfoModel>(strSql.ToString(), model).ToList();
@@ -328,6 +358,76 @@ namespace BridaLin.DAL
             }
         }
 
+        private const string ECStepInsertSql = "INSERT INTO tb_ECClearStep (StepID,StepName,StepType,BidSectionID,IsPrePart,SortNumber,Creator,CreateTime,Remark,TemplateType) VALUES (@StepID,@StepName,@StepType,@BidSectionID,@IsPrePart,@SortNumber,@Creator,@CreateTime,@Remark,@TemplateType)";
+        private const string ECFieldInfoInsertSql = "INSERT INTO tb_ECFieldInfo (ID,FieldID,FieldName,SortNumber,ClearStageType,FieldType,IsShow,IsMust,IsEdit,IsRelation,Algorithm,BidSectionID,CreateTime,Creator,StepID,IsPrePart) VALUES (@ID,@FieldID,@FieldName,@SortNumber,@ClearStageType,@FieldType,@IsShow,@IsMust,@IsEdit,@IsRelation,@Algorithm,@BidSectionID,@CreateTime,@Creator,@StepID,@IsPrePart)";
+        private const string ECFieldResultInsertSql = "INSERT INTO tb_ECFieldResult (ID,ListID,FieldID,RowIndex,ColIndex,`Value`,BidSectionID,IsPrePart,StepID,BidderID,BidderName,RoleType,CreateTime,Creator) VALUES (@ID,@ListID,@FieldID,@RowIndex,@ColIndex,@Value,@BidSectionID,@IsPrePart,@StepID,@BidderID,@BidderName,@RoleType,@CreateTime,@Creator)";
+        private const string ECResponseInsertSql = "INSERT INTO tb_ClearResponseTable (ID,ItemName,ItemParentID,StepID,BidSectionID,IsPrePart,SortNumber,MaxLength,Remark,IsCatalog,`Level`,Creator,CreateTime,Updator,UpdateTime,BidderID,BidderName,`Value`) VALUES (@ID,@ItemName,@ItemParentID,@StepID,@BidSectionID,@IsPrePart,@SortNumber,@MaxLength,@Remark,@IsCatalog,@Level,@Creator,@CreateTime,@Updator,@UpdateTime,@BidderID,@BidderName,@Value)";
+
+        /// <summary>
+        /// 导入投标人的清标数据（投标人、各步骤的结果行和响应表），先删后插
+        /// </summary>
+        public void ImportBidderECEntity(ECEntityModel model)
+        {
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                ImportBidderECEntity(conn, model);
+            }
+        }
+
+        /// <summary>
+        /// 导入投标人的清标数据到医用耗材库（connStringMC）
+        /// </summary>
+        public void ImportBidderECEntityToMedicalConsumablesDB(ECEntityModel model)
+        {
+            using (IDbConnection conn = dbHelper.OpenConnectionMC())
+            {
+                ImportBidderECEntity(conn, model);
+            }
+        }
+
+        private void ImportBidderECEntity(IDbConnection conn, ECEntityModel model)
+        {
+            ECBidderModel bidder = model.ECBidderInfo;
+            using (IDbTransaction trans = conn.BeginTransaction())
+            {
+                conn.Execute("DELETE FROM tb_ECBidder WHERE BidSectionID=@BidSectionID AND BidderID=@BidderID AND IsPrePart=@IsPrePart", bidder, trans);
+                conn.Execute("INSERT INTO tb_ECBidder (ID,BidderID,BidderName,BidSectionID,IsPrePart,Creator,CreateTime,IsHide,SortNumber) VALUES (@ID,@BidderID,@BidderName,@BidSectionID,@IsPrePart,@Creator,@CreateTime,@IsHide,@SortNumber)", bidder, trans);
+                foreach (ECClearStepModel step in model.lstECStep)
+                {
+                    conn.Execute("DELETE FROM tb_ECFieldResult WHERE StepID=@StepID AND BidderID=@BidderID", new { step.StepID, bidder.BidderID }, trans);
+                    conn.Execute(ECFieldResultInsertSql, step.lstECFieldResult ?? new List<ECFieldResultModel>(), trans);
+                    conn.Execute("DELETE FROM tb_ClearResponseTable WHERE StepID=@StepID AND BidderID=@BidderID", new { step.StepID, bidder.BidderID }, trans);
+                    conn.Execute(ECResponseInsertSql, step.ClearResponseTableList ?? new List<ClearResponseTableModel>(), trans);
+                }
+                trans.Commit();
+            }
+        }
+
+        /// <summary>
+        /// 同步标段的清标步骤（步骤、字段、招标人结果行、响应表），先删后插
+        /// </summary>
+        public bool SyncClearEvalStepByBidSection(ECEntityModel model)
+        {
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            using (IDbTransaction trans = conn.BeginTransaction())
+            {
+                conn.Execute("DELETE FROM tb_ECClearStep WHERE BidSectionID=@BidSectionID AND IsPrePart=@IsPrePart", model.ECBidSection, trans);
+                foreach (ECClearStepModel step in model.lstECStep)
+                {
+                    step.CreateTime = DateTime.Now;
+                    conn.Execute(ECStepInsertSql, step, trans);
+                    conn.Execute("DELETE FROM tb_ECFieldInfo WHERE StepID=@StepID", step, trans);
+                    conn.Execute(ECFieldInfoInsertSql, step.lstECFieldInfo ?? new List<ECFieldInfoModel>(), trans);
+                    conn.Execute("DELETE FROM tb_ECFieldResult WHERE StepID=@StepID AND RoleType=2", step, trans);
+                    conn.Execute(ECFieldResultInsertSql, step.lstECFieldResult ?? new List<ECFieldResultModel>(), trans);
+                    conn.Execute("DELETE FROM tb_ClearResponseTable WHERE StepID=@StepID AND (BidderID IS NULL OR BidderID='')", step, trans);
+                    conn.Execute(ECResponseInsertSql, step.ClearResponseTableList ?? new List<ClearResponseTableModel>(), trans);
+                }
+                trans.Commit();
+                return true;
+            }
+        }
+
         /// <summary>
         /// 获取数据（GetResponseTableValue）
         /// </summary>
@@ -339,22 +439,6 @@ namespace BridaLin.DAL
             {
                 return conn.Query<ClearResponseTableValueModel>(strSql.ToString(), model).ToList();
             }
-        }
-
-        /// <summary>
-        /// 处理数据（ImportBidderECEntity）：参数类型没有可写入的列，不写库
-        /// </summary>
-        public void ImportBidderECEntity(ECEntityModel model)
-        {
-            return;
-        }
-
-        /// <summary>
-        /// 处理数据（ImportBidderECEntityToMedicalConsumablesDB）：参数类型没有可写入的列，不写库
-        /// </summary>
-        public void ImportBidderECEntityToMedicalConsumablesDB(ECEntityModel model)
-        {
-            return;
         }
 
         /// <summary>
@@ -399,14 +483,6 @@ namespace BridaLin.DAL
         }
 
         /// <summary>
-        /// 同步数据（SyncClearEvalStepByBidSection）：参数类型没有可写入的列，不写库
-        /// </summary>
-        public bool SyncClearEvalStepByBidSection(ECEntityModel model)
-        {
-            return false;
-        }
-
-        /// <summary>
         /// 同步数据（SyncTechnologyScore）
         /// </summary>
         public bool SyncTechnologyScore(BrandClassifyModel model)
@@ -421,11 +497,17 @@ namespace BridaLin.DAL
         }
 
         /// <summary>
-        /// 更新数据（UpdateBidSectionByID）：参数类型没有可写入的列，不写库
+        /// 更新数据（UpdateBidSectionByID）
         /// </summary>
         public bool UpdateBidSectionByID(ECBidSectionInfoModel model)
         {
-            return false;
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("UPDATE tb_ECBidSectionInfo SET `BidSectionID`=@BidSectionID,`BidSectionNumber`=@BidSectionNumber,`BidSectionName`=@BidSectionName WHERE `ID`=@ID");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), model);
+                return iResult > 0;
+            }
         }
 
         /// <summary>
@@ -462,7 +544,7 @@ namespace BridaLin.DAL
         public bool UpdateECFieldResult(ECFieldResultModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_ECFieldResult SET `FieldName`=@FieldName,`IsPrePart`=@IsPrePart,`SortNumber`=@SortNumber,`StateCode`=@StateCode,`UserAddRowIndex`=@UserAddRowIndex,`RelationListID`=@RelationListID WHERE `StepID`=@StepID");
+            strSql.Append("UPDATE tb_ECFieldResult SET `ListID`=@ListID,`FieldID`=@FieldID,`FieldName`=@FieldName,`RowIndex`=@RowIndex,`ColIndex`=@ColIndex,`Value`=@Value,`BidSectionID`=@BidSectionID,`IsPrePart`=@IsPrePart,`BidderID`=@BidderID,`BidderName`=@BidderName,`RoleType`=@RoleType,`CreateTime`=@CreateTime,`Creator`=@Creator,`SortNumber`=@SortNumber,`StepID`=@StepID,`StateCode`=@StateCode,`UserAddRowIndex`=@UserAddRowIndex,`RelationListID`=@RelationListID WHERE `ID`=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -476,7 +558,7 @@ namespace BridaLin.DAL
         public bool UpdateFieldShowStatus(ECFieldInfoModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_ECFieldInfo SET `bCompareField`=@bCompareField,`FieldTypeName`=@FieldTypeName,`IsFieldNameModify`=@IsFieldNameModify,`IsPrimaryField`=@IsPrimaryField WHERE `StepID`=@StepID");
+            strSql.Append("UPDATE tb_ECFieldInfo SET `FieldID`=@FieldID,`FieldName`=@FieldName,`FieldType`=@FieldType,`IsCompareField`=@IsCompareField,`bCompareField`=@bCompareField,`FieldTypeName`=@FieldTypeName,`IsFieldNameModify`=@IsFieldNameModify,`IsPrimaryField`=@IsPrimaryField WHERE `ID`=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -504,7 +586,7 @@ namespace BridaLin.DAL
         public bool UpdateListFieldInfo(List<ECFieldInfoModel> list)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_ECFieldInfo SET `bCompareField`=@bCompareField,`FieldTypeName`=@FieldTypeName,`IsFieldNameModify`=@IsFieldNameModify,`IsPrimaryField`=@IsPrimaryField WHERE `StepID`=@StepID");
+            strSql.Append("UPDATE tb_ECFieldInfo SET `FieldID`=@FieldID,`FieldName`=@FieldName,`FieldType`=@FieldType,`IsCompareField`=@IsCompareField,`bCompareField`=@bCompareField,`FieldTypeName`=@FieldTypeName,`IsFieldNameModify`=@IsFieldNameModify,`IsPrimaryField`=@IsPrimaryField WHERE `ID`=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), list);

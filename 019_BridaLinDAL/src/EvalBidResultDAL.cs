@@ -146,7 +146,7 @@ namespace BridaLin.DAL
         public bool DataItemSummary(EvalBidResultVM model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_evalbidresult (`StepName`,`StepType`,`BidderName`,`IsPassText`,`FinalRanking`) VALUES (@StepName,@StepType,@BidderName,@IsPassText,@FinalRanking)");
+            strSql.Append("INSERT INTO tb_evalbidresult (`StepName`,`StepType`,`BidderName`,`IsPassText`,`FinalRanking`,`ID`,`BidSectionID`,`StepID`,`BidderID`,`BidAmount`,`IsPass`,`Score`,`SumScore`,`MinScore`,`MaxScore`,`Ranking`,`StepSortNum`,`StageNum`,`Remark`,`Creator`,`CreateTime`) VALUES (@StepName,@StepType,@BidderName,@IsPassText,@FinalRanking,@ID,@BidSectionID,@StepID,@BidderID,@BidAmount,@IsPass,@Score,@SumScore,@MinScore,@MaxScore,@Ranking,@StepSortNum,@StageNum,@Remark,@Creator,@CreateTime)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

@@ -142,7 +142,7 @@ namespace BridaLin.DAL
         public List<EvalConformItemVM> UpdateMaxNumGetListByStepID(EvalConformItemModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_EvalConformItem WHERE (@ChapterID IS NULL OR ChapterID=@ChapterID) AND (@BidderID IS NULL OR BidderID=@BidderID)");
+            strSql.Append("SELECT * FROM tb_EvalConformItem WHERE (@ChapterID IS NULL OR ChapterID=@ChapterID) AND (@BidderID IS NULL OR BidderID=@BidderID) AND (@ID IS NULL OR ID=@ID) AND (@StepID IS NULL OR StepID=@StepID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<EvalConformItemVM>(strSql.ToString(), model).ToList();

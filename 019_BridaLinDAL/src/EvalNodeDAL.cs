@@ -737,10 +737,10 @@ namespace BridaLin.DAL
         public EvalNodeModel GetVM(string bidid, int sortnum, int committeeType)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_evalnode WHERE BidSectionID=@bidid AND Sortnum=@sortnum LIMIT 1");
+            strSql.Append("SELECT * FROM tb_evalnode WHERE BidSectionID=@bidid AND Sortnum=@sortnum AND CommitteeType=@committeeType LIMIT 1");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<EvalNodeModel>(strSql.ToString(), new { bidid, sortnum }).FirstOrDefault();
+                return conn.Query<EvalNodeModel>(strSql.ToString(), new { bidid, sortnum, committeeType }).FirstOrDefault();
             }
         }
 
@@ -771,7 +771,7 @@ namespace BridaLin.DAL
         public bool SaveConfigByGovPur(List<EvalNodeVM> list, string bidid, int committeeType, List<ExpertEvalNodeVM> list3)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_evalnode (`ID`,`ExperterID`,`EvalState`,`BidSectionID`,`EvalNodeID`,`Creator`,`CreatTime`,`Updator`,`UpdateTime`,`StepID`,`StepType`,`CommitteeType`,`SortNum`,`NodeName`) VALUES (@ID,@ExperterID,@EvalState,@BidSectionID,@EvalNodeID,@Creator,@CreatTime,@Updator,@UpdateTime,@StepID,@StepType,@CommitteeType,@SortNum,@NodeName)");
+            strSql.Append("INSERT INTO tb_evalnode (`ID`,`BidSectionID`,`NodeName`,`EvalState`,`StepType`,`SortNum`,`Creator`,`Updator`,`UpdateTime`,`CommitteeType`) VALUES (@ID,@BidSectionID,@NodeName,@EvalState,@StepType,@SortNum,@Creator,@Updator,@UpdateTime,@CommitteeType)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), list3);

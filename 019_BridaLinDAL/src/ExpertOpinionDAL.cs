@@ -28,7 +28,7 @@ namespace BridaLin.DAL
         public List<ExpertOpinionVM> GetExpertOpinionList(List<Guid> bidSectionlist)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_ExpertOpinion WHERE ID IN @bidSectionlist");
+            strSql.Append("SELECT * FROM tb_ExpertOpinion WHERE BidSectionlistID IN @bidSectionlist");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<ExpertOpinionVM>(strSql.ToString(), new { bidSectionlist }).ToList();

@@ -205,7 +205,7 @@ namespace BridaLin.DAL
         public bool ESignFinish(ExperterRecordModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_ExperterRecord SET `Creator`=@Creator,`CreateTime`=@CreateTime,`Updator`=@Updator,`UpdateTime`=@UpdateTime,`EvalStepIDList`=@EvalStepIDList,`EvalState`=@EvalState,`IsClickOver`=@IsClickOver,`IsSignture`=@IsSignture,`RecommendID`=@RecommendID,`ExpertType`=@ExpertType,`ESignSort`=@ESignSort,`ESignStatus`=@ESignStatus,`ESignAccountId`=@ESignAccountId,`ESignOnlineUrl`=@ESignOnlineUrl,`ESignFlowId`=@ESignFlowId,`HSTName`=@HSTName WHERE `EvalNodeStepID`=@EvalNodeStepID");
+            strSql.Append("UPDATE tb_ExperterRecord SET `ExperterID`=@ExperterID,`BidSectionID`=@BidSectionID,`HideName`=@HideName,`IsSign`=@IsSign,`IsLeader`=@IsLeader,`IsCustomer`=@IsCustomer,`EvaluationDate`=@EvaluationDate,`IsSubmit`=@IsSubmit,`Creator`=@Creator,`CreateTime`=@CreateTime,`Updator`=@Updator,`UpdateTime`=@UpdateTime,`EvalNodeStepID`=@EvalNodeStepID,`EvalStepIDList`=@EvalStepIDList,`EvalState`=@EvalState,`IsClickOver`=@IsClickOver,`IsSignture`=@IsSignture,`RecommendID`=@RecommendID,`CommitteeType`=@CommitteeType,`ExpertType`=@ExpertType,`ESignSort`=@ESignSort,`ESignStatus`=@ESignStatus,`ESignAccountId`=@ESignAccountId,`ESignOnlineUrl`=@ESignOnlineUrl,`ESignFlowId`=@ESignFlowId,`HSTName`=@HSTName WHERE `ID`=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -219,7 +219,7 @@ namespace BridaLin.DAL
         public bool ESignUpdateExperterRecord(ExperterRecordModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_ExperterRecord SET `Creator`=@Creator,`CreateTime`=@CreateTime,`Updator`=@Updator,`UpdateTime`=@UpdateTime,`EvalStepIDList`=@EvalStepIDList,`EvalState`=@EvalState,`IsClickOver`=@IsClickOver,`IsSignture`=@IsSignture,`RecommendID`=@RecommendID,`ExpertType`=@ExpertType,`ESignSort`=@ESignSort,`ESignStatus`=@ESignStatus,`ESignAccountId`=@ESignAccountId,`ESignOnlineUrl`=@ESignOnlineUrl,`ESignFlowId`=@ESignFlowId,`HSTName`=@HSTName WHERE `EvalNodeStepID`=@EvalNodeStepID");
+            strSql.Append("UPDATE tb_ExperterRecord SET `ExperterID`=@ExperterID WHERE `ID`=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -246,7 +246,7 @@ namespace BridaLin.DAL
         public bool UpdateHSTNameByRecordId(ExperterRecordModel model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_ExperterRecord SET `HSTName`=@HSTName WHERE `EvalNodeStepID`=@EvalNodeStepID");
+            strSql.Append("UPDATE tb_ExperterRecord SET `HSTName`=@HSTName WHERE `ID`=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

@@ -68,10 +68,10 @@ namespace BridaLin.DAL
         public List<ProjectInfoView> GetProjectInfoByBidder(string bidderID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_ProjectInfoView");
+            strSql.Append("SELECT * FROM tb_ProjectInfoView WHERE BidderID=@bidderID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<ProjectInfoView>(strSql.ToString(), null).ToList();
+                return conn.Query<ProjectInfoView>(strSql.ToString(), new { bidderID }).ToList();
             }
         }
 
@@ -81,10 +81,10 @@ namespace BridaLin.DAL
         public List<EX_BID__EXPERT_TENDEREE> GetTenderExperter(string bidSectionID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_EX_BID__EXPERT_TENDEREE");
+            strSql.Append("SELECT * FROM tb_EX_BID__EXPERT_TENDEREE WHERE BidSectionID=@bidSectionID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<EX_BID__EXPERT_TENDEREE>(strSql.ToString(), null).ToList();
+                return conn.Query<EX_BID__EXPERT_TENDEREE>(strSql.ToString(), new { bidSectionID }).ToList();
             }
         }
 

@@ -216,7 +216,7 @@ namespace BridaLin.DAL
         public bool ResetMeetItemResultDefaultValue(MeetItemResultVM model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_MeetItemResult SET `StepID`=@StepID,`ItemID`=@ItemID,`ItemName`=@ItemName,`Bidder`=@Bidder,`BidderName`=@BidderName,`Experter`=@Experter,`IsPass`=@IsPass,`Creator`=@Creator,`CreateTime`=@CreateTime,`Updator`=@Updator,`UpdateTime`=@UpdateTime,`Remark`=@Remark,`StepName`=@StepName,`SortNumber`=@SortNumber,`ExpertName`=@ExpertName,`IsAudit`=@IsAudit,`AuditComplete`=@AuditComplete WHERE `ID`=@ID");
+            strSql.Append("UPDATE tb_MeetItemResult SET `StepID`=@StepID,`ItemID`=@ItemID,`Bidder`=@Bidder,`Experter`=@Experter,`IsPass`=@IsPass,`Creator`=@Creator,`CreateTime`=@CreateTime,`Updator`=@Updator,`UpdateTime`=@UpdateTime,`Remark`=@Remark,`IsAudit`=@IsAudit,`AuditComplete`=@AuditComplete WHERE `ID`=@ID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);
@@ -230,7 +230,7 @@ namespace BridaLin.DAL
         public bool SysOtherBidderItems(MeetItemResultVM model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_MeetItemResult (`ID`,`StepID`,`ItemID`,`ItemName`,`Bidder`,`BidderName`,`Experter`,`IsPass`,`Creator`,`CreateTime`,`Updator`,`UpdateTime`,`Remark`,`StepName`,`SortNumber`,`ExpertName`,`IsAudit`,`AuditComplete`) VALUES (@ID,@StepID,@ItemID,@ItemName,@Bidder,@BidderName,@Experter,@IsPass,@Creator,@CreateTime,@Updator,@UpdateTime,@Remark,@StepName,@SortNumber,@ExpertName,@IsAudit,@AuditComplete)");
+            strSql.Append("INSERT INTO tb_MeetItemResult (`ID`,`StepID`,`ItemID`,`Bidder`,`Experter`,`IsPass`,`Creator`,`CreateTime`,`Updator`,`UpdateTime`,`Remark`,`IsAudit`,`AuditComplete`) VALUES (@ID,@StepID,@ItemID,@Bidder,@Experter,@IsPass,@Creator,@CreateTime,@Updator,@UpdateTime,@Remark,@IsAudit,@AuditComplete)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 int iResult = conn.Execute(strSql.ToString(), model);

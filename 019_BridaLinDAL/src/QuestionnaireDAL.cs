@@ -42,10 +42,10 @@ namespace BridaLin.DAL
         public bool IsBidderInsert(string bidderID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT COUNT(1) FROM tb_Questionnaire");
+            strSql.Append("SELECT COUNT(1) FROM tb_Questionnaire WHERE BidderID=@bidderID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.ExecuteScalar<int>(strSql.ToString(), null) > 0;
+                return conn.ExecuteScalar<int>(strSql.ToString(), new { bidderID }) > 0;
             }
         }
     }

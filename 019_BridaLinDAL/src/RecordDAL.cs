@@ -670,10 +670,10 @@ namespace BridaLin.DAL
         public List<BidderEvalResultNORRINIX> GetBidderEvalDataByNORRINIX(string sectionID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_BidderEvalResultNORRINIX");
+            strSql.Append("SELECT * FROM tb_BidderEvalResultNORRINIX WHERE SectionID=@sectionID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<BidderEvalResultNORRINIX>(strSql.ToString(), null).ToList();
+                return conn.Query<BidderEvalResultNORRINIX>(strSql.ToString(), new { sectionID }).ToList();
             }
         }
 
@@ -709,10 +709,10 @@ namespace BridaLin.DAL
         public List<ExperterRecordVM> GetSignInRecordByGovPur(string bidSectionID, int committeeType)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_ExperterRecord WHERE BidSectionID=@bidSectionID");
+            strSql.Append("SELECT * FROM tb_ExperterRecord WHERE BidSectionID=@bidSectionID AND CommitteeType=@committeeType");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<ExperterRecordVM>(strSql.ToString(), new { bidSectionID }).ToList();
+                return conn.Query<ExperterRecordVM>(strSql.ToString(), new { bidSectionID, committeeType }).ToList();
             }
         }
 
@@ -722,10 +722,10 @@ namespace BridaLin.DAL
         public ExperterRecordVM GetVMByExperterIDByCommitteeType(string experterID, string bidSectionID, int committeeType)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_ExperterRecord WHERE ExperterID=@experterID AND BidSectionID=@bidSectionID LIMIT 1");
+            strSql.Append("SELECT * FROM tb_ExperterRecord WHERE ExperterID=@experterID AND BidSectionID=@bidSectionID AND CommitteeType=@committeeType LIMIT 1");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<ExperterRecordVM>(strSql.ToString(), new { experterID, bidSectionID }).FirstOrDefault();
+                return conn.Query<ExperterRecordVM>(strSql.ToString(), new { experterID, bidSectionID, committeeType }).FirstOrDefault();
             }
         }
 

@@ -319,11 +319,17 @@ namespace BridaLin.DAL
         }
 
         /// <summary>
-        /// 保存数据（SaveProject）：参数类型没有可写入的列，不写库
+        /// 保存数据（SaveProject）
         /// </summary>
         public bool SaveProject(ProjectVM model, List<BidSectionVM> list1, DepartmentModel model2, List<ManagerModel> list3, List<ManagerRecordModel> list4, TenderModel model5)
         {
-            return false;
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("INSERT INTO tb_project (`ProjectID`,`CreateTime`,`Remark`,`BidSectionID`) VALUES (@ProjectID,@CreateTime,@Remark,@BidSectionID)");
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            {
+                int iResult = conn.Execute(strSql.ToString(), list4);
+                return iResult > 0;
+            }
         }
     }
 }

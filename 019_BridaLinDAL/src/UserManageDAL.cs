@@ -858,10 +858,10 @@ namespace BridaLin.DAL
         public List<BidContactInformationVM> GetListByRecord_New(string bidsection)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_BidContactInformation");
+            strSql.Append("SELECT * FROM tb_BidContactInformation WHERE Bidsection=@bidsection");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<BidContactInformationVM>(strSql.ToString(), null).ToList();
+                return conn.Query<BidContactInformationVM>(strSql.ToString(), new { bidsection }).ToList();
             }
         }
 
@@ -871,10 +871,10 @@ namespace BridaLin.DAL
         public List<BidContactInformationVM> GetListFromContactInformation(string bidsection)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_BidContactInformation");
+            strSql.Append("SELECT * FROM tb_BidContactInformation WHERE Bidsection=@bidsection");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<BidContactInformationVM>(strSql.ToString(), null).ToList();
+                return conn.Query<BidContactInformationVM>(strSql.ToString(), new { bidsection }).ToList();
             }
         }
 
