@@ -15,50 +15,29 @@ using System.Linq;
 using System.Net.Http;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using System.Windows.Support;
 using CSharp.SkinForm;
 using CSharp.SkinMessage;
 using Microsoft.AspNet.SignalR.Client;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using BridaLin.AccessDAL;
-using BridaLin.Base.Entity;
 using BridaLin.Base.Utility;
-using BridaLin.BID.Utility;
-using BridaLin.BidMaker.BLL;
 using BridaLin.Common.Utility;
 using BridaLin.Control.Utility;
-using BridaLin.FtpHelper;
 using BridaLin.IBLL;
-using BridaLin.Log.Utility;
 using BridaLin.Model;
-using BridaLin.Model.BidMakeModel;
 using BridaLin.Model.Synchronous;
-using BridaLin.Network.Utility;
 using BridaLin.Proxy.Utility;
 using BridaLin.QueryDTO;
-using BridaLin.Resolver.Utility;
-using BridaLin.SpiderService;
-using BridaLin.Utility;
 using BridaLin.ViewModel;
-using BridaLin.XmlDal;
 using CertificateLib;
-using BridaLin.HubProxy.Hubs;
-using datayesneedtool;
 using TenderInfoClear.ViewModel;
-using TenderInfoClear.Business;
-using BridaLin.BannerManager.Business;
-using BridaLin.Model.BannerModel;
 using BridaLin.ServiceLib.Utility;
 using BridaLin.Word.Utility;
 using Word = Microsoft.Office.Interop.Word;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.Sockets;
 using System.Web;
-using BridaLin.Resolver;
 using Newtonsoft.Json.Converters;
-using BridaLin.BidMaker.Business;
-using BridaLin.BidMaker.UI.HFSD;
 using CSharp.OldUI.FastSelectionBox;
 
 namespace BridaLin.BidMaker.UI
@@ -70,17 +49,6 @@ namespace BridaLin.BidMaker.UI
     {
 
         #region 防串标 公共方法
-
-        /// <summary>
-        /// Set by UseCAEncryptFile from the password dialog and kept as fields so they outlive the
-        /// call; the shown code only writes them.
-        /// </summary>
-        private CertificateLib.CertificateCollectionX certificate = null;
-        private CertificateLib.CertificateX certificateX = null;
-        /// <summary>
-        /// Holds the PIN typed into the password dialog.
-        /// </summary>
-        private string strCAPwd = null;
 
         /// <summary>
         /// 加密文件 CA

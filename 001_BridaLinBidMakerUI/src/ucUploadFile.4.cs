@@ -20,7 +20,6 @@ using System.Windows.Forms;
 using CertificateLib;
 using VELTATEC.Model.Synchronous;
 using BridaLin.Base.Utility;
-using BridaLin.BidMaker.Utility;
 using BridaLin.Common.Utility;
 using BridaLin.Control.Utility;
 using BridaLin.IBLL;

@@ -19,13 +19,11 @@ using System.IO;
 using BridaLin.Common.Utility;
 using ExtensionMethod = BridaLin.Common.Utility.ExtensionMethod;
 using BridaLin.ViewModel;
-using BridaLin.ViewModel.ExportIO;
 using Aspose.Words.Tables;
 using BridaLin.QueryDTO;
 using BridaLin.Model;
 using BridaLin.Word.Utility;
 using BridaLin.Base.Utility;
-using BridaLin.Proxy.Utility.File;
 using CertificateLib;
 
 namespace BridaLin.BidMaker.UI

@@ -28,6 +28,397 @@ namespace BridaLin.BidMaker.UI
 {
     public partial class ucUploadFile : UserControl
     {
+        #region 组件设计器生成的代码
+
+        /// <summary> 
+        /// 设计器支持所需的方法 - 不要修改
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.pnlUpload = new System.Windows.Forms.Panel();
+            this.lblTip = new System.Windows.Forms.Label();
+            this.pnlBtnList = new System.Windows.Forms.Panel();
+            this.btnUpload = new BridaLin.Base.Utility.SubmitButton();
+            this.btnSaveToLocal = new BridaLin.Base.Utility.RoundBorderButton();
+            this.roundBorderButton1 = new BridaLin.Base.Utility.RoundBorderButton();
+            this.btnPrintFile = new BridaLin.Base.Utility.RoundBorderButton();
+            this.btt_ViewBidFile = new BridaLin.Base.Utility.ImageButton();
+            this.btnGotoOpenBid = new BridaLin.Base.Utility.GoNextButton();
+            this.lblNodataTip = new System.Windows.Forms.Label();
+            this.gridControl1 = new DevExpress.XtraGrid.GridControl();
+            this.bandedGridView1 = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridView();
+            this.gcFileName = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn();
+            this.gcSubmit = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn();
+            this.bandedGridColumn1 = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn();
+            this.gcRollback = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn();
+            this.btnRevert = new BridaLin.BidMaker.UI.RepositoryItemMyHyperLinkEdit();
+            this.plFileHistry = new System.Windows.Forms.Panel();
+            this.gridControl2 = new DevExpress.XtraGrid.GridControl();
+            this.bandedGridView2 = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridView();
+            this.bandedGridColumn2 = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn();
+            this.bandedGridColumn3 = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn();
+            this.bandedGridColumn4 = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn();
+            this.plNotice = new System.Windows.Forms.Panel();
+            this.gdcNoticeList = new DevExpress.XtraGrid.GridControl();
+            this.gridView1 = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridView();
+            this.colCheck = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn();
+            this.btnCheck = new BridaLin.BidMaker.UI.RepositoryItemMyHyperLinkEdit();
+            this.imageButton1 = new BridaLin.Base.Utility.ImageButton();
+            this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
+            this.panel1.SuspendLayout();
+            this.pnlUpload.SuspendLayout();
+            this.pnlBtnList.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bandedGridView1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnRevert)).BeginInit();
+            this.plFileHistry.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.gridControl2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bandedGridView2)).BeginInit();
+            this.plNotice.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.gdcNoticeList)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridView1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnCheck)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // panel1
+            // 
+            this.panel1.BackColor = System.Drawing.Color.White;
+            this.panel1.Controls.Add(this.plFileHistry);
+            this.panel1.Controls.Add(this.plNotice);
+            this.panel1.Controls.Add(this.pnlUpload);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panel1.Location = new System.Drawing.Point(0, 0);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(1000, 640);
+            this.panel1.TabIndex = 0;
+            // 
+            // pnlUpload
+            // 
+            this.pnlUpload.Controls.Add(this.gridControl1);
+            this.pnlUpload.Controls.Add(this.lblNodataTip);
+            this.pnlUpload.Controls.Add(this.pnlBtnList);
+            this.pnlUpload.Controls.Add(this.lblTip);
+            this.pnlUpload.Dock = System.Windows.Forms.DockStyle.Top;
+            this.pnlUpload.Location = new System.Drawing.Point(0, 0);
+            this.pnlUpload.Name = "pnlUpload";
+            this.pnlUpload.Padding = new System.Windows.Forms.Padding(10, 0, 10, 0);
+            this.pnlUpload.Size = new System.Drawing.Size(1000, 250);
+            this.pnlUpload.TabIndex = 0;
+            // 
+            // lblTip
+            // 
+            this.lblTip.Dock = System.Windows.Forms.DockStyle.Top;
+            this.lblTip.Font = new System.Drawing.Font("微软雅黑", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.lblTip.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(104)))), ((int)(((byte)(3)))));
+            this.lblTip.Location = new System.Drawing.Point(10, 0);
+            this.lblTip.Name = "lblTip";
+            this.lblTip.Size = new System.Drawing.Size(980, 50);
+            this.lblTip.TabIndex = 0;
+            this.lblTip.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // pnlBtnList
+            // 
+            this.pnlBtnList.Controls.Add(this.btnUpload);
+            this.pnlBtnList.Controls.Add(this.btnSaveToLocal);
+            this.pnlBtnList.Controls.Add(this.roundBorderButton1);
+            this.pnlBtnList.Controls.Add(this.btnPrintFile);
+            this.pnlBtnList.Controls.Add(this.btt_ViewBidFile);
+            this.pnlBtnList.Controls.Add(this.btnGotoOpenBid);
+            this.pnlBtnList.Dock = System.Windows.Forms.DockStyle.Top;
+            this.pnlBtnList.Location = new System.Drawing.Point(10, 50);
+            this.pnlBtnList.Name = "pnlBtnList";
+            this.pnlBtnList.Size = new System.Drawing.Size(980, 50);
+            this.pnlBtnList.TabIndex = 1;
+            // 
+            // btnUpload
+            // 
+            this.btnUpload.Font = new System.Drawing.Font("微软雅黑", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.btnUpload.Location = new System.Drawing.Point(0, 8);
+            this.btnUpload.Name = "btnUpload";
+            this.btnUpload.Size = new System.Drawing.Size(110, 34);
+            this.btnUpload.TabIndex = 0;
+            this.btnUpload.Text = "上传";
+            this.btnUpload.Click += new System.EventHandler(this.btnUpload_Click);
+            // 
+            // btnSaveToLocal
+            // 
+            this.btnSaveToLocal.Font = new System.Drawing.Font("微软雅黑", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.btnSaveToLocal.Location = new System.Drawing.Point(125, 8);
+            this.btnSaveToLocal.Name = "btnSaveToLocal";
+            this.btnSaveToLocal.Size = new System.Drawing.Size(120, 34);
+            this.btnSaveToLocal.TabIndex = 1;
+            this.btnSaveToLocal.Text = "保存至本地";
+            this.btnSaveToLocal.Click += new System.EventHandler(this.btnSaveToLocal_Click);
+            // 
+            // roundBorderButton1
+            // 
+            this.roundBorderButton1.Font = new System.Drawing.Font("微软雅黑", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.roundBorderButton1.Location = new System.Drawing.Point(260, 8);
+            this.roundBorderButton1.Name = "roundBorderButton1";
+            this.roundBorderButton1.Size = new System.Drawing.Size(110, 34);
+            this.roundBorderButton1.TabIndex = 2;
+            this.roundBorderButton1.Text = "回执单";
+            this.roundBorderButton1.Click += new System.EventHandler(this.btnReceipt_Click);
+            // 
+            // btnPrintFile
+            // 
+            this.btnPrintFile.Font = new System.Drawing.Font("微软雅黑", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.btnPrintFile.Location = new System.Drawing.Point(385, 8);
+            this.btnPrintFile.Name = "btnPrintFile";
+            this.btnPrintFile.Size = new System.Drawing.Size(130, 34);
+            this.btnPrintFile.TabIndex = 3;
+            this.btnPrintFile.Text = "导出投标文件";
+            this.btnPrintFile.Click += new System.EventHandler(this.btnPrintFile_Click);
+            // 
+            // btt_ViewBidFile
+            // 
+            this.btt_ViewBidFile.Font = new System.Drawing.Font("微软雅黑", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.btt_ViewBidFile.Location = new System.Drawing.Point(530, 8);
+            this.btt_ViewBidFile.Name = "btt_ViewBidFile";
+            this.btt_ViewBidFile.Size = new System.Drawing.Size(160, 34);
+            this.btt_ViewBidFile.TabIndex = 4;
+            this.btt_ViewBidFile.Text = "查看投标文件";
+            this.btt_ViewBidFile.Click += new System.EventHandler(this.btt_ViewBidFile_Click);
+            // 
+            // btnGotoOpenBid
+            // 
+            this.btnGotoOpenBid.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnGotoOpenBid.Font = new System.Drawing.Font("微软雅黑", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.btnGotoOpenBid.Location = new System.Drawing.Point(850, 8);
+            this.btnGotoOpenBid.Name = "btnGotoOpenBid";
+            this.btnGotoOpenBid.Size = new System.Drawing.Size(120, 34);
+            this.btnGotoOpenBid.TabIndex = 5;
+            this.btnGotoOpenBid.Text = "进入开标";
+            this.btnGotoOpenBid.Click += new System.EventHandler(this.btnGotoOpenBid_Click);
+            // 
+            // lblNodataTip
+            // 
+            this.lblNodataTip.Dock = System.Windows.Forms.DockStyle.Top;
+            this.lblNodataTip.Font = new System.Drawing.Font("微软雅黑", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.lblNodataTip.ForeColor = System.Drawing.Color.Gray;
+            this.lblNodataTip.Location = new System.Drawing.Point(10, 100);
+            this.lblNodataTip.Name = "lblNodataTip";
+            this.lblNodataTip.Size = new System.Drawing.Size(980, 40);
+            this.lblNodataTip.TabIndex = 2;
+            this.lblNodataTip.Text = "暂无递交记录";
+            this.lblNodataTip.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.lblNodataTip.Visible = false;
+            // 
+            // gridControl1
+            // 
+            this.gridControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gridControl1.Location = new System.Drawing.Point(10, 140);
+            this.gridControl1.MainView = this.bandedGridView1;
+            this.gridControl1.Name = "gridControl1";
+            this.gridControl1.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
+            this.btnRevert});
+            this.gridControl1.Size = new System.Drawing.Size(980, 110);
+            this.gridControl1.TabIndex = 3;
+            this.gridControl1.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.bandedGridView1});
+            // 
+            // bandedGridView1
+            // 
+            this.bandedGridView1.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
+            this.gcFileName,
+            this.gcSubmit,
+            this.bandedGridColumn1,
+            this.gcRollback});
+            this.bandedGridView1.GridControl = this.gridControl1;
+            this.bandedGridView1.Name = "bandedGridView1";
+            this.bandedGridView1.OptionsView.ShowGroupPanel = false;
+            this.bandedGridView1.OptionsView.ShowIndicator = false;
+            this.bandedGridView1.RowHeight = 30;
+            // 
+            // gcFileName
+            // 
+            this.gcFileName.Caption = "文件名称";
+            this.gcFileName.FieldName = "AttFileName";
+            this.gcFileName.Name = "gcFileName";
+            this.gcFileName.OptionsColumn.AllowEdit = false;
+            this.gcFileName.Visible = true;
+            this.gcFileName.Width = 380;
+            // 
+            // gcSubmit
+            // 
+            this.gcSubmit.Caption = "递交状态";
+            this.gcSubmit.FieldName = "IsSubmitDescription";
+            this.gcSubmit.Name = "gcSubmit";
+            this.gcSubmit.OptionsColumn.AllowEdit = false;
+            this.gcSubmit.Visible = true;
+            this.gcSubmit.Width = 220;
+            // 
+            // bandedGridColumn1
+            // 
+            this.bandedGridColumn1.Caption = "递交时间";
+            this.bandedGridColumn1.DisplayFormat.FormatString = "yyyy-MM-dd HH:mm:ss";
+            this.bandedGridColumn1.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
+            this.bandedGridColumn1.FieldName = "UploadTime";
+            this.bandedGridColumn1.Name = "bandedGridColumn1";
+            this.bandedGridColumn1.OptionsColumn.AllowEdit = false;
+            this.bandedGridColumn1.Visible = true;
+            this.bandedGridColumn1.Width = 200;
+            // 
+            // gcRollback
+            // 
+            this.gcRollback.Caption = "操作";
+            this.gcRollback.ColumnEdit = this.btnRevert;
+            this.gcRollback.Name = "gcRollback";
+            this.gcRollback.Visible = true;
+            this.gcRollback.Width = 120;
+            // 
+            // btnRevert
+            // 
+            this.btnRevert.AutoHeight = false;
+            this.btnRevert.Caption = "撤回";
+            this.btnRevert.Name = "btnRevert";
+            this.btnRevert.NullText = "撤回";
+            this.btnRevert.Click += new System.EventHandler(this.btnRevert_Click);
+            // 
+            // plFileHistry
+            // 
+            this.plFileHistry.Controls.Add(this.gridControl2);
+            this.plFileHistry.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.plFileHistry.Location = new System.Drawing.Point(0, 250);
+            this.plFileHistry.Name = "plFileHistry";
+            this.plFileHistry.Size = new System.Drawing.Size(1000, 240);
+            this.plFileHistry.TabIndex = 1;
+            this.plFileHistry.Visible = false;
+            // 
+            // gridControl2
+            // 
+            this.gridControl2.Location = new System.Drawing.Point(10, 10);
+            this.gridControl2.MainView = this.bandedGridView2;
+            this.gridControl2.Name = "gridControl2";
+            this.gridControl2.Size = new System.Drawing.Size(800, 200);
+            this.gridControl2.TabIndex = 0;
+            this.gridControl2.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.bandedGridView2});
+            // 
+            // bandedGridView2
+            // 
+            this.bandedGridView2.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
+            this.bandedGridColumn2,
+            this.bandedGridColumn3,
+            this.bandedGridColumn4});
+            this.bandedGridView2.GridControl = this.gridControl2;
+            this.bandedGridView2.Name = "bandedGridView2";
+            this.bandedGridView2.OptionsBehavior.Editable = false;
+            this.bandedGridView2.OptionsView.ShowGroupPanel = false;
+            this.bandedGridView2.RowHeight = 30;
+            this.bandedGridView2.CustomDrawRowIndicator += new DevExpress.XtraGrid.Views.Grid.RowIndicatorCustomDrawEventHandler(this.grView_CustomDrawRowIndicator);
+            // 
+            // bandedGridColumn2
+            // 
+            this.bandedGridColumn2.Caption = "历史文件";
+            this.bandedGridColumn2.FieldName = "AttFileName";
+            this.bandedGridColumn2.Name = "bandedGridColumn2";
+            this.bandedGridColumn2.Visible = true;
+            this.bandedGridColumn2.Width = 380;
+            // 
+            // bandedGridColumn3
+            // 
+            this.bandedGridColumn3.Caption = "状态";
+            this.bandedGridColumn3.FieldName = "IsSubmitDescription";
+            this.bandedGridColumn3.Name = "bandedGridColumn3";
+            this.bandedGridColumn3.Visible = true;
+            this.bandedGridColumn3.Width = 200;
+            // 
+            // bandedGridColumn4
+            // 
+            this.bandedGridColumn4.Caption = "撤回时间";
+            this.bandedGridColumn4.DisplayFormat.FormatString = "yyyy-MM-dd HH:mm:ss";
+            this.bandedGridColumn4.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
+            this.bandedGridColumn4.FieldName = "UploadTime";
+            this.bandedGridColumn4.Name = "bandedGridColumn4";
+            this.bandedGridColumn4.Visible = true;
+            this.bandedGridColumn4.Width = 200;
+            // 
+            // plNotice
+            // 
+            this.plNotice.Controls.Add(this.gdcNoticeList);
+            this.plNotice.Controls.Add(this.imageButton1);
+            this.plNotice.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.plNotice.Location = new System.Drawing.Point(0, 490);
+            this.plNotice.Name = "plNotice";
+            this.plNotice.Size = new System.Drawing.Size(1000, 150);
+            this.plNotice.TabIndex = 2;
+            // 
+            // gdcNoticeList
+            // 
+            this.gdcNoticeList.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gdcNoticeList.Location = new System.Drawing.Point(0, 0);
+            this.gdcNoticeList.MainView = this.gridView1;
+            this.gdcNoticeList.Name = "gdcNoticeList";
+            this.gdcNoticeList.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
+            this.btnCheck});
+            this.gdcNoticeList.Size = new System.Drawing.Size(1000, 120);
+            this.gdcNoticeList.TabIndex = 0;
+            this.gdcNoticeList.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.gridView1});
+            // 
+            // gridView1
+            // 
+            this.gridView1.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
+            this.colCheck});
+            this.gridView1.GridControl = this.gdcNoticeList;
+            this.gridView1.Name = "gridView1";
+            this.gridView1.OptionsView.ShowGroupPanel = false;
+            // 
+            // colCheck
+            // 
+            this.colCheck.Caption = "查看";
+            this.colCheck.ColumnEdit = this.btnCheck;
+            this.colCheck.Name = "colCheck";
+            this.colCheck.Visible = true;
+            this.colCheck.Width = 100;
+            // 
+            // btnCheck
+            // 
+            this.btnCheck.AutoHeight = false;
+            this.btnCheck.Caption = "查看详情";
+            this.btnCheck.Name = "btnCheck";
+            this.btnCheck.Click += new System.EventHandler(this.btnCheck_Click);
+            // 
+            // imageButton1
+            // 
+            this.imageButton1.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.imageButton1.Location = new System.Drawing.Point(0, 120);
+            this.imageButton1.Name = "imageButton1";
+            this.imageButton1.Size = new System.Drawing.Size(1000, 30);
+            this.imageButton1.TabIndex = 1;
+            this.imageButton1.Text = "下一页";
+            this.imageButton1.Click += new System.EventHandler(this.imageButton1_Click);
+            // 
+            // ucUploadFile
+            // 
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+            this.BackColor = System.Drawing.Color.White;
+            this.Controls.Add(this.panel1);
+            this.Name = "ucUploadFile";
+            this.Size = new System.Drawing.Size(1000, 640);
+            this.Load += new System.EventHandler(this.ucUploadFile_Load);
+            this.panel1.ResumeLayout(false);
+            this.pnlUpload.ResumeLayout(false);
+            this.pnlBtnList.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bandedGridView1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnRevert)).EndInit();
+            this.plFileHistry.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.gridControl2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bandedGridView2)).EndInit();
+            this.plNotice.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.gdcNoticeList)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridView1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnCheck)).EndInit();
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+
         #region EvenHandler Section
 
         private void btnReceipt_Click(object sender, EventArgs e)

@@ -18,21 +18,18 @@ using System.Linq;
 using System.Windows.Forms;
 using BridaLin.BidMaker.UI;
 using BridaLin.BidMaker.UI.UserControls;
-using BridaLin.BidMaker.UI.UserControls.ucReceipt;
+using static BridaLin.BidMaker.UI.UserControls.ucReceipt;
 using BridaLin.Common.Utility;
 using BridaLin.IBLL;
 using BridaLin.Model;
 using BridaLin.Model.Common;
 using BridaLin.Model.Synchronous;
-using BridaLin.Model.UserBLL;
 using BridaLin.Proxy.Utility;
 using BridaLin.QueryDTO;
 using BridaLin.ViewModel;
 using DialogResult = System.Windows.Forms.DialogResult;
 using BridaLin.Interface.Utility;
-using BridaLin.BidMaker.UI.UserControls.ucNotice;
 using BridaLin.ServiceLib.Utility;
-using BridaLin.BidMaker.UI.UserControls.ucNotice.ServicePerson;
 using BridaLin.Base.Utility;
 
 namespace BridaLin.BidMaker.UI
