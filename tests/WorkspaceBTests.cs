@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using BridaLin.BidMaker.UI;
+using BridaLin.BidMaker.UI.NewStyleBidTool;
+using BridaLin.Common.Utility;
+using BridaLin.Model;
+using BridaLin.Model.Word;
+using BridaLin.ViewModel;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.IO;
+using VELTATEC.Model.Synchronous;
+using Xunit;
+
+namespace BridaLin.Tests
+{
+    /// <summary>
+    /// 投标工作区：开标一览表的填写值（OpenListResult.xml）与按 BidFileList.xml 合并投标文件 PDF
+    /// </summary>
+    public class WorkspaceBTests
+    {
+        /// <summary>
+        /// 不经构造函数取得控件对象（不建窗口，测试机无显示）；只调用不碰控件状态的方法
+        /// </summary>
+        private static T Uninitialized<T>()
+        {
+            T obj = (T)FormatterServices.GetUninitializedObject(typeof(T));
+            GC.SuppressFinalize(obj);
+            return obj;
+        }
+
+        private static object CallPrivate(Type type, object target, string name, Type[] types, params object[] args)
+        {
+            MethodInfo method = type.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance, null, types, null);
+            return method.Invoke(target, args);
+        }
+
+        [Fact]
+        public void OpenListValuesAreWrittenToOpenListResultXmlAndReadBackByTheCheck()
+        {
+            string sectionId = "wsb-" + Guid.NewGuid().ToString("N");
+            GlobalVariableEx.CurrentBidsection = new ToolBidSectionInfoDto { bidSectionID = sectionId, IsSecondBid = 0 };
+            string dir = Path.Combine(GlobalVariableEx.DocumentTemp, sectionId, "BidFilesCreate", "BasicBid");
+            Directory.CreateDirectory(dir);
+            try
+            {
+                OpeningList openList = new OpeningList
+                {
+                    BidItems = new List<BidItem>
+                    {
+                        new BidItem { FieldID = "f1", FieldName = "投标报价", FieldType = FieldType.Report, AnnounceType = AnnounceType.Basic, SortNum = 1 },
+                        new BidItem { FieldID = "f2", FieldName = "工期", FieldType = FieldType.ProDays, AnnounceType = AnnounceType.Basic, SortNum = 2 }
+                    }
+                };
+                XMLHelp.SaveToXML(Path.Combine(dir, "OpenList.xml"), openList);
+                Type[] types = { typeof(string), typeof(OpenListResultVM) };
+
+                // 逐项填写；同一开标项再填一次是替换，不是追加
+                Assert.True((bool)CallPrivate(typeof(ucOpenList), null, "SaveResult", types, dir, new OpenListResultVM { RealFieldID = "f1", FieldID = "投标报价", Value = "1200.5" }));
+                Assert.True((bool)CallPrivate(typeof(ucOpenList), null, "SaveResult", types, dir, new OpenListResultVM { RealFieldID = "f2", FieldID = "工期", Value = "90" }));
+                Assert.True((bool)CallPrivate(typeof(ucOpenList), null, "SaveResult", types, dir, new OpenListResultVM { RealFieldID = "f1", FieldID = "投标报价", Value = "1300" }));
+
+                List<OpenListResultVM> saved = XMLHelp.LoadFromXml<List<OpenListResultVM>>(Path.Combine(dir, "OpenListResult.xml"));
+                Assert.Equal(2, saved.Count);
+                Assert.Equal("1300", saved.Single(r => r.RealFieldID == "f1").Value);
+
+                // 下一步前的检查读回这些值：报价与工期都是数字，检查通过
+                List<BidItemValue> values = new List<BidItemValue>();
+                Assert.True(Uninitialized<ucOpenListIndex>().GetOpenListResult(values));
+                Assert.Equal(new[] { "f1:1300", "f2:90" }, values.Select(v => v.OpenBidItem.FieldID + ":" + v.Value).ToArray());
+
+                // 开标项目录不存在时不写文件
+                string missing = Path.Combine(dir, "missing");
+                Assert.False((bool)CallPrivate(typeof(ucOpenList), null, "SaveResult", types, missing, new OpenListResultVM { RealFieldID = "f1", Value = "1" }));
+                Assert.False(File.Exists(Path.Combine(missing, "OpenListResult.xml")));
+            }
+            finally
+            {
+                GlobalVariableEx.CurrentBidsection = null;
+                Directory.Delete(Path.Combine(GlobalVariableEx.DocumentTemp, sectionId), true);
+            }
+        }
+
+        [Fact]
+        public void BidPdfIsMergedFromThePdfEntriesOfBidFileListXml()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "wsb-merge-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                string a = MakePdf(Path.Combine(dir, "a.pdf"), 2);
+                string b = MakePdf(Path.Combine(dir, "b.pdf"), 1);
+                BidFileList list = new BidFileList
+                {
+                    lstBidFileAttr = new List<BidFileAttr>
+                    {
+                        new BidFileAttr { FileName = "投标函", FilePath = a },
+                        new BidFileAttr { FileName = "说明", FilePath = Path.Combine(dir, "说明.docx") },
+                        new BidFileAttr { FileName = "商务部分", FilePath = b }
+                    }
+                };
+                XMLHelp.SaveToXML(Path.Combine(dir, "BidFileList.xml"), list);
+                string output = Path.Combine(dir, "out", "投标文件.pdf");
+                Directory.CreateDirectory(Path.GetDirectoryName(output));
+                Type[] types = { typeof(string), typeof(string), typeof(string) };
+                ucNewSignBidFileEx control = Uninitialized<ucNewSignBidFileEx>();
+
+                Assert.True((bool)CallPrivate(typeof(ucNewSignBidFileEx), control, "MergeBidFile", types, dir, "", output));
+                using (PdfDocument merged = PdfReader.Open(output, PdfDocumentOpenMode.Import))
+                {
+                    Assert.Equal(3, merged.PageCount);
+                }
+
+                // 没有 BidFileList.xml 的目录不合并
+                string empty = Path.Combine(dir, "empty");
+                Directory.CreateDirectory(empty);
+                string output2 = Path.Combine(dir, "out", "空.pdf");
+                Assert.False((bool)CallPrivate(typeof(ucNewSignBidFileEx), control, "MergeBidFile", types, empty, "", output2));
+                Assert.False(File.Exists(output2));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        private static string MakePdf(string path, int pages)
+        {
+            using (PdfDocument doc = new PdfDocument())
+            {
+                for (int i = 0; i < pages; i++)
+                {
+                    doc.AddPage();
+                }
+                doc.Save(path);
+            }
+            return path;
+        }
+    }
+}
