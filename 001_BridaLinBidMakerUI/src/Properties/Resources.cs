@@ -109,5 +109,50 @@ namespace BridaLin.BidMaker.UI.Properties
         /// 远程开标：确认结果（当前）
         /// </summary>
         internal static Bitmap confirm_results_1 { get { return Blank(48, 48); } }
+
+        /// <summary>
+        /// 登录框背景
+        /// </summary>
+        internal static Bitmap 背景框 { get { return Blank(1, 1); } }
+
+        /// <summary>
+        /// 登录：密码图标
+        /// </summary>
+        internal static Bitmap 密码 { get { return Blank(16, 16); } }
+
+        /// <summary>
+        /// 登录：用户名图标
+        /// </summary>
+        internal static Bitmap 用户名 { get { return Blank(16, 16); } }
+
+        /// <summary>
+        /// 登录按钮背景
+        /// </summary>
+        internal static Bitmap 按钮 { get { return Blank(1, 1); } }
+
+        /// <summary>
+        /// 登录方式切换条
+        /// </summary>
+        internal static Bitmap 切换条 { get { return Blank(1, 1); } }
+
+        /// <summary>
+        /// 关闭
+        /// </summary>
+        internal static Bitmap 关闭 { get { return Blank(16, 16); } }
+
+        /// <summary>
+        /// 放大缩小
+        /// </summary>
+        internal static Bitmap 放大缩小 { get { return Blank(16, 16); } }
+
+        /// <summary>
+        /// 最小化
+        /// </summary>
+        internal static Bitmap 最小化 { get { return Blank(16, 16); } }
+
+        /// <summary>
+        /// 导入投标文件
+        /// </summary>
+        internal static Bitmap 导入投标文件 { get { return Blank(48, 48); } }
     }
 }
