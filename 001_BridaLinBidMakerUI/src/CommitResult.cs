@@ -44,5 +44,10 @@ namespace BridaLin.BidMaker.UI
         /// 投标金额
         /// </summary>
         public string TenderAmount { get; set; }
+
+        /// <summary>
+        /// 差额（投标金额减校核金额）
+        /// </summary>
+        public string Difference { get; set; }
     }
 }
