@@ -53,6 +53,8 @@ namespace BridaLin.BidMaker.UI.Ctls
                 PageCount = old.PageCount
             };
             SetValueFromInner(value);
+            // SetValueFromInner 不回显，这里按新值重画页码列表
+            inner.Bind(value);
         }
     }
 }
