@@ -19,6 +19,7 @@ namespace BridaLin.Model
         /// </summary>
         UseSoftPWD = 1
         ,CA = UseCA,
+        Encrypt = UseCA,
         Electronic = 2,
         电子签章 = Electronic,
         AjbCa = 3,
