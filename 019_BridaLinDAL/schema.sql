@@ -41,7 +41,7 @@ CREATE TABLE IF NOT EXISTS `tb_attachment` (
   `IsImportSuccess` INT NULL,
   `FileVersion` TEXT NULL,
   `FileTitle` TEXT NULL,
-  `FileSize` TEXT NULL,
+  `FileSize` BIGINT NULL,
   `FileMd5` TEXT NULL,
   `Directory` TEXT NULL,
   `AttachMentID` VARCHAR(64) NULL,
@@ -612,35 +612,36 @@ CREATE TABLE IF NOT EXISTS `tb_electronicsignature` (
   `ESignPwd` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_project` (
-  `projectId` VARCHAR(64) NULL,
-  `projectNo` VARCHAR(64) NULL,
-  `projectName` TEXT NULL,
-  `openBidTime` DATETIME NULL,
-  `resultStatus` INT NULL,
-  `resultDesc` TEXT NULL,
-  `allProjectUserCount` INT NULL,
+  `ProjectID` VARCHAR(64) NULL,
   `EnterpriseID` VARCHAR(64) NULL,
   `ProjectNumber` VARCHAR(64) NULL,
+  `ProjectName` TEXT NULL,
   `ProjectManager` TEXT NULL,
   `TenderID` VARCHAR(64) NULL,
   `AgencyID` VARCHAR(64) NULL,
   `OrganizationType` INT NULL,
-  `IsDivideNumber` VARCHAR(64) NULL,
+  `IsDivideNumber` INT NULL,
   `State` INT NULL,
   `Creator` TEXT NULL,
   `CreateTime` DATETIME NULL,
   `Updator` TEXT NULL,
   `UpdateTime` DATETIME NULL,
   `Remark` TEXT NULL,
-  `BusinessType` INT NULL,
-  `EvalType` INT NULL,
-  `Version` TEXT NULL,
+  `BusinessType` TEXT NULL,
+  `EvalType` TEXT NULL,
+  `Version` DATETIME NULL,
   `ProjectSourceID` VARCHAR(64) NULL,
   `TendWaysName` TEXT NULL,
+  `IndustryTwoClsCode` VARCHAR(64) NULL,
+  `CValue` DECIMAL(18,4) NULL,
   `Number` VARCHAR(64) NULL,
-  `ProjectProperty` TEXT NULL,
+  `BidderName` TEXT NULL,
   `BidSectionID` VARCHAR(64) NULL,
+  `OpenDate` DATETIME NULL,
   `IsHFSZProject` INT NULL,
+  `TendProjectNoHF` TEXT NULL,
+  `ProjectStyle` INT NULL,
+  `ProjectProperty` INT NULL,
   `InSyn` TEXT NULL,
   `IsSyn` INT NULL
 ) DEFAULT CHARSET=utf8mb4;
@@ -796,18 +797,18 @@ CREATE TABLE IF NOT EXISTS `tb_biddersigninopendata` (
 CREATE TABLE IF NOT EXISTS `tb_biddingpricerank` (
   `BidSectionID` VARCHAR(64) NULL,
   `BidderId` VARCHAR(64) NULL,
-  `Price` TEXT NULL,
-  `Rank` TEXT NULL,
-  `PriceScore` TEXT NULL,
-  `TotalScore` TEXT NULL,
-  `Deviation` TEXT NULL
+  `Price` DECIMAL(18,4) NULL,
+  `Rank` INT NULL,
+  `PriceScore` DECIMAL(18,4) NULL,
+  `TotalScore` DECIMAL(18,4) NULL,
+  `Deviation` DECIMAL(18,4) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_biddingconfirm` (
   `RecordId` VARCHAR(64) NULL,
   `BidSectionID` VARCHAR(64) NULL,
   `BidderId` VARCHAR(64) NULL,
   `BidderName` TEXT NULL,
-  `PriceMoney` TEXT NULL,
+  `PriceMoney` DECIMAL(18,4) NULL,
   `PriceUnit` TEXT NULL,
   `Explain` TEXT NULL,
   `PriceAttRelaId` VARCHAR(64) NULL,
@@ -825,13 +826,13 @@ CREATE TABLE IF NOT EXISTS `tb_biddingpricerecords` (
   `BidSectionID` VARCHAR(64) NULL,
   `BidderId` VARCHAR(64) NULL,
   `BidderName` TEXT NULL,
-  `PriceMoney` TEXT NULL,
+  `PriceMoney` DECIMAL(18,4) NULL,
   `PriceTime` DATETIME NULL,
   `PriceTimeStr` TEXT NULL,
   `CreatorId` VARCHAR(64) NULL,
   `Creator` TEXT NULL,
-  `PriceSource` TEXT NULL,
-  `PriceRange` TEXT NULL
+  `PriceSource` INT NULL,
+  `PriceRange` DECIMAL(18,4) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_biddingrules` (
   `QuoteType` INT NULL,
@@ -840,19 +841,19 @@ CREATE TABLE IF NOT EXISTS `tb_biddingrules` (
   `BiddingTypeStr` TEXT NULL,
   `BiddingBeginTime` DATETIME NULL,
   `BeginTimeStr` TEXT NULL,
-  `BiddingDuration` TEXT NULL,
+  `BiddingDuration` INT NULL,
   `DurationStr` TEXT NULL,
   `IsBidding` INT NULL,
   `BiddingPriceType` INT NULL,
-  `Createtime` TEXT NULL,
+  `Createtime` DATETIME NULL,
   `Creatorid` TEXT NULL,
   `Creator` TEXT NULL,
   `IsConfirm` INT NULL,
   `ConfirmStartTime` DATETIME NULL,
   `ConfirmEndTime` DATETIME NULL,
   `ConfirmEndTimeStr` TEXT NULL,
-  `PriceMoney` TEXT NULL,
-  `IsConfirmDue` INT NULL,
+  `PriceMoney` DECIMAL(18,4) NULL,
+  `IsConfirmDue` TINYINT(1) NULL,
   `Unit` TEXT NULL,
   `BiddingPriceNum` INT NULL
 ) DEFAULT CHARSET=utf8mb4;
@@ -1596,7 +1597,7 @@ CREATE TABLE IF NOT EXISTS `tb_norrinix_synchronous` (
   `BidSectionID_NORRINIX` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_norrinixhead` (
-  `DataNo` VARCHAR(64) NULL
+  `DataNo` INT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_projectinfoview` (
   `SortNumber` VARCHAR(64) NULL,
@@ -1627,19 +1628,19 @@ CREATE TABLE IF NOT EXISTS `tb_ex_bid__expert_tenderee` (
   `BidSectionID` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_norrinix_batchrecord` (
-  `Id` VARCHAR(64) NULL,
+  `Id` CHAR(36) NULL,
   `BatchDate` DATETIME NULL,
-  `Nos` TEXT NULL,
-  `Status` INT NULL
+  `Nos` INT NULL,
+  `Status` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_norrinix_zipnames` (
-  `No` VARCHAR(64) NULL,
-  `Id` VARCHAR(64) NULL,
+  `No` INT NULL,
+  `Id` CHAR(36) NULL,
   `ZipName` TEXT NULL,
   `Status` INT NULL,
   `CreateTime` DATETIME NULL,
   `Xml` TEXT NULL,
-  `TendProjectId` VARCHAR(64) NULL
+  `TendProjectId` CHAR(36) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_identitycard` (
   `ID` VARCHAR(64) NULL,
@@ -1962,12 +1963,12 @@ CREATE TABLE IF NOT EXISTS `tb_surebidmeeting` (
   `Creator` TEXT NULL,
   `BidSectionID` VARCHAR(64) NULL,
   `PriceUnit` TEXT NULL,
-  `MeetNo` VARCHAR(64) NULL,
+  `MeetNo` INT NULL,
   `ConfirmEndTime` DATETIME NULL,
   `QuotaAttRelaId` VARCHAR(64) NULL,
   `QuotaAttFileName` TEXT NULL,
   `BiddingBeginTime` DATETIME NULL,
-  `BiddingDuration` TEXT NULL,
+  `BiddingDuration` INT NULL,
   `BiddingPriceType` INT NULL,
   `BiddingPriceNum` INT NULL
 ) DEFAULT CHARSET=utf8mb4;
@@ -2019,7 +2020,7 @@ CREATE TABLE IF NOT EXISTS `tb_systemnodetemplate` (
   `nodeTemplateID` VARCHAR(64) NULL,
   `AuditType` INT NULL,
   `AuditName` TEXT NULL,
-  `BusinessType` INT NULL
+  `BusinessType` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_templatelibrary` (
   `ID` VARCHAR(64) NULL,
@@ -2086,14 +2087,14 @@ CREATE TABLE IF NOT EXISTS `tb_userdefinedstep` (
   `UpdateTime` DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_extractexperttoos` (
-  `BidSectionId` VARCHAR(64) NULL,
+  `BidSectionId` CHAR(36) NULL,
   `QualExaminationWay` TEXT NULL,
   `ExpertName` TEXT NULL,
   `MobilePhone` TEXT NULL,
   `CompanyName` TEXT NULL,
   `Technical` TEXT NULL,
   `MemberType` INT NULL,
-  `Creator` TEXT NULL,
+  `Creator` CHAR(36) NULL,
   `CreatorName` TEXT NULL,
   `CreatTime` DATETIME NULL,
   `TendProjectId` VARCHAR(64) NULL,

@@ -480,54 +480,87 @@ namespace BridaLin.DAL
 
 
         /// <summary>
-        /// 获取数据（GetExpertPageList）
+        /// 分页获取专家的项目列表（按项目名称/编号、分包编号/名称、开标日期筛选）
         /// </summary>
         public List<BidSectionExport> GetExpertPageList(string userID, string seachContent, string txtExpertSubPackAgeContent, string txtExpertSubPackAgeNameContent, DateTime? startDate, DateTime? endDate, int pageSize, int pageIndex)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_bidsection");
-            using (IDbConnection conn = dbHelper.OpenConnection())
-            {
-                return conn.Query<BidSectionExport>(strSql.ToString(), null).ToList();
-            }
+            return QuerySectionPage(" INNER JOIN tb_experterrecord t3 ON t1.BidSectionID=t3.BidSectionID WHERE t3.ExperterID=@userID", userID, seachContent, txtExpertSubPackAgeContent, txtExpertSubPackAgeNameContent, startDate, endDate, pageSize, pageIndex);
         }
 
         /// <summary>
-        /// 获取数据（GetHallPageList）
+        /// 分页获取大厅项目列表（项目列表，指定标段时只取该标段）
         /// </summary>
         public List<BidSectionExport> GetHallPageList(string userID, int userType, string seachType, string seachContent, int pageSize, int pageIndex, DateTime? startDate, DateTime? endDate, int orderBy, string enterpriseID, string bidSectionID, int isSelectDecryptCount)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_bidsection WHERE BidSectionID=@bidSectionID");
-            using (IDbConnection conn = dbHelper.OpenConnection())
+            List<BidSectionExport> list = GetManagePageList(userID, userType, seachType, seachContent, pageSize, pageIndex, startDate, endDate, orderBy, enterpriseID);
+            if (list == null || string.IsNullOrEmpty(bidSectionID))
             {
-                return conn.Query<BidSectionExport>(strSql.ToString(), new { bidSectionID }).ToList();
+                return list;
             }
+            return list.Where(s => s.BidSectionID == bidSectionID).ToList();
         }
 
         /// <summary>
-        /// 获取数据（GetManagePageList）
+        /// 分页获取项目列表，再按分包编号/名称筛选
         /// </summary>
         public List<BidSectionExport> GetManagePageList(string userID, int userType, string seachType, string seachContent, string txtSubPackAgeContent, string txtSubPackAgeNameContent, int pageSize, int pageIndex, DateTime? startDate, DateTime? endDate, int orderBy, string enterpriseID)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_bidsection");
-            using (IDbConnection conn = dbHelper.OpenConnection())
+            List<BidSectionExport> list = GetManagePageList(userID, userType, seachType, seachContent, pageSize, pageIndex, startDate, endDate, orderBy, enterpriseID);
+            if (list == null)
             {
-                return conn.Query<BidSectionExport>(strSql.ToString(), null).ToList();
+                return null;
             }
+            return list.Where(s => (string.IsNullOrEmpty(txtSubPackAgeContent) || (s.BidSectionNum ?? string.Empty).Contains(txtSubPackAgeContent))
+                && (string.IsNullOrEmpty(txtSubPackAgeNameContent) || (s.BidSectionName ?? string.Empty).Contains(txtSubPackAgeNameContent))).ToList();
         }
 
         /// <summary>
-        /// 获取数据（GetSupervisionPageList）
+        /// 分页获取监督人的项目列表（按项目名称/编号、分包编号/名称、开标日期筛选）
         /// </summary>
         public List<BidSectionExport> GetSupervisionPageList(string userID, string seachContent, string txtExpertSubPackAgeContent, string txtExpertSubPackAgeNameContent, DateTime? startDate, DateTime? endDate, int pageSize, int pageIndex)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_bidsection");
+            return QuerySectionPage(" INNER JOIN tb_supervision t3 ON t1.BidSectionID=t3.BidSectionID WHERE t3.ID=@userID", userID, seachContent, txtExpertSubPackAgeContent, txtExpertSubPackAgeNameContent, startDate, endDate, pageSize, pageIndex);
+        }
+
+        /// <summary>
+        /// 标段分页查询（专家、监督人共用）
+        /// </summary>
+        private List<BidSectionExport> QuerySectionPage(string joinWhere, string userID, string content, string subNum, string subName, DateTime? startDate, DateTime? endDate, int pageSize, int pageIndex)
+        {
+            StringBuilder where = new StringBuilder(joinWhere);
+            if (!string.IsNullOrEmpty(content))
+            {
+                where.Append(" AND (INSTR(t2.ProjectName,@content)>0 OR INSTR(t2.ProjectNumber,@content)>0)");
+            }
+            if (!string.IsNullOrEmpty(subNum))
+            {
+                where.Append(" AND INSTR(t1.BidSectionNum,@subNum)>0");
+            }
+            if (!string.IsNullOrEmpty(subName))
+            {
+                where.Append(" AND INSTR(t1.BidSectionName,@subName)>0");
+            }
+            if (startDate.HasValue)
+            {
+                where.Append(" AND t1.OpenDate>=@startDate");
+            }
+            if (endDate.HasValue)
+            {
+                where.Append(" AND t1.OpenDate<=@endDate");
+            }
+            string from = " FROM tb_bidsection t1 INNER JOIN tb_project t2 ON t1.ProjectID=t2.ProjectID" + where;
+            string sql = "SELECT DISTINCT t1.BidSectionID,t1.BidSectionNum,t1.BidSectionName,t1.OpenDate,t1.IsOnline,t1.IsUseCA,t1.SectionSourceID,t2.ProjectID,t2.ProjectNumber,t2.ProjectName,t2.ProjectProperty,t2.TenderID TenderName,t2.IsSyn,t2.Number"
+                + from + " ORDER BY t1.OpenDate DESC,t1.ProjectID,(t1.BidSectionNum+0) LIMIT @offset,@pageSize";
+            var parameters = new { userID, content, subNum, subName, startDate, endDate, offset = (Math.Max(pageIndex, 1) - 1) * pageSize, pageSize };
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<BidSectionExport>(strSql.ToString(), null).ToList();
+                List<BidSectionExport> list = conn.Query<BidSectionExport>(sql, parameters).ToList();
+                int total = conn.ExecuteScalar<int>("SELECT COUNT(DISTINCT t1.BidSectionID)" + from, parameters);
+                foreach (BidSectionExport item in list)
+                {
+                    item.TotalNum = total;
+                }
+                return list;
             }
         }
 
