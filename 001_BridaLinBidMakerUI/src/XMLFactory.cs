@@ -35,7 +35,7 @@ namespace BridaLin.BidMaker.UI
         /// </summary>
         /// <param name="FilePath"></param>
         /// <returns></returns>
-        public static ConstructProject GetAHProjectByXML(string FilePath)
+        public static ConstructProject GetAHProjectByXML(this string FilePath)
         {
             // A null or empty path gives null, while any later failure gives a model that may be
             // partly filled, so callers can only tell "no path" from "bad file" by null versus a

@@ -13,15 +13,12 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 
-using BridaLin.BidMaker.BLL;
-using BridaLin.BidMaker.Model;
 using TenderInfoClear.ViewModel;
-using BridaLin.BidMaker.Model.Entity;
+using BridaLin.Base.Utility;
 using System.IO;
 using System.Xml.Serialization;
 using System.Reflection;
 using BridaLin.Control.Utility;
-using BridaLin.BidMaker.ViewModel;
 
 namespace BridaLin.BidMaker.UI
 {

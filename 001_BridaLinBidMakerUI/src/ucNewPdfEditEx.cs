@@ -2,7 +2,7 @@
  * Hosts a PDF viewer control beside a chapter menu built from chapter XML lists, and keeps the
  * chapter being worked on in the shared fields _file, pdfTempPath and wordTempPath. A menu click
  * reaches DoAction. DoAction closes the current document, converts the chapter's Word file to a
- * sibling .pdf if none exists, and opens that PDF. ImportFile, ExportFile, EditByWord and the
+ * sibling .pdf if none exists, and opens that PDF. ImportFile, ExportFile, EditFile and the
  * closing handler all work from pdfTempPath, so a chapter must be opened through DoAction first.
  * The Word editing paths start or find a Word process and wait on file locks, then rebuild the PDF
  * and reopen it. CheckOpenListResult validates the opening-list answers saved as XML, and
@@ -14,7 +14,6 @@ using CSharp.SkinForm;
 using CSharp.SkinMessage;
 using BridaLin.Base.Utility;
 using BridaLin.Common.Utility;
-using BridaLin.Common.Utility.HWPostilControl;
 using BridaLin.Common.Utility.PdfMerge;
 using BridaLin.IBLL;
 using BridaLin.Interface.Utility;
@@ -298,7 +297,7 @@ namespace BridaLin.BidMaker.UI
                     // still goes ahead.
                     string openListXmlPath = System.IO.Path.Combine(Path.GetDirectoryName(_file.FilePath), "OpenList.xml");
                     string openListResultXmlPath = System.IO.Path.Combine(Path.GetDirectoryName(_file.FilePath), "OpenListResult.xml");
-                    if (!CommonHelper.AnalysisOpenListResult(wordTempPath, openListXmlPath, openListResultXmlPath, out  errorMsg))
+                    if (!CommonHelper.AnalysisOpenListResult(wordTempPath, openListXmlPath, openListResultXmlPath, ref  errorMsg))
                     {
                         MessageBoxWin.ShowTip(errorMsg, ConfirmButtonType.OK, frmp, "");
                     }
@@ -416,7 +415,7 @@ namespace BridaLin.BidMaker.UI
                             File.Copy(oFile.FileName, wordTempPath, true);
                             string ext = Path.GetExtension(wordTempPath);
                             // A .docx copy is converted to .doc next to it and the .docx is
-                            // deleted. This leaves ch1.doc, which ExportFile and EditByWord look
+                            // deleted. This leaves ch1.doc, which ExportFile and EditFile look
                             // for first.
                             if (ext.Contains(".docx"))//docx转doc----重要
                             {
@@ -496,9 +495,9 @@ namespace BridaLin.BidMaker.UI
                 _Waiting.DoAction += bkg =>
                     {
                         bkg.ReportProgress(0, "正在压缩文件...");
-                        // errMsg is captured by the lambda and filled through the out argument, so
+                        // errMsg is captured by the lambda and filled through the ref argument, so
                         // the failure branch shows the message CompressFileDirToLocal produced.
-                        if (CommonHelperEx.CompressFileDirToLocal("", "", dialog.FileName, out errMsg, false))
+                        if (CommonHelperEx.CompressFileDirToLocal("", "", dialog.FileName, ref errMsg, false))
                         {
                             //压缩文件到本地成功
                             this.SafeInvoke(() =>
@@ -588,7 +587,7 @@ namespace BridaLin.BidMaker.UI
 #endregion
 
 #region  加载非开标一览表内容
-                    // _file becomes the current chapter that EditByWord and the closing handler
+                    // _file becomes the current chapter that EditFile and the closing handler
                     // read.
                     _file = fileVM;
                     if (_file == null) return;
@@ -850,7 +849,7 @@ namespace BridaLin.BidMaker.UI
         /// <summary>
         /// 编辑word
         /// </summary>
-        private void EditByWord()
+        public void EditFile()
         {
             // Opens the chapter's Word copy through the shell and blocks the calling thread until
             // editing ends. Some chapter types are then parsed, and afterwards the PDF is rebuilt
@@ -885,7 +884,7 @@ namespace BridaLin.BidMaker.UI
                     EvalMethodVM evalMethodVM = null;
                     string errorMsg = string.Empty;
                     string evalMethodXml = System.IO.Path.Combine(GlobalVariableEx.DocumentTemp, "EvalMethod.xml");
-                    OfficeWordHelper.AsposeAnalysisEvalMethod(_file.FilePath.Replace(".pdf", ".doc"), evalMethodXml, out evalMethodVM, out errorMsg);
+                    OfficeWordHelper.AsposeAnalysisEvalMethod(_file.FilePath.Replace(".pdf", ".doc"), evalMethodXml, ref evalMethodVM, ref errorMsg);
                 }
                 //人材机汇总表信息
                 else if(_file.FileChapterType == FileChapterType.MaterialList.ToInt32())
@@ -895,7 +894,7 @@ namespace BridaLin.BidMaker.UI
                     // service proxy, and the returned isOk is not checked.
                     string errorMsg = string.Empty;
                     List<MaterialListVM> materialListModels = new List<MaterialListVM>();
-                    OfficeWordHelper.AsposeAnalysisMaterialListResult(_file.FilePath.Replace(".pdf", ".doc"), out materialListModels, out errorMsg);
+                    OfficeWordHelper.AsposeAnalysisMaterialListResult(_file.FilePath.Replace(".pdf", ".doc"), ref materialListModels, ref errorMsg);
                     materialListModels = materialListModels.Where(item => !string.IsNullOrEmpty(item.MaterialCode)).ToList();
                     materialListModels.ForEach(m =>
                         {
@@ -1060,7 +1059,7 @@ namespace BridaLin.BidMaker.UI
 
         /// <summary>
         /// PDF shown for the current chapter, set by DoAction. wordTempPath is derived from it by
-        /// replacing ".pdf" in ImportFile, ExportFile and EditByWord.
+        /// replacing ".pdf" in ImportFile, ExportFile and EditFile.
         /// </summary>
         string pdfTempPath = "";
         string wordTempPath = "";

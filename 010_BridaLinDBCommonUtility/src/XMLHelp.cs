@@ -132,5 +132,60 @@ namespace BridaLin.Common.Utility
                 return default(T);
             }
         }
+    
+
+        /// <summary>
+        /// 读取工程量清单文件（XML）的项目信息：按 DataClearModel 的属性名（不区分大小写）取文件中第一个同名的
+        /// 属性或元素的值；文件读不出时 ErrorMsg 为错误信息
+        /// </summary>
+        public static BridaLin.Model.DataClearModel GetClearInfoByXML(string fileName)
+        {
+            BridaLin.Model.DataClearModel model = new BridaLin.Model.DataClearModel();
+            try
+            {
+                System.Xml.Linq.XDocument doc;
+                using (FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+                {
+                    doc = System.Xml.Linq.XDocument.Load(stream);
+                }
+                var elements = doc.Root.DescendantsAndSelf().ToList();
+                foreach (var property in typeof(BridaLin.Model.DataClearModel).GetProperties())
+                {
+                    if (property.Name == "ErrorMsg")
+                    {
+                        continue;
+                    }
+                    string value = elements.SelectMany(e => e.Attributes())
+                        .Where(a => string.Equals(a.Name.LocalName, property.Name, StringComparison.OrdinalIgnoreCase))
+                        .Select(a => a.Value).FirstOrDefault();
+                    if (value == null)
+                    {
+                        value = elements.Where(e => !e.HasElements && string.Equals(e.Name.LocalName, property.Name, StringComparison.OrdinalIgnoreCase))
+                            .Select(e => e.Value).FirstOrDefault();
+                    }
+                    if (value == null)
+                    {
+                        continue;
+                    }
+                    if (property.PropertyType == typeof(int))
+                    {
+                        int number;
+                        if (int.TryParse(value.Trim(), out number))
+                        {
+                            property.SetValue(model, number, null);
+                        }
+                    }
+                    else
+                    {
+                        property.SetValue(model, value.Trim(), null);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                model.ErrorMsg = "工程量清单文件读取失败：" + ex.Message;
+            }
+            return model;
+        }
     }
 }

@@ -15,7 +15,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using BridaLin.BidMaker.UI.Forms;
 using BridaLin.Model.Word;
 using BridaLin.Model;
 using BridaLin.Common.Utility;
@@ -24,7 +23,6 @@ using BridaLin.ViewModel;
 using BridaLin.Base.Utility;
 using System.Windows;
 using System.Security.Cryptography;
-using BridaLin.BidMaker.Res.Resource;
 
 namespace BridaLin.BidMaker.UI.UserControls
 {

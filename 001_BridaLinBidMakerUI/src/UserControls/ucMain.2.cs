@@ -21,14 +21,10 @@ using BridaLin.QueryDTO;
 using BridaLin.Base.Utility;
 using BridaLin.Common.Utility;
 using VELTATEC.Model.Synchronous;
-using Common.Utility.Extend;
-using BridaLin.UI.Utility;
 using System.IO;
 using BridaLin.Word.Utility;
 using BridaLin.Interface.Utility;
 using DevExpress.XtraBars;
-using BridaLin.BidMaker.UI.CA;
-using BridaLin.BidMaker.UI.Base;
 
 namespace BridaLin.BidMaker.UI.UserControls
 {

@@ -17,7 +17,6 @@ using BridaLin.ViewModel;
 using System.Linq;
 using System.IO;
 using BridaLin.Base.Utility;
-using BridaLin.XMLOperate;
 using BridaLin.BLL;
 using BridaLin.Interface.Utility;
 using BridaLin.Model;

@@ -22,15 +22,12 @@ using BridaLin.Base.Utility;
 using BridaLin.BidMaker.UI.Ctls;
 using BridaLin.BidMaker.UI.NewStyleBidTool;
 using BridaLin.Common.Utility;
-using BridaLin.Common.Utility.XMLEntity;
-using BridaLin.ControlXuanWu.TenderControls;
 using BridaLin.IBLL;
 using BridaLin.Model;
 using BridaLin.Proxy.Utility;
 using BridaLin.QueryDTO;
-using BridaLin.Template.Utility;
-using BridaLin.TenderService;
 using BridaLin.ViewModel;
+using BridaLin.Word.Utility;
 namespace BridaLin.BidMaker.UI.UserControls
 {
     public partial class ucMain : UserControl
@@ -88,7 +85,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                 // Every list lives under DocumentTemp/<bidSectionID>/BidFiles; only the sub-folder
                 // differs by bid type.
                 string bidFileDirectory = Path.Combine(GlobalVariableEx.DocumentTemp, GlobalVariableEx.CurrentBidsection.bidSectionID, "BidFiles");
-                if (GlobalVariableEx.CurrentBidsection is not null && GlobalVariableEx.CurrentBidsection.IsSecondBid != 1)
+                if (GlobalVariableEx.CurrentBidsection != null && GlobalVariableEx.CurrentBidsection.IsSecondBid != 1)
                 {
                     string sectionPath = Path.Combine(bidFileDirectory, "OneStageSection");
                     string bidFileListPath = Path.Combine(sectionPath, "BidFileList.xml");
@@ -175,7 +172,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             
             // Single-section bids read OneStageSection; two-stage bids read only BusinessSection,
             // so technology files are never returned.
-            if (GlobalVariableEx.CurrentBidsection is not null && GlobalVariableEx.CurrentBidsection.IsSecondBid != 1)
+            if (GlobalVariableEx.CurrentBidsection != null && GlobalVariableEx.CurrentBidsection.IsSecondBid != 1)
             {
                 dir = Path.Combine(docTempDir, "OneStageSection");
             }
@@ -219,7 +216,7 @@ namespace BridaLin.BidMaker.UI.UserControls
         {
             string docTempSecDir = Path.Combine(GlobalVariableEx.DocumentTemp, GlobalVariableEx.CurrentBidsection.bidSectionID, "BidFilesCreate");
             string pdfPath = string.Empty;
-            if (GlobalVariableEx.CurrentBidsection is not null && GlobalVariableEx.CurrentBidsection.IsSecondBid != 1)
+            if (GlobalVariableEx.CurrentBidsection != null && GlobalVariableEx.CurrentBidsection.IsSecondBid != 1)
             {
                 pdfPath = Path.Combine(docTempSecDir, "BasicBid", "投标文件.pdf");
             }
@@ -388,7 +385,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                 {
                     var svr = ContractMrg.CreateProxy<IBidFileKeysBLL>(EnumConnectMode.WCF);
                     var lstAttachment = svr.GetBidderFileList(new AttachmentDto() { FileType = GlobalVariableEx.CurrentBidsection.IsPrePart == AuditType.PrePart.ToNumericString() ? (int)FileType.PreBidBidderLogFile : (int)FileType.BidBidderLogFile, SectionSourceID = GlobalVariableEx.CurrentProject.BidSectionID, BidderID = GlobalVariableEx.CurrentUser.Companyid });
-                    if (lstAttachment is not null)
+                    if (lstAttachment != null)
                     {
                         GlobalVariableEx.IsUploadFile = false;
                         foreach (var file in lstAttachment)
@@ -415,7 +412,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                 if (GlobalVariableEx.IsUploadFile)
                 {
                     string docTempDir = Path.Combine(GlobalVariableEx.DocumentTemp, GlobalVariableEx.CurrentBidsection.bidSectionID, "BidFilesCreate");
-                    if (GlobalVariableEx.CurrentBidsection is not null && GlobalVariableEx.CurrentBidsection.IsSecondBid != 1)
+                    if (GlobalVariableEx.CurrentBidsection != null && GlobalVariableEx.CurrentBidsection.IsSecondBid != 1)
                     {
                         string path = Path.Combine(docTempDir, "BasicBid", "投标文件.pdf");
                         if (!File.Exists(path))
@@ -481,7 +478,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             }
             else if (bo.NodeType == EvalNodeType.ElectronicSign.ToInt32())
             {
-                if (GlobalVariableEx.CurrentBidsection is not null && GlobalVariableEx.CurrentBidsection.IsSecondBid == 1)
+                if (GlobalVariableEx.CurrentBidsection != null && GlobalVariableEx.CurrentBidsection.IsSecondBid == 1)
                 {
                     LoadEleSignTechnologyButton();
                 }
@@ -553,13 +550,13 @@ namespace BridaLin.BidMaker.UI.UserControls
                 // type, BiddingPrice shows ucBidding and OfferThePrice shows ucOfferCtrl. A null
                 // record or any other combination leaves the panel empty.
                 SureBidMeetingDto sureBidMeetingDto = bll.GetSureBidMeetingByNo(GlobalVariableEx.CurrentBidsection.bidSectionID, (int)TenderMeetingType.offerPriceMeeting);
-                if (sureBidMeetingDto is not null && sureBidMeetingDto.ResultType == (int)TenderMeetingPatternType.Beijing && sureBidMeetingDto.PriceType == (int)TenderMeetingQuotePriceType.BiddingPrice)
+                if (sureBidMeetingDto != null && sureBidMeetingDto.ResultType == (int)TenderMeetingPatternType.Beijing && sureBidMeetingDto.PriceType == (int)TenderMeetingQuotePriceType.BiddingPrice)
                 {
                     ucBidding bidCtrl = new ucBidding();
                     this.panelContent.Controls.Add(bidCtrl);
                     bidCtrl.Dock = DockStyle.Fill;
                 }
-                else if (sureBidMeetingDto is not null && sureBidMeetingDto.ResultType == (int)TenderMeetingPatternType.Beijing && sureBidMeetingDto.PriceType == (int)TenderMeetingQuotePriceType.OfferThePrice)
+                else if (sureBidMeetingDto != null && sureBidMeetingDto.ResultType == (int)TenderMeetingPatternType.Beijing && sureBidMeetingDto.PriceType == (int)TenderMeetingQuotePriceType.OfferThePrice)
                 {
                     ucOfferCtrl offeCtrl = new ucOfferCtrl();
                     this.panelContent.Controls.Add(offeCtrl);
@@ -694,7 +691,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             // with only the technology PDF present the result is false.
             bool result = true;
             string directPath = Path.Combine(GlobalVariableEx.DocumentTemp, GlobalVariableEx.CurrentBidsection.bidSectionID, "BidFilesCreate");
-            if (GlobalVariableEx.CurrentBidsection is not null && GlobalVariableEx.CurrentBidsection.IsSecondBid != 1)
+            if (GlobalVariableEx.CurrentBidsection != null && GlobalVariableEx.CurrentBidsection.IsSecondBid != 1)
             {
                 string path = Path.Combine(directPath, "BasicBid", "投标文件.pdf");
                 if (!File.Exists(path))

@@ -22,7 +22,6 @@ using BridaLin.Proxy.Utility;
 using System.Net.Http;
 using BridaLin.IBLL;
 using Newtonsoft.Json;
-using BridaLin.Model.DTO;
 using BridaLin.Base.Utility;
 using BridaLin.Common.Utility;
 using System.IO;
@@ -31,7 +30,6 @@ using BridaLin.Infrastructure.Utility;
 using BridaLin.Model;
 using System.Timers;
 using BridaLin.BidMaker.UI.UserControls;
-using BridaLin.BidMaker.UI.Temp.TendFile;
 using BridaLin.BidMaker.UI.NewStyleBidTool;
 namespace BridaLin.BidMaker.UI.UserControls
 {
