@@ -3,12 +3,12 @@ using System;
 namespace AxOCXTOCHENLib
 {
     /// <summary>
-    /// The CLSID here must match the GUID string passed to the base constructor; AxHost uses it to
-    /// create the COM control.
+    /// The CLSID here must match the GUID string passed to the base constructor; the base (OcxHost)
+    /// uses it to create the control.
     /// </summary>
     [System.Windows.Forms.AxHost.ClsidAttribute("{172d96d5-e22e-4029-81fb-b9294a899afa}")]
     [System.ComponentModel.DesignTimeVisible(true)]
-    public class AxOcxToFennerel : System.Windows.Forms.AxHost
+    public class AxOcxToFennerel : OCXTOCHENLib.OcxHost
     {
         /// <summary>
         /// Stays null until AttachInterfaces succeeds, so every wrapper method checks it and throws
@@ -22,7 +22,7 @@ namespace AxOCXTOCHENLib
         {
             // Registers AboutBox so the designer's about-box verb routes through the same
             // null-checked method.
-            SetAboutBoxDelegate(new System.Windows.Forms.AxHost.AboutBoxDelegate(AboutBox));
+            SetAboutBoxDelegate(new AboutBoxDelegate(AboutBox));
         }
 
         //Interface: _DOcxToFennerel

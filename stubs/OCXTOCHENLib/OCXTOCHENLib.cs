@@ -1,6 +1,6 @@
 // 替身（stand-in）：代替 OCXTOCHENLib（读取证书锁序列号/印章信息的 ActiveX 控件的 COM 互操作接口）。
-// 只声明 005_AxOCXTOCHENLib 的 AxHost 包装 AxOcxToFennerel 用到的两个接口。该包装由 AxHost 通过 CLSID
-// 创建 COM 控件，Mono 不支持 COM/ActiveX，所以这里没有可创建的实现类。
+// 只声明 005_AxOCXTOCHENLib 的包装 AxOcxToFennerel 用到的两个接口。Mono 不支持 COM/ActiveX：包装的基类
+// 改为 OcxHost.cs（UserControl），控件本身为 SoftOcxToFennerel.cs（读软件证书锁）。
 namespace OCXTOCHENLib
 {
     /// <summary>
