@@ -2107,13 +2107,7 @@ CREATE TABLE IF NOT EXISTS `tb_extractexperttoos` (
   `EXPERT_PROFESSION_TYPE` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_usermanage` (
-  `ID` VARCHAR(64) NULL,
-  `BidID` VARCHAR(64) NULL,
-  `IsLeader` INT NULL,
-  `CommitteeType` INT NULL,
-  `BidSectionID` VARCHAR(64) NULL,
-  `Para4` TEXT NULL,
-  `Para5` TEXT NULL
+  `BidSectionID` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_verification` (
   `ID` VARCHAR(64) NULL,

@@ -18,7 +18,7 @@ namespace BridaLin.IDAL
         bool SaveExperter(List<SupervisionModel> lsSupervision, List<ExperterModel> lsExperter, List<ExperterRecordModel> lsRecord, string BidSectionID);
         bool SaveDeposit(List<DepositModel> ls, string BidSectionID);
         List<DepositModel> GetDeposit(string BidSectionID);
-        bool SaveBidder(List<BidderModel> list, List<BidderRecordModel> list1, List<BidContactInformationModel> list2, string bidSectionID);
-        bool SaveProject(ProjectVM model, List<BidSectionVM> list1, DepartmentModel model2, List<ManagerModel> list3, List<ManagerRecordModel> list4, TenderModel model5);
+        bool SaveBidder(List<BidderModel> lsBidderModel, List<BidderRecordModel> lsBidderRecordModel, List<BidContactInformationModel> lsContact, string BidSectionID);
+        bool SaveProject(ProjectVM PModel, List<BidSectionVM> lsSection, DepartmentModel _DepartmentModel, List<ManagerModel> lsManagerModel, List<ManagerRecordModel> lsManagerRecordModel, TenderModel tender);
     }
 }

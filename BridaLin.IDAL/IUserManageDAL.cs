@@ -53,9 +53,9 @@ namespace BridaLin.IDAL
         List<ManagerVM> GetManagerVMList(ManagerVM model);
         SupervisionVM GetSupervisionInfoByBidSectionPhone(SupervisionVM model);
         ElectronicSignatureVM QueryESignUserPwd(ElectronicSignatureVM model);
-        bool SaveLeadByGov(string id, string bidID, int isLeader, int committeeType);
+        bool SaveLeadByGov(string ExperterID, string BidSectionID, int IsLeader, int CommitteeType);
         bool SyncHandWriteSignByBidSectionId(string bidSectionID);
-        bool SynchESToOther(string para4, List<Guid> para5);
+        bool SynchESToOther(string bidSectionID, List<Guid> lstBidSectionID);
         bool UpdateESignAccountId(List<ElectronicSignatureVM> list);
         bool UpdateESignPassword(ElectronicSignatureVM model);
         bool UpdateOnlineESign(ElectronicSignatureVM model);

@@ -176,11 +176,19 @@ namespace BridaLin.DAL
         }
 
         /// <summary>
-        /// 同步数据（SyncInsertMultRoundQuote）：参数类型没有可写入的列，不写库
+        /// 多轮报价：把当前澄清（报价要求）同步新增到需要同步的各个标段
         /// </summary>
         public bool SyncInsertMultRoundQuote(MultBidSectionOfferVM model)
         {
-            return false;
+            bool result = true;
+            foreach (BidSectionVM section in model.NeedSyncBidSectionList ?? new List<BidSectionVM>())
+            {
+                ClarifyModel clarify = ModelToVMHelpers.ToModel<ClarifyVM, ClarifyModel>(model.Clarify);
+                clarify.ID = Guid.NewGuid().ToString();
+                clarify.BidSectionID = section.BidSectionID;
+                result &= Insert(clarify);
+            }
+            return result;
         }
     }
 }

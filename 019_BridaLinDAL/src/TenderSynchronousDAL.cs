@@ -305,31 +305,50 @@ namespace BridaLin.DAL
             }
         }
         /// <summary>
-        /// 保存数据（SaveBidder）
+        /// 保存投标人、投标记录，再保存投标人联系信息（按投标人和标段来源ID先删后插）
         /// </summary>
-        public bool SaveBidder(List<BidderModel> list, List<BidderRecordModel> list1, List<BidContactInformationModel> list2, string bidSectionID)
+        public bool SaveBidder(List<BidderModel> lsBidderModel, List<BidderRecordModel> lsBidderRecordModel, List<BidContactInformationModel> lsContact, string BidSectionID)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_bidder (`ID`,`Name`,`ContactPhone`,`ContactPerson`,`Remark`,`CreateTime`,`Updator`,`UpdateTime`) VALUES (@ID,@Name,@ContactPhone,@ContactPerson,@Remark,@CreateTime,@Updator,@UpdateTime)");
-            using (IDbConnection conn = dbHelper.OpenConnection())
+            if (!SaveBidder(lsBidderModel, lsBidderRecordModel, BidSectionID))
             {
-                int iResult = conn.Execute(strSql.ToString(), list2);
-                return iResult > 0;
+                return false;
+            }
+            if (lsContact == null || lsContact.Count == 0)
+            {
+                return true;
+            }
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            using (IDbTransaction trans = conn.BeginTransaction())
+            {
+                conn.Execute("DELETE FROM tb_BidContactInformation WHERE BidderID=@BidderID AND SectionSourceID=@SectionSourceID", lsContact, trans);
+                conn.Execute("INSERT INTO tb_BidContactInformation (`ID`,`BidderID`,`SectionSourceID`,`AuditType`,`Name`,`ContactPhone`,`ContactPerson`,`CreateTime`,`Remark`,`UpdateTime`,`Updator`,`SortNumber`) VALUES (@ID,@BidderID,@SectionSourceID,@AuditType,@Name,@ContactPhone,@ContactPerson,@CreateTime,@Remark,@UpdateTime,@Updator,@SortNumber)", lsContact, trans);
+                trans.Commit();
+                return true;
             }
         }
 
         /// <summary>
-        /// 保存数据（SaveProject）
+        /// 保存项目、标段、部门、项目负责人及其记录，再保存招标人（按招标人ID先删后插）
         /// </summary>
-        public bool SaveProject(ProjectVM model, List<BidSectionVM> list1, DepartmentModel model2, List<ManagerModel> list3, List<ManagerRecordModel> list4, TenderModel model5)
+        public bool SaveProject(ProjectVM PModel, List<BidSectionVM> lsSection, DepartmentModel _DepartmentModel, List<ManagerModel> lsManagerModel, List<ManagerRecordModel> lsManagerRecordModel, TenderModel tender)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_project (`ProjectID`,`CreateTime`,`Remark`,`BidSectionID`) VALUES (@ProjectID,@CreateTime,@Remark,@BidSectionID)");
-            using (IDbConnection conn = dbHelper.OpenConnection())
+            if (!SaveProject(PModel, lsSection, _DepartmentModel, lsManagerModel, lsManagerRecordModel))
             {
-                int iResult = conn.Execute(strSql.ToString(), list4);
-                return iResult > 0;
+                return false;
+            }
+            if (tender == null)
+            {
+                return true;
+            }
+            using (IDbConnection conn = dbHelper.OpenConnection())
+            using (IDbTransaction trans = conn.BeginTransaction())
+            {
+                conn.Execute("DELETE FROM tb_Tender WHERE TenderID=@TenderID", tender, trans);
+                conn.Execute("INSERT INTO tb_Tender (TenderID,TenderName,ContactPerson,ContactPhone,Address,EnterpriseID,Creator,CreateTime,Updator,UpdateTime,Remark) VALUES (@TenderID,@TenderName,@ContactPerson,@ContactPhone,@Address,@EnterpriseID,@Creator,@CreateTime,@Updator,@UpdateTime,@Remark)", tender, trans);
+                trans.Commit();
+                return true;
             }
         }
+
     }
 }

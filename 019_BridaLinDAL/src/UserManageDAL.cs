@@ -918,17 +918,21 @@ namespace BridaLin.DAL
         }
 
         /// <summary>
-        /// 保存数据（SaveLeadByGov）
+        /// 设置组长（政府采购：只在同一评委会类型内调整其他专家）
         /// </summary>
-        public bool SaveLeadByGov(string id, string bidID, int isLeader, int committeeType)
+        public bool SaveLeadByGov(string ExperterID, string BidSectionID, int IsLeader, int CommitteeType)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_UserManage (ID,BidID,IsLeader,CommitteeType) VALUES (@id,@bidID,@isLeader,@committeeType)");
+            string sql1 = "update tb_experterrecord set IsLeader=@IsLeader where ExperterID=@ExperterID and BidSectionID=@BidSectionID and CommitteeType=@CommitteeType";
+            string sql2 = "update tb_experterrecord set IsLeader=(case IsLeader when 1 then 2 when 4 then 3 else IsLeader end) where ExperterID<>@ExperterID and BidSectionID=@BidSectionID and CommitteeType=@CommitteeType";
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                int iResult = conn.Execute(strSql.ToString(), new { id, bidID, isLeader, committeeType });
-                return iResult > 0;
+                conn.Execute(sql1, new { ExperterID, BidSectionID, IsLeader, CommitteeType });
+                if (IsLeader == 1 || IsLeader == 4)
+                {
+                    conn.Execute(sql2, new { ExperterID, BidSectionID, IsLeader, CommitteeType });
+                }
             }
+            return true;
         }
 
         /// <summary>
@@ -946,17 +950,15 @@ namespace BridaLin.DAL
         }
 
         /// <summary>
-        /// 同步数据（SynchESToOther）
+        /// 把标段的电子签名同步到其他标段
         /// </summary>
-        public bool SynchESToOther(string para4, List<Guid> para5)
+        public bool SynchESToOther(string bidSectionID, List<Guid> lstBidSectionID)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_UserManage (Para4,Para5) VALUES (@para4,@para5)");
-            using (IDbConnection conn = dbHelper.OpenConnection())
+            foreach (Guid otherID in lstBidSectionID)
             {
-                int iResult = conn.Execute(strSql.ToString(), new { para4, para5 });
-                return iResult > 0;
+                ImportES(bidSectionID, otherID.ToString());
             }
+            return true;
         }
 
         /// <summary>
