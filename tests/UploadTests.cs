@@ -1,0 +1,224 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using BridaLin.Base.Utility;
+using BridaLin.BidMaker.UI;
+using BridaLin.Common.Utility;
+using BridaLin.ServiceLib.Utility;
+using BridaLin.ViewModel;
+using CertificateLib;
+using VELTATEC.Model.Synchronous;
+using Xunit;
+
+namespace BridaLin.Tests
+{
+    /// <summary>
+    /// 投标文件递交（ucUploadFile）：证书加密后模拟解密还原文件；递交截止时间过后不能撤回
+    /// </summary>
+    [Collection("config.txt")]
+    public class UploadTests
+    {
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        /// <summary>
+        /// 不经构造函数取得控件对象（构造函数要连平台取上传记录）
+        /// </summary>
+        private static ucUploadFile Uninitialized()
+        {
+            ucUploadFile obj = (ucUploadFile)FormatterServices.GetUninitializedObject(typeof(ucUploadFile));
+            GC.SuppressFinalize(obj);
+            return obj;
+        }
+
+        /// <summary>
+        /// 按 FileCommonHelper.EncryptFile 的格式解密：前 16 字节 IV，AES-256-CBC，密钥为加密串的 SHA-256
+        /// </summary>
+        private static byte[] DecryptFile(string file, string password)
+        {
+            byte[] data = File.ReadAllBytes(file);
+            using (SHA256 sha = SHA256.Create())
+            using (Aes aes = Aes.Create())
+            {
+                aes.Key = sha.ComputeHash(Encoding.UTF8.GetBytes(password));
+                aes.IV = data.Take(16).ToArray();
+                using (ICryptoTransform decryptor = aes.CreateDecryptor())
+                {
+                    return decryptor.TransformFinalBlock(data, 16, data.Length - 16);
+                }
+            }
+        }
+
+        [Fact]
+        public void BidFileEncryptedWithTheCertificateIsTestDecryptedBackToTheSameBytes()
+        {
+            string sectionId = "upl-" + Guid.NewGuid().ToString("N");
+            GlobalVariableEx.CurrentUser = new UserInfoModel { Companyid = "bidder-" + sectionId, UserCompany = "测试投标单位" };
+            GlobalVariableEx.CurrentBidsection = new ToolBidSectionInfoDto
+            {
+                bidSectionID = sectionId,
+                IsSecondBid = 0,
+                TenderKey = FileHelp.Encrypt("TK-" + sectionId, GlobalInI.FileKeyPara)
+            };
+            string source = Path.Combine(GlobalVariableEx.DocumentTemp, sectionId, "BidFilesCreate");
+            Directory.CreateDirectory(Path.Combine(source, "BasicBid"));
+            byte[] pdf = Encoding.UTF8.GetBytes("%PDF-1.4 投标文件 " + sectionId);
+            File.WriteAllBytes(Path.Combine(source, "BasicBid", "投标文件.pdf"), pdf);
+            File.WriteAllText(Path.Combine(source, "BasicBid", "投标文件.doc"), "word");
+            File.WriteAllText(Path.Combine(source, "BidInfo.xml"), "<BidInfo />");
+            try
+            {
+                // 证书锁：stubs/CaKey 的软件证书，加密用途，PIN 123456
+                CertificateCollectionX certificates = new CertificateCollectionXClass { CryptoInterface = 3, CF_KeyUsage = 16 };
+                Assert.Equal(1, certificates.Load());
+                Assert.Equal(0, certificates.VerifyUserPin("123456"));
+                CertificateX certificateX = certificates.GetAt(0);
+
+                // 加密（UseCAEncryptFile 的后台步骤）：随机口令经证书公钥加密，文件用口令 + 招标密钥加密
+                ucUploadFile upload = Uninitialized();
+                typeof(ucUploadFile).GetField("certificateX", Private).SetValue(upload, certificateX);
+                object[] args = { GlobalVariableEx.DocumentEncrypt, "SN", "", "", "" };
+                bool encrypted = (bool)typeof(ucUploadFile).GetMethod("EncryptFileList", Private).Invoke(upload, args);
+                Assert.True(encrypted, (string)args[3]);
+                string filePwd = (string)args[2];
+                string bidPwd = (string)args[4];
+
+                // 压缩成 .bzc，再解压检查（同上传前的步骤）
+                string bzc = Path.Combine(GlobalVariableEx.DocumentEncrypt, "投标文件（测试投标单位）.bzc");
+                object[] zipArgs = { GlobalVariableEx.DocumentEncrypt, bzc, "" };
+                MethodInfo compress = typeof(ucUploadFile).GetMethod("CompressedFileDir", Private, null,
+                    new[] { typeof(string), typeof(string), typeof(string).MakeByRefType() }, null);
+                Assert.True((bool)compress.Invoke(upload, zipArgs), (string)zipArgs[2]);
+                string check = Path.Combine(GlobalVariableEx.DocumentEncrypt, "check-" + sectionId);
+                Assert.True(FileHelp.ReadZipFile(bzc, check));
+                string encryptedPdf = Directory.GetFiles(check, "投标文件.pdf", SearchOption.AllDirectories).Single();
+                Assert.NotEqual(pdf, File.ReadAllBytes(encryptedPdf));
+                Assert.Empty(Directory.GetFiles(check, "*.doc", SearchOption.AllDirectories));
+
+                // 模拟解密（TryDecryptBidFile 的步骤）：证书私钥解出随机口令，与系统密文解出的一致，由它还原文件加密串
+                string key = Encoding.UTF8.GetString(Convert.FromBase64String(certificateX.PrivateDecrypt(filePwd)));
+                Assert.Equal(key, FileHelp.Decrypt(bidPwd, GlobalInI.FileKeyPara));
+                string password = FileHelp.Encrypt(key, GlobalInI.FileKeyPara) + FileHelp.Decrypt(GlobalVariableEx.CurrentBidsection.TenderKey, GlobalInI.FileKeyPara);
+                Assert.Equal(pdf, DecryptFile(encryptedPdf, password));
+                Assert.ThrowsAny<CryptographicException>(() => DecryptFile(encryptedPdf, password + "x"));
+            }
+            finally
+            {
+                Directory.Delete(Path.Combine(GlobalVariableEx.DocumentTemp, sectionId), true);
+                Directory.Delete(GlobalVariableEx.DocumentEncrypt, true);
+            }
+        }
+
+        /// <summary>
+        /// 没有显示时起一个 Xvfb（撤回要弹等待框与提示框）
+        /// </summary>
+        private static void EnsureDisplay()
+        {
+            if (!string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")) || Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                return;
+            }
+            int n = 90 + new Random().Next(100);
+            Process xvfb = Process.Start(new ProcessStartInfo("Xvfb", ":" + n + " -nolisten tcp -screen 0 1024x768x24") { UseShellExecute = false });
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => xvfb.Kill();
+            for (int i = 0; i < 50 && !File.Exists("/tmp/.X11-unix/X" + n); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+            Environment.SetEnvironmentVariable("DISPLAY", ":" + n);
+        }
+
+        [Fact]
+        public void WithdrawAfterTheSubmissionDeadlineIsRefused()
+        {
+            EnsureDisplay();
+            int port;
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+
+            DateTime serverNow = new DateTime(2026, 5, 20, 10, 0, 1);
+            List<string> paths = new List<string>();
+            using (HttpListener listener = new HttpListener())
+            {
+                // 平台只应被问到服务器时间（撤回请求不应发出）
+                listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                listener.Start();
+                Task server = Task.Run(() =>
+                {
+                    while (listener.IsListening)
+                    {
+                        HttpListenerContext ctx;
+                        try
+                        {
+                            ctx = listener.GetContext();
+                        }
+                        catch (HttpListenerException)
+                        {
+                            return;
+                        }
+                        lock (paths)
+                        {
+                            paths.Add(ctx.Request.Url.AbsolutePath.ToLowerInvariant());
+                        }
+                        byte[] answer = Encoding.UTF8.GetBytes("\"" + serverNow.ToString("yyyy-MM-dd HH:mm:ss") + "\"");
+                        ctx.Response.ContentType = "application/json";
+                        ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                        ctx.Response.Close();
+                    }
+                });
+
+                string savedAddr = ServiceConfig.ToolAzureAddr;
+                List<string> tips = new List<string>();
+                Timer closer = new Timer { Interval = 200 };
+                closer.Tick += (s, e) =>
+                {
+                    foreach (MessageForm form in Application.OpenForms.OfType<MessageForm>().ToList())
+                    {
+                        tips.Add(((Label)typeof(MessageForm).GetField("lblMessage", Private).GetValue(form)).Text);
+                        form.Close();
+                    }
+                };
+                try
+                {
+                    ServiceConfig.ToolAzureAddr = "http://127.0.0.1:" + port;
+                    GlobalVariableEx.CurrentUser = new UserInfoModel { Companyid = "bidder-1", UserCompany = "测试投标单位", UserName = "bidder" };
+                    // 递交截止时间比服务器时间早一秒（工作区打开项目时 SubmitEndDate 与 bidDocReferEndTime 同为截止时间）
+                    GlobalVariableEx.SubmitEndDate = serverNow.AddSeconds(-1);
+                    GlobalVariableEx.CurrentBidsection = new ToolBidSectionInfoDto
+                    {
+                        bidSectionID = "upl-revert",
+                        bidDocReferEndTime = GlobalVariableEx.SubmitEndDate.Value.ToString("yyyy-MM-dd HH:mm:ss"),
+                        EncryptType = 0
+                    };
+                    closer.Start();
+
+                    typeof(ucUploadFile).GetMethod("btnRevert_Click", Private).Invoke(Uninitialized(), new object[] { null, EventArgs.Empty });
+
+                    Assert.Equal(new[] { "投标文件递交截止时间已到,不能撤回投标文件" }, tips.ToArray());
+                    lock (paths)
+                    {
+                        Assert.Equal(new[] { "/api/common/getserverdate/" }, paths.ToArray());
+                    }
+                }
+                finally
+                {
+                    closer.Stop();
+                    closer.Dispose();
+                    ServiceConfig.ToolAzureAddr = savedAddr;
+                    listener.Stop();
+                }
+            }
+        }
+    }
+}
