@@ -3,7 +3,6 @@
  * pages must be readable (iTextSharp.LGPLv2.Core).
  */
 using System;
-using iTextSharp.text.exceptions;
 using iTextSharp.text.pdf;
 
 namespace BridaLin.Common.Utility.PdfMerge
@@ -65,7 +64,11 @@ namespace BridaLin.Common.Utility.PdfMerge
                 }
                 return SourceTestResult.ok;
             }
-            catch (BadPasswordException)
+            catch (iTextSharp.text.exceptions.BadPasswordException)
+            {
+                return SourceTestResult.sourceIsLocked;
+            }
+            catch (iTextSharp.text.pdf.BadPasswordException)
             {
                 return SourceTestResult.sourceIsLocked;
             }

@@ -1,0 +1,244 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Text;
+using System.Threading.Tasks;
+using BridaLin.BidMaker.UI;
+using BridaLin.BidMaker.UI.UserControls;
+using BridaLin.Common.Utility;
+using BridaLin.ServiceLib.Utility;
+using BridaLin.ViewModel;
+using Ionic.Zip;
+using VELTATEC.Model.Synchronous;
+using Xunit;
+
+namespace BridaLin.Tests
+{
+    /// <summary>
+    /// 投标工作区：解压招标文件包（DecompressFile）与 .bzcTemp 暂存包的保存和导入（SaveTempFile / ImportBidFile 的压缩与解析）
+    /// </summary>
+    [Collection("config.txt")]
+    public class WorkspaceTests
+    {
+        /// <summary>
+        /// 招标文件包：一个目录，内含 ProjectInfo.xml、招标文件 PDF 与一个章节目录
+        /// </summary>
+        private static string MakeTenderPackage(string sectionId, int encryptType, string tenderKey)
+        {
+            string src = Path.Combine(Path.GetTempPath(), "wsa-src-" + Guid.NewGuid().ToString("N"));
+            string pkg = Path.Combine(src, "TenderPkg");
+            Directory.CreateDirectory(Path.Combine(pkg, "Chapter01"));
+            ToolBidSectionInfoDto info = new ToolBidSectionInfoDto
+            {
+                bidSectionID = sectionId,
+                bidSectionCode = sectionId,
+                TenderProjectID = "P-" + sectionId,
+                EncryptType = encryptType,
+                TenderKey = tenderKey,
+                IsPrePart = "0"
+            };
+            Assert.True(XMLHelp.SaveToXML(Path.Combine(pkg, "ProjectInfo.xml"), info));
+            File.WriteAllBytes(Path.Combine(pkg, "Temp_000.pdf"), Encoding.ASCII.GetBytes("%PDF-1.4\n%%EOF\n"));
+            File.WriteAllText(Path.Combine(pkg, "Chapter01", "ch1.txt"), "第一章");
+            string zipPath = Path.Combine(Path.GetTempPath(), "wsa-" + Guid.NewGuid().ToString("N") + ".zip");
+            using (ZipFile zip = new ZipFile(Encoding.UTF8))
+            {
+                zip.AddDirectory(src);
+                zip.Save(zipPath);
+            }
+            Directory.Delete(src, true);
+            return zipPath;
+        }
+
+        [Fact]
+        public void DecompressFileTakesTheSectionFromProjectInfoAndMovesTheFilesIntoItsFolder()
+        {
+            string sectionId = "wsa-" + Guid.NewGuid().ToString("N");
+            string zipPath = MakeTenderPackage(sectionId, 1, null);
+            string sectionDir = Path.Combine(GlobalVariableEx.DocumentTemp, sectionId);
+            try
+            {
+                GlobalVariableEx.CurrentBidsection = null;
+                GlobalVariableEx.CurrentProject = null;
+                string error = string.Empty;
+
+                Assert.True(CommonHelperEx.DecompressFile(zipPath, ref error));
+
+                Assert.Equal(sectionId, GlobalVariableEx.CurrentBidsection.bidSectionID);
+                Assert.Equal("P-" + sectionId, GlobalVariableEx.CurrentProject.TendProjectId);
+                Assert.True(File.Exists(Path.Combine(sectionDir, "ProjectInfo.xml")));
+                Assert.True(File.Exists(Path.Combine(sectionDir, "Temp_000.pdf")));
+            }
+            finally
+            {
+                File.Delete(zipPath);
+                if (Directory.Exists(sectionDir))
+                {
+                    Directory.Delete(sectionDir, true);
+                }
+                GlobalVariableEx.CurrentBidsection = null;
+                GlobalVariableEx.CurrentProject = null;
+            }
+        }
+
+        [Fact]
+        public void DecompressFileRefusesACaPackageWithoutTheTendererKey()
+        {
+            string sectionId = "wsa-" + Guid.NewGuid().ToString("N");
+            string zipPath = MakeTenderPackage(sectionId, 0, null);
+            try
+            {
+                GlobalVariableEx.CurrentBidsection = null;
+                GlobalVariableEx.CurrentProject = null;
+                string error = string.Empty;
+
+                Assert.False(CommonHelperEx.DecompressFile(zipPath, ref error));
+                Assert.Equal("招标文件缺失项目负责人CA密文！", error);
+                Assert.False(Directory.Exists(Path.Combine(GlobalVariableEx.DocumentTemp, sectionId)));
+            }
+            finally
+            {
+                File.Delete(zipPath);
+                GlobalVariableEx.CurrentBidsection = null;
+                GlobalVariableEx.CurrentProject = null;
+            }
+        }
+
+        /// <summary>
+        /// 本地 HTTP 服务：对每个请求回答 JSON 字符串 "127.0.0.1"（保存暂存包时 CreateBidInfo 取本机 IP）
+        /// </summary>
+        private static HttpListener StartIpServer(out int port)
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            Task.Run(() =>
+            {
+                while (listener.IsListening)
+                {
+                    HttpListenerContext ctx;
+                    try
+                    {
+                        ctx = listener.GetContext();
+                    }
+                    catch (Exception)
+                    {
+                        return;
+                    }
+                    byte[] answer = Encoding.UTF8.GetBytes("\"127.0.0.1\"");
+                    ctx.Response.ContentType = "application/json";
+                    ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                    ctx.Response.Close();
+                }
+            });
+            return listener;
+        }
+
+        [Fact]
+        public void BzcTempPackageSavedFromTheSectionFolderIsImportedBackIntoIt()
+        {
+            string sectionId = "wsa-" + Guid.NewGuid().ToString("N");
+            string sectionDir = Path.Combine(GlobalVariableEx.DocumentTemp, sectionId);
+            string chapterDir = Path.Combine(sectionDir, "BidFiles", "OneStageSection");
+            string savePath = Path.Combine(Path.GetTempPath(), "wsa-" + Guid.NewGuid().ToString("N") + ".bzcTemp");
+            string savedMode = GlobalInI.ProxyModeDefault;
+            string savedAddr = ServiceConfig.ToolAzureAddr;
+            int port;
+            HttpListener listener = StartIpServer(out port);
+            try
+            {
+                GlobalInI.ProxyModeDefault = "Api";
+                ServiceConfig.ToolAzureAddr = "http://127.0.0.1:" + port;
+                GlobalVariableEx.CurrentBidsection = new ToolBidSectionInfoDto { bidSectionID = sectionId, IsSecondBid = 0 };
+                GlobalVariableEx.CurrentUser = new UserInfoModel { Companyid = "C-001" };
+                Directory.CreateDirectory(chapterDir);
+                XMLHelp.SaveToXML(Path.Combine(sectionDir, "ProjectInfo.xml"), GlobalVariableEx.CurrentBidsection);
+                XMLHelp.SaveToXML(Path.Combine(sectionDir, "SysNodes.xml"), new List<SystemNodeVM>
+                {
+                    new SystemNodeVM { ID = "n1", SysNodeName = "文件编辑", NodeType = 27, Level = 1, SortNum = 1 },
+                    new SystemNodeVM { ID = "n2", SysNodeName = "开标一览表", NodeType = 35, Level = 1, SortNum = 2 }
+                });
+                File.WriteAllText(Path.Combine(chapterDir, "第一章.doc"), "投标函");
+
+                // 保存（SaveTempFile 的压缩）
+                string error = string.Empty;
+                Assert.True(CommonHelperEx.CompressFileDirToLocal("", "", savePath, ref error, false));
+                Assert.True(File.Exists(savePath));
+
+                // 导入（ImportBidFile 的解析），先清空工作目录
+                Directory.Delete(sectionDir, true);
+                Directory.CreateDirectory(sectionDir);
+                ucMain main = (ucMain)FormatterServices.GetUninitializedObject(typeof(ucMain));
+                GC.SuppressFinalize(main);
+                MethodInfo analysis = typeof(ucMain).GetMethod("AnalysisBidFile", BindingFlags.NonPublic | BindingFlags.Instance);
+                BackgroundWorker bgw = new BackgroundWorker { WorkerReportsProgress = true };
+                object[] args = { savePath, bgw, null, false };
+                analysis.Invoke(main, args);
+
+                Assert.True((bool)args[3]);
+                Assert.Equal("投标函", File.ReadAllText(Path.Combine(chapterDir, "第一章.doc")));
+                Assert.True(File.Exists(Path.Combine(sectionDir, "SysNodes.xml")));
+                Assert.True(File.Exists(Path.Combine(sectionDir, "BidInfo.xml")));
+            }
+            finally
+            {
+                listener.Stop();
+                GlobalInI.ProxyModeDefault = savedMode;
+                ServiceConfig.ToolAzureAddr = savedAddr;
+                File.Delete(savePath);
+                if (Directory.Exists(sectionDir))
+                {
+                    Directory.Delete(sectionDir, true);
+                }
+                GlobalVariableEx.CurrentBidsection = null;
+                GlobalVariableEx.CurrentUser = null;
+            }
+        }
+
+        [Fact]
+        public void BzcTempPackageIsNotReportedSavedWhenTheTargetFolderIsMissing()
+        {
+            string sectionId = "wsa-" + Guid.NewGuid().ToString("N");
+            string sectionDir = Path.Combine(GlobalVariableEx.DocumentTemp, sectionId);
+            string savePath = Path.Combine(Path.GetTempPath(), "wsa-missing-" + Guid.NewGuid().ToString("N"), "bid.bzcTemp");
+            string savedMode = GlobalInI.ProxyModeDefault;
+            string savedAddr = ServiceConfig.ToolAzureAddr;
+            int port;
+            HttpListener listener = StartIpServer(out port);
+            try
+            {
+                GlobalInI.ProxyModeDefault = "Api";
+                ServiceConfig.ToolAzureAddr = "http://127.0.0.1:" + port;
+                GlobalVariableEx.CurrentBidsection = new ToolBidSectionInfoDto { bidSectionID = sectionId, IsSecondBid = 0 };
+                GlobalVariableEx.CurrentUser = new UserInfoModel { Companyid = "C-001" };
+                Directory.CreateDirectory(sectionDir);
+                XMLHelp.SaveToXML(Path.Combine(sectionDir, "ProjectInfo.xml"), GlobalVariableEx.CurrentBidsection);
+                string error = string.Empty;
+
+                Assert.False(CommonHelperEx.CompressFileDirToLocal("", "", savePath, ref error, false));
+                Assert.False(File.Exists(savePath));
+            }
+            finally
+            {
+                listener.Stop();
+                GlobalInI.ProxyModeDefault = savedMode;
+                ServiceConfig.ToolAzureAddr = savedAddr;
+                if (Directory.Exists(sectionDir))
+                {
+                    Directory.Delete(sectionDir, true);
+                }
+                GlobalVariableEx.CurrentBidsection = null;
+                GlobalVariableEx.CurrentUser = null;
+            }
+        }
+    }
+}
