@@ -57,6 +57,10 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
             lblUnit.Text = unit;
             txtValue.Text = openListResultVM.Value;
             pnlPage.Visible = canEdit;
+            if (!canEdit)
+            {
+                this.Height = pnlPage.Top;
+            }
             txtValue.TextChanged += txtValue_TextChanged;
         }
 
