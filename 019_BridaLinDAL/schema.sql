@@ -1318,44 +1318,6 @@ CREATE TABLE IF NOT EXISTS `tb_ecbidderresult` (
   `BidderName` TEXT NULL,
   `BidSectionID` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
-CREATE TABLE IF NOT EXISTS `tb_equipclear` (
-  `UpdateTime` DATETIME NULL,
-  `Id1` TEXT NULL,
-  `Id2` TEXT NULL,
-  `StepID` VARCHAR(64) NULL,
-  `ID` VARCHAR(64) NULL
-) DEFAULT CHARSET=utf8mb4;
-CREATE TABLE IF NOT EXISTS `tb_ecbidder` (
-  `ID` VARCHAR(64) NULL,
-  `BidderID` VARCHAR(64) NULL,
-  `BidderName` TEXT NULL,
-  `BidSectionID` VARCHAR(64) NULL,
-  `IsPrePart` INT NULL,
-  `Creator` TEXT NULL,
-  `CreateTime` DATETIME NULL,
-  `IsHide` INT NULL,
-  `bHide` TINYINT(1) NULL,
-  `SortNumber` INT NULL
-) DEFAULT CHARSET=utf8mb4;
-CREATE TABLE IF NOT EXISTS `tb_ecbiddercompare` (
-  `BidderID` VARCHAR(64) NULL,
-  `BidderName` TEXT NULL
-) DEFAULT CHARSET=utf8mb4;
-CREATE TABLE IF NOT EXISTS `tb_medicalcode` (
-  `ID` VARCHAR(64) NULL
-) DEFAULT CHARSET=utf8mb4;
-CREATE TABLE IF NOT EXISTS `tb_ecentity` (
-  `ID` VARCHAR(64) NULL
-) DEFAULT CHARSET=utf8mb4;
-CREATE TABLE IF NOT EXISTS `tb_ecexperterreport` (
-  `ID` VARCHAR(64) NULL
-) DEFAULT CHARSET=utf8mb4;
-CREATE TABLE IF NOT EXISTS `tb_medicalcodelevel` (
-  `ProductName` TEXT NULL,
-  `Level1` TEXT NULL,
-  `Level2` TEXT NULL,
-  `Level3` TEXT NULL
-) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_clearresponsetable` (
   `ID` VARCHAR(64) NULL,
   `ItemName` TEXT NULL,
@@ -1396,6 +1358,34 @@ CREATE TABLE IF NOT EXISTS `tb_ecfieldresult` (
   `StateCode` INT NULL,
   `UserAddRowIndex` INT NULL,
   `RelationListID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_ecbidder` (
+  `ID` VARCHAR(64) NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `BidderName` TEXT NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `IsPrePart` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `IsHide` INT NULL,
+  `bHide` TINYINT(1) NULL,
+  `SortNumber` INT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_ecbiddercompare` (
+  `BidderID` VARCHAR(64) NULL,
+  `BidderName` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_medicalcode` (
+  `ID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_ecexperterreport` (
+  `ID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_medicalcodelevel` (
+  `ProductName` TEXT NULL,
+  `Level1` TEXT NULL,
+  `Level2` TEXT NULL,
+  `Level3` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_clearresponsetablevalue` (
   `ID` VARCHAR(64) NULL,
@@ -1699,41 +1689,6 @@ CREATE TABLE IF NOT EXISTS `tb_expertervalidate` (
   `UpdateTime` DATETIME NULL,
   `VerificationCode` VARCHAR(64) NULL,
   `IsVerificationCodeReset` INT NULL
-) DEFAULT CHARSET=utf8mb4;
-CREATE TABLE IF NOT EXISTS `tb_userinfo` (
-  `UserId` VARCHAR(64) NULL,
-  `UserCode` VARCHAR(64) NULL,
-  `UserName` TEXT NULL,
-  `UserCompany` TEXT NULL,
-  `UserPosition` TEXT NULL,
-  `UserBriefIntroduction` TEXT NULL,
-  `UserTelephone` INT NULL,
-  `UserAddress` TEXT NULL,
-  `UserGroup` INT NULL,
-  `UserProfessional` TEXT NULL,
-  `UserPicture` LONGBLOB NULL,
-  `UserStatus` INT NULL,
-  `UserCardID` VARCHAR(64) NULL,
-  `UserCA` TEXT NULL,
-  `UserQQ` INT NULL,
-  `UserMailbox` TEXT NULL,
-  `CreateTime` DATETIME NULL,
-  `UpdateTime` DATETIME NULL,
-  `Memo` TEXT NULL,
-  `LoginId` VARCHAR(64) NULL,
-  `UserPwd` TEXT NULL,
-  `Department` TEXT NULL,
-  `EnterpriseID` VARCHAR(64) NULL,
-  `LoginType` INT NULL,
-  `NodeAuthority` TINYINT(1) NULL,
-  `Companyid` TEXT NULL,
-  `IsMain` INT NULL,
-  `IsSavePwd` INT NULL,
-  `IsAutoRun` INT NULL,
-  `ClientID` VARCHAR(64) NULL,
-  `SceneURL` TEXT NULL,
-  `FtpAcc` TEXT NULL,
-  `FtpPwd` TEXT NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_messagepush` (
   `ID` VARCHAR(64) NULL,
@@ -2105,9 +2060,6 @@ CREATE TABLE IF NOT EXISTS `tb_extractexperttoos` (
   `ID_CARD` TEXT NULL,
   `ID_CARD_TYPE` TEXT NULL,
   `EXPERT_PROFESSION_TYPE` TEXT NULL
-) DEFAULT CHARSET=utf8mb4;
-CREATE TABLE IF NOT EXISTS `tb_usermanage` (
-  `BidSectionID` VARCHAR(64) NULL
 ) DEFAULT CHARSET=utf8mb4;
 CREATE TABLE IF NOT EXISTS `tb_verification` (
   `ID` VARCHAR(64) NULL,

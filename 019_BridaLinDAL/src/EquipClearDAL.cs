@@ -79,16 +79,18 @@ namespace BridaLin.DAL
         }
 
         /// <summary>
-        /// 处理数据（ChangeSortNumber）
+        /// 交换两行响应表的排序号
         /// </summary>
         public bool ChangeSortNumber(string id1, string id2)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_EquipClear SET UpdateTime=NOW() WHERE Id1=@id1 AND Id2=@id2");
             using (IDbConnection conn = dbHelper.OpenConnection())
+            using (IDbTransaction trans = conn.BeginTransaction())
             {
-                int iResult = conn.Execute(strSql.ToString(), new { id1, id2 });
-                return iResult > 0;
+                int? sort1 = conn.ExecuteScalar<int?>("SELECT SortNumber FROM tb_ClearResponseTable WHERE ID=@id", new { id = id1 }, trans);
+                int? sort2 = conn.ExecuteScalar<int?>("SELECT SortNumber FROM tb_ClearResponseTable WHERE ID=@id", new { id = id2 }, trans);
+                int iResult = conn.Execute("UPDATE tb_ClearResponseTable SET SortNumber=@sort WHERE ID=@id", new[] { new { sort = sort2, id = id1 }, new { sort = sort1, id = id2 } }, trans);
+                trans.Commit();
+                return iResult == 2;
             }
         }
 
@@ -107,16 +109,13 @@ namespace BridaLin.DAL
         }
 
         /// <summary>
-        /// 删除数据（DeleteAllResponseTable）
+        /// 删除环节的全部响应表行
         /// </summary>
         public bool DeleteAllResponseTable(string stepID)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("DELETE FROM tb_EquipClear WHERE StepID=@stepID");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                int iResult = conn.Execute(strSql.ToString(), new { stepID });
-                return iResult > 0;
+                return conn.Execute("DELETE FROM tb_ClearResponseTable WHERE StepID=@stepID", new { stepID }) > 0;
             }
         }
 
@@ -135,30 +134,30 @@ namespace BridaLin.DAL
         }
 
         /// <summary>
-        /// 删除数据（DeleteClearStep）
+        /// 删除清标环节及其字段、结果行和响应表
         /// </summary>
         public bool DeleteClearStep(string stepID)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("DELETE FROM tb_EquipClear WHERE StepID=@stepID");
             using (IDbConnection conn = dbHelper.OpenConnection())
+            using (IDbTransaction trans = conn.BeginTransaction())
             {
-                int iResult = conn.Execute(strSql.ToString(), new { stepID });
+                conn.Execute("DELETE FROM tb_ECFieldInfo WHERE StepID=@stepID", new { stepID }, trans);
+                conn.Execute("DELETE FROM tb_ECFieldResult WHERE StepID=@stepID", new { stepID }, trans);
+                conn.Execute("DELETE FROM tb_ClearResponseTable WHERE StepID=@stepID", new { stepID }, trans);
+                int iResult = conn.Execute("DELETE FROM tb_ECClearStep WHERE StepID=@stepID", new { stepID }, trans);
+                trans.Commit();
                 return iResult > 0;
             }
         }
 
         /// <summary>
-        /// 删除数据（DeleteResponseTable）
+        /// 删除一行响应表
         /// </summary>
         public bool DeleteResponseTable(string id)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("DELETE FROM tb_EquipClear WHERE ID=@id");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                int iResult = conn.Execute(strSql.ToString(), new { id });
-                return iResult > 0;
+                return conn.Execute("DELETE FROM tb_ClearResponseTable WHERE ID=@id", new { id }) > 0;
             }
         }
 
@@ -202,15 +201,22 @@ namespace BridaLin.DAL
         }
 
         /// <summary>
-        /// 获取数据（GetClearEvalStepByBidSection）
+        /// 获取标段的清标实体（标段、各环节及其字段、招标人结果行、响应表）
         /// </summary>
         public ECEntityModel GetClearEvalStepByBidSection(ECBidSectionInfoModel model)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_ECEntity LIMIT 1");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<ECEntityModel>(strSql.ToString(), model).FirstOrDefault();
+                ECEntityModel entity = new ECEntityModel();
+                entity.ECBidSection = conn.Query<ECBidSectionInfoModel>("SELECT * FROM tb_ECBidSectionInfo WHERE BidSectionID=@BidSectionID AND IsPrePart=@IsPrePart", new { model.BidSectionID, model.IsPrePart }).FirstOrDefault() ?? model;
+                entity.lstECStep = conn.Query<ECClearStepModel>("SELECT * FROM tb_ECClearStep WHERE BidSectionID=@BidSectionID AND IsPrePart=@IsPrePart ORDER BY SortNumber", new { model.BidSectionID, model.IsPrePart }).ToList();
+                foreach (ECClearStepModel step in entity.lstECStep)
+                {
+                    step.lstECFieldInfo = conn.Query<ECFieldInfoModel>("SELECT * FROM tb_ECFieldInfo WHERE StepID=@StepID ORDER BY SortNumber", new { step.StepID }).ToList();
+                    step.lstECFieldResult = conn.Query<ECFieldResultModel>("SELECT * FROM tb_ECFieldResult WHERE StepID=@StepID AND RoleType=2 ORDER BY RowIndex,ColIndex", new { step.StepID }).ToList();
+                    step.ClearResponseTableList = conn.Query<ClearResponseTableModel>("SELECT * FROM tb_ClearResponseTable WHERE StepID=@StepID AND (BidderID IS NULL OR BidderID='') ORDER BY SortNumber", new { step.StepID }).ToList();
+                }
+                return entity;
             }
         }
 

@@ -358,17 +358,11 @@ namespace BridaLin.DAL
         }
 
         /// <summary>
-        /// 更新数据（UpdateDeptManagerSupervisionRole）
+        /// 更新科室负责人的监督角色：调用方没有给出角色所在的表和字段，不写库
         /// </summary>
         public bool UpdateDeptManagerSupervisionRole(UserInfoVM model)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE tb_UserInfo SET `UserCode`=@UserCode,`UserName`=@UserName,`UserCompany`=@UserCompany,`UserPosition`=@UserPosition,`UserBriefIntroduction`=@UserBriefIntroduction,`UserTelephone`=@UserTelephone,`UserAddress`=@UserAddress,`UserGroup`=@UserGroup,`UserProfessional`=@UserProfessional,`UserStatus`=@UserStatus,`UserCardID`=@UserCardID,`UserCA`=@UserCA,`UserQQ`=@UserQQ,`UserMailbox`=@UserMailbox,`CreateTime`=@CreateTime,`UpdateTime`=@UpdateTime,`Memo`=@Memo,`LoginId`=@LoginId,`UserPwd`=@UserPwd,`Department`=@Department,`EnterpriseID`=@EnterpriseID,`LoginType`=@LoginType,`NodeAuthority`=@NodeAuthority,`SceneURL`=@SceneURL,`FtpAcc`=@FtpAcc,`FtpPwd`=@FtpPwd WHERE `UserId`=@UserId");
-            using (IDbConnection conn = dbHelper.OpenConnection())
-            {
-                int iResult = conn.Execute(strSql.ToString(), model);
-                return iResult > 0;
-            }
+            return false;
         }
 
         /// <summary>

@@ -936,17 +936,11 @@ namespace BridaLin.DAL
         }
 
         /// <summary>
-        /// 同步数据（SyncHandWriteSignByBidSectionId）
+        /// 同步标段的手写签名：调用方没有给出手写签名所在的表和字段，不写库
         /// </summary>
         public bool SyncHandWriteSignByBidSectionId(string bidSectionID)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("INSERT INTO tb_UserManage (BidSectionID) VALUES (@bidSectionID)");
-            using (IDbConnection conn = dbHelper.OpenConnection())
-            {
-                int iResult = conn.Execute(strSql.ToString(), new { bidSectionID });
-                return iResult > 0;
-            }
+            return false;
         }
 
         /// <summary>
