@@ -13,12 +13,8 @@ using BridaLin.Base.Utility;
 using BridaLin.Common.Utility;
 using BridaLin.Interface.Utility;
 using BridaLin.Model;
-using BridaLin.PublicWord;
-using BridaLin.PubUpDownLoad;
-using BridaLin.QueryDTO.Response;
 using BridaLin.QueryDTO;
 using BridaLin.ViewModel;
-using BridaLin.ViewModel.Response;
 
 namespace BridaLin.BidMaker.UI.NewStyleBidTool
 {

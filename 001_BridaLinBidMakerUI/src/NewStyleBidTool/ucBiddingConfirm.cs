@@ -9,8 +9,6 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using BridaLin.BidMaker.UI.UserControls.CustomControls;
-using BridaLin.BidMaker.UI.UserControls.CustomControls.CustomControls;
 
 
 namespace BridaLin.BidMaker.UI.NewStyleBidTool

@@ -15,7 +15,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using BridaLin.Base.Utility;
-using BridaLin.BidMaker.UI.Biz;
 using BridaLin.BidMaker.UI.Properties;
 using BridaLin.Common.Utility;
 using BridaLin.IBLL;
@@ -56,7 +55,7 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
         {
             // Any browser control left in plRoom from an earlier call is disposed before a new one
             // is added, so only one browser is ever hosted.
-            ucRemoteWebKit innerControl = BridaLin.Common.Utility.CommonHelperEx.getExistControls<ucRemoteWebKit, Panel>(plRoom);
+            ucRemoteWebKit innerControl = CommonHelperEx.getExistControls<ucRemoteWebKit, Panel>(plRoom);
             if (innerControl != null)
             {
                 innerControl.Dispose();
