@@ -919,7 +919,7 @@ namespace BridaLin.BidMaker.UI
         /// 完成当前节点
         /// </summary>
         /// <param name="node"></param>
-        public static void FinishSysNode(SystemNodeVM node, List<SystemNodeVM> systemNodeLst = null)
+        public static void FinishSysNode(this SystemNodeVM node, List<SystemNodeVM> systemNodeLst = null)
         {
             if (systemNodeLst == null)
             {
@@ -1137,7 +1137,7 @@ namespace BridaLin.BidMaker.UI
         /// <param name="panel"></param>
         /// <param name="IsShow">显示</param>
         /// <returns></returns>
-        public static T getInstance<T, K>(K panel, DockStyle style = DockStyle.Fill, bool IsShow = true)
+        public static T getInstance<T, K>(this K panel, DockStyle style = DockStyle.Fill, bool IsShow = true)
             where T : UserControl, new()
             where K : System.Windows.Forms.Control
         {
@@ -1175,7 +1175,7 @@ namespace BridaLin.BidMaker.UI
         /// <typeparam name="K"></typeparam>
         /// <param name="panel"></param>
         /// <returns></returns>
-        public static T getExistControls<T, K>(K panel)
+        public static T getExistControls<T, K>(this K panel)
             where T : UserControl, new()
             where K : System.Windows.Forms.Control
         {
