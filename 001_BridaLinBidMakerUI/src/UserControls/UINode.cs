@@ -25,7 +25,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             this.BackColor = Color.Transparent;
             this.Cursor = Cursors.Hand;
             this.Font = new Font("微软雅黑", 13F, FontStyle.Regular, GraphicsUnit.Pixel);
-            this.Size = new Size(110, 64);
+            this.Size = new Size(100, 64);
         }
 
         /// <summary>

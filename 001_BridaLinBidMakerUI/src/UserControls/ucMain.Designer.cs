@@ -117,6 +117,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             // 
             // panel4
             // 
+            this.panel4.Controls.Add(this.panelCheck);
             this.panel4.Controls.Add(this.btnEditFile);
             this.panel4.Controls.Add(this.btnImportFile);
             this.panel4.Controls.Add(this.btnExportFile);
@@ -135,77 +136,76 @@ namespace BridaLin.BidMaker.UI.UserControls
             this.btnEditFile.Font = new System.Drawing.Font("宋体", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
             this.btnEditFile.Location = new System.Drawing.Point(10, 4);
             this.btnEditFile.Name = "btnEditFile";
-            this.btnEditFile.Size = new System.Drawing.Size(96, 32);
+            this.btnEditFile.Size = new System.Drawing.Size(88, 32);
             this.btnEditFile.Text = "编辑文件";
             this.btnEditFile.Click += new System.EventHandler(this.btnEditFile_Click);
             // 
             // btnImportFile
             // 
             this.btnImportFile.Font = new System.Drawing.Font("宋体", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.btnImportFile.Location = new System.Drawing.Point(114, 4);
+            this.btnImportFile.Location = new System.Drawing.Point(104, 4);
             this.btnImportFile.Name = "btnImportFile";
-            this.btnImportFile.Size = new System.Drawing.Size(96, 32);
+            this.btnImportFile.Size = new System.Drawing.Size(88, 32);
             this.btnImportFile.Text = "导入文件";
             this.btnImportFile.Click += new System.EventHandler(this.btnImportFile_Click);
             // 
             // btnExportFile
             // 
             this.btnExportFile.Font = new System.Drawing.Font("宋体", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.btnExportFile.Location = new System.Drawing.Point(218, 4);
+            this.btnExportFile.Location = new System.Drawing.Point(198, 4);
             this.btnExportFile.Name = "btnExportFile";
-            this.btnExportFile.Size = new System.Drawing.Size(96, 32);
+            this.btnExportFile.Size = new System.Drawing.Size(88, 32);
             this.btnExportFile.Text = "导出文件";
             this.btnExportFile.Click += new System.EventHandler(this.btnExportFile_Click);
             // 
             // btnSaveFileTolocal
             // 
             this.btnSaveFileTolocal.Font = new System.Drawing.Font("宋体", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.btnSaveFileTolocal.Location = new System.Drawing.Point(322, 4);
+            this.btnSaveFileTolocal.Location = new System.Drawing.Point(292, 4);
             this.btnSaveFileTolocal.Name = "btnSaveFileTolocal";
-            this.btnSaveFileTolocal.Size = new System.Drawing.Size(96, 32);
+            this.btnSaveFileTolocal.Size = new System.Drawing.Size(88, 32);
             this.btnSaveFileTolocal.Text = "保存本地";
             this.btnSaveFileTolocal.Click += new System.EventHandler(this.btnSaveFileTolocal_Click);
             // 
             // btnPrint
             // 
             this.btnPrint.Font = new System.Drawing.Font("宋体", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.btnPrint.Location = new System.Drawing.Point(426, 4);
+            this.btnPrint.Location = new System.Drawing.Point(386, 4);
             this.btnPrint.Name = "btnPrint";
-            this.btnPrint.Size = new System.Drawing.Size(96, 32);
+            this.btnPrint.Size = new System.Drawing.Size(88, 32);
             this.btnPrint.Text = "打印";
             this.btnPrint.Click += new System.EventHandler(this.btnPrint_Click);
             // 
             // btnCreatePDFFile
             // 
             this.btnCreatePDFFile.Font = new System.Drawing.Font("宋体", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.btnCreatePDFFile.Location = new System.Drawing.Point(530, 4);
+            this.btnCreatePDFFile.Location = new System.Drawing.Point(480, 4);
             this.btnCreatePDFFile.Name = "btnCreatePDFFile";
-            this.btnCreatePDFFile.Size = new System.Drawing.Size(120, 32);
+            this.btnCreatePDFFile.Size = new System.Drawing.Size(110, 32);
             this.btnCreatePDFFile.Text = "生成投标文件";
             this.btnCreatePDFFile.Click += new System.EventHandler(this.btnCreatePDFFile_Click);
             // 
             // btnGoToSealFile
             // 
             this.btnGoToSealFile.Font = new System.Drawing.Font("宋体", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.btnGoToSealFile.Location = new System.Drawing.Point(658, 4);
+            this.btnGoToSealFile.Location = new System.Drawing.Point(596, 4);
             this.btnGoToSealFile.Name = "btnGoToSealFile";
-            this.btnGoToSealFile.Size = new System.Drawing.Size(96, 32);
+            this.btnGoToSealFile.Size = new System.Drawing.Size(88, 32);
             this.btnGoToSealFile.Text = "去签章";
             this.btnGoToSealFile.Click += new System.EventHandler(this.btnGoToSealFile_Click);
             // 
             // btnGoPreviewFile
             // 
             this.btnGoPreviewFile.Font = new System.Drawing.Font("宋体", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.btnGoPreviewFile.Location = new System.Drawing.Point(762, 4);
+            this.btnGoPreviewFile.Location = new System.Drawing.Point(690, 4);
             this.btnGoPreviewFile.Name = "btnGoPreviewFile";
-            this.btnGoPreviewFile.Size = new System.Drawing.Size(96, 32);
+            this.btnGoPreviewFile.Size = new System.Drawing.Size(88, 32);
             this.btnGoPreviewFile.Text = "预览";
             this.btnGoPreviewFile.Click += new System.EventHandler(this.btnGoPreviewFile_Click);
             // 
             // panel3
             // 
             this.panel3.Controls.Add(this.panelNodes);
-            this.panel3.Controls.Add(this.panelCheck);
             this.panel3.Dock = System.Windows.Forms.DockStyle.Top;
             this.panel3.Location = new System.Drawing.Point(0, 90);
             this.panel3.Name = "panel3";
@@ -226,12 +226,12 @@ namespace BridaLin.BidMaker.UI.UserControls
             this.panelCheck.Dock = System.Windows.Forms.DockStyle.Right;
             this.panelCheck.Location = new System.Drawing.Point(810, 0);
             this.panelCheck.Name = "panelCheck";
-            this.panelCheck.Size = new System.Drawing.Size(390, 84);
+            this.panelCheck.Size = new System.Drawing.Size(390, 40);
             // 
             // btnCheckTenderFile
             // 
             this.btnCheckTenderFile.Font = new System.Drawing.Font("宋体", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.btnCheckTenderFile.Location = new System.Drawing.Point(10, 26);
+            this.btnCheckTenderFile.Location = new System.Drawing.Point(10, 4);
             this.btnCheckTenderFile.Name = "btnCheckTenderFile";
             this.btnCheckTenderFile.Size = new System.Drawing.Size(96, 32);
             this.btnCheckTenderFile.Text = "招标文件";
@@ -240,7 +240,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             // btnImportBidFile
             // 
             this.btnImportBidFile.Font = new System.Drawing.Font("宋体", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.btnImportBidFile.Location = new System.Drawing.Point(112, 26);
+            this.btnImportBidFile.Location = new System.Drawing.Point(112, 4);
             this.btnImportBidFile.Name = "btnImportBidFile";
             this.btnImportBidFile.Size = new System.Drawing.Size(80, 32);
             this.btnImportBidFile.Text = "导入";
@@ -249,7 +249,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             // btnExportBidFile
             // 
             this.btnExportBidFile.Font = new System.Drawing.Font("宋体", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.btnExportBidFile.Location = new System.Drawing.Point(198, 26);
+            this.btnExportBidFile.Location = new System.Drawing.Point(198, 4);
             this.btnExportBidFile.Name = "btnExportBidFile";
             this.btnExportBidFile.Size = new System.Drawing.Size(80, 32);
             this.btnExportBidFile.Text = "导出";
@@ -258,7 +258,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             // btnSpecialService
             // 
             this.btnSpecialService.Font = new System.Drawing.Font("宋体", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.btnSpecialService.Location = new System.Drawing.Point(284, 26);
+            this.btnSpecialService.Location = new System.Drawing.Point(284, 4);
             this.btnSpecialService.Name = "btnSpecialService";
             this.btnSpecialService.Size = new System.Drawing.Size(96, 32);
             this.btnSpecialService.Text = "特殊服务";

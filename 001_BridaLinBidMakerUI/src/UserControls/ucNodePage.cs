@@ -19,9 +19,9 @@ namespace BridaLin.BidMaker.UI.UserControls
     /// </summary>
     public class ucNodePage : UserControl
     {
-        private const int NodeWidth = 110;
+        private const int NodeWidth = 100;
         private const int NodeHeight = 64;
-        private const int LineWidth = 40;
+        private const int LineWidth = 30;
 
         /// <summary>
         /// 节点点击，sender 为被点击的 UINode
