@@ -1,0 +1,188 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Security.Cryptography;
+using System.Text;
+using BridaLin.BidMaker.UI;
+using BridaLin.BidMaker.UI.NewStyleBidTool;
+using BridaLin.Common.Utility;
+using BridaLin.IBLL;
+using BridaLin.Model;
+using BridaLin.Proxy.Utility;
+using BridaLin.QueryDTO;
+using BridaLin.ViewModel;
+using CertificateLib;
+using VELTATEC.Model.Synchronous;
+using Xunit;
+
+namespace BridaLin.Tests
+{
+    /// <summary>
+    /// 开标与开标后：投标人解密已递交的投标文件（对的与错的证书口令）；竞价报价在确认截止时间前确认、过后被拒
+    /// （Local 模式：BLL → DAL → MariaDB）
+    /// </summary>
+    [Collection("config.txt")]
+    public class OpeningTests
+    {
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        /// <summary>
+        /// 不经构造函数取得控件对象（不建窗口）
+        /// </summary>
+        private static T Uninitialized<T>()
+        {
+            T obj = (T)FormatterServices.GetUninitializedObject(typeof(T));
+            GC.SuppressFinalize(obj);
+            return obj;
+        }
+
+        /// <summary>
+        /// 按 FileCommonHelper.EncryptFile 的格式解密：前 16 字节 IV，AES-256-CBC，密钥为加密串的 SHA-256
+        /// </summary>
+        private static byte[] DecryptFile(string file, string password)
+        {
+            byte[] data = File.ReadAllBytes(file);
+            using (SHA256 sha = SHA256.Create())
+            using (Aes aes = Aes.Create())
+            {
+                aes.Key = sha.ComputeHash(Encoding.UTF8.GetBytes(password));
+                aes.IV = data.Take(16).ToArray();
+                using (ICryptoTransform decryptor = aes.CreateDecryptor())
+                {
+                    return decryptor.TransformFinalBlock(data, 16, data.Length - 16);
+                }
+            }
+        }
+
+        [Fact]
+        public void UploadedBidIsDecryptedWithTheRightKeyAndNotWithAWrongOne()
+        {
+            string savedMode = GlobalInI.ProxyModeDefault;
+            string sectionId = Guid.NewGuid().ToString();
+            string bidderId = Guid.NewGuid().ToString();
+            GlobalInI.ProxyModeDefault = null;
+            GlobalVariableEx.CurrentDateTime = DateTime.Now;
+            GlobalVariableEx.DurationSeconds = 0;
+            GlobalVariableEx.CurrentUser = new UserInfoModel { Companyid = bidderId, UserCompany = "测试投标单位", UserName = "bidder", UserId = Guid.NewGuid().ToString() };
+            GlobalVariableEx.CurrentBidsection = new ToolBidSectionInfoDto
+            {
+                bidSectionID = sectionId,
+                IsSecondBid = 0,
+                TenderKey = FileHelp.Encrypt("TK-" + sectionId, GlobalInI.FileKeyPara)
+            };
+            string source = Path.Combine(GlobalVariableEx.DocumentTemp, sectionId, "BidFilesCreate");
+            Directory.CreateDirectory(Path.Combine(source, "BasicBid"));
+            byte[] pdf = Encoding.UTF8.GetBytes("%PDF-1.4 投标文件 " + sectionId);
+            File.WriteAllBytes(Path.Combine(source, "BasicBid", "投标文件.pdf"), pdf);
+            File.WriteAllText(Path.Combine(source, "BidInfo.xml"), "<BidInfo />");
+            try
+            {
+                // 证书锁：stubs/CaKey 的软件证书，加密用途，PIN 123456
+                CertificateCollectionX certificates = new CertificateCollectionXClass { CryptoInterface = 3, CF_KeyUsage = 16 };
+                Assert.Equal(1, certificates.Load());
+                Assert.Equal(0, certificates.VerifyUserPin("123456"));
+                CertificateX certificateX = certificates.GetAt(0);
+
+                // 递交：ucUploadFile 加密投标文件（随机口令经证书公钥做成数字信封），上传记录如 ucUploadFile.5 所存
+                ucUploadFile upload = Uninitialized<ucUploadFile>();
+                typeof(ucUploadFile).GetField("certificateX", Private).SetValue(upload, certificateX);
+                object[] args = { GlobalVariableEx.DocumentEncrypt, "SN", "", "", "" };
+                Assert.True((bool)typeof(ucUploadFile).GetMethod("EncryptFileList", Private).Invoke(upload, args), (string)args[3]);
+                string envelope = (string)args[2];
+                string encryptedPdf = Directory.GetFiles(GlobalVariableEx.DocumentEncrypt, "投标文件.pdf", SearchOption.AllDirectories).Single();
+
+                string keyId = Guid.NewGuid().ToString();
+                string attId = Guid.NewGuid().ToString();
+                string relationId = Guid.NewGuid().ToString();
+                IBidFileKeysBLL bll = ContractMrg.CreateProxy<IBidFileKeysBLL>();
+                Assert.True(bll.InsertBidderAttachment(new BidderAttachDto
+                {
+                    attachmentVM = new AttachmentVM { ID = attId, AttRelaID = Guid.NewGuid().ToString(), AttFileName = "投标文件.bzc", SectionSourceID = sectionId, AttFileType = (int)AttFileType.BidFile, FileTitle = "投标文件", Creater = bidderId },
+                    AttachmentRelation = new BidderAttachmentRelationVM { ID = relationId, AttID = attId, BidFileID = keyId, IsBidderDecrypt = 0, IsRevert = 0, IsImportSuccess = 0, UploadTime = DateTime.Now, BidderID = bidderId },
+                    bidFileKeysVM = new BidFileKeysVM { ID = keyId, BidderID = bidderId, SectionSourceID = sectionId, UploadTime = DateTime.Now, BidderEncrypKey = envelope, AttachID = attId, TenderEncrypKey = GlobalVariableEx.CurrentBidsection.TenderKey, IsRevert = 0 }
+                }));
+                BidFileKeysDto bidKey = new BidFileKeysDto { ID = keyId, RelationID = relationId, AttachID = attId, BidderID = bidderId, SectionSourceID = sectionId, BidderEncrypKey = envelope, IsBidderDecrypt = 0, IsRevert = 0 };
+
+                // 解密（ucNewDecrypt.UseCADecryptFile 的步骤）：错的 PIN 打不开私钥，解不出口令，文件也打不开
+                ucNewDecrypt decrypt = Uninitialized<ucNewDecrypt>();
+                Assert.NotEqual(0, certificates.VerifyUserPin("654321"));
+                Assert.Equal(string.Empty, certificateX.PrivateDecrypt(envelope));
+                string tenderKey = FileHelp.Decrypt(GlobalVariableEx.CurrentBidsection.TenderKey, GlobalInI.FileKeyPara);
+                Assert.ThrowsAny<CryptographicException>(() => DecryptFile(encryptedPdf, FileHelp.Encrypt("654321", GlobalInI.FileKeyPara) + tenderKey));
+
+                // 对的 PIN：解出口令，经 BidFileKeys 记为解密成功，口令还原递交的文件
+                Assert.Equal(0, certificates.VerifyUserPin("123456"));
+                string key = Encoding.UTF8.GetString(Convert.FromBase64String(certificateX.PrivateDecrypt(envelope)));
+                BidderAttachmentRelationVM relationVM = (BidderAttachmentRelationVM)typeof(ucNewDecrypt).GetMethod("GetFileKeysVM", Private).Invoke(decrypt, new object[] { bidKey, true });
+                relationVM.IsBidderDecrypt = (int)DecryptStatus.Success;
+                relationVM.BidderDecryptKey = key;
+                Assert.True(bll.BidderDecrypt(relationVM));
+                Assert.Equal(pdf, DecryptFile(encryptedPdf, FileHelp.Encrypt(key, GlobalInI.FileKeyPara) + tenderKey));
+            }
+            finally
+            {
+                GlobalInI.ProxyModeDefault = savedMode;
+                Directory.Delete(Path.Combine(GlobalVariableEx.DocumentTemp, sectionId), true);
+                if (Directory.Exists(GlobalVariableEx.DocumentEncrypt))
+                {
+                    Directory.Delete(GlobalVariableEx.DocumentEncrypt, true);
+                }
+            }
+        }
+
+        [Fact]
+        public void BiddingPriceIsConfirmedBeforeTheConfirmDeadlineAndRefusedAfterIt()
+        {
+            string savedMode = GlobalInI.ProxyModeDefault;
+            GlobalInI.ProxyModeDefault = null;
+            GlobalVariableEx.CurrentDateTime = DateTime.Now;
+            GlobalVariableEx.DurationSeconds = 0;
+            string bidderId = Guid.NewGuid().ToString();
+            GlobalVariableEx.CurrentUser = new UserInfoModel { Companyid = bidderId, UserCompany = "测试投标单位", UserName = "bidder", UserId = Guid.NewGuid().ToString() };
+            IBiddingPriceBLL bll = ContractMrg.CreateProxy<IBiddingPriceBLL>();
+            try
+            {
+                foreach (bool beforeDeadline in new[] { true, false })
+                {
+                    string sectionId = Guid.NewGuid().ToString();
+                    GlobalVariableEx.CurrentBidsection = new ToolBidSectionInfoDto { bidSectionID = sectionId, IsSecondBid = 0 };
+                    DateTime now = DateTime.Now;
+                    Assert.True(bll.SaveBiddingRules(new BiddingRulesDto
+                    {
+                        BidSectionID = sectionId,
+                        BiddingBeginTime = now.AddHours(-2),
+                        BiddingDuration = 3600,
+                        ConfirmStartTime = now.AddHours(-1),
+                        ConfirmEndTime = beforeDeadline ? now.AddHours(1) : now.AddMinutes(-1),
+                        Createtime = now
+                    }));
+                    Assert.True(bll.SaveBiddingConfirm(new BiddingConfirmDto { RecordId = Guid.NewGuid().ToString(), BidSectionID = sectionId, BidderId = bidderId, BidderName = "测试投标单位", IsConfirm = 0, CreateTime = now }));
+
+                    frmConfirmResult confirm = Uninitialized<frmConfirmResult>();
+                    typeof(frmConfirmResult).GetField("price", Private).SetValue(confirm, 98.5m);
+                    string msg;
+                    bool confirmed = confirm.ConfirmPrice("最终报价", out msg);
+
+                    var records = bll.GetBiddingConfirmRecord(sectionId);
+                    if (beforeDeadline)
+                    {
+                        Assert.True(confirmed, msg);
+                        Assert.Contains(records, r => r.IsConfirm == 1 && r.PriceMoney == 98.5m);
+                    }
+                    else
+                    {
+                        Assert.False(confirmed);
+                        Assert.Contains("截止时间", msg);
+                        Assert.DoesNotContain(records, r => r.IsConfirm == 1);
+                    }
+                }
+            }
+            finally
+            {
+                GlobalInI.ProxyModeDefault = savedMode;
+            }
+        }
+    }
+}
