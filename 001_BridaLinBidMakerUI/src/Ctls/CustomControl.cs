@@ -15,6 +15,11 @@ namespace BridaLin.BidMaker.UI.Ctls
         private readonly CustomRepositoryItem item;
         private readonly EvalItemBindPagesControl inner;
 
+        /// <summary>
+        /// 值是否来自内放控件的改动（只有这时才引发 EditValueChanged，表格放进初值时不引发）
+        /// </summary>
+        private bool changingFromInner;
+
         public CustomControl(CustomRepositoryItem item)
         {
             this.item = item;
@@ -24,6 +29,14 @@ namespace BridaLin.BidMaker.UI.Ctls
             inner.PageClick += page => item.RaiseBindPageNumChanged(page);
             inner.CurrentPageFunc = item.GetCurrentPage;
             Controls.Add(inner);
+        }
+
+        protected override void OnEditValueChanged()
+        {
+            if (changingFromInner)
+            {
+                base.OnEditValueChanged();
+            }
         }
 
         protected override void ShowValue(object value)
@@ -52,7 +65,15 @@ namespace BridaLin.BidMaker.UI.Ctls
                 SortNumber = old.SortNumber,
                 PageCount = old.PageCount
             };
-            SetValueFromInner(value);
+            changingFromInner = true;
+            try
+            {
+                SetValueFromInner(value);
+            }
+            finally
+            {
+                changingFromInner = false;
+            }
             // SetValueFromInner 不回显，这里按新值重画页码列表
             inner.Bind(value);
         }

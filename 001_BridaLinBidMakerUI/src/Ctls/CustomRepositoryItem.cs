@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using BridaLin.ViewModel;
@@ -24,6 +25,25 @@ namespace BridaLin.BidMaker.UI.Ctls
         /// 取阅读器当前页（从 1 起）
         /// </summary>
         public event Func<int> IndexNumEventChanged;
+
+        /// <summary>
+        /// 单元格文字：已绑定的页码区间，如“第3-5页，第8页”
+        /// </summary>
+        public override string GetDisplayText(object value)
+        {
+            EvalItemBindPages pages = value as EvalItemBindPages;
+            if (pages == null)
+            {
+                return base.GetDisplayText(value);
+            }
+            if (pages.PageList == null)
+            {
+                return string.Empty;
+            }
+            return string.Join("，", pages.PageList.Select(p => p.PageFrom == p.PageTo
+                ? string.Format("第{0}页", p.PageFrom)
+                : string.Format("第{0}-{1}页", p.PageFrom, p.PageTo)));
+        }
 
         protected override BaseEdit CreateEditorCore()
         {
