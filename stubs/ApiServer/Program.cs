@@ -5,7 +5,7 @@
 //   /usercenter/...                    统一身份（登录地址 / CA登录地址），账号在 tb_login 中核对（UserCentre）
 //   /DecryptService/api/file/filecheck 解密服务的文件校验（解密服务地址；FileService）
 //   /SubmitAdvise.asp                  意见收集（OpinionService）
-//   .../UpdateList.xml                 升级清单（程序目录里发布的 UpdateList.xml）
+//   .../UpdateList.xml                 升级服务器的清单（发布的版本 = 程序目录里 UpdateList.xml 的版本）
 // 前面由 nginx 提供 https（start.sh），本进程只说 http。
 using System;
 using System.Configuration;
@@ -14,6 +14,7 @@ using System.Net;
 using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Xml;
 
 namespace BridaLin.ApiServer
 {
@@ -100,9 +101,10 @@ namespace BridaLin.ApiServer
             Console.WriteLine(reply.Status + " " + ctx.Request.HttpMethod + " " + path);
             try
             {
-                byte[] bytes = Encoding.UTF8.GetBytes(reply.Body ?? string.Empty);
+                Encoding encoding = reply.Encoding ?? Encoding.UTF8;
+                byte[] bytes = encoding.GetBytes(reply.Body ?? string.Empty);
                 ctx.Response.StatusCode = reply.Status;
-                ctx.Response.ContentType = reply.ContentType + "; charset=utf-8";
+                ctx.Response.ContentType = reply.ContentType + "; charset=" + encoding.WebName;
                 ctx.Response.ContentLength64 = bytes.Length;
                 ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 ctx.Response.OutputStream.Close();
@@ -131,8 +133,7 @@ namespace BridaLin.ApiServer
             }
             if (lower.EndsWith("/updatelist.xml"))
             {
-                string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpdateList.xml");
-                return File.Exists(file) ? new Reply(200, "text/xml", File.ReadAllText(file)) : new Reply(404, "text/plain", "no UpdateList.xml");
+                return UpdateList();
             }
             if (lower.StartsWith("/data-mount-rec/item"))
             {
@@ -159,6 +160,35 @@ namespace BridaLin.ApiServer
         }
 
         /// <summary>
+        /// 升级服务器的清单（GBK，客户端按 GBK 读）：发布的版本即程序目录里这一版（UpdateList.xml 的 Application/Version），
+        /// 列在 Versions 下；客户端的版本等于其中最高者即为最新
+        /// </summary>
+        private static Reply UpdateList()
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpdateList.xml");
+            if (!File.Exists(file))
+            {
+                return new Reply(404, "text/plain", "no UpdateList.xml");
+            }
+            XmlDocument local = new XmlDocument();
+            local.Load(file);
+            XmlNode app = local.SelectSingleNode("AutoUpdater/Application");
+            XmlNode version = local.SelectSingleNode("AutoUpdater/Application/Version");
+            XmlDocument published = new XmlDocument();
+            XmlElement root = published.CreateElement("AutoUpdater");
+            published.AppendChild(root);
+            root.AppendChild(published.ImportNode(local.SelectSingleNode("AutoUpdater/Updater"), true));
+            XmlElement application = (XmlElement)root.AppendChild(published.ImportNode(app, true));
+            application.RemoveChild(application.SelectSingleNode("Version"));
+            XmlElement versions = published.CreateElement("Versions");
+            XmlElement release = published.CreateElement("Version");
+            release.SetAttribute("Ver", version.InnerText.Trim());
+            versions.AppendChild(release);
+            root.AppendChild(versions);
+            return new Reply(200, "text/xml", published.OuterXml) { Encoding = Encoding.GetEncoding("GBK") };
+        }
+
+        /// <summary>
         /// 客户端地址（经 nginx 转发时取 X-Real-IP）
         /// </summary>
         private static string ClientIp(HttpListenerRequest request)
@@ -178,6 +208,11 @@ namespace BridaLin.ApiServer
         public string ContentType { get; private set; }
 
         public string Body { get; private set; }
+
+        /// <summary>
+        /// 应答的字符编码（空为 UTF-8）
+        /// </summary>
+        public Encoding Encoding { get; set; }
 
         public Reply(int status, string contentType, string body)
         {
