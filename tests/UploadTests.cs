@@ -119,7 +119,7 @@ namespace BridaLin.Tests
         }
 
         /// <summary>
-        /// 没有显示时起一个 Xvfb（撤回要弹等待框与提示框）
+        /// 没有显示时起一个 Xvfb（撤回要弹等待框与提示框）；-terminate：测试进程断开后 Xvfb 自行退出
         /// </summary>
         private static void EnsureDisplay()
         {
@@ -128,7 +128,7 @@ namespace BridaLin.Tests
                 return;
             }
             int n = 90 + new Random().Next(100);
-            Process xvfb = Process.Start(new ProcessStartInfo("Xvfb", ":" + n + " -nolisten tcp -screen 0 1024x768x24") { UseShellExecute = false });
+            Process xvfb = Process.Start(new ProcessStartInfo("Xvfb", ":" + n + " -nolisten tcp -terminate -screen 0 1024x768x24") { UseShellExecute = false });
             AppDomain.CurrentDomain.ProcessExit += (s, e) => xvfb.Kill();
             for (int i = 0; i < 50 && !File.Exists("/tmp/.X11-unix/X" + n); i++)
             {
