@@ -1,4 +1,5 @@
-// 程序的图片资源：首次提交中没有 .resx 与图片文件，这里为代码读取的每个名字提供空白占位图片。
+// 程序的图片资源：首次提交中没有 .resx 与图片文件，这里为代码读取的每个名字提供空白占位图片
+// （图标、按钮为浅灰色块，以便看得见、点得到；背景与水印为透明）。
 using System.Drawing;
 
 namespace BridaLin.BidMaker.UI.Properties
@@ -9,14 +10,22 @@ namespace BridaLin.BidMaker.UI.Properties
     internal class Resources
     {
         /// <summary>
-        /// 生成指定大小的透明空白图片
+        /// 生成指定大小的浅灰色占位图片
         /// </summary>
         private static Bitmap Blank(int width, int height)
+        {
+            return Blank(width, height, Color.LightGray);
+        }
+
+        /// <summary>
+        /// 生成指定大小、指定颜色的占位图片
+        /// </summary>
+        private static Bitmap Blank(int width, int height, Color color)
         {
             Bitmap bmp = new Bitmap(width, height);
             using (Graphics g = Graphics.FromImage(bmp))
             {
-                g.Clear(Color.Transparent);
+                g.Clear(color);
             }
             return bmp;
         }
@@ -73,7 +82,7 @@ namespace BridaLin.BidMaker.UI.Properties
         /// <summary>
         /// 水印图片
         /// </summary>
-        internal static Bitmap waterMark { get { return Blank(300, 300); } }
+        internal static Bitmap waterMark { get { return Blank(300, 300, Color.Transparent); } }
 
         /// <summary>
         /// 查看招标文件按钮
@@ -83,7 +92,7 @@ namespace BridaLin.BidMaker.UI.Properties
         /// <summary>
         /// 投标文件背景
         /// </summary>
-        internal static Bitmap bidFileBackGroud { get { return Blank(1, 1); } }
+        internal static Bitmap bidFileBackGroud { get { return Blank(1, 1, Color.Transparent); } }
 
         /// <summary>
         /// 远程开标：签到
@@ -113,7 +122,7 @@ namespace BridaLin.BidMaker.UI.Properties
         /// <summary>
         /// 登录框背景
         /// </summary>
-        internal static Bitmap 背景框 { get { return Blank(1, 1); } }
+        internal static Bitmap 背景框 { get { return Blank(1, 1, Color.Transparent); } }
 
         /// <summary>
         /// 登录：密码图标
@@ -128,12 +137,12 @@ namespace BridaLin.BidMaker.UI.Properties
         /// <summary>
         /// 登录按钮背景
         /// </summary>
-        internal static Bitmap 按钮 { get { return Blank(1, 1); } }
+        internal static Bitmap 按钮 { get { return Blank(200, 34, Color.Gray); } }
 
         /// <summary>
         /// 登录方式切换条
         /// </summary>
-        internal static Bitmap 切换条 { get { return Blank(1, 1); } }
+        internal static Bitmap 切换条 { get { return Blank(1, 1, Color.Transparent); } }
 
         /// <summary>
         /// 关闭
