@@ -8,15 +8,15 @@ namespace BridaLin.BidMaker.UI
         /// <summary>
         /// 开标（一阶段）结果确认
         /// </summary>
-        BidOpen = 3,
+        BidOpen = (int)OpenBidEnum.CheckResult,
         /// <summary>
         /// 一阶段（技术标）结果确认
         /// </summary>
-        TechBidOpen = 5,
+        TechBidOpen = (int)OpenBidEnum.CheckTehBidResult,
         /// <summary>
         /// 二阶段（商务标）结果确认
         /// </summary>
-        CommBidOpen = 7,
+        CommBidOpen = (int)OpenBidEnum.CheckBusinessBidResult,
         /// <summary>
         /// 查看开标（技术标）结果节点
         /// </summary>
