@@ -68,8 +68,8 @@ namespace BridaLin.BidMaker.UI
             this.gridClarify.Columns.Add(new DataGridViewTextBoxColumn() { DataPropertyName = "CreateTime", HeaderText = "发送时间", Name = "CreateTime", FillWeight = 18 });
             this.gridClarify.Columns.Add(new DataGridViewTextBoxColumn() { DataPropertyName = "ReplyEndTime", HeaderText = "回复截止时间", Name = "ReplyEndTime", FillWeight = 18 });
             this.gridClarify.Columns.Add(new DataGridViewTextBoxColumn() { DataPropertyName = "ReplyDate", HeaderText = "回复时间", Name = "ReplyDate", FillWeight = 18 });
-            this.gridClarify.Columns.Add(new DataGridViewLinkColumn() { HeaderText = "", Name = "colView", Text = "查看", UseColumnTextForLinkValue = true, FillWeight = 8 });
-            this.gridClarify.Columns.Add(new DataGridViewLinkColumn() { HeaderText = "", Name = "colReply", Text = "回复", UseColumnTextForLinkValue = true, FillWeight = 8 });
+            AddLinkColumn("colView", "查看");
+            AddLinkColumn("colReply", "回复");
             this.gridClarify.CellContentClick += new DataGridViewCellEventHandler(this.gridClarify_CellContentClick);
             // 
             // ucInquiryCtrl
@@ -84,6 +84,17 @@ namespace BridaLin.BidMaker.UI
             this.Load += new EventHandler(this.ucInquiryCtrl_Load);
             ((ISupportInitialize)(this.gridClarify)).EndInit();
             this.ResumeLayout(false);
+        }
+
+        /// <summary>
+        /// 操作列（链接文字在列加入网格后设置）
+        /// </summary>
+        private void AddLinkColumn(string name, string text)
+        {
+            DataGridViewLinkColumn column = new DataGridViewLinkColumn() { HeaderText = "", Name = name, FillWeight = 8 };
+            this.gridClarify.Columns.Add(column);
+            column.Text = text;
+            column.UseColumnTextForLinkValue = true;
         }
 
         private void ucInquiryCtrl_Load(object sender, EventArgs e)
