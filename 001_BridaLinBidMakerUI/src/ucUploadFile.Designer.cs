@@ -284,12 +284,14 @@ namespace BridaLin.BidMaker.UI
             this.plFileHistry.Dock = System.Windows.Forms.DockStyle.Fill;
             this.plFileHistry.Location = new System.Drawing.Point(0, 250);
             this.plFileHistry.Name = "plFileHistry";
+            this.plFileHistry.Padding = new System.Windows.Forms.Padding(10);
             this.plFileHistry.Size = new System.Drawing.Size(1000, 240);
             this.plFileHistry.TabIndex = 1;
             this.plFileHistry.Visible = false;
             // 
             // gridControl2
             // 
+            this.gridControl2.Dock = System.Windows.Forms.DockStyle.Top;
             this.gridControl2.Location = new System.Drawing.Point(10, 10);
             this.gridControl2.MainView = this.bandedGridView2;
             this.gridControl2.Name = "gridControl2";
