@@ -47,6 +47,8 @@ namespace BridaLin.BidMaker.UI
         public frmHone()
         {
             Text = "投标工具";
+            StartPosition = FormStartPosition.Manual;
+            Bounds = Screen.PrimaryScreen.WorkingArea;
             WindowState = FormWindowState.Maximized;
             BackColor = GlobalVariableEx.SkinColor;
             Controls.Add(host);
