@@ -61,13 +61,13 @@ namespace AxXSPDFComSDKEpLib
         }
 
         /// <summary>
-        /// 打开 PDF 文件
+        /// 打开 PDF 文件：0 成功，1 失败
         /// </summary>
-        public bool XSOpenFile(string path, string password)
+        public int XSOpenFile(string path, string password)
         {
             bool ok = file.Open(path);
             ShowStatus();
-            return ok;
+            return ok ? 0 : 1;
         }
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace AxXSPDFComSDKEpLib
         /// </summary>
         public bool Ep_OpenFile(string path, string user, string password)
         {
-            return XSOpenFile(path, password);
+            return XSOpenFile(path, password) == 0;
         }
 
         /// <summary>

@@ -1689,7 +1689,19 @@ namespace BridaLin.Model
          /// <summary>
          /// 价格投票数据
          /// </summary>
-         PricebidData=4
+         PricebidData=4,
+         /// <summary>
+         /// 投标人确认一阶段开标结果
+         /// </summary>
+         OwnerPoint=5,
+         /// <summary>
+         /// 投标人确认技术标开标结果
+         /// </summary>
+         TechPoint=6,
+         /// <summary>
+         /// 投标人确认商务标开标结果
+         /// </summary>
+         BusinessPoint=7
      }
 
      /// <summary>
