@@ -39,6 +39,16 @@ namespace BridaLin.BidMaker.UI
         /// </summary>
         public List<SystemNodeVM> lstNode = new List<SystemNodeVM>();
 
+        /// <summary>
+        /// 列出其子节点的一级节点类型（清标 37，开标 3）
+        /// </summary>
+        protected int ParentNodeType = 37;
+
+        /// <summary>
+        /// 由节点取得单击时传出的值（清标为 StepID）
+        /// </summary>
+        protected Func<SystemNodeVM, object> NodeValue = node => node.StepID;
+
         public ucClearBidNodes()
         {
             InitializeComponent();
@@ -73,7 +83,7 @@ namespace BridaLin.BidMaker.UI
                                       a,
                                       b
                                   })
-                       where a.a.Level == 1 && a.a.NodeType == 37
+                       where a.a.Level == 1 && a.a.NodeType == ParentNodeType
                        select a.b).ToList();
 
             lstNode = lstNode.OrderBy(a => a.SortNum).ToList();
@@ -85,7 +95,7 @@ namespace BridaLin.BidMaker.UI
             // as lstNode, so index i lines up with both.
             lstNode.ForEach(node =>
             {
-                DictionaryEntry entry = new DictionaryEntry(node.SysNodeName, node.StepID);
+                DictionaryEntry entry = new DictionaryEntry(node.SysNodeName, NodeValue(node));
                 arr.Add(entry);
             });
             foreach (DictionaryEntry item in arr)
