@@ -19,7 +19,9 @@ namespace BridaLin.Tests
 {
     /// <summary>
     /// 投标工作区：开标一览表的填写值（OpenListResult.xml）与按 BidFileList.xml 合并投标文件 PDF
+    /// （改 GlobalVariableEx.CurrentBidsection，与其他改全局状态的测试同在一个集合里依次运行）
     /// </summary>
+    [Collection("config.txt")]
     public class WorkspaceBTests
     {
         /// <summary>
