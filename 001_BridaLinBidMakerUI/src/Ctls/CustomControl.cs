@@ -12,7 +12,6 @@ namespace BridaLin.BidMaker.UI.Ctls
     /// </summary>
     public class CustomControl : BaseEdit
     {
-        private readonly CustomRepositoryItem item;
         private readonly EvalItemBindPagesControl inner;
 
         /// <summary>
@@ -22,7 +21,6 @@ namespace BridaLin.BidMaker.UI.Ctls
 
         public CustomControl(CustomRepositoryItem item)
         {
-            this.item = item;
             inner = (EvalItemBindPagesControl)Activator.CreateInstance(item.ControlType ?? typeof(EvalItemBindPagesControl));
             inner.Dock = DockStyle.Fill;
             inner.PageListChanged += Inner_PageListChanged;
