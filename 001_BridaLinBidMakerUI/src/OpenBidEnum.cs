@@ -28,10 +28,10 @@ namespace BridaLin.BidMaker.UI
         /// <summary>
         /// 解密二阶段（商务标）文件
         /// </summary>
-        DecryptBusinessBid = 6,
+        DecryptBusinessBid = 8,
         /// <summary>
         /// 确认二阶段（商务标）结果
         /// </summary>
-        CheckBusinessBidResult = 7
+        CheckBusinessBidResult = 9
     }
 }

@@ -57,31 +57,32 @@ namespace BridaLin.Model.Word
     /// <summary>
     /// 开标解密流程状态
     /// </summary>
+    /// <remarks>取值与开标步骤 OpenBidEnum 一致：解密界面收到的步骤值即此状态，GotoNext 报出的下一状态即下一步骤</remarks>
     public enum FlowState
     {
         /// <summary>
         /// 解密投标文件
         /// </summary>
         [EnumDescription("解密投标文件")]
-        Decrypt = 1,
+        Decrypt = 2,
 
         /// <summary>
         /// 解密技术标
         /// </summary>
         [EnumDescription("解密技术标")]
-        DecryptTech = 2,
+        DecryptTech = 4,
 
         /// <summary>
         /// 解密商务标
         /// </summary>
         [EnumDescription("解密商务标")]
-        DecryptBizt = 3,
+        DecryptBizt = 8,
 
         /// <summary>
         /// 技术标开标
         /// </summary>
         [EnumDescription("技术标开标")]
-        OpenTech = 4,
+        OpenTech = 3,
 
         /// <summary>
         /// 商务标开标
@@ -93,7 +94,7 @@ namespace BridaLin.Model.Word
         /// 确认开标结果
         /// </summary>
         [EnumDescription("确认开标结果")]
-        CheckOpen = 6
+        CheckOpen = 9
     }
 
     /// <summary>
