@@ -18,6 +18,7 @@ namespace DevExpress.XtraEditors
         private RepositoryItem properties;
         private object editValue;
         private bool settingValue;
+        private bool startingValue;
 
         public BaseEdit()
         {
@@ -53,7 +54,26 @@ namespace DevExpress.XtraEditors
                         settingValue = false;
                     }
                 }
-                OnEditValueChanged();
+                if (!startingValue)
+                {
+                    OnEditValueChanged();
+                }
+            }
+        }
+
+        /// <summary>
+        /// 放入初值：只显示，不引发 EditValueChanged（表格打开单元格编辑器时用）
+        /// </summary>
+        internal void SetStartValue(object value)
+        {
+            startingValue = true;
+            try
+            {
+                EditValue = value;
+            }
+            finally
+            {
+                startingValue = false;
             }
         }
 

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraNavBar.ViewInfo;
@@ -63,7 +64,7 @@ namespace DevExpress.XtraNavBar
                 container = value;
                 if (NavBar != null)
                 {
-                    NavBar.PerformLayout();
+                    NavBar.LayoutGroups();
                 }
             }
         }
@@ -111,7 +112,7 @@ namespace DevExpress.XtraNavBar
             set
             {
                 activeGroup = value;
-                PerformLayout();
+                LayoutGroups();
             }
         }
 
@@ -134,7 +135,7 @@ namespace DevExpress.XtraNavBar
             };
             group.Header = header;
             Controls.Add(header);
-            PerformLayout();
+            LayoutGroups();
         }
 
         public void BeginInit()
@@ -143,12 +144,30 @@ namespace DevExpress.XtraNavBar
 
         public void EndInit()
         {
-            PerformLayout();
+            LayoutGroups();
         }
 
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);
+            LayoutGroups();
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            LayoutGroups();
+        }
+
+        /// <summary>
+        /// 排分组标题与活动分组的容器；不经 SuspendLayout（调用方常挂起布局后不再恢复）
+        /// </summary>
+        internal void LayoutGroups()
+        {
+            if (viewInfo == null)
+            {
+                return;
+            }
             NavBarGroup active = ActiveGroup;
             int top = 0;
             int bottom = ClientSize.Height;
@@ -167,23 +186,19 @@ namespace DevExpress.XtraNavBar
                 top += header.Height;
             }
             viewInfo.Client = ClientRectangle;
-            foreach (NavBarGroup group in Groups)
+            NavBarGroupControlContainer shown = active != null ? active.ControlContainer : null;
+            if (shown != null && shown.Parent != this)
             {
-                NavBarGroupControlContainer container = group.ControlContainer;
-                if (container == null)
-                {
-                    continue;
-                }
-                if (container.Parent != this)
-                {
-                    Controls.Add(container);
-                }
-                bool show = group == active;
-                container.Visible = show;
-                if (show)
-                {
-                    container.SetBounds(0, top, ClientSize.Width, Math.Max(0, bottom - top));
-                }
+                Controls.Add(shown);
+            }
+            // 不属于活动分组的容器（含换下来的旧容器）都隐藏
+            foreach (NavBarGroupControlContainer container in Controls.OfType<NavBarGroupControlContainer>().ToList())
+            {
+                container.Visible = container == shown;
+            }
+            if (shown != null)
+            {
+                shown.SetBounds(0, top, ClientSize.Width, Math.Max(0, bottom - top));
             }
         }
     }

@@ -540,7 +540,7 @@ namespace DevExpress.XtraTreeList
             int focusRow = -1;
             foreach (TreeListNode node in displayed)
             {
-                object[] values = cols.Select(c => (object)FormatValue(node.GetValue(c.Tag))).ToArray();
+                object[] values = cols.Select(c => (object)CellText(node, (TreeListColumn)c.Tag)).ToArray();
                 int index = host.Rows.Add(values);
                 if (CalcNodeHeight != null)
                 {
@@ -574,6 +574,15 @@ namespace DevExpress.XtraTreeList
         private static string FormatValue(object value)
         {
             return value == null || value == DBNull.Value ? string.Empty : value.ToString();
+        }
+
+        /// <summary>
+        /// 单元格文字：列有编辑器时取编辑器的 GetDisplayText
+        /// </summary>
+        private static string CellText(TreeListNode node, TreeListColumn column)
+        {
+            object value = node.GetValue(column);
+            return column.ColumnEdit != null ? column.ColumnEdit.GetDisplayText(value) : FormatValue(value);
         }
 
         public void BestFitColumns()
@@ -652,7 +661,7 @@ namespace DevExpress.XtraTreeList
                 return;
             }
             BaseEdit editor = column.ColumnEdit.CreateEditor();
-            editor.EditValue = node.GetValue(column);
+            editor.SetStartValue(node.GetValue(column));
             editor.Bounds = host.GetCellDisplayRectangle(host.CurrentCell.ColumnIndex, host.CurrentCell.RowIndex, false);
             activeEditor = editor;
             editorNode = node;
@@ -740,7 +749,7 @@ namespace DevExpress.XtraTreeList
             rows.Add(columns.Select(c => c.Caption ?? c.FieldName).ToList());
             foreach (TreeListNode node in GetNodeList())
             {
-                rows.Add(columns.Select(c => FormatValue(node.GetValue(c))).ToList());
+                rows.Add(columns.Select(c => CellText(node, c)).ToList());
             }
             StringBuilder sheet = new StringBuilder();
             sheet.Append("<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"yes\"?><worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData>");
@@ -821,7 +830,7 @@ namespace DevExpress.XtraTreeList
                     drawRow(columns.Select(c => c.Caption ?? c.FieldName).ToList());
                     while (next < nodes.Count && y + lineHeight <= area.Bottom)
                     {
-                        drawRow(columns.Select(c => FormatValue(nodes[next].GetValue(c))).ToList());
+                        drawRow(columns.Select(c => CellText(nodes[next], c)).ToList());
                         next++;
                     }
                     e.HasMorePages = next < nodes.Count;
