@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using BridaLin.DAL;
 using BridaLin.IDAL;
+using BridaLin.Model;
 using BridaLin.QueryDTO;
 using BridaLin.ViewModel;
 
@@ -38,6 +39,35 @@ namespace BridaLin.BLL
         public bool ClearBidResultByStepId(string stepId)
         {
             return dal.ClearBidResultByStepId(stepId);
+        }
+
+        /// <summary>
+        /// 根据标段ID获取评标步骤列表
+        /// </summary>
+        public List<EvalStepVM> GetEvalStepListByBidID(string BidID)
+        {
+            return dal.GetEvalStepListByBidID(BidID);
+        }
+
+        /// <summary>
+        /// 根据标段ID和评标阶段获取该阶段的评标办法
+        /// </summary>
+        public EvalMethodVM GetEvalMethod(EvalBidDto dto)
+        {
+            return dal.GetEvalMethod(dto.sectionid, dto.stagenum);
+        }
+
+        /// <summary>
+        /// 根据环节ID获取价格配置
+        /// </summary>
+        public EvalPriceConfigVM GetPriceConfigVMByStepID(string stepId)
+        {
+            EvalPriceConfigModel model = dal.GetPriceConfigVMByStepID(stepId);
+            if (model != null)
+            {
+                return model.ToModel<EvalPriceConfigModel, EvalPriceConfigVM>();
+            }
+            return null;
         }
 
         /// <summary>
