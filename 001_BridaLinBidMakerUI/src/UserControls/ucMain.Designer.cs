@@ -134,7 +134,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             // btnEditFile
             // 
             this.btnEditFile.Font = new System.Drawing.Font("宋体", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.btnEditFile.Location = new System.Drawing.Point(10, 4);
+            this.btnEditFile.Location = new System.Drawing.Point(400, 4);
             this.btnEditFile.Name = "btnEditFile";
             this.btnEditFile.Size = new System.Drawing.Size(88, 32);
             this.btnEditFile.Text = "编辑文件";
@@ -143,7 +143,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             // btnImportFile
             // 
             this.btnImportFile.Font = new System.Drawing.Font("宋体", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.btnImportFile.Location = new System.Drawing.Point(104, 4);
+            this.btnImportFile.Location = new System.Drawing.Point(494, 4);
             this.btnImportFile.Name = "btnImportFile";
             this.btnImportFile.Size = new System.Drawing.Size(88, 32);
             this.btnImportFile.Text = "导入文件";
@@ -152,7 +152,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             // btnExportFile
             // 
             this.btnExportFile.Font = new System.Drawing.Font("宋体", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.btnExportFile.Location = new System.Drawing.Point(198, 4);
+            this.btnExportFile.Location = new System.Drawing.Point(588, 4);
             this.btnExportFile.Name = "btnExportFile";
             this.btnExportFile.Size = new System.Drawing.Size(88, 32);
             this.btnExportFile.Text = "导出文件";
@@ -161,7 +161,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             // btnSaveFileTolocal
             // 
             this.btnSaveFileTolocal.Font = new System.Drawing.Font("宋体", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.btnSaveFileTolocal.Location = new System.Drawing.Point(292, 4);
+            this.btnSaveFileTolocal.Location = new System.Drawing.Point(682, 4);
             this.btnSaveFileTolocal.Name = "btnSaveFileTolocal";
             this.btnSaveFileTolocal.Size = new System.Drawing.Size(88, 32);
             this.btnSaveFileTolocal.Text = "保存本地";
@@ -170,7 +170,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             // btnPrint
             // 
             this.btnPrint.Font = new System.Drawing.Font("宋体", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.btnPrint.Location = new System.Drawing.Point(386, 4);
+            this.btnPrint.Location = new System.Drawing.Point(776, 4);
             this.btnPrint.Name = "btnPrint";
             this.btnPrint.Size = new System.Drawing.Size(88, 32);
             this.btnPrint.Text = "打印";
@@ -179,7 +179,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             // btnCreatePDFFile
             // 
             this.btnCreatePDFFile.Font = new System.Drawing.Font("宋体", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.btnCreatePDFFile.Location = new System.Drawing.Point(480, 4);
+            this.btnCreatePDFFile.Location = new System.Drawing.Point(870, 4);
             this.btnCreatePDFFile.Name = "btnCreatePDFFile";
             this.btnCreatePDFFile.Size = new System.Drawing.Size(110, 32);
             this.btnCreatePDFFile.Text = "生成投标文件";
@@ -188,7 +188,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             // btnGoToSealFile
             // 
             this.btnGoToSealFile.Font = new System.Drawing.Font("宋体", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.btnGoToSealFile.Location = new System.Drawing.Point(596, 4);
+            this.btnGoToSealFile.Location = new System.Drawing.Point(986, 4);
             this.btnGoToSealFile.Name = "btnGoToSealFile";
             this.btnGoToSealFile.Size = new System.Drawing.Size(88, 32);
             this.btnGoToSealFile.Text = "去签章";
@@ -197,7 +197,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             // btnGoPreviewFile
             // 
             this.btnGoPreviewFile.Font = new System.Drawing.Font("宋体", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.btnGoPreviewFile.Location = new System.Drawing.Point(690, 4);
+            this.btnGoPreviewFile.Location = new System.Drawing.Point(1080, 4);
             this.btnGoPreviewFile.Name = "btnGoPreviewFile";
             this.btnGoPreviewFile.Size = new System.Drawing.Size(88, 32);
             this.btnGoPreviewFile.Text = "预览";
@@ -223,8 +223,8 @@ namespace BridaLin.BidMaker.UI.UserControls
             this.panelCheck.Controls.Add(this.btnImportBidFile);
             this.panelCheck.Controls.Add(this.btnExportBidFile);
             this.panelCheck.Controls.Add(this.btnSpecialService);
-            this.panelCheck.Dock = System.Windows.Forms.DockStyle.Right;
-            this.panelCheck.Location = new System.Drawing.Point(810, 0);
+            this.panelCheck.Dock = System.Windows.Forms.DockStyle.Left;
+            this.panelCheck.Location = new System.Drawing.Point(0, 0);
             this.panelCheck.Name = "panelCheck";
             this.panelCheck.Size = new System.Drawing.Size(390, 40);
             // 
@@ -292,8 +292,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             // 
             // ucMain
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.White;
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.panel5);
