@@ -345,13 +345,13 @@ namespace BridaLin.Control.Utility
         }
         private void FrmUpload_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // This runs on every close, including after success, so it stops uploadTask and aborts
-            // upFilesTh each time.
+            // This runs on every close: it stops uploadTask, and aborts upFilesTh unless the upload
+            // succeeded (after success the worker is still inside the closing Invoke).
             if (uploadTask != null)
             {
                 uploadTask.Stop();
             }
-            if (upFilesTh != null)
+            if (upFilesTh != null && this.DialogResult != System.Windows.Forms.DialogResult.OK)
                 upFilesTh.Abort();
         }
         private void pnlBody_Paint(object sender, PaintEventArgs e)
