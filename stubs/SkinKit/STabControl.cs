@@ -1,5 +1,5 @@
 // 替身（stand-in）：代替 CSkin 界面库的 CSharp.SkinControls.STabControl（NuGet 未提供）。
-// WinForms TabControl，自绘选项卡；ArrowColor 是选中选项卡下方指示条的颜色。
+// WinForms TabControl，自绘选项卡；ArrowColor 是选中选项卡下方指示条的颜色；ItemSize 宽度为 0 时选项卡按文字定宽。
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -16,6 +16,19 @@ namespace CSharp.SkinControls
         {
             DrawMode = TabDrawMode.OwnerDrawFixed;
             SizeMode = TabSizeMode.Fixed;
+        }
+
+        /// <summary>
+        /// 选项卡大小；宽度为 0 时选项卡按文字定宽
+        /// </summary>
+        public new Size ItemSize
+        {
+            get { return base.ItemSize; }
+            set
+            {
+                base.ItemSize = value;
+                SizeMode = value.Width == 0 ? TabSizeMode.Normal : TabSizeMode.Fixed;
+            }
         }
 
         /// <summary>
