@@ -1,0 +1,189 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BridaLin.ApiServer;
+using BridaLin.Base.Utility;
+using BridaLin.BidMaker.UI;
+using BridaLin.Common.Utility;
+using BridaLin.ServiceLib.Utility;
+using Xunit;
+
+namespace BridaLin.Tests
+{
+    /// <summary>
+    /// 登录：frmLoginEx 自己的登录按钮处理（账号密码方式）→ ILoginExBLL 代理 → 平台服务器替身 → 统一身份 → tb_login（MariaDB）
+    /// 先输错一次密码（提示“用户名或密码有误!”，不登录），再输对（窗体 DialogResult 为 OK，CurrentUser 为该账号）。
+    /// 窗体需要显示：没有 DISPLAY 时启动 Xvfb（测试结束时结束）。
+    /// </summary>
+    [Collection("config.txt")]
+    public class LoginTests
+    {
+        /// <summary>
+        /// 种子数据里密码 Bid@12345 的 MD5-crypt
+        /// </summary>
+        private const string PasswordHash = "$apr1$Bd7kQ2xZ$iuiHmkT9Z1drgfnBaY2i.1";
+
+        private static int FreePort()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// 没有 DISPLAY 时启动一个 Xvfb（WinForms 在 Mono 下要有 X 服务器）
+        /// </summary>
+        private static Process EnsureDisplay()
+        {
+            if (!string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
+            {
+                return null;
+            }
+            int n = 60 + new Random().Next(200);
+            while (File.Exists("/tmp/.X11-unix/X" + n))
+            {
+                n++;
+            }
+            Process xvfb = Process.Start(new ProcessStartInfo("Xvfb", ":" + n + " -nolisten tcp") { UseShellExecute = false });
+            for (int i = 0; i < 100 && !File.Exists("/tmp/.X11-unix/X" + n); i++)
+            {
+                Thread.Sleep(100);
+            }
+            Environment.SetEnvironmentVariable("DISPLAY", ":" + n);
+            return xvfb;
+        }
+
+        private static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        private static void Handler(object target, string name)
+        {
+            target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { target, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void WrongPasswordIsRefusedAndTheRightOneLogsIn()
+        {
+            string company = Guid.NewGuid().ToString(), login = Guid.NewGuid().ToString();
+            string account = "t" + login.Substring(0, 8);
+            Db.Execute("insert into tb_login (LoginId, UserCode, UserName, UserPWD, UserStatus, IsOnLine, EnterpriseID, UserType, CompanyID) values (@l, @c, '测试投标人', @p, 1, 0, @e, 5, @e)",
+                "@l", login, "@c", account, "@p", PasswordHash, "@e", company);
+            Db.Execute("insert into tb_bidder (ID, Name, Company, EnterpriseID, LoginID, CreateTime) values (@e, '测试投标人', '测试投标单位', @e, @l, now())", "@e", company, "@l", login);
+            int port = FreePort();
+            string centre = "http://127.0.0.1:" + port + "/usercenter/getforlogin";
+            List<Dictionary<string, object>> loginUrl = Db.Query("select ID, Parameter from tb_systemconfig where Value='登录地址'");
+            Db.Execute("update tb_systemconfig set Parameter=@p where Value='登录地址'", "@p", centre);
+
+            Process display = null;
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            string ini = Path.Combine(dir, "config.txt"), enterprise = Path.Combine(dir, "Enterprise.xml"), remembered = Path.Combine(dir, "Login.xml");
+            bool hadEnterprise = File.Exists(enterprise), hadRemembered = File.Exists(remembered);
+            File.WriteAllText(ini, "[Root]\nLoginURL=" + centre + "\n");
+            if (!hadEnterprise)
+            {
+                File.WriteAllText(enterprise, "<Root><Enterprise><EnterpriseID>" + Guid.NewGuid() + "</EnterpriseID></Enterprise></Root>");
+            }
+            try
+            {
+                using (HttpListener server = Program.Start(port))
+                {
+                    ServiceConfig.ToolAzureAddr = "http://127.0.0.1:" + port + "/ApiServiceForMainUrl";
+                    GlobalInI.ProxyModeDefault = "Api";
+                    GlobalVariableEx.CurrentUser = null;
+                    display = EnsureDisplay();
+
+                    List<string> tips = new List<string>();
+                    DialogResult result = DialogResult.None;
+                    Exception error = null;
+                    Thread ui = new Thread(() =>
+                    {
+                        try
+                        {
+                            frmLoginEx form = new frmLoginEx();
+                            // 提示框出现时记下内容并按“确定/是”
+                            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 200 };
+                            answer.Tick += (s, e) =>
+                            {
+                                MessageForm tip = Application.OpenForms.OfType<MessageForm>().FirstOrDefault(f => f.Visible);
+                                if (tip == null)
+                                {
+                                    return;
+                                }
+                                string text = ((Label)Field(tip, "lblMessage")).Text;
+                                tips.Add(text);
+                                tip.result = true;
+                                tip.Close();
+                                if (text == "用户名或密码有误!")
+                                {
+                                    ((TextBox)Field(form, "txtpwd")).Text = "Bid@12345";
+                                    form.BeginInvoke(new Action(() => Handler(form, "btnLogin_Click")));
+                                }
+                            };
+                            form.Shown += (s, e) =>
+                            {
+                                Handler(form, "lblUserPwd_Click");
+                                ((TextBox)Field(form, "txtUserCode")).Text = account;
+                                ((TextBox)Field(form, "txtpwd")).Text = "wrong-password";
+                                answer.Start();
+                                Handler(form, "btnLogin_Click");
+                            };
+                            System.Windows.Forms.Timer limit = new System.Windows.Forms.Timer { Interval = 60000 };
+                            limit.Tick += (s, e) => form.Close();
+                            limit.Start();
+                            result = form.ShowDialog();
+                            answer.Stop();
+                            limit.Stop();
+                        }
+                        catch (Exception ex)
+                        {
+                            error = ex;
+                        }
+                    });
+                    ui.SetApartmentState(ApartmentState.STA);
+                    ui.Start();
+                    Assert.True(ui.Join(90000));
+                    Assert.Null(error);
+
+                    Assert.Contains("用户名或密码有误!", tips);
+                    Assert.Equal(DialogResult.OK, result);
+                    Assert.Equal(account, GlobalVariableEx.CurrentUser.UserCode);
+                    Assert.Equal(company, GlobalVariableEx.CurrentUser.Companyid);
+                }
+            }
+            finally
+            {
+                if (display != null)
+                {
+                    display.Kill();
+                }
+                GlobalVariableEx.CurrentUser = null;
+                foreach (Dictionary<string, object> row in loginUrl)
+                {
+                    Db.Execute("update tb_systemconfig set Parameter=@p where ID=@id", "@p", row["Parameter"], "@id", row["ID"]);
+                }
+                Db.Execute("delete from tb_bidder where ID=@e", "@e", company);
+                Db.Execute("delete from tb_login where LoginId=@l", "@l", login);
+                File.Delete(ini);
+                if (!hadEnterprise)
+                {
+                    File.Delete(enterprise);
+                }
+                if (!hadRemembered)
+                {
+                    File.Delete(remembered);
+                }
+            }
+        }
+    }
+}
