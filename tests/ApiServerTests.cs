@@ -7,10 +7,12 @@ using System.Net.Http;
 using System.Net.Sockets;
 using System.Text;
 using BridaLin.ApiServer;
+using BridaLin.BidMaker.UI;
 using BridaLin.Common.Utility;
 using BridaLin.IBLL;
 using BridaLin.Interface.Utility;
 using BridaLin.Proxy.Utility;
+using BridaLin.QueryDTO;
 using BridaLin.ServiceLib.Utility;
 using BridaLin.ViewModel;
 using Xunit;
@@ -56,8 +58,10 @@ namespace BridaLin.Tests
             }
         }
 
-        [Fact]
-        public void JoinedProjectListComesFromTheDatabaseThroughTheXmlToolService()
+        /// <summary>
+        /// 建平台自有的表（stubs/ApiServer/platform.sql）
+        /// </summary>
+        private static void PlatformTables()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "stubs", "ApiServer", "platform.sql")))
@@ -65,6 +69,12 @@ namespace BridaLin.Tests
                 dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
             }
             Db.Execute(File.ReadAllText(Path.Combine(dir, "stubs", "ApiServer", "platform.sql")));
+        }
+
+        [Fact]
+        public void JoinedProjectListComesFromTheDatabaseThroughTheXmlToolService()
+        {
+            PlatformTables();
             string company = Guid.NewGuid().ToString(), project = Guid.NewGuid().ToString(), section = Guid.NewGuid().ToString();
             string projectName = "测试工程" + project.Substring(0, 8);
             Db.Execute("insert into tb_project (projectId, projectName, ProjectNumber) values (@p, @n, 'T-001')", "@p", project, "@n", projectName);
@@ -94,6 +104,49 @@ namespace BridaLin.Tests
             finally
             {
                 File.Delete(ini);
+            }
+        }
+    
+        [Fact]
+        public void PreDecryptionOpensTheUploadedBidFileWithTheSectionKeyAndRefusesAWrongBidderKey()
+        {
+            PlatformTables();
+            string section = Guid.NewGuid().ToString(), project = Guid.NewGuid().ToString(), tender = Guid.NewGuid().ToString(), bidder = Guid.NewGuid().ToString();
+            Db.Execute("insert into pf_bidsection (SectionSourceID, TenderGuid, TenderKey) values (@s, @t, @t)", "@s", section, "@t", tender);
+            string root = Path.Combine(Path.GetTempPath(), "predecrypt-test-" + Guid.NewGuid().ToString("N")), ftpRoot = FileService.FtpRoot;
+            try
+            {
+                // 投标人按 ucUploadFile 的加密串加密、打包成 .bzc，放到文件服务器的招标项目目录下
+                string plain = Path.Combine(root, "plain"), encrypted = Path.Combine(root, "encrypted");
+                Directory.CreateDirectory(plain);
+                File.WriteAllText(Path.Combine(plain, "投标文件.pdf"), "%PDF-1.4\n%%EOF\n");
+                File.WriteAllText(Path.Combine(plain, "BidInfo.xml"), "<BidInfo><BidderID>" + bidder + "</BidderID></BidInfo>");
+                string password = FileHelp.Encrypt(bidder, GlobalInI.FileKeyPara) + FileHelp.Decrypt(tender, GlobalInI.FileKeyPara);
+                string[] files = Directory.GetFiles(plain).Select(f => Path.Combine(encrypted, Path.GetFileName(f))).ToArray();
+                Assert.All(Directory.GetFiles(plain), f => Assert.True(FileCommonHelper.EncryptFile(f, Path.Combine(encrypted, Path.GetFileName(f)), password)));
+                Directory.CreateDirectory(Path.Combine(root, project));
+                Assert.True(FileHelp.CreateZipFile(Path.Combine(root, project, "bid.bzc"), "投标文件", files));
+                FileService.FtpRoot = root;
+
+                int port = FreePort();
+                using (HttpListener server = Program.Start(port))
+                {
+                    string url = "http://127.0.0.1:" + port + "/DecryptService/api/file/predecryption/";
+                    FileDto dto = new FileDto { BidderDecryptKey = bidder, TenderDecryptKey = tender, FilePath = project, FileName = "bid.bzc", BidSectionId = section, BidderId = bidder };
+                    ReturnDto right = HttpClientHelper.Get<ReturnDto, FileDto>(url, dto, 60);
+                    dto.BidderDecryptKey = Guid.NewGuid().ToString();
+                    ReturnDto wrong = HttpClientHelper.Get<ReturnDto, FileDto>(url, dto, 60);
+
+                    Assert.True(right.Result, right.Message);
+                    Assert.Equal(bidder, right.lstBidFileDecryptResult.Single().BidderID);
+                    Assert.False(wrong.Result);
+                    Assert.StartsWith("投标文件解密失败", wrong.Message);
+                }
+            }
+            finally
+            {
+                FileService.FtpRoot = ftpRoot;
+                Directory.Delete(root, true);
             }
         }
     }

@@ -24,7 +24,7 @@ namespace BridaLin.ApiServer
         /// </summary>
         private const string SectionSql = @"select s.BidSectionID, s.SectionSourceID, s.BidSectionNum, s.BidSectionName, s.OpenDate, s.OpenAddress,
  s.AuditType, s.IsOnline, s.IsUseCA, s.EncryptType, s.IsBiddingByLaw, s.IsNegotiation, s.BidTimeInterval, s.ProjectType,
- s.DepositAmount, s.VersionNum, s.IsNeedTwoRoundQuote, s.DeadLine, s.QuoteContent,
+ s.DepositAmount, s.VersionNum, s.IsNeedTwoRoundQuote, s.DeadLine, s.QuoteContent, f.TenderGuid, f.TenderKey,
  p.ProjectID, p.ProjectNumber, p.ProjectName, f.TendWaysName, t.TenderName,
  f.AgencyId, a.AgencyName, f.TendFileGetStartTime, f.TendFileGetEndTime, f.BidFileSubmitEndTime
  from tb_bidsection s
@@ -59,7 +59,7 @@ namespace BridaLin.ApiServer
                 case "addbidfile":
                     return Xml(AddBidFile(Read<ToolSendTenderFileServiceDto>(xml)));
                 case "selectbidfile":
-                    return Xml(ChangeBidFile(Read<ToolSendTenderFileServiceDto>(xml), 0, 1, false));
+                    return Xml(SelectBidFile(Read<ToolSendTenderFileServiceDto>(xml)));
                 case "revertbidfile":
                     return Xml(ChangeBidFile(Read<ToolSendTenderFileServiceDto>(xml), -1, 2, true));
                 case "getdomainbyagencyid":
@@ -328,6 +328,9 @@ namespace BridaLin.ApiServer
             d.IsNeedTwoRoundQuote = r.Int("IsNeedTwoRoundQuote");
             d.DeadLine = Date(r, "DeadLine");
             d.QuoteContent = r.Str("QuoteContent");
+            // 招标人的解密密钥（投标文件加密串的后一半，解密服务以之解密）
+            d.TenderGuid = r.Str("TenderGuid");
+            d.TenderKey = r.Str("TenderKey");
             List<Dictionary<string, object>> files = TenderFiles(d.bidSectionID, d.IsPrePart, null).Where(f => f.Str("IsPdf") != "0").ToList();
             if (files.Count > 0)
             {
@@ -376,7 +379,19 @@ namespace BridaLin.ApiServer
         }
 
         /// <summary>
-        /// 确认（0→1）或撤回（→2）本单位在标段中的投标文件
+        /// 确认本单位在标段中的投标文件（0→1）：有未撤回的投标文件即为“Y”，确认过的再问仍为“Y”
+        /// </summary>
+        private static ToolReviewDto SelectBidFile(ToolSendTenderFileServiceDto q)
+        {
+            Db.Execute("update pf_bidfile set Status=1, UpdateTime=now() where SectionSourceID=@s and IsPreQualPart=@p and CompanyId=@c and Status=0",
+                "@s", q.BidSectionId, "@p", q.IsPreQualPart, "@c", q.CompanyId);
+            bool exists = Db.Query("select 1 from pf_bidfile where SectionSourceID=@s and IsPreQualPart=@p and CompanyId=@c and Status<>2",
+                "@s", q.BidSectionId, "@p", q.IsPreQualPart, "@c", q.CompanyId).Count > 0;
+            return exists ? new ToolReviewDto { operTag = "Y" } : new ToolReviewDto { operTag = "N", operDesc = "未找到投标文件记录" };
+        }
+
+        /// <summary>
+        /// 撤回（→2）本单位在标段中的投标文件（截止时间前）
         /// </summary>
         private static ToolReviewDto ChangeBidFile(ToolSendTenderFileServiceDto q, int from, int to, bool beforeDeadline)
         {

@@ -9,15 +9,19 @@ CREATE TABLE IF NOT EXISTS `pf_agency` (
   `Domain` VARCHAR(200) NULL
 ) DEFAULT CHARSET=utf8mb4;
 
--- 标段在平台上的时间与招标方式（SectionSourceID = tb_bidsection.SectionSourceID = 平台标段号）
+-- 标段在平台上的时间与招标方式（SectionSourceID = tb_bidsection.SectionSourceID = 平台标段号），
+-- 及招标人的解密密钥（TenderGuid / TenderKey，随招标文件包的 ProjectInfo.xml 发给投标人）
 CREATE TABLE IF NOT EXISTS `pf_bidsection` (
   `SectionSourceID` VARCHAR(64) NOT NULL PRIMARY KEY,
   `AgencyId` VARCHAR(64) NULL,
   `TendWaysName` VARCHAR(100) NULL,
   `TendFileGetStartTime` DATETIME NULL,
   `TendFileGetEndTime` DATETIME NULL,
-  `BidFileSubmitEndTime` DATETIME NULL
+  `BidFileSubmitEndTime` DATETIME NULL,
+  `TenderGuid` VARCHAR(200) NULL,
+  `TenderKey` VARCHAR(200) NULL
 ) DEFAULT CHARSET=utf8mb4;
+ALTER TABLE `pf_bidsection` ADD COLUMN IF NOT EXISTS `TenderGuid` VARCHAR(200) NULL, ADD COLUMN IF NOT EXISTS `TenderKey` VARCHAR(200) NULL;
 
 -- 招标文件的各版（IsPdf：1 PDF 版、2 电子招标文件包、0 介质附件）
 CREATE TABLE IF NOT EXISTS `pf_tenderfile` (

@@ -9,6 +9,7 @@ SET @tender  = 'b2d4f6a8-1c3e-4f5a-9b7d-3e5f7a9b1c62';
 SET @agency  = 'd9c8b7a6-5e4f-4d3c-8b2a-4f6e8d0c2b63';
 SET @project = 'e1f2a3b4-c5d6-4e7f-8a9b-5c6d7e8f9a64';
 SET @section = 'f0e1d2c3-b4a5-4968-97a6-6d7e8f9a0b65';
+SET @tenderguid = '7a8b9c0d-1e2f-4a3b-8c4d-5e6f7a8b9c6c';
 SET @opendate = DATE_FORMAT(NOW() + INTERVAL 10 DAY, '%Y-%m-%d 09:30:00');
 
 DELETE FROM tb_login WHERE LoginId = @login;
@@ -27,8 +28,8 @@ DELETE FROM pf_agency WHERE AgencyId = @agency;
 INSERT INTO pf_agency (AgencyId, AgencyName, Domain) VALUES (@agency, '示例招标代理有限公司', 'ebidding.client.example/services');
 
 DELETE FROM tb_project WHERE projectId = @project;
-INSERT INTO tb_project (projectId, projectNo, projectName, openBidTime, EnterpriseID, ProjectNumber, ProjectManager, TenderID, AgencyID, State, CreateTime, ProjectSourceID)
-VALUES (@project, 'ZB-2026-001', '示例市第一中学教学楼建设工程', @opendate, @agency, 'ZB-2026-001', '王经理', @tender, @agency, 1, NOW(), @project);
+INSERT INTO tb_project (projectId, projectName, OpenDate, EnterpriseID, ProjectNumber, ProjectManager, TenderID, AgencyID, State, CreateTime, ProjectSourceID)
+VALUES (@project, '示例市第一中学教学楼建设工程', @opendate, @agency, 'ZB-2026-001', '王经理', @tender, @agency, 1, NOW(), @project);
 
 DELETE FROM tb_bidsection WHERE BidSectionID = @section;
 INSERT INTO tb_bidsection (BidSectionID, ProjectID, BidSectionNum, BidSectionName, ProjectType, DepositAmount, OpenDate, OpenAddress,
@@ -36,9 +37,17 @@ INSERT INTO tb_bidsection (BidSectionID, ProjectID, BidSectionNum, BidSectionNam
 VALUES (@section, @project, 'ZB-2026-001-01', '施工一标段', 1, '100000', @opendate, '示例市公共资源交易中心开标一室',
   0, @section, 1, 0, 1, 0, 30, '1.3', 1, 0, NOW());
 
+-- 招标人的解密密钥：平台上 TenderKey 与 TenderGuid 同值（投标文件加密串 = FileHelp.Encrypt(投标人密钥) + FileHelp.Decrypt(TenderKey)）
 DELETE FROM pf_bidsection WHERE SectionSourceID = @section;
-INSERT INTO pf_bidsection (SectionSourceID, AgencyId, TendWaysName, TendFileGetStartTime, TendFileGetEndTime, BidFileSubmitEndTime)
-VALUES (@section, @agency, '公开招标', NOW() - INTERVAL 5 DAY, NOW() + INTERVAL 5 DAY, @opendate);
+INSERT INTO pf_bidsection (SectionSourceID, AgencyId, TendWaysName, TendFileGetStartTime, TendFileGetEndTime, BidFileSubmitEndTime, TenderGuid, TenderKey)
+VALUES (@section, @agency, '公开招标', NOW() - INTERVAL 5 DAY, NOW() + INTERVAL 5 DAY, @opendate, @tenderguid, @tenderguid);
+
+-- 标段的模板附件记录（上传投标文件前 ITemplateAttachBLL.GetModelBySectionSourceID 以之确认标段）
+DELETE FROM tb_templateattach WHERE BidSectionID = @section;
+INSERT INTO tb_templateattach (ID, Type, Attachmentid, Remark, Directory, IsDel, ProjectCode, ProjectName, TendProjectID, TendProjectCode, TendProjectName,
+  BidSectionCode, BidSectionID, BidSectionName, TemplateLibID)
+VALUES ('8b9c0d1e-2f3a-4b4c-9d5e-6f7a8b9c0d6d', '1', '2d3e4f5a-6b7c-4d8e-9fa0-9b0c1d2e3f68', '招标文件模板', NULL, 0, 'ZB-2026-001', '示例市第一中学教学楼建设工程',
+  @project, 'ZB-2026-001', '示例市第一中学教学楼建设工程', 'ZB-2026-001-01', @section, '施工一标段', NULL);
 
 DELETE FROM tb_bidderrecord WHERE BidSectionID = @section AND BidderID = @company;
 INSERT INTO tb_bidderrecord (RecordID, BidderID, BidSectionID, SortNumber, BidderDate, IsSign, IsSubmit, State, CreateTime)
