@@ -113,7 +113,7 @@ sed -i 's/^#\?write_enable=.*/write_enable=YES/; s/^#\?local_umask=.*/local_umas
 grep -q '^pasv_min_port' /etc/vsftpd.conf || printf 'pasv_min_port=40000\npasv_max_port=40100\n' >> /etc/vsftpd.conf
 service vsftpd restart >/dev/null
 # the tender files: the package (IsPdf 2) holds ProjectInfo.xml as the platform serves it and the files of
-# stubs/ApiServer/tender/ (the tender PDF Temp_000.pdf),
+# stubs/ApiServer/tender/ (the tender PDF Temp_000.pdf, the opening list OpenList.xml and the evaluation method EvalMethod.xml),
 # the PDF version (IsPdf 1) is the PDF itself
 mysql -uroot -N "$db" -e "select s.SectionSourceID, s.ProjectID, f.FileName, f.IsPdf from pf_tenderfile f join tb_bidsection s on s.SectionSourceID=f.SectionSourceID where f.IsPdf in ('1','2')" |
 while IFS=$'\t' read -r sid pid fname ispdf; do
