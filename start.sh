@@ -111,6 +111,10 @@ echo 'bidftp:Ftp@12345' | chpasswd
 grep -qx /usr/sbin/nologin /etc/shells || echo /usr/sbin/nologin >> /etc/shells
 sed -i 's/^#\?write_enable=.*/write_enable=YES/; s/^#\?local_umask=.*/local_umask=022/' /etc/vsftpd.conf
 grep -q '^pasv_min_port' /etc/vsftpd.conf || printf 'pasv_min_port=40000\npasv_max_port=40100\n' >> /etc/vsftpd.conf
+# the client asks for /<project>/<file> (rooted at the account's home) and names files in Chinese
+for kv in chroot_local_user=YES allow_writeable_chroot=YES utf8_filesystem=YES; do
+    grep -q "^${kv%%=*}=" /etc/vsftpd.conf && sed -i "s/^${kv%%=*}=.*/$kv/" /etc/vsftpd.conf || echo "$kv" >> /etc/vsftpd.conf
+done
 service vsftpd restart >/dev/null
 # the tender files: the package (IsPdf 2) holds ProjectInfo.xml as the platform serves it and the files of
 # stubs/ApiServer/tender/ (the tender PDF Temp_000.pdf, the opening list OpenList.xml and the evaluation method EvalMethod.xml),
