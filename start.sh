@@ -35,6 +35,9 @@ if [ -z "${BRIDALIN_NO_BUILD:-}" ] && { [ ! -f bin/ApiServer.exe ] || [ ! -f bin
     [ -f bin/ApiServer.exe ] || dotnet build stubs/ApiServer/ApiServer.csproj -c Release -nologo -clp:ErrorsOnly
 fi
 
+# the program's Word templates (the opening record WordTemplate/ProjectEncryp.doc) beside the exe
+mkdir -p bin/WordTemplate && cp -n 001_BridaLinBidMakerUI/WordTemplate/* bin/WordTemplate/
+
 # 3. database (BRIDALIN_DB, default bridalin): the project's schema once (019 or the lead's .ci/db.sh), then the platform tables and the seed each start
 db="${BRIDALIN_DB:-bridalin}"
 service mariadb start >/dev/null
@@ -131,6 +134,12 @@ while IFS=$'\t' read -r sid pid fname ispdf; do
     cp stubs/ApiServer/tender/* "$pkg/$sid/"
     rm -f "$dir/$fname"; (cd "$pkg" && zip -qr "$dir/$fname" "$sid")
     rm -rf "$pkg"
+done
+# the bid files of the seed that are already on the file server (stubs/ApiServer/bid/<AttPath>, tb_attachment of the bid file, AttFileType 3)
+mysql -uroot -N "$db" -e "select TendProjectid, AttPath from tb_attachment where AttFileType=3" |
+while IFS=$'\t' read -r pid att; do
+    [ -f "stubs/ApiServer/bid/$att" ] || continue
+    mkdir -p "/srv/bidftp/$pid"; cp "stubs/ApiServer/bid/$att" "/srv/bidftp/$pid/$att"
 done
 chown -R bidftp:bidftp /srv/bidftp
 

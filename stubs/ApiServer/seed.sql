@@ -1,7 +1,7 @@
 -- 平台的初始数据（只由 start.sh 装入，可重复装入）：一个投标人账号、一个正在招标的项目与标段及其招标文件、
 -- 平台服务器的系统设置。账号 bidder01 / 密码 Bid@12345，tb_login.UserPWD 为 LoginExDAL 核对的 MD5-crypt（$apr1$）。
 -- 招标文件两版：电子招标文件包（.zip，IsPdf 2，start.sh 由平台应答的 ProjectInfo.xml 与 PDF 打包）与 PDF 版（IsPdf 1）。
--- 时间取装入时的当前时间：标段在 10 天后开标，始终处于投标文件编制阶段。
+-- 时间取装入时的当前时间：第一个项目的标段在 10 天后开标，始终处于投标文件编制阶段；第二个项目已开标（见文末）。
 SET NAMES utf8mb4;
 SET @company = 'c3a1f0e2-5b7d-4c61-9a0e-1f2d3c4b5a60';
 SET @login   = 'a7e4c2d1-3f5b-4a69-8c0d-2e1f3a4b5c61';
@@ -72,3 +72,98 @@ INSERT INTO tb_systemconfig (ID, Value, Parameter, Modular, Remark, CreateTime) 
  ('pf-ftpin',   'FTP_Intranet', 'ftp://127.0.0.1', '通用', '文件服务器（下载）', NOW()),
  ('pf-decrypt', '解密服务地址', 'https://ebidding.client.example/DecryptService', '通用', '解密服务（文件校验）', NOW()),
  ('pf-tender',  'TenderURL',  'https://ebidding.client.example/services/api/ToolService/', '通用', '平台工具服务', NOW());
+
+-- 第二个项目：投标截止与开标时间已过（开标在装入前 30 分钟，解密时限 BidTimeInterval 1440 分钟），开标已开始。
+-- 投标人已递交投标文件（stubs/ApiServer/bid/投标文件.bzc，start.sh 放到文件服务器 /srv/bidftp/<项目>/ 下），
+-- 密钥记录如上传时所存（非 CA 加密：投标人密钥 = FileHelp.Encrypt(口令)；文件以与第一个标段相同的招标人密钥加密），
+-- 尚未签到、尚未解密；唱标结果（开标一览表的报价，与投标文件中 OpenListResult.xml 相同），
+-- 评标委员会的询标（InqueryType 1）与再次报价（InqueryType 2）各一条，竞价规则与竞价确认、确定竞价会议记录。
+SET @project2 = 'e2a3b4c5-d6e7-4f80-9a1b-2c3d4e5f6a71';
+SET @section2 = 'f1a2b3c4-d5e6-4f70-8a9b-0c1d2e3f4a72';
+SET @open2 = DATE_FORMAT(NOW() - INTERVAL 30 MINUTE, '%Y-%m-%d %H:%i:00');
+SET @keys2 = '3a4b5c6d-7e8f-4a90-8b1c-2d3e4f5a6b73';
+SET @att2 = '4b5c6d7e-8f9a-4b01-9c2d-3e4f5a6b7c74';
+SET @rel2 = '5c6d7e8f-9a0b-4c12-8d3e-4f5a6b7c8d75';
+SET @list2 = '6d7e8f9a-0b1c-4d23-9e4f-5a6b7c8d9e76';
+SET @field2 = '7e8f9a0b-1c2d-4e34-8f5a-6b7c8d9e0f77';
+
+DELETE FROM tb_project WHERE projectId = @project2;
+INSERT INTO tb_project (projectId, projectName, OpenDate, EnterpriseID, ProjectNumber, ProjectManager, TenderID, AgencyID, State, CreateTime, ProjectSourceID)
+VALUES (@project2, '示例市第二中学运动场改造工程', @open2, @agency, 'ZB-2026-002', '王经理', @tender, @agency, 1, NOW() - INTERVAL 20 DAY, @project2);
+
+DELETE FROM tb_bidsection WHERE BidSectionID = @section2;
+INSERT INTO tb_bidsection (BidSectionID, ProjectID, BidSectionNum, BidSectionName, ProjectType, DepositAmount, OpenDate, OpenAddress,
+  AuditType, SectionSourceID, IsOnline, IsUseCA, IsBiddingByLaw, IsNegotiation, BidTimeInterval, VersionNum, EncryptType, IsNeedTwoRoundQuote, TenderWayType, CreateTime)
+VALUES (@section2, @project2, 'ZB-2026-002-01', '施工一标段', 1, '50000', @open2, '示例市公共资源交易中心开标二室',
+  2, @section2, 1, 0, 1, 0, 1440, '1.3', 5, 0, 1, NOW() - INTERVAL 20 DAY);
+
+DELETE FROM pf_bidsection WHERE SectionSourceID = @section2;
+INSERT INTO pf_bidsection (SectionSourceID, AgencyId, TendWaysName, TendFileGetStartTime, TendFileGetEndTime, BidFileSubmitEndTime, TenderGuid, TenderKey)
+VALUES (@section2, @agency, '公开招标', NOW() - INTERVAL 20 DAY, NOW() - INTERVAL 2 DAY, @open2, @tenderguid, @tenderguid);
+
+DELETE FROM pf_tenderfile WHERE SectionSourceID = @section2;
+INSERT INTO pf_tenderfile (ID, SectionSourceID, IsPreQualPart, FileId, FileName, Version, Uploader, UploaderName, IsPdf, CreateTime) VALUES
+ ('8f9a0b1c-2d3e-4f45-9a6b-7c8d9e0f1a78', @section2, '0', '9a0b1c2d-3e4f-4a56-8b7c-8d9e0f1a2b79', '招标文件.zip', '1', @agency, '示例招标代理有限公司', '2', NOW() - INTERVAL 20 DAY),
+ ('0b1c2d3e-4f5a-4b67-9c8d-9e0f1a2b3c7a', @section2, '0', '1c2d3e4f-5a6b-4c78-8d9e-0f1a2b3c4d7b', '招标文件.pdf', '1', @agency, '示例招标代理有限公司', '1', NOW() - INTERVAL 20 DAY);
+
+DELETE FROM tb_bidderrecord WHERE BidSectionID = @section2 AND BidderID = @company;
+INSERT INTO tb_bidderrecord (RecordID, BidderID, BidSectionID, SortNumber, BidderDate, IsSign, IsSubmit, State, CreateTime)
+VALUES ('2d3e4f5a-6b7c-4d89-9e0f-1a2b3c4d5e7c', @company, @section2, 1, NOW() - INTERVAL 15 DAY, 0, 1, 1, NOW() - INTERVAL 15 DAY);
+
+DELETE FROM pf_bidfile WHERE SectionSourceID = @section2;
+INSERT INTO pf_bidfile (ID, SectionSourceID, IsPreQualPart, CompanyId, AttRelaId, IsPdf, UploadTime, Status, UpdateTime)
+VALUES ('3e4f5a6b-7c8d-4e9a-8f0b-2c3d4e5f6a7d', @section2, '0', @company, '4f5a6b7c-8d9e-4fab-9a1c-3d4e5f6a7b7e', '0', NOW() - INTERVAL 3 DAY, 1, NOW() - INTERVAL 3 DAY);
+
+DELETE FROM tb_attachment WHERE ID = @att2;
+INSERT INTO tb_attachment (ID, EnterpriseID, AttRelaID, AttPath, AttFileName, AttViewName, Creater, CreateTime, TendProjectid, AttFileType, SectionSourceID, FileVersion, FileTitle, FileSize, FileMd5)
+VALUES (@att2, @agency, '4f5a6b7c-8d9e-4fab-9a1c-3d4e5f6a7b7e', '投标文件.bzc', '投标文件（示例建设有限公司）.bzc', '投标文件（示例建设有限公司）.bzc', @company, NOW() - INTERVAL 3 DAY,
+  @project2, 3, @section2, '', '投标文件', 16224, '9dbb45791a3c881d5a955164d79ea45a');
+
+DELETE FROM tb_bidfilekeys WHERE ID = @keys2;
+INSERT INTO tb_bidfilekeys (ID, BidderID, SectionSourceID, TenderEncrypKey, BidderEncrypKey, Memo, TendererBidderEncrypt, IsTwoStage, AttachID, IsRevert, UploadTime)
+VALUES (@keys2, @company, @section2, @tenderguid, 'DlaG2T5L0BRgGD6jK3I95awey8KNw/CvZHtPbD8Q5HSYKjx7aHQ/2Q==', CONCAT(@tenderguid, '||', @tenderguid),
+  'ZJfTywnLtaJvXPVerAhl0uuvY6snyTBxDbFuMFUhGkCoNSYdcpebTQ==', 0, @att2, 0, NOW() - INTERVAL 3 DAY);
+
+DELETE FROM tb_bidderattachmentrelation WHERE ID = @rel2;
+DELETE FROM tb_biddersigninopendata WHERE SectionSourceID = @section2;
+INSERT INTO tb_bidderattachmentrelation (ID, AttID, BidFileID, IsBidderDecrypt, IsRevert, IsImportSuccess, UploadTime)
+VALUES (@rel2, @att2, @keys2, 0, 0, 0, NOW() - INTERVAL 3 DAY);
+
+-- 开标一览表（招标文件 tender/OpenList.xml）与唱标结果
+DELETE FROM tb_openlist WHERE BidSectionID = @section2;
+INSERT INTO tb_openlist (ListID, BidSectionID, StageNum, IsSubmit, CreateTime) VALUES (@list2, @section2, 1, 1, NOW() - INTERVAL 20 DAY);
+DELETE FROM tb_openlistfield WHERE BidSectionID = @section2;
+INSERT INTO tb_openlistfield (FieldID, ListID, BidSectionID, FieldName, SortNumber, FieldType, IsDisplay, CreateTime, IsBiderField, Unit)
+VALUES (@field2, @list2, @section2, '投标报价', 1, 2, 1, NOW() - INTERVAL 20 DAY, 1, '元');
+DELETE FROM tb_openlistresult WHERE BidSectionID = @section2;
+INSERT INTO tb_openlistresult (ID, FieldID, BidderID, BidSectionID, Value, IsSubmit, CreateTime)
+VALUES ('8f9a0b1c-2d3e-4f45-8a6b-7c8d9e0f1a7f', @field2, @company, @section2, '1280000.00', 1, NOW() - INTERVAL 3 DAY);
+
+-- 平台上该标段的开评标流程节点（开标已结束，评标准备进行中）
+DELETE FROM tb_systemnode WHERE BidSectionID = @section2;
+INSERT INTO tb_systemnode (ID, ParentID, BidSectionID, SysNodeName, Pre_ID, CreateTime, NodeType, Level, SysNodeState, SortNum) VALUES
+ ('9a0b1c2d-3e4f-4a56-9b7c-8d9e0f1a2b80', NULL, @section2, '开标', NULL, NOW() - INTERVAL 20 DAY, 3, 1, 2, 1),
+ ('0c1d2e3f-4a5b-4c67-8d8e-9f0a1b2c3d81', NULL, @section2, '评标准备', '9a0b1c2d-3e4f-4a56-9b7c-8d9e0f1a2b80', NOW() - INTERVAL 20 DAY, 1, 1, 1, 2);
+
+-- 评标委员会发给本投标人的询标函（InqueryType 2）与再次报价要求（InqueryType 1，报价单位：元），回复截止在装入后 1 天
+DELETE FROM tb_clarifyattach WHERE clarifyID IN (SELECT ID FROM tb_clarify WHERE BidSectionID = @section2);
+DELETE FROM tb_clarify WHERE BidSectionID = @section2;
+INSERT INTO tb_clarify (ID, BidSectionID, ExperterName, BidderName, StepName, ItemName, Title, Content, InquiryContent, ReplyEndTime, InqueryType, OfferSort, OfferUnit, Creater, CreateTime) VALUES
+ ('1d2e3f4a-5b6c-4d78-9e9f-0a1b2c3d4e82', @section2, '评标委员会', '示例建设有限公司', '详细评审', '施工组织设计', '关于施工工期的询标函', NULL,
+  '请澄清投标文件中施工总工期 180 日历天与进度计划横道图 200 天不一致之处，并加盖公章后回复。', NOW() + INTERVAL 1 DAY, 2, 0, NULL, '评标委员会', NOW() - INTERVAL 10 MINUTE),
+ ('2e3f4a5b-6c7d-4e89-8f0a-1b2c3d4e5f83', @section2, '评标委员会', '示例建设有限公司', '价格评审', '投标报价', '第二轮报价要求', NULL,
+  '请在回复截止时间前提交第二轮报价（总价，元）及签章的报价文件。', NOW() + INTERVAL 1 DAY, 1, 2, '元', '评标委员会', NOW() - INTERVAL 5 MINUTE);
+
+-- 确定报价会议：北京模式（ResultType 1）、再次报价（PriceType 2），第 2 号会议（TenderMeetingType.offerPriceMeeting）
+DELETE FROM tb_surebidmeeting WHERE BidSectionID = @section2;
+INSERT INTO tb_surebidmeeting (MeetingId, MeetingDate, ResultType, PriceType, CreateTime, Creator, BidSectionID, PriceUnit, MeetNo, ConfirmEndTime, BiddingBeginTime, BiddingDuration, BiddingPriceType, BiddingPriceNum)
+VALUES ('3f4a5b6c-7d8e-4f90-9a1b-2c3d4e5f6a84', NOW() - INTERVAL 15 MINUTE, 1, 2, NOW() - INTERVAL 15 MINUTE, '评标委员会', @section2, '元', 2, NOW() + INTERVAL 1 DAY,
+  NOW() - INTERVAL 10 MINUTE, 3600, 1, 2);
+
+-- 竞价规则（竞价 1 小时，确认在装入后 1 天内）与本投标人的竞价确认记录（未确认）
+DELETE FROM tb_biddingrules WHERE BidSectionID = @section2;
+INSERT INTO tb_biddingrules (QuoteType, BidSectionID, BiddingType, BiddingBeginTime, BiddingDuration, IsBidding, BiddingPriceType, Createtime, Creator, IsConfirm, ConfirmStartTime, ConfirmEndTime, Unit, BiddingPriceNum)
+VALUES (1, @section2, 1, NOW() - INTERVAL 10 MINUTE, 3600, 1, 1, NOW() - INTERVAL 15 MINUTE, '评标委员会', 0, NOW() - INTERVAL 10 MINUTE, NOW() + INTERVAL 1 DAY, '元', 2);
+DELETE FROM tb_biddingconfirm WHERE BidSectionID = @section2;
+INSERT INTO tb_biddingconfirm (RecordId, BidSectionID, BidderId, BidderName, PriceUnit, IsConfirm, CreateTime)
+VALUES ('4a5b6c7d-8e9f-4a01-8b2c-3d4e5f6a7b85', @section2, @company, '示例建设有限公司', '元', 0, NOW() - INTERVAL 15 MINUTE);
