@@ -70,7 +70,7 @@ namespace BridaLin.BidMaker.UI
             this.gridClarify.Columns.Add(new DataGridViewTextBoxColumn() { DataPropertyName = "ReplyDate", HeaderText = "回复时间", Name = "ReplyDate", FillWeight = 18 });
             AddLinkColumn("colView", "查看");
             AddLinkColumn("colReply", "回复");
-            this.gridClarify.CellContentClick += new DataGridViewCellEventHandler(this.gridClarify_CellContentClick);
+            this.gridClarify.CellClick += new DataGridViewCellEventHandler(this.gridClarify_CellContentClick);
             // 
             // ucInquiryCtrl
             // 
@@ -87,11 +87,11 @@ namespace BridaLin.BidMaker.UI
         }
 
         /// <summary>
-        /// 操作列（链接文字在列加入网格后设置）
+        /// 操作列（列标题即操作名，单击单元格即操作；链接文字在列加入网格后设置）
         /// </summary>
         private void AddLinkColumn(string name, string text)
         {
-            DataGridViewLinkColumn column = new DataGridViewLinkColumn() { HeaderText = "", Name = name, FillWeight = 8 };
+            DataGridViewLinkColumn column = new DataGridViewLinkColumn() { HeaderText = text, Name = name, FillWeight = 8 };
             this.gridClarify.Columns.Add(column);
             column.Text = text;
             column.UseColumnTextForLinkValue = true;
@@ -136,7 +136,7 @@ namespace BridaLin.BidMaker.UI
         {
             ClarifyVM query = new ClarifyVM() { BidSectionID = GlobalVariableEx.CurrentBidsection.bidSectionID, PageIndex = 1, PageSize = int.MaxValue };
             List<ClarifyVM> list = ContractMrg.CreateProxy<IClarifyBLL>().GetClarifyList(query) ?? new List<ClarifyVM>();
-            return list.Where(a => a.BidderID == GlobalVariableEx.CurrentUser.Companyid && (a.InqueryType == 1) == isOffer)
+            return list.Where(a => a.BidderName == GlobalVariableEx.CurrentUser.UserCompany && (a.InqueryType == 1) == isOffer)
                 .OrderBy(a => a.CreateTime).ToList();
         }
 
