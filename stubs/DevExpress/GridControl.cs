@@ -101,6 +101,8 @@ namespace DevExpress.XtraGrid
                     MainView = new Views.Grid.GridView();
                 }
                 dataSource = value;
+                // 同一列表的 CurrencyManager 仍记着旧位置（列表删行后会越界）：换新的 BindingContext，重设数据源后从第一行起
+                Host.BindingContext = new BindingContext();
                 Host.DataSource = value;
                 if (mainView != null)
                 {
