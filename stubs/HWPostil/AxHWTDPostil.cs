@@ -1,5 +1,6 @@
 // 代用品：AxHWTDPOSTILLib.AxHWTDPostil（TDHWPostil.ocx 文档/签章阅读控件）。Mono 下 AxHost 建不了窗口，故基于 UserControl：
-// 打开、保存给定的 PDF 文件，页数从文件读出（PdfPig），定位、检索在文件上进行；批注笔等 OCX 命令属于设备/界面，不重建。
+// 打开、保存给定的 PDF 文件，页数从文件读出（PdfPig），定位、检索在文件上进行；工具栏只留“盖章”按钮
+// （PdfSeal：输入证书锁 PIN 后给文件加数字签名、写回并重新打开）；批注笔等 OCX 命令属于设备/界面，不重建。
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -15,6 +16,8 @@ namespace AxHWTDPOSTILLib
     {
         private readonly PdfFile file = new PdfFile();
         private readonly Label status = new Label();
+        private readonly Panel toolBar = new Panel();
+        private int showToolBar = 1;
         private int x;
         private int y;
 
@@ -23,6 +26,16 @@ namespace AxHWTDPOSTILLib
             status.Dock = DockStyle.Fill;
             status.TextAlign = ContentAlignment.MiddleCenter;
             Controls.Add(status);
+            var seal = new Button { Text = "盖章", Dock = DockStyle.Left };
+            seal.Click += (s, e) =>
+            {
+                PdfSeal.Seal(file, this);
+                status.Text = file.Status;
+            };
+            toolBar.Height = 28;
+            toolBar.Dock = DockStyle.Top;
+            toolBar.Controls.Add(seal);
+            Controls.Add(toolBar);
         }
 
         /// <summary>
@@ -33,9 +46,17 @@ namespace AxHWTDPOSTILLib
         public AxHost.State OcxState { get; set; }
 
         /// <summary>
-        /// 是否显示工具栏（OCX 自身的工具栏，这里没有）
+        /// 是否显示工具栏（这里只有“盖章”按钮）
         /// </summary>
-        public int ShowToolBar { get; set; }
+        public int ShowToolBar
+        {
+            get { return showToolBar; }
+            set
+            {
+                showToolBar = value;
+                toolBar.Visible = value != 0;
+            }
+        }
 
         /// <summary>
         /// 是否显示默认菜单（OCX 自身的菜单，这里没有）

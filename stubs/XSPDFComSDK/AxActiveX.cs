@@ -1,6 +1,7 @@
 // 代用品：AxXSPDFComSDKEpLib.AxActiveX（XSPDF 阅读/电子签章 ActiveX 的 AxHost 包装）。Mono 下 AxHost 建不了窗口，
 // 故基于 UserControl：打开、保存给定的 PDF 文件，页数与签名数从文件读出（PdfPig），翻页、检索在文件上进行；
-// 工具栏、打印对话框、签章设备属于 OCX 自身的界面与设备，这里不重建。
+// OCX 工具栏只留“盖章”一个按钮（PdfSeal：输入证书锁 PIN 后给文件加数字签名、写回并重新打开）；
+// 其余工具栏按钮、打印对话框属于 OCX 自身的界面与设备，这里不重建。
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -16,6 +17,7 @@ namespace AxXSPDFComSDKEpLib
     {
         private readonly PdfFile file = new PdfFile();
         private readonly Label status = new Label();
+        private readonly Panel toolBar = new Panel();
         private bool ready;
 
         public AxActiveX()
@@ -23,6 +25,16 @@ namespace AxXSPDFComSDKEpLib
             status.Dock = DockStyle.Fill;
             status.TextAlign = ContentAlignment.MiddleCenter;
             Controls.Add(status);
+            var seal = new Button { Text = "盖章", Dock = DockStyle.Left };
+            seal.Click += (s, e) =>
+            {
+                PdfSeal.Seal(file, this);
+                ShowStatus();
+            };
+            toolBar.Height = 28;
+            toolBar.Dock = DockStyle.Top;
+            toolBar.Controls.Add(seal);
+            Controls.Add(toolBar);
         }
 
         /// <summary>
@@ -120,7 +132,7 @@ namespace AxXSPDFComSDKEpLib
         }
 
         /// <summary>
-        /// 登记控件授权串（授权只对厂商 OCX 的签章功能有意义，这里没有签章功能）
+        /// 登记控件授权串（授权只对厂商 OCX 有意义，盖章用证书锁 PIN 把关）
         /// </summary>
         public void FX_SignPDF_AddAboutLicense(string licenseText)
         {
@@ -223,17 +235,18 @@ namespace AxXSPDFComSDKEpLib
         }
 
         /// <summary>
-        /// 显示/隐藏工具栏按钮（OCX 自身的工具栏，这里没有）
+        /// 显示/隐藏工具栏按钮（OCX 自身的其余按钮，这里没有）
         /// </summary>
         public void ShowToolBarButton(short button, bool show)
         {
         }
 
         /// <summary>
-        /// 显示/隐藏工具栏（OCX 自身的工具栏，这里没有）
+        /// 显示/隐藏工具栏（这里只有“盖章”按钮）
         /// </summary>
         public void ShowToolBar(bool show)
         {
+            toolBar.Visible = show;
         }
 
         /// <summary>
