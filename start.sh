@@ -131,7 +131,9 @@ while IFS=$'\t' read -r sid pid fname ispdf; do
     req="<ToolDepositServiceDto><BidSectionId>$sid</BidSectionId><IsPrePart>0</IsPrePart></ToolDepositServiceDto>"
     curl -s -X POST -H 'Content-Type: application/json' --data-binary "\"$req\"" \
         "http://127.0.0.1:$api_port/services/api/ToolService/PushTendProjectInfo?xml=" > "$pkg/$sid/ProjectInfo.xml"
-    cp stubs/ApiServer/tender/* "$pkg/$sid/"
+    find stubs/ApiServer/tender -maxdepth 1 -type f -exec cp {} "$pkg/$sid/" \;
+    # a section's own tender files (stubs/ApiServer/tender/<SectionSourceID>/) are laid over the common ones
+    [ -d "stubs/ApiServer/tender/$sid" ] && cp -r "stubs/ApiServer/tender/$sid/." "$pkg/$sid/"
     rm -f "$dir/$fname"; (cd "$pkg" && zip -qr "$dir/$fname" "$sid")
     rm -rf "$pkg"
 done
