@@ -1609,7 +1609,7 @@ namespace BridaLin.Model
         OpenBid = BidOpen,
         定时开启 = 122,
         CreatePrePackage = 123,
-        Assembly = 124,
+        Assembly = SignatureFile,
         StandardBidFile = EditFile,
         StandardBidFileNew = OpenList,
         ElectronicSign = SignatureFile,
