@@ -36,6 +36,9 @@ namespace BridaLin.BidMaker.UI
         {
             ucClearBidNode1.HeadText("货物类步骤");
             ucClearBidNode1.Init();
+            // 初始化时把各步骤（连同其前置节点、父节点）置为已完成，各步骤均可切换填写
+            FinishNodeInInit(ucClearBidNode1.lstNode.Last());
+            ucClearBidNode1.UpdateUINode();
             // Removing the handler before adding it keeps ClickAction from running twice per click
             // if Load fires again.
             ucClearBidNode1.ClickAction -= ClickAction;

@@ -20,6 +20,11 @@ namespace BridaLin.Common.Utility.PdfMerge
         private const string ChineseFontFile = "/usr/share/fonts/truetype/droid/DroidSansFallbackFull.ttf";
 
         /// <summary>
+        /// 表格 PDF 中数字与西文所用字体（中文字体不含 ASCII 字形）
+        /// </summary>
+        private const string LatinFontFile = "/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf";
+
+        /// <summary>
         /// 按章节顺序把各章节 Word 文件合并为一个文档（格式按 outPath 扩展名）
         /// </summary>
         public static void MergeWordFile(List<FileChapterVM> lstChapter, string outPath)
@@ -117,6 +122,9 @@ namespace BridaLin.Common.Utility.PdfMerge
             CreateDir(pdfPath);
             BaseFont baseFont = BaseFont.CreateFont(ChineseFontFile, BaseFont.IDENTITY_H, BaseFont.EMBEDDED);
             Font font = new Font(baseFont, fontSize);
+            FontSelector selector = new FontSelector();
+            selector.AddFont(new Font(BaseFont.CreateFont(LatinFontFile, BaseFont.IDENTITY_H, BaseFont.EMBEDDED), fontSize));
+            selector.AddFont(font);
             using (FileStream fs = new FileStream(pdfPath, FileMode.Create))
             {
                 Document document = new Document(PageSize.A4.Rotate());
@@ -126,13 +134,13 @@ namespace BridaLin.Common.Utility.PdfMerge
                 table.WidthPercentage = 100;
                 foreach (DataColumn column in dt.Columns)
                 {
-                    table.AddCell(new Phrase(column.Caption, font));
+                    table.AddCell(selector.Process(column.Caption));
                 }
                 foreach (DataRow row in dt.Rows)
                 {
                     foreach (DataColumn column in dt.Columns)
                     {
-                        table.AddCell(new Phrase(row[column] == null ? "" : row[column].ToString(), font));
+                        table.AddCell(selector.Process(row[column] == null ? "" : row[column].ToString()));
                     }
                 }
                 document.Add(table);

@@ -167,3 +167,89 @@ VALUES (1, @section2, 1, NOW() - INTERVAL 10 MINUTE, 3600, 1, 1, NOW() - INTERVA
 DELETE FROM tb_biddingconfirm WHERE BidSectionID = @section2;
 INSERT INTO tb_biddingconfirm (RecordId, BidSectionID, BidderId, BidderName, PriceUnit, IsConfirm, CreateTime)
 VALUES ('4a5b6c7d-8e9f-4a01-8b2c-3d4e5f6a7b85', @section2, @company, '示例建设有限公司', '元', 0, NOW() - INTERVAL 15 MINUTE);
+
+-- 第三个项目（电子签章与打印）：标段采用 CA 加密（EncryptType 0，IsUseCA 1），工作区的步骤中有“电子签章”
+-- （非报价文件签章、报价文件签章），开标在装入后 10 天，投标人 bidder01 的公司已报名；招标文件与第一个项目相同。
+SET @project_sign = '6ba2af2e-42e8-47a6-bda6-5057a23156bc';
+SET @section_sign = '7ce5ae6d-8527-4c09-8360-6daab80dffe2';
+SET @open_sign = DATE_FORMAT(NOW() + INTERVAL 10 DAY, '%Y-%m-%d 10:00:00');
+
+DELETE FROM tb_project WHERE projectId = @project_sign;
+INSERT INTO tb_project (projectId, projectName, OpenDate, EnterpriseID, ProjectNumber, ProjectManager, TenderID, AgencyID, State, CreateTime, ProjectSourceID)
+VALUES (@project_sign, '示例市第三中学图书馆建设工程', @open_sign, @agency, 'ZB-2026-016', '王经理', @tender, @agency, 1, NOW(), @project_sign);
+
+DELETE FROM tb_bidsection WHERE BidSectionID = @section_sign;
+INSERT INTO tb_bidsection (BidSectionID, ProjectID, BidSectionNum, BidSectionName, ProjectType, DepositAmount, OpenDate, OpenAddress,
+  AuditType, SectionSourceID, IsOnline, IsUseCA, IsBiddingByLaw, IsNegotiation, BidTimeInterval, VersionNum, EncryptType, IsNeedTwoRoundQuote, CreateTime)
+VALUES (@section_sign, @project_sign, 'ZB-2026-016-01', '施工一标段', 1, '80000', @open_sign, '示例市公共资源交易中心开标三室',
+  0, @section_sign, 1, 1, 1, 0, 30, '1.3', 0, 0, NOW());
+
+DELETE FROM pf_bidsection WHERE SectionSourceID = @section_sign;
+INSERT INTO pf_bidsection (SectionSourceID, AgencyId, TendWaysName, TendFileGetStartTime, TendFileGetEndTime, BidFileSubmitEndTime, TenderGuid, TenderKey)
+VALUES (@section_sign, @agency, '公开招标', NOW() - INTERVAL 5 DAY, NOW() + INTERVAL 5 DAY, @open_sign, @tenderguid, @tenderguid);
+
+DELETE FROM tb_templateattach WHERE BidSectionID = @section_sign;
+INSERT INTO tb_templateattach (ID, Type, Attachmentid, Remark, Directory, IsDel, ProjectCode, ProjectName, TendProjectID, TendProjectCode, TendProjectName,
+  BidSectionCode, BidSectionID, BidSectionName, TemplateLibID)
+VALUES ('e4881749-d59d-408c-a92a-dd7bb6710d4a', '1', 'aee835f3-3790-445d-9ca8-a38adde8be96', '招标文件模板', NULL, 0, 'ZB-2026-016', '示例市第三中学图书馆建设工程',
+  @project_sign, 'ZB-2026-016', '示例市第三中学图书馆建设工程', 'ZB-2026-016-01', @section_sign, '施工一标段', NULL);
+
+DELETE FROM tb_bidderrecord WHERE BidSectionID = @section_sign AND BidderID = @company;
+INSERT INTO tb_bidderrecord (RecordID, BidderID, BidSectionID, SortNumber, BidderDate, IsSign, IsSubmit, State, CreateTime)
+VALUES ('088d9136-5fef-48c2-acfc-febda4e090db', @company, @section_sign, 1, NOW() - INTERVAL 3 DAY, 0, 0, 1, NOW());
+
+DELETE FROM pf_tenderfile WHERE SectionSourceID = @section_sign;
+INSERT INTO pf_tenderfile (ID, SectionSourceID, IsPreQualPart, FileId, FileName, Version, Uploader, UploaderName, IsPdf, CreateTime) VALUES
+ ('9168ac5f-ca8c-4ff7-9c6f-d0b81926490b', @section_sign, '0', 'aee835f3-3790-445d-9ca8-a38adde8be96', '招标文件.zip', '1', @agency, '示例招标代理有限公司', '2', NOW() - INTERVAL 5 DAY),
+ ('aa3fccc7-2d49-4ceb-9323-58b419716227', @section_sign, '0', '39611a42-2aa2-4e0f-a4ca-49f93ec32915', '招标文件.pdf', '1', @agency, '示例招标代理有限公司', '1', NOW() - INTERVAL 5 DAY);
+
+-- 设备清标项目（货物类清单）：货物类项目（ProjectType 2），开标在装入后 10 天，投标人 bidder01 的公司已报名。
+-- 招标文件包中本标段自己的 tender/<标段>/OpenList.xml（IsEquipmentClear 为 true）与 ClearListEntity.xml（清标步骤：
+-- 货物响应清单 StepType 2 / TemplateType 1（可增删行、选类别、公式 合价=$数量*$单价），分项报价表 StepType 2 /
+-- TemplateType 2（清单报价表，去索引页码时转成 PDF 追加到报价文件），技术参数响应表 StepType 1）；
+-- 平台上的清标步骤 tb_ECClearStep（QueryClearStep 读，同一组 StepID）与医用耗材类别 tb_MedicalCodeLevel（类别选择框读）。
+SET @project_ec = '67a2fce9-d266-43c1-8c0d-1dab91b3610f';
+SET @section_ec = 'f9437870-1089-467b-9a9b-fae6198f6816';
+SET @open_ec = DATE_FORMAT(NOW() + INTERVAL 10 DAY, '%Y-%m-%d 14:00:00');
+
+DELETE FROM tb_project WHERE projectId = @project_ec;
+INSERT INTO tb_project (projectId, projectName, OpenDate, EnterpriseID, ProjectNumber, ProjectManager, TenderID, AgencyID, State, CreateTime, ProjectSourceID)
+VALUES (@project_ec, '示例市人民医院医疗设备采购项目', @open_ec, @agency, 'ZB-2026-013', '王经理', @tender, @agency, 1, NOW(), @project_ec);
+
+DELETE FROM tb_bidsection WHERE BidSectionID = @section_ec;
+INSERT INTO tb_bidsection (BidSectionID, ProjectID, BidSectionNum, BidSectionName, ProjectType, DepositAmount, OpenDate, OpenAddress,
+  AuditType, SectionSourceID, IsOnline, IsUseCA, IsBiddingByLaw, IsNegotiation, BidTimeInterval, VersionNum, EncryptType, IsNeedTwoRoundQuote, CreateTime)
+VALUES (@section_ec, @project_ec, 'ZB-2026-013-01', '设备采购一包', 2, '20000', @open_ec, '示例市公共资源交易中心开标四室',
+  0, @section_ec, 1, 0, 1, 0, 30, '1.3', 1, 0, NOW());
+
+DELETE FROM pf_bidsection WHERE SectionSourceID = @section_ec;
+INSERT INTO pf_bidsection (SectionSourceID, AgencyId, TendWaysName, TendFileGetStartTime, TendFileGetEndTime, BidFileSubmitEndTime, TenderGuid, TenderKey)
+VALUES (@section_ec, @agency, '公开招标', NOW() - INTERVAL 5 DAY, NOW() + INTERVAL 5 DAY, @open_ec, @tenderguid, @tenderguid);
+
+DELETE FROM tb_templateattach WHERE BidSectionID = @section_ec;
+INSERT INTO tb_templateattach (ID, Type, Attachmentid, Remark, Directory, IsDel, ProjectCode, ProjectName, TendProjectID, TendProjectCode, TendProjectName,
+  BidSectionCode, BidSectionID, BidSectionName, TemplateLibID)
+VALUES ('9a51c20b-9a51-45ea-befc-fecf2053f535', '1', '2f8f117d-be0b-48f4-817a-8a2fab9679a8', '招标文件模板', NULL, 0, 'ZB-2026-013', '示例市人民医院医疗设备采购项目',
+  @project_ec, 'ZB-2026-013', '示例市人民医院医疗设备采购项目', 'ZB-2026-013-01', @section_ec, '设备采购一包', NULL);
+
+DELETE FROM tb_bidderrecord WHERE BidSectionID = @section_ec AND BidderID = @company;
+INSERT INTO tb_bidderrecord (RecordID, BidderID, BidSectionID, SortNumber, BidderDate, IsSign, IsSubmit, State, CreateTime)
+VALUES ('c772bae5-e268-40d9-8ed8-9c5144ed1e7a', @company, @section_ec, 1, NOW() - INTERVAL 3 DAY, 0, 0, 1, NOW());
+
+DELETE FROM pf_tenderfile WHERE SectionSourceID = @section_ec;
+INSERT INTO pf_tenderfile (ID, SectionSourceID, IsPreQualPart, FileId, FileName, Version, Uploader, UploaderName, IsPdf, CreateTime) VALUES
+ ('4f229e51-5f84-480b-813c-67b6ac6bd86d', @section_ec, '0', '2f8f117d-be0b-48f4-817a-8a2fab9679a8', '招标文件.zip', '1', @agency, '示例招标代理有限公司', '2', NOW() - INTERVAL 5 DAY),
+ ('f20e648f-661d-494c-98f4-0c1286930128', @section_ec, '0', 'cb0df581-5718-4244-95fa-e250890a753a', '招标文件.pdf', '1', @agency, '示例招标代理有限公司', '1', NOW() - INTERVAL 5 DAY);
+
+DELETE FROM tb_ecclearstep WHERE BidSectionID = @section_ec;
+INSERT INTO tb_ecclearstep (StepID, StepName, StepType, StepTypeName, BidSectionID, IsPrePart, SortNumber, Creator, CreateTime, Remark, TemplateType) VALUES
+ ('318f4d14-f29e-4762-8ba9-a1a298793332', '货物响应清单', 2, '清单报价表', @section_ec, 0, 1, '示例招标代理有限公司', NOW() - INTERVAL 5 DAY, NULL, 1),
+ ('42c0099c-2e52-48c3-8cb3-8205d8a9d2a8', '分项报价表', 2, '清单报价表', @section_ec, 0, 2, '示例招标代理有限公司', NOW() - INTERVAL 5 DAY, NULL, 2),
+ ('f62deda0-8c2c-4adf-a316-353de799d021', '技术参数响应表', 1, '投标响应表', @section_ec, 0, 3, '示例招标代理有限公司', NOW() - INTERVAL 5 DAY, NULL, 0);
+
+-- 类别按“一级//二级//三级”存于 ProductName（EquipClearBLL.GetMedicalCodeLevel 拆成 Level1..3）
+DELETE FROM tb_medicalcodelevel WHERE ProductName LIKE '07 医用诊察和监护器械//%';
+INSERT INTO tb_medicalcodelevel (ProductName) VALUES
+ ('07 医用诊察和监护器械//07-03 生理参数分析测量设备//07-03-01 心电测量设备'),
+ ('07 医用诊察和监护器械//07-03 生理参数分析测量设备//07-03-02 多参数监护设备'),
+ ('07 医用诊察和监护器械//07-04 医用成像器械//07-04-01 超声影像诊断设备');

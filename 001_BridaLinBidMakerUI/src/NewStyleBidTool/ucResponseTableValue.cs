@@ -102,7 +102,7 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
         }
 
         /// <summary>
-        /// 目录行（IsCatalog 为 0）不可填写
+        /// 目录行（IsCatalog 不为 0）不可填写；IsCatalog 为 0 的响应项须填写（去索引页码时校验）
         /// </summary>
         private void gridView1_CustomRowCellEditForEditing(object sender, DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventArgs e)
         {
@@ -110,7 +110,7 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
             {
                 return;
             }
-            if (lstResponse[e.RowHandle].IsCatalog == 0)
+            if (lstResponse[e.RowHandle].IsCatalog != 0)
             {
                 e.RepositoryItem = riReadOnly;
             }
