@@ -121,7 +121,8 @@ done
 service vsftpd restart >/dev/null
 # the tender files: the package (IsPdf 2) holds ProjectInfo.xml as the platform serves it and the files of
 # stubs/ApiServer/tender/ (the tender PDF Temp_000.pdf, the opening list OpenList.xml and the evaluation method EvalMethod.xml),
-# the PDF version (IsPdf 1) is the PDF itself
+# the PDF version (IsPdf 1) is the PDF itself; a section's own folder adds e.g. the chapter files of the older chapter editor
+# (BidFiles/BasicBid/FileChapter.xml with .doc/.pdf) or a goods clearing list (OpenList.xml, ClearListEntity.xml)
 mysql -uroot -N "$db" -e "select s.SectionSourceID, s.ProjectID, f.FileName, f.IsPdf from pf_tenderfile f join tb_bidsection s on s.SectionSourceID=f.SectionSourceID where f.IsPdf in ('1','2')" |
 while IFS=$'\t' read -r sid pid fname ispdf; do
     dir=/srv/bidftp/$pid

@@ -142,6 +142,13 @@ namespace BridaLin.BidMaker.UI
             {
                 return;
             }
+            // 本机已解压的是同一版招标文件时直接进入工作区，保留已做的工作（招标文件换版后重新下载解压）
+            string localInfo = Path.Combine(GlobalVariableEx.DocumentTemp, GlobalVariableEx.CurrentBidsection.bidSectionID, "ProjectInfo.xml");
+            if (File.Exists(localInfo) && XMLHelp.LoadFromXml<ToolBidSectionInfoDto>(localInfo).NewTenderFileChangeId == GlobalVariableEx.CurrentBidsection.NewTenderFileChangeId)
+            {
+                ShowWorkspace();
+                return;
+            }
             ToolSendTenderFileDto file = TenderSynchronousHelper.GetTendFile(tender);
             if (file == null || file.operTag != "Y" || string.IsNullOrEmpty(file.FileName))
             {
