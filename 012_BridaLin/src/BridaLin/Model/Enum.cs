@@ -25,7 +25,7 @@ namespace BridaLin.Model
         AjbCa = 3,
         DriveClient = 4,
         OpenBid = 5,
-        国检EH网 = 6,
+        国检EH网 = UseCA,
     }
 
     /// <summary>
