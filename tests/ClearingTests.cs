@@ -11,6 +11,7 @@ using BridaLin.Model;
 using BridaLin.ViewModel;
 using VELTATEC.Model.Synchronous;
 using Xunit;
+using static BridaLin.Tests.TestHelpers;
 
 namespace BridaLin.Tests
 {
@@ -73,8 +74,7 @@ namespace BridaLin.Tests
                 ECFieldResultModel amount = price.lstECFieldResult.Single(r => r.ListID == "L0" && r.FieldID == "f-amt");
                 amount.Value = "66000";
                 Assert.True(dal.UpdateFieldResult(amount));
-                ucMain main = (ucMain)FormatterServices.GetUninitializedObject(typeof(ucMain));
-                GC.SuppressFinalize(main);
+                ucMain main = Uninitialized<ucMain>();
                 DataTable table = main.GetClearList(priceStep);
                 Assert.Equal(new[] { "序号", "金额" }, table.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray());
                 Assert.Equal(new[] { "1|66000", "2|" }, table.Rows.Cast<DataRow>().Select(r => r["序号"] + "|" + r["金额"]).ToArray());

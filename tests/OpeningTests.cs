@@ -16,6 +16,7 @@ using BridaLin.ViewModel;
 using CertificateLib;
 using VELTATEC.Model.Synchronous;
 using Xunit;
+using static BridaLin.Tests.TestHelpers;
 
 namespace BridaLin.Tests
 {
@@ -27,34 +28,6 @@ namespace BridaLin.Tests
     public class OpeningTests
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-        /// <summary>
-        /// 不经构造函数取得控件对象（不建窗口）
-        /// </summary>
-        private static T Uninitialized<T>()
-        {
-            T obj = (T)FormatterServices.GetUninitializedObject(typeof(T));
-            GC.SuppressFinalize(obj);
-            return obj;
-        }
-
-        /// <summary>
-        /// 按 FileCommonHelper.EncryptFile 的格式解密：前 16 字节 IV，AES-256-CBC，密钥为加密串的 SHA-256
-        /// </summary>
-        private static byte[] DecryptFile(string file, string password)
-        {
-            byte[] data = File.ReadAllBytes(file);
-            using (SHA256 sha = SHA256.Create())
-            using (Aes aes = Aes.Create())
-            {
-                aes.Key = sha.ComputeHash(Encoding.UTF8.GetBytes(password));
-                aes.IV = data.Take(16).ToArray();
-                using (ICryptoTransform decryptor = aes.CreateDecryptor())
-                {
-                    return decryptor.TransformFinalBlock(data, 16, data.Length - 16);
-                }
-            }
-        }
 
         [Fact]
         public void UploadedBidIsDecryptedWithTheRightKeyAndNotWithAWrongOne()

@@ -10,6 +10,7 @@ using BridaLin.ViewModel;
 using PdfSharp.Pdf;
 using VELTATEC.Model.Synchronous;
 using Xunit;
+using static BridaLin.Tests.TestHelpers;
 
 namespace BridaLin.Tests
 {
@@ -31,8 +32,7 @@ namespace BridaLin.Tests
             try
             {
                 // 工作区的步骤表（ucMain.InitSysNode）：CA 加密时有“电子签章”及其两个子步骤
-                ucMain main = (ucMain)FormatterServices.GetUninitializedObject(typeof(ucMain));
-                GC.SuppressFinalize(main);
+                ucMain main = Uninitialized<ucMain>();
                 typeof(ucMain).GetMethod("InitSysNode", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
                 SystemNodeVM nonPriceStep = GlobalVariableEx.lstSystemNode.Single(a => a.SysNodeName == "非报价文件签章");
                 SystemNodeVM priceStep = GlobalVariableEx.lstSystemNode.Single(a => a.SysNodeName == "报价文件签章");

@@ -19,6 +19,7 @@ using BridaLin.ViewModel;
 using CertificateLib;
 using VELTATEC.Model.Synchronous;
 using Xunit;
+using static BridaLin.Tests.TestHelpers;
 
 namespace BridaLin.Tests
 {
@@ -29,34 +30,6 @@ namespace BridaLin.Tests
     public class UploadTests
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-        /// <summary>
-        /// 不经构造函数取得控件对象（构造函数要连平台取上传记录）
-        /// </summary>
-        private static ucUploadFile Uninitialized()
-        {
-            ucUploadFile obj = (ucUploadFile)FormatterServices.GetUninitializedObject(typeof(ucUploadFile));
-            GC.SuppressFinalize(obj);
-            return obj;
-        }
-
-        /// <summary>
-        /// 按 FileCommonHelper.EncryptFile 的格式解密：前 16 字节 IV，AES-256-CBC，密钥为加密串的 SHA-256
-        /// </summary>
-        private static byte[] DecryptFile(string file, string password)
-        {
-            byte[] data = File.ReadAllBytes(file);
-            using (SHA256 sha = SHA256.Create())
-            using (Aes aes = Aes.Create())
-            {
-                aes.Key = sha.ComputeHash(Encoding.UTF8.GetBytes(password));
-                aes.IV = data.Take(16).ToArray();
-                using (ICryptoTransform decryptor = aes.CreateDecryptor())
-                {
-                    return decryptor.TransformFinalBlock(data, 16, data.Length - 16);
-                }
-            }
-        }
 
         [Fact]
         public void BidFileEncryptedWithTheCertificateIsTestDecryptedBackToTheSameBytes()
@@ -84,7 +57,7 @@ namespace BridaLin.Tests
                 CertificateX certificateX = certificates.GetAt(0);
 
                 // 加密（UseCAEncryptFile 的后台步骤）：随机口令经证书公钥加密，文件用口令 + 招标密钥加密
-                ucUploadFile upload = Uninitialized();
+                ucUploadFile upload = Uninitialized<ucUploadFile>();
                 typeof(ucUploadFile).GetField("certificateX", Private).SetValue(upload, certificateX);
                 object[] args = { GlobalVariableEx.DocumentEncrypt, "SN", "", "", "" };
                 bool encrypted = (bool)typeof(ucUploadFile).GetMethod("EncryptFileList", Private).Invoke(upload, args);
@@ -203,7 +176,7 @@ namespace BridaLin.Tests
                     };
                     closer.Start();
 
-                    typeof(ucUploadFile).GetMethod("btnRevert_Click", Private).Invoke(Uninitialized(), new object[] { null, EventArgs.Empty });
+                    typeof(ucUploadFile).GetMethod("btnRevert_Click", Private).Invoke(Uninitialized<ucUploadFile>(), new object[] { null, EventArgs.Empty });
 
                     Assert.Equal(new[] { "投标文件递交截止时间已到,不能撤回投标文件" }, tips.ToArray());
                     lock (paths)

@@ -14,6 +14,7 @@ using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
 using VELTATEC.Model.Synchronous;
 using Xunit;
+using static BridaLin.Tests.TestHelpers;
 
 namespace BridaLin.Tests
 {
@@ -24,16 +25,6 @@ namespace BridaLin.Tests
     [Collection("config.txt")]
     public class WorkspaceBTests
     {
-        /// <summary>
-        /// 不经构造函数取得控件对象（不建窗口，测试机无显示）；只调用不碰控件状态的方法
-        /// </summary>
-        private static T Uninitialized<T>()
-        {
-            T obj = (T)FormatterServices.GetUninitializedObject(typeof(T));
-            GC.SuppressFinalize(obj);
-            return obj;
-        }
-
         private static object CallPrivate(Type type, object target, string name, Type[] types, params object[] args)
         {
             MethodInfo method = type.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance, null, types, null);

@@ -16,6 +16,7 @@ using BridaLin.ViewModel;
 using Ionic.Zip;
 using VELTATEC.Model.Synchronous;
 using Xunit;
+using static BridaLin.Tests.TestHelpers;
 
 namespace BridaLin.Tests
 {
@@ -177,8 +178,7 @@ namespace BridaLin.Tests
                 // 导入（ImportBidFile 的解析），先清空工作目录
                 Directory.Delete(sectionDir, true);
                 Directory.CreateDirectory(sectionDir);
-                ucMain main = (ucMain)FormatterServices.GetUninitializedObject(typeof(ucMain));
-                GC.SuppressFinalize(main);
+                ucMain main = Uninitialized<ucMain>();
                 MethodInfo analysis = typeof(ucMain).GetMethod("AnalysisBidFile", BindingFlags.NonPublic | BindingFlags.Instance);
                 BackgroundWorker bgw = new BackgroundWorker { WorkerReportsProgress = true };
                 object[] args = { savePath, bgw, null, false };
