@@ -21,7 +21,7 @@ mkdir -p "$log"
 # 1. packages
 need=()
 for p in mono-devel libmono-system-windows-forms4.0-cil ca-certificates-mono xvfb xauth mariadb-server nginx vsftpd \
-         openssl curl zip fonts-droid-fallback; do
+         openssl curl zip fonts-droid-fallback libreoffice-writer-nogui; do
     dpkg -s "$p" >/dev/null 2>&1 || need+=("$p")
 done
 if [ ${#need[@]} -gt 0 ]; then

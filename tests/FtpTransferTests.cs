@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using BridaLin.Common.Utility;
+using BridaLin.Control.Utility;
 using Xunit;
 
 namespace BridaLin.Tests
@@ -48,6 +51,12 @@ namespace BridaLin.Tests
                 Tuple<bool, Exception> result = FtpFileUpDownload.FtpUploadFile(upload, projectId);
                 Assert.True(result.Item1, result.Item2 == null ? "" : result.Item2.ToString());
                 Assert.Equal("100.00", upload.Progress);
+                // 上传窗体的进度条读的就是这个进度
+                using (FrmUpload form = new FrmUpload(new List<FileTaskModel> { upload }))
+                {
+                    form.updateListView(upload);
+                    Assert.Equal(100, ((ZenvabexProgressBar)typeof(FrmUpload).GetField("pbDownFile", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Value);
+                }
 
                 Tuple<bool, string> exist = FtpFileUpDownload.FileExist("/" + projectId + "/" + upload.FName);
                 Assert.True(exist.Item1);

@@ -185,5 +185,70 @@ namespace BridaLin.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// 单点登录（tornevo:，不经 frmLoginEx）进入主窗体时也取 FTP 账号，否则上传时 FTP 报未登录
+        /// </summary>
+        [Fact]
+        public void SingleSignOnLoadsTheFtpAccount()
+        {
+            string id = Guid.NewGuid().ToString(), account = "ftp" + id.Substring(0, 8);
+            string json = "{\"FtpAcc\":\"" + account + "\",\"FtpPwd\":\"x\"}";
+            List<Dictionary<string, object>> saved = Db.Query("select ID, Parameter from tb_systemconfig where Value='FTP账号'");
+            Db.Execute("update tb_systemconfig set Parameter=@p where Value='FTP账号'", "@p", json);
+            if (saved.Count == 0)
+            {
+                Db.Execute("insert into tb_systemconfig (ID, Value, Parameter) values (@id, 'FTP账号', @p)", "@id", id, "@p", json);
+            }
+            string ini = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config.txt");
+            int port = FreePort();
+            File.WriteAllText(ini, "[Root]\nIsShowTips=0\nTenderUrl=http://127.0.0.1:" + port + "/services/api/ToolService/\n");
+            Process display = null;
+            try
+            {
+                using (HttpListener server = Program.Start(port))
+                {
+                    ServiceConfig.ToolAzureAddr = "http://127.0.0.1:" + port + "/ApiServiceForMainUrl";
+                    GlobalInI.ProxyModeDefault = "Api";
+                    FtpFileUpDownload.FtpUserID = string.Empty;
+                    GlobalVariableEx.CurrentUser = new BridaLin.ViewModel.UserInfoModel { UserCode = "sso", Companyid = Guid.NewGuid().ToString(), UserCompany = "单点登录单位" };
+                    display = EnsureDisplay();
+                    Exception error = null;
+                    Thread ui = new Thread(() =>
+                    {
+                        try
+                        {
+                            using (frmHone form = new frmHone())
+                            {
+                                Handler(form, "frmHone_Load");
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            error = ex;
+                        }
+                    });
+                    ui.SetApartmentState(ApartmentState.STA);
+                    ui.Start();
+                    Assert.True(ui.Join(60000));
+                    Assert.Null(error);
+                    Assert.Equal(account, FtpFileUpDownload.FtpUserID);
+                }
+            }
+            finally
+            {
+                if (display != null)
+                {
+                    display.Kill();
+                }
+                GlobalVariableEx.CurrentUser = null;
+                Db.Execute("delete from tb_systemconfig where ID=@id", "@id", id);
+                foreach (Dictionary<string, object> row in saved)
+                {
+                    Db.Execute("update tb_systemconfig set Parameter=@p where ID=@id", "@p", row["Parameter"], "@id", row["ID"]);
+                }
+                File.Delete(ini);
+            }
+        }
     }
 }

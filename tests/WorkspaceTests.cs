@@ -150,6 +150,7 @@ namespace BridaLin.Tests
             string sectionId = "wsa-" + Guid.NewGuid().ToString("N");
             string sectionDir = Path.Combine(GlobalVariableEx.DocumentTemp, sectionId);
             string chapterDir = Path.Combine(sectionDir, "BidFiles", "OneStageSection");
+            string priceDir = Path.Combine(sectionDir, "BidFiles", "PriceSection");
             string savePath = Path.Combine(Path.GetTempPath(), "wsa-" + Guid.NewGuid().ToString("N") + ".bzcTemp");
             string savedMode = GlobalInI.ProxyModeDefault;
             string savedAddr = ServiceConfig.ToolAzureAddr;
@@ -169,6 +170,8 @@ namespace BridaLin.Tests
                     new SystemNodeVM { ID = "n2", SysNodeName = "开标一览表", NodeType = 35, Level = 1, SortNum = 2 }
                 });
                 File.WriteAllText(Path.Combine(chapterDir, "第一章.doc"), "投标函");
+                Directory.CreateDirectory(priceDir);
+                File.WriteAllText(Path.Combine(priceDir, "报价文件.pdf"), "报价");
 
                 // 保存（SaveTempFile 的压缩）
                 string error = string.Empty;
@@ -186,6 +189,7 @@ namespace BridaLin.Tests
 
                 Assert.True((bool)args[3]);
                 Assert.Equal("投标函", File.ReadAllText(Path.Combine(chapterDir, "第一章.doc")));
+                Assert.Equal("报价", File.ReadAllText(Path.Combine(priceDir, "报价文件.pdf")));
                 Assert.True(File.Exists(Path.Combine(sectionDir, "SysNodes.xml")));
                 Assert.True(File.Exists(Path.Combine(sectionDir, "BidInfo.xml")));
             }

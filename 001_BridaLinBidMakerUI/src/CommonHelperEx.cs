@@ -680,6 +680,7 @@ namespace BridaLin.BidMaker.UI
                 {
                     RequiredDir.Add("OneStageSection");
                     RequiredDir.Add("BasicBid");
+                    RequiredDir.Add("PriceSection");
                 }
                 RequiredDir.Add("ProjectXml");
 

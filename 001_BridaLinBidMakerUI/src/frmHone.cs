@@ -71,6 +71,11 @@ namespace BridaLin.BidMaker.UI
                     return;
                 }
             }
+            else
+            {
+                // 单点登录（tornevo:）不经登录窗体，FTP 账号在此取
+                CommonHelperEx.GetFtpAccInfo();
+            }
             Text = "投标工具 - " + GlobalVariableEx.CurrentUser.UserCompany;
             CommonHelperEx.GetNetTime();
             clock.Start();
@@ -231,6 +236,8 @@ namespace BridaLin.BidMaker.UI
                 MessageBoxWin.ShowTip("未获取到标段信息！", this);
                 return null;
             }
+            // 意见反馈（frmAdvise）以 ProjectNumber 作招标项目编号
+            tender.ProjectNumber = tender.TendProjectNo;
             GlobalVariableEx.CurrentProject = tender;
             GlobalVariableEx.CurrentBidsection = section;
             DateTime date;

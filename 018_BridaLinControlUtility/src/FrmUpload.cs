@@ -164,7 +164,7 @@ namespace BridaLin.Control.Utility
                     if (lvUpdateList.Items.Count > 0)
                     {
                         lvUpdateList.Items[0].SubItems[2].Text = strfileInfo.Progress + "%";
-                        pbDownFile.Value = Convert.ToInt32(strfileInfo.Progress);//进度
+                        pbDownFile.Value = Convert.ToInt32(Convert.ToDouble(strfileInfo.Progress));//进度
                     }
                 });
             }
