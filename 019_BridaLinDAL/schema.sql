@@ -159,6 +159,7 @@ CREATE TABLE IF NOT EXISTS `tb_bidderrecord` (
   `BidderNagotiation` TEXT NULL,
   `IsRejection` INT NULL,
   `RejectionTime` DATETIME NULL,
+  `IsRemoteBid` INT NULL,
   `DepartmentID` VARCHAR(64) NULL,
   `id` VARCHAR(64) NULL,
   `ProjectID` VARCHAR(64) NULL,

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -7,13 +8,17 @@ using System.Security.Cryptography;
 using System.Text;
 using BridaLin.BidMaker.UI;
 using BridaLin.BidMaker.UI.NewStyleBidTool;
+using BridaLin.BidMaker.UI.UserControls;
 using BridaLin.Common.Utility;
 using BridaLin.IBLL;
+using BridaLin.Interface.Utility;
 using BridaLin.Model;
 using BridaLin.Proxy.Utility;
 using BridaLin.QueryDTO;
 using BridaLin.ViewModel;
 using CertificateLib;
+using Dapper;
+using Maticsoft.DBUtility;
 using VELTATEC.Model.Synchronous;
 using Xunit;
 using static BridaLin.Tests.TestHelpers;
@@ -155,6 +160,49 @@ namespace BridaLin.Tests
             finally
             {
                 GlobalInI.ProxyModeDefault = savedMode;
+            }
+        }
+
+        [Fact]
+        public void RemotePresentationTimerShowsTheButtonWhenTheBidderIsInvited()
+        {
+            string savedMode = GlobalInI.ProxyModeDefault;
+            string sectionId = Guid.NewGuid().ToString();
+            string bidderId = Guid.NewGuid().ToString();
+            GlobalInI.ProxyModeDefault = null;
+            GlobalVariableEx.CurrentUser = new UserInfoModel { Companyid = bidderId, UserCompany = "测试投标单位", UserName = "bidder", UserId = Guid.NewGuid().ToString() };
+            GlobalVariableEx.CurrentProject = new TenderViewModel { TendProjectNo = "RB-1", BidSectionNum = "RB-1-01", BidSectionID = sectionId };
+            GlobalVariableEx.CurrentBidsection = new ToolBidSectionInfoDto { bidSectionID = sectionId, IsPrePart = "0", IsSecondBid = 0 };
+            GlobalVariableEx.IsUploadFile = true;
+            using (IDbConnection conn = new DBHelper().OpenConnection())
+            {
+                // 项目负责人邀请本投标人远程述标（record/GetBidderRemoteBidInfo 读的记录）
+                conn.Execute("INSERT INTO tb_bidderrecord (RecordID, BidderID, BidSectionID, IsRemoteBid) VALUES (@id, @bidderId, @sectionId, 1)", new { id = Guid.NewGuid().ToString(), bidderId, sectionId });
+            }
+            try
+            {
+                using (ucMain main = new ucMain())
+                {
+                    // 开标后 ucMain_Load 启动的定时器走一次；安装提示视为已显示过（视频客户端在此无法启动）
+                    typeof(ucMain).GetField("IsHSTToolInstalled", Private).SetValue(main, true);
+                    object timer = typeof(ucMain).GetField("BidderRemoteBidTimer", Private).GetValue(main);
+                    typeof(System.Windows.Forms.Timer).GetMethod("OnTick", Private).Invoke(timer, new object[] { EventArgs.Empty });
+
+                    System.Windows.Forms.Panel buttons = (System.Windows.Forms.Panel)typeof(ucMain).GetField("plButtonList", Private).GetValue(main);
+                    Assert.Contains(buttons.Controls[0].Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => c.Controls.Cast<System.Windows.Forms.Control>()), c => c.Text == "远程述标");
+                }
+            }
+            finally
+            {
+                GlobalInI.ProxyModeDefault = savedMode;
+                using (IDbConnection conn = new DBHelper().OpenConnection())
+                {
+                    conn.Execute("DELETE FROM tb_bidderrecord WHERE BidSectionID = @sectionId", new { sectionId });
+                }
+                if (Directory.Exists(Path.Combine(GlobalVariableEx.DocumentTemp, sectionId)))
+                {
+                    Directory.Delete(Path.Combine(GlobalVariableEx.DocumentTemp, sectionId), true);
+                }
             }
         }
     }

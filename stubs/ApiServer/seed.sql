@@ -106,9 +106,10 @@ INSERT INTO pf_tenderfile (ID, SectionSourceID, IsPreQualPart, FileId, FileName,
  ('8f9a0b1c-2d3e-4f45-9a6b-7c8d9e0f1a78', @section2, '0', '9a0b1c2d-3e4f-4a56-8b7c-8d9e0f1a2b79', '招标文件.zip', '1', @agency, '示例招标代理有限公司', '2', NOW() - INTERVAL 20 DAY),
  ('0b1c2d3e-4f5a-4b67-9c8d-9e0f1a2b3c7a', @section2, '0', '1c2d3e4f-5a6b-4c78-8d9e-0f1a2b3c4d7b', '招标文件.pdf', '1', @agency, '示例招标代理有限公司', '1', NOW() - INTERVAL 20 DAY);
 
+-- IsRemoteBid 1：项目负责人已邀请本投标人远程述标（开标后工作区显示“远程述标”，record/GetBidderRemoteBidInfo 按标段读此行）
 DELETE FROM tb_bidderrecord WHERE BidSectionID = @section2 AND BidderID = @company;
-INSERT INTO tb_bidderrecord (RecordID, BidderID, BidSectionID, SortNumber, BidderDate, IsSign, IsSubmit, State, CreateTime)
-VALUES ('2d3e4f5a-6b7c-4d89-9e0f-1a2b3c4d5e7c', @company, @section2, 1, NOW() - INTERVAL 15 DAY, 0, 1, 1, NOW() - INTERVAL 15 DAY);
+INSERT INTO tb_bidderrecord (RecordID, BidderID, BidSectionID, SortNumber, BidderDate, IsSign, IsSubmit, State, CreateTime, IsRemoteBid)
+VALUES ('2d3e4f5a-6b7c-4d89-9e0f-1a2b3c4d5e7c', @company, @section2, 1, NOW() - INTERVAL 15 DAY, 0, 1, 1, NOW() - INTERVAL 15 DAY, 1);
 
 DELETE FROM pf_bidfile WHERE SectionSourceID = @section2;
 INSERT INTO pf_bidfile (ID, SectionSourceID, IsPreQualPart, CompanyId, AttRelaId, IsPdf, UploadTime, Status, UpdateTime)

@@ -135,6 +135,12 @@ namespace BridaLin.BidMaker.UI.UserControls
             timer2.Interval = 5 * 60 * 1000;
             timer2.Start();
 
+            // The remote-presentation timer polls every 5 seconds; ucMain_Load starts it once the
+            // opening time has passed.
+            BidderRemoteBidTimer = new System.Windows.Forms.Timer(this.components);
+            BidderRemoteBidTimer.Tick += new EventHandler(BidderRemoteBidTimer_Tick);
+            BidderRemoteBidTimer.Interval = 5 * 1000;
+
             // IsPrePart is held as a string, and "1" marks a prequalification section. Its three
             // buttons drop their images, switch to a 14-pixel font and take longer captions.
             // Import and export each grow 50 pixels wider to fit, and export also shifts 40 pixels
@@ -353,6 +359,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             {
                 this.SafeInvoke(() =>
                 {
+                    LoadBidderRemoteBidButton();
                     plButtonList.Visible = true;
                 });
 
