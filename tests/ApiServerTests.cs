@@ -111,7 +111,7 @@ namespace BridaLin.Tests
         public void PreDecryptionOpensTheUploadedBidFileWithTheSectionKeyAndRefusesAWrongBidderKey()
         {
             PlatformTables();
-            string section = Guid.NewGuid().ToString(), project = Guid.NewGuid().ToString(), tender = Guid.NewGuid().ToString(), bidder = Guid.NewGuid().ToString();
+            string section = Guid.NewGuid().ToString(), project = Guid.NewGuid().ToString(), tender = FileHelp.Encrypt(Guid.NewGuid().ToString(), GlobalInI.FileKeyPara), bidder = Guid.NewGuid().ToString();
             Db.Execute("insert into pf_bidsection (SectionSourceID, TenderGuid, TenderKey) values (@s, @t, @t)", "@s", section, "@t", tender);
             string root = Path.Combine(Path.GetTempPath(), "predecrypt-test-" + Guid.NewGuid().ToString("N")), ftpRoot = FileService.FtpRoot;
             try

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using BridaLin.BidMaker.UI;
+using BridaLin.BidMaker.UI.Ctls;
 using BridaLin.BidMaker.UI.NewStyleBidTool;
 using BridaLin.Common.Utility;
 using BridaLin.Model;
@@ -19,7 +20,7 @@ using static BridaLin.Tests.TestHelpers;
 namespace BridaLin.Tests
 {
     /// <summary>
-    /// 投标工作区：开标一览表的填写值（OpenListResult.xml）与按 BidFileList.xml 合并投标文件 PDF
+    /// 投标工作区：开标一览表的填写值（OpenListResult.xml）、按 BidFileList.xml 合并投标文件 PDF 与评标办法索引的页码检查
     /// （改 GlobalVariableEx.CurrentBidsection，与其他改全局状态的测试同在一个集合里依次运行）
     /// </summary>
     [Collection("config.txt")]
@@ -113,6 +114,40 @@ namespace BridaLin.Tests
                 string output2 = Path.Combine(dir, "out", "空.pdf");
                 Assert.False((bool)CallPrivate(typeof(ucNewSignBidFileEx), control, "MergeBidFile", types, empty, "", output2));
                 Assert.False(File.Exists(output2));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void EvalMethodCriteriaOfTheFirstSeedSectionMustBeBoundToPagesBeforeTheCheckPasses()
+        {
+            string sectionId = "wsb-" + Guid.NewGuid().ToString("N");
+            GlobalVariableEx.CurrentBidsection = new ToolBidSectionInfoDto { bidSectionID = sectionId, IsSecondBid = 0 };
+            GlobalVariableEx.CurrentUser = new UserInfoModel { Companyid = "C1" };
+            string dir = Path.Combine(GlobalVariableEx.DocumentTemp, sectionId);
+            string repo = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(repo, "stubs", "ApiServer", "tender")))
+            {
+                repo = Path.GetDirectoryName(repo.TrimEnd(Path.DirectorySeparatorChar));
+            }
+            Directory.CreateDirectory(dir);
+            try
+            {
+                // 种子第一个标段的招标文件包所带的评标办法（评标办法索引 ucBindEvalMethod 读它）
+                File.Copy(Path.Combine(repo, "stubs", "ApiServer", "tender", "f0e1d2c3-b4a5-4968-97a6-6d7e8f9a0b65", "EvalMethod.xml"), Path.Combine(dir, "EvalMethod.xml"));
+                ucBindEvalMethod uc = new ucBindEvalMethod();
+                uc.GetEvalStepList();
+                List<EvalItemBindPageVM> binds = (List<EvalItemBindPageVM>)typeof(ucBindEvalMethod).GetField("lstEvalItemBind", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(uc);
+
+                // 未绑定页码时检查不通过；每个评审项绑定页码（如页码编辑所存）后通过
+                Assert.False(uc.CheckBindEvalMethod().Item1);
+                Assert.NotEmpty(binds);
+                binds.ForEach(b => b.lstBindPages = new List<BindPagePointVM> { new BindPagePointVM { ItemID = b.ItemID, PageFrom = 1, PageTo = 1 } });
+                XMLHelp.SaveToXML(Path.Combine(dir, "EvalItemBind.xml"), binds);
+                Assert.True(uc.CheckBindEvalMethod().Item1);
             }
             finally
             {

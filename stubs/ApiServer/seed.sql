@@ -10,6 +10,8 @@ SET @agency  = 'd9c8b7a6-5e4f-4d3c-8b2a-4f6e8d0c2b63';
 SET @project = 'e1f2a3b4-c5d6-4e7f-8a9b-5c6d7e8f9a64';
 SET @section = 'f0e1d2c3-b4a5-4968-97a6-6d7e8f9a0b65';
 SET @tenderguid = '7a8b9c0d-1e2f-4a3b-8c4d-5e6f7a8b9c6c';
+-- 平台存的招标人密钥是 FileHelp.Encrypt(@tenderguid, GlobalInI.FileKeyPara)，客户端以 FileHelp.Decrypt(.., FileKeyPara) 取回 @tenderguid
+SET @tenderkey = 'u+Ppo/cfXOYVc477Ffuz+fJL58rj8Eub+NhoAgquFkEYa9xWa1Yueg==';
 SET @opendate = DATE_FORMAT(NOW() + INTERVAL 10 DAY, '%Y-%m-%d 09:30:00');
 
 DELETE FROM tb_login WHERE LoginId = @login;
@@ -37,10 +39,10 @@ INSERT INTO tb_bidsection (BidSectionID, ProjectID, BidSectionNum, BidSectionNam
 VALUES (@section, @project, 'ZB-2026-001-01', '施工一标段', 1, '100000', @opendate, '示例市公共资源交易中心开标一室',
   0, @section, 1, 0, 1, 0, 30, '1.3', 1, 0, NOW());
 
--- 招标人的解密密钥：平台上 TenderKey 与 TenderGuid 同值（投标文件加密串 = FileHelp.Encrypt(投标人密钥) + FileHelp.Decrypt(TenderKey)）
+-- 招标人的解密密钥：平台上 TenderKey 与 TenderGuid 同值 @tenderkey（投标文件加密串 = FileHelp.Encrypt(投标人密钥) + FileHelp.Decrypt(TenderKey)）
 DELETE FROM pf_bidsection WHERE SectionSourceID = @section;
 INSERT INTO pf_bidsection (SectionSourceID, AgencyId, TendWaysName, TendFileGetStartTime, TendFileGetEndTime, BidFileSubmitEndTime, TenderGuid, TenderKey)
-VALUES (@section, @agency, '公开招标', NOW() - INTERVAL 5 DAY, NOW() + INTERVAL 5 DAY, @opendate, @tenderguid, @tenderguid);
+VALUES (@section, @agency, '公开招标', NOW() - INTERVAL 5 DAY, NOW() + INTERVAL 5 DAY, @opendate, @tenderkey, @tenderkey);
 
 -- 标段的模板附件记录（上传投标文件前 ITemplateAttachBLL.GetModelBySectionSourceID 以之确认标段）
 DELETE FROM tb_templateattach WHERE BidSectionID = @section;
@@ -99,7 +101,7 @@ VALUES (@section2, @project2, 'ZB-2026-002-01', '施工一标段', 1, '50000', @
 
 DELETE FROM pf_bidsection WHERE SectionSourceID = @section2;
 INSERT INTO pf_bidsection (SectionSourceID, AgencyId, TendWaysName, TendFileGetStartTime, TendFileGetEndTime, BidFileSubmitEndTime, TenderGuid, TenderKey)
-VALUES (@section2, @agency, '公开招标', NOW() - INTERVAL 20 DAY, NOW() - INTERVAL 2 DAY, @open2, @tenderguid, @tenderguid);
+VALUES (@section2, @agency, '公开招标', NOW() - INTERVAL 20 DAY, NOW() - INTERVAL 2 DAY, @open2, @tenderkey, @tenderkey);
 
 DELETE FROM pf_tenderfile WHERE SectionSourceID = @section2;
 INSERT INTO pf_tenderfile (ID, SectionSourceID, IsPreQualPart, FileId, FileName, Version, Uploader, UploaderName, IsPdf, CreateTime) VALUES
@@ -121,7 +123,7 @@ VALUES (@att2, @agency, '4f5a6b7c-8d9e-4fab-9a1c-3d4e5f6a7b7e', '投标文件.bz
 
 DELETE FROM tb_bidfilekeys WHERE ID = @keys2;
 INSERT INTO tb_bidfilekeys (ID, BidderID, SectionSourceID, TenderEncrypKey, BidderEncrypKey, Memo, TendererBidderEncrypt, IsTwoStage, AttachID, IsRevert, UploadTime)
-VALUES (@keys2, @company, @section2, @tenderguid, 'DlaG2T5L0BRgGD6jK3I95awey8KNw/CvZHtPbD8Q5HSYKjx7aHQ/2Q==', CONCAT(@tenderguid, '||', @tenderguid),
+VALUES (@keys2, @company, @section2, @tenderkey, 'DlaG2T5L0BRgGD6jK3I95awey8KNw/CvZHtPbD8Q5HSYKjx7aHQ/2Q==', CONCAT(@tenderkey, '||', @tenderguid),
   'ZJfTywnLtaJvXPVerAhl0uuvY6snyTBxDbFuMFUhGkCoNSYdcpebTQ==', 0, @att2, 0, NOW() - INTERVAL 3 DAY);
 
 DELETE FROM tb_bidderattachmentrelation WHERE ID = @rel2;
@@ -186,7 +188,7 @@ VALUES (@section_sign, @project_sign, 'ZB-2026-016-01', '施工一标段', 1, '8
 
 DELETE FROM pf_bidsection WHERE SectionSourceID = @section_sign;
 INSERT INTO pf_bidsection (SectionSourceID, AgencyId, TendWaysName, TendFileGetStartTime, TendFileGetEndTime, BidFileSubmitEndTime, TenderGuid, TenderKey)
-VALUES (@section_sign, @agency, '公开招标', NOW() - INTERVAL 5 DAY, NOW() + INTERVAL 5 DAY, @open_sign, @tenderguid, @tenderguid);
+VALUES (@section_sign, @agency, '公开招标', NOW() - INTERVAL 5 DAY, NOW() + INTERVAL 5 DAY, @open_sign, @tenderkey, @tenderkey);
 
 DELETE FROM tb_templateattach WHERE BidSectionID = @section_sign;
 INSERT INTO tb_templateattach (ID, Type, Attachmentid, Remark, Directory, IsDel, ProjectCode, ProjectName, TendProjectID, TendProjectCode, TendProjectName,
@@ -224,7 +226,7 @@ VALUES (@section_ec, @project_ec, 'ZB-2026-013-01', '设备采购一包', 2, '20
 
 DELETE FROM pf_bidsection WHERE SectionSourceID = @section_ec;
 INSERT INTO pf_bidsection (SectionSourceID, AgencyId, TendWaysName, TendFileGetStartTime, TendFileGetEndTime, BidFileSubmitEndTime, TenderGuid, TenderKey)
-VALUES (@section_ec, @agency, '公开招标', NOW() - INTERVAL 5 DAY, NOW() + INTERVAL 5 DAY, @open_ec, @tenderguid, @tenderguid);
+VALUES (@section_ec, @agency, '公开招标', NOW() - INTERVAL 5 DAY, NOW() + INTERVAL 5 DAY, @open_ec, @tenderkey, @tenderkey);
 
 DELETE FROM tb_templateattach WHERE BidSectionID = @section_ec;
 INSERT INTO tb_templateattach (ID, Type, Attachmentid, Remark, Directory, IsDel, ProjectCode, ProjectName, TendProjectID, TendProjectCode, TendProjectName,
