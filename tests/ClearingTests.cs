@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.Serialization;
 using BridaLin.BidMaker.UI;
 using BridaLin.BidMaker.UI.UserControls;
@@ -23,13 +24,14 @@ namespace BridaLin.Tests
     public class ClearingTests
     {
         [Fact]
-        public void ClearListEntityXmlIsImportedIntoTheLocalStoreAndClearRestoresTheTenderValues()
+        public void ClearListEntityXmlIsImportedOnEnteringTheWorkspaceKeptOnReentryAndClearRestoresTheTenderValues()
         {
             string sectionId = "clr-" + Guid.NewGuid().ToString("N");
             GlobalVariableEx.CurrentBidsection = new ToolBidSectionInfoDto { bidSectionID = sectionId, IsPrePart = "0" };
             GlobalVariableEx.CurrentUser = new UserInfoModel { UserId = "bidder-1", UserCompany = "示例建设有限公司" };
             string dir = Path.Combine(GlobalVariableEx.DocumentTemp, sectionId);
             Directory.CreateDirectory(dir);
+            frmHone home = new frmHone();
             try
             {
                 // 清单报价表（StepType 2）两列两行、投标响应表（StepType 1）一个目录一个响应项；标段信息由导入改为当前标段
@@ -58,7 +60,9 @@ namespace BridaLin.Tests
                 });
                 XMLHelp.SaveToXML(Path.Combine(dir, "ClearListEntity.xml"), entity);
 
-                CommonHelperEx.ImportECStepList();
+                // 进入工作区（frmHone 解压招标文件后或直接进入）：本地清标库还没有该标段的步骤时导入清单
+                MethodInfo showWorkspace = typeof(frmHone).GetMethod("ShowWorkspace", BindingFlags.NonPublic | BindingFlags.Instance);
+                showWorkspace.Invoke(home, null);
 
                 EquipClearDAL dal = new EquipClearDAL();
                 ECEntityModel stored = dal.GetECEntity(new ECBidSectionInfoModel { BidSectionID = sectionId, IsPrePart = 0 });
@@ -79,6 +83,11 @@ namespace BridaLin.Tests
                 Assert.Equal(new[] { "序号", "金额" }, table.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray());
                 Assert.Equal(new[] { "1|66000", "2|" }, table.Rows.Cast<DataRow>().Select(r => r["序号"] + "|" + r["金额"]).ToArray());
 
+                // 再次进入工作区：已有步骤，不再导入，填写的金额保留
+                showWorkspace.Invoke(home, null);
+                Assert.Equal("66000", dal.GetECEntity(new ECBidSectionInfoModel { BidSectionID = sectionId, IsPrePart = 0 })
+                    .lstECStep.Single(s => s.StepType == 2).lstECFieldResult.Single(r => r.ListID == "L0" && r.FieldID == "f-amt").Value);
+
                 // 清空数据：重新导入招标文件中的值，填写的金额恢复为空
                 CommonHelperEx.ImportECStepList();
                 Assert.Equal("", dal.GetECEntity(new ECBidSectionInfoModel { BidSectionID = sectionId, IsPrePart = 0 })
@@ -86,6 +95,7 @@ namespace BridaLin.Tests
             }
             finally
             {
+                home.Dispose();
                 Directory.Delete(dir, true);
             }
         }

@@ -276,11 +276,31 @@ namespace BridaLin.BidMaker.UI
         /// </summary>
         private void ShowWorkspace()
         {
+            ImportClearList();
             ClearHost();
             ucMain main = new ucMain();
             main.Dock = DockStyle.Fill;
             main.GoHomePage += (s, e) => BeginInvoke(new Action(ShowHome));
             host.Controls.Add(main);
+        }
+
+        /// <summary>
+        /// 招标文件带有清标清单（ClearListEntity.xml）而本地清标库还没有该标段的清标步骤时导入；
+        /// 已有步骤时不再导入，保留投标人已填的内容（重新导入只由“清空数据”做）
+        /// </summary>
+        private static void ImportClearList()
+        {
+            if (!File.Exists(Path.Combine(GlobalVariableEx.DocumentTemp, GlobalVariableEx.CurrentBidsection.bidSectionID, "ClearListEntity.xml")))
+            {
+                return;
+            }
+            ECBidSectionInfoModel bid = new ECBidSectionInfoModel();
+            bid.BidSectionID = GlobalVariableEx.CurrentBidsection.bidSectionID;
+            bid.IsPrePart = GlobalVariableEx.CurrentBidsection.IsPrePart.ToInt32();
+            if (new EquipClearDAL().GetECEntity(bid).lstECStep.Count == 0)
+            {
+                CommonHelperEx.ImportECStepList();
+            }
         }
 
         /// <summary>
