@@ -110,6 +110,44 @@ namespace BridaLin.Tests
             Environment.SetEnvironmentVariable("DISPLAY", ":" + n);
         }
 
+        /// <summary>
+        /// 证书密码框（frmPassWord，如上传时以所在页为主窗体弹出）里弹过提示再关闭：提示框已释放、不再挂在密码框下。
+        /// 否则密码框被回收时，Mono 的终结线程为移除这个提示框重排密码框，读到已回收的字体，程序退出
+        /// </summary>
+        [Fact]
+        public void TipShownInThePinDialogIsNotLeftOwnedByIt()
+        {
+            EnsureDisplay();
+            using (Form page = new Form())
+            using (frmPassWord pin = new frmPassWord())
+            {
+                List<MessageForm> tips = new List<MessageForm>();
+                Timer closer = new Timer { Interval = 200 };
+                closer.Tick += (s, e) =>
+                {
+                    foreach (MessageForm tip in Application.OpenForms.OfType<MessageForm>().ToList())
+                    {
+                        tips.Add(tip);
+                        tip.Close();
+                    }
+                };
+                pin.Shown += (s, e) => pin.BeginInvoke(new Action(() =>
+                {
+                    closer.Start();
+                    // 不输密码点“确定”：Verify 以密码框为主窗体提示“密码不能为空!”
+                    typeof(frmPassWord).GetMethod("btnConfirm_Click", Private).Invoke(pin, new object[] { null, EventArgs.Empty });
+                    closer.Stop();
+                    closer.Dispose();
+                    pin.Close();
+                }));
+                page.Show();
+
+                Assert.Equal(DialogResult.Cancel, pin.ShowDialog(page));
+                Assert.Single(tips);
+                Assert.Empty(pin.OwnedForms);
+            }
+        }
+
         [Fact]
         public void WithdrawAfterTheSubmissionDeadlineIsRefused()
         {

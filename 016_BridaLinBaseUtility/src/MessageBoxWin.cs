@@ -30,6 +30,7 @@ namespace BridaLin.Base.Utility
             mf.ShowDialog();
             // ShowDialog blocks until the form closes, so result holds the user's final choice
             // here.
+            mf.Dispose();
             return mf.result;
         }
 
@@ -44,6 +45,7 @@ namespace BridaLin.Base.Utility
             }         
             mf.ShowInTaskbar = false;
             mf.ShowDialog();
+            mf.Dispose();
             return mf.result;
         }
 
@@ -62,6 +64,7 @@ namespace BridaLin.Base.Utility
             }
             mf.ShowInTaskbar = false;
             mf.ShowDialog();
+            mf.Dispose();
             return mf.result;
         }
 
@@ -98,6 +101,7 @@ namespace BridaLin.Base.Utility
             }
             mf.ShowInTaskbar = false;
             mf.ShowDialog();
+            mf.Dispose();
             return mf.result;
         }
     }
