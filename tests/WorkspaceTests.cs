@@ -2,12 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Text;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using BridaLin.BidMaker.UI;
 using BridaLin.BidMaker.UI.UserControls;
 using BridaLin.Common.Utility;
@@ -111,9 +113,9 @@ namespace BridaLin.Tests
         }
 
         /// <summary>
-        /// 本地 HTTP 服务：对每个请求回答 JSON 字符串 "127.0.0.1"（保存暂存包时 CreateBidInfo 取本机 IP）
+        /// 本地 HTTP 服务：对每个请求回答 JSON 字符串 "127.0.0.1"（保存暂存包时 CreateBidInfo 取本机 IP），或给定的 JSON
         /// </summary>
-        private static HttpListener StartIpServer(out int port)
+        private static HttpListener StartIpServer(out int port, string json = "\"127.0.0.1\"")
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -135,7 +137,7 @@ namespace BridaLin.Tests
                     {
                         return;
                     }
-                    byte[] answer = Encoding.UTF8.GetBytes("\"127.0.0.1\"");
+                    byte[] answer = Encoding.UTF8.GetBytes(json);
                     ctx.Response.ContentType = "application/json";
                     ctx.Response.OutputStream.Write(answer, 0, answer.Length);
                     ctx.Response.Close();
@@ -237,6 +239,64 @@ namespace BridaLin.Tests
                     Directory.Delete(sectionDir, true);
                 }
                 GlobalVariableEx.CurrentBidsection = null;
+                GlobalVariableEx.CurrentUser = null;
+            }
+        }
+        /// <summary>
+        /// 开标前重开已递交投标文件的工作区：按递交情况更新步骤（UpdateNodeStateByBidStatus）后，远程开标仍是当前步骤，
+        /// 远程开标与询标都不算完成
+        /// </summary>
+        [Fact]
+        public void ReopeningAnUploadedBidBeforeTheOpeningStaysOnTheOpeningStep()
+        {
+            const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+            string sectionId = "wsa-" + Guid.NewGuid().ToString("N");
+            string savedMode = GlobalInI.ProxyModeDefault;
+            string savedAddr = ServiceConfig.ToolAzureAddr;
+            int port;
+            // 平台：本单位有一份未撤回的投标文件
+            HttpListener listener = StartIpServer(out port, "[{\"IsRevert\":0}]");
+            try
+            {
+                GlobalInI.ProxyModeDefault = "Api";
+                ServiceConfig.ToolAzureAddr = "http://127.0.0.1:" + port;
+                GlobalVariableEx.CurrentUser = new UserInfoModel { Companyid = "C-001" };
+                GlobalVariableEx.CurrentProject = new BridaLin.Interface.Utility.TenderViewModel { BidSectionID = sectionId, BidStatus = "1" };
+                GlobalVariableEx.CurrentBidsection = new ToolBidSectionInfoDto { bidSectionID = sectionId, EncryptType = 0, IsPrePart = "0" };
+                GlobalVariableEx.bidOpenDate = CommonHelperEx.GetCurrentTime().AddDays(10);
+
+                // 上传成功后的步骤：文件上传及以前完成，其后的远程开标、在线签到进行中
+                ucMain main = Uninitialized<ucMain>();
+                typeof(ucMain).GetMethod("InitSysNode", Private).Invoke(main, null);
+                SystemNodeVM upload = GlobalVariableEx.lstSystemNode.Single(a => a.Level == 1 && a.NodeType == 30);
+                typeof(ucMain).GetMethod("FinishNodeInInit", Private).Invoke(main, new object[] { upload });
+                CommonHelperEx.FinishSysNode(upload);
+                ucNodePage page = new ucNodePage(GlobalVariableEx.lstSystemNode.Where(a => a.Level == 1).ToList());
+                List<string> clicked = new List<string>();
+                page.ClickEvent += (s, e) => clicked.Add(((SystemNodeVM)((UINode)s).Tag).SysNodeName);
+                Panel panelNodes = new Panel();
+                panelNodes.Controls.Add(page);
+                typeof(ucMain).GetField("nodePage", Private).SetValue(main, page);
+                typeof(ucMain).GetField("panelNodes", Private).SetValue(main, panelNodes);
+                typeof(ucMain).GetField("plButtonList", Private).SetValue(main, new Panel());
+
+                typeof(ucMain).GetMethod("UpdateNodeStateByBidStatus", Private).Invoke(main, null);
+
+                Assert.Equal(new[] { "远程开标" }, clicked.ToArray());
+                Assert.Equal(1, GlobalVariableEx.lstSystemNode.Single(a => a.SysNodeName == "远程开标").SysNodeState);
+                Assert.Equal(0, GlobalVariableEx.lstSystemNode.Single(a => a.SysNodeName == "询标").SysNodeState);
+            }
+            finally
+            {
+                listener.Stop();
+                GlobalInI.ProxyModeDefault = savedMode;
+                ServiceConfig.ToolAzureAddr = savedAddr;
+                if (Directory.Exists(Path.Combine(GlobalVariableEx.DocumentTemp, sectionId)))
+                {
+                    Directory.Delete(Path.Combine(GlobalVariableEx.DocumentTemp, sectionId), true);
+                }
+                GlobalVariableEx.CurrentBidsection = null;
+                GlobalVariableEx.CurrentProject = null;
                 GlobalVariableEx.CurrentUser = null;
             }
         }

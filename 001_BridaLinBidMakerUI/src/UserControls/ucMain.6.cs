@@ -558,10 +558,14 @@ namespace BridaLin.BidMaker.UI.UserControls
                     // its Pre_ID chain back to PassVM are set to state 2. For example, in the
                     // non-CA, non-pre-audit layout that chain is qryVM, lydyVM, upAttach,
                     // efileSys, SignatureVM, PassVM. The lydyVM children are not on this chain.
+                    // This happens only after the opening time; before it the saved states stand.
                     var fileNode = GlobalVariableEx.lstSystemNode.Where(a => a.NodeType == 5
                         && a.Level == 1).FirstOrDefault();
-                    FinishNodeInInit(fileNode);
-                    CommonHelperEx.FinishSysNode(fileNode);
+                    if (time > GlobalVariableEx.bidOpenDate)
+                    {
+                        FinishNodeInInit(fileNode);
+                        CommonHelperEx.FinishSysNode(fileNode);
+                    }
                 }
                 else if (GlobalVariableEx.CurrentProject.BidStatus == "4" || GlobalVariableEx.CurrentProject.BidStatus == "3")
                 {
