@@ -246,6 +246,7 @@ namespace BridaLin.Tests
                 GlobalVariableEx.CurrentUser = null;
             }
         }
+
         /// <summary>
         /// 开标前重开已递交投标文件的工作区：按递交情况更新步骤（UpdateNodeStateByBidStatus）后，远程开标仍是当前步骤，
         /// 远程开标与询标都不算完成
