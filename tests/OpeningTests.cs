@@ -111,6 +111,43 @@ namespace BridaLin.Tests
         }
 
         [Fact]
+        public void DecryptPanelShowsTheOpeningNodeOfItsOwnSection()
+        {
+            string savedMode = GlobalInI.ProxyModeDefault;
+            string sectionId = Guid.NewGuid().ToString();
+            string otherId = Guid.NewGuid().ToString();
+            GlobalInI.ProxyModeDefault = null;
+            GlobalVariableEx.CurrentUser = new UserInfoModel { Companyid = Guid.NewGuid().ToString(), UserCompany = "测试投标单位", UserName = "bidder", UserId = Guid.NewGuid().ToString() };
+            GlobalVariableEx.CurrentBidsection = new ToolBidSectionInfoDto { bidSectionID = sectionId, IsPrePart = "0", IsSecondBid = 0 };
+            using (IDbConnection conn = new DBHelper().OpenConnection())
+            {
+                // 另一标段的开标已结束（先写入），本标段的开标未开始
+                foreach (var s in new[] { new { id = otherId, state = 2 }, new { id = sectionId, state = 0 } })
+                {
+                    conn.Execute("INSERT INTO tb_bidsection (BidSectionID, SectionSourceID, AuditType) VALUES (@id, @id, 2)", s);
+                    conn.Execute("INSERT INTO tb_systemnode (ID, BidSectionID, SysNodeName, NodeType, Level, SysNodeState) VALUES (UUID(), @id, '开标', 3, 1, @state)", s);
+                }
+            }
+            try
+            {
+                using (ucNewDecrypt decrypt = new ucNewDecrypt((int)BridaLin.Model.Word.FlowState.Decrypt))
+                {
+                    typeof(ucNewDecrypt).GetMethod("ucDecrypt_Load", Private).Invoke(decrypt, new object[] { decrypt, EventArgs.Empty });
+                    Assert.Equal("开标未开始", ((System.Windows.Forms.Label)typeof(ucNewDecrypt).GetField("lblOpenResult", Private).GetValue(decrypt)).Text);
+                }
+            }
+            finally
+            {
+                GlobalInI.ProxyModeDefault = savedMode;
+                using (IDbConnection conn = new DBHelper().OpenConnection())
+                {
+                    conn.Execute("DELETE FROM tb_systemnode WHERE BidSectionID IN @ids", new { ids = new[] { sectionId, otherId } });
+                    conn.Execute("DELETE FROM tb_bidsection WHERE BidSectionID IN @ids", new { ids = new[] { sectionId, otherId } });
+                }
+            }
+        }
+
+        [Fact]
         public void BiddingPriceIsConfirmedBeforeTheConfirmDeadlineAndRefusedAfterIt()
         {
             string savedMode = GlobalInI.ProxyModeDefault;

@@ -391,7 +391,7 @@ namespace BridaLin.DAL
         public List<SystemNodeVM> GetSystemNodeList(BidSectionVM model)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_systemnode WHERE (@BidSectionID IS NULL OR BidSectionID=@BidSectionID)");
+            strSql.Append("SELECT a.* FROM tb_systemnode a INNER JOIN tb_bidsection b on b.BidSectionID=a.BidSectionID WHERE b.SectionSourceID=@SectionSourceID and b.AuditType=@AuditType");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<SystemNodeVM>(strSql.ToString(), model).ToList();
