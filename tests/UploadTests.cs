@@ -148,6 +148,45 @@ namespace BridaLin.Tests
             }
         }
 
+        /// <summary>
+        /// 文件上传页的撤回记录表（gridControl2）有两行：载入时 UpdateGridSize 按所需高度定高后，两行都显示，
+        /// 不出滚动条，也不再来回切换滚动条（否则页面卡死）
+        /// </summary>
+        [Fact]
+        public void HistoryGridWithTwoWithdrawnBidsShowsBothRowsWithoutScrollBars()
+        {
+            EnsureDisplay();
+            // 没有登录用户：构造时不去平台取记录（构造里的取数出错只记日志）
+            GlobalVariableEx.CurrentUser = null;
+            using (Form page = new Form { Size = new System.Drawing.Size(1600, 900) })
+            {
+                ucUploadFile upload = new ucUploadFile("", false) { Dock = DockStyle.Fill };
+                page.Controls.Add(upload);
+                // 同 GetAttachInfo：有撤回记录时显示历史面板，表格载入时定高
+                Panel history = (Panel)typeof(ucUploadFile).GetField("plFileHistry", Private).GetValue(upload);
+                history.Visible = true;
+                history.Dock = DockStyle.Fill;
+                ((System.Windows.Forms.Control)typeof(ucUploadFile).GetField("plNotice", Private).GetValue(upload)).Dock = DockStyle.Bottom;
+                DevExpress.XtraGrid.GridControl grid = (DevExpress.XtraGrid.GridControl)typeof(ucUploadFile).GetField("gridControl2", Private).GetValue(upload);
+                grid.DataSource = Enumerable.Range(0, 2).Select(i => new BidderAttachmentRelationVM { AttFileName = "投标文件.bzc", IsSubmitDescription = "已撤回", UploadTime = DateTime.Now.AddHours(-i) }).ToList();
+                grid.Load += (s, e) => typeof(ucUploadFile).GetMethod("UpdateGridSize", Private).Invoke(upload, null);
+
+                DataGridView rows = grid.Controls.OfType<DataGridView>().Single();
+                List<ScrollBar> bars = rows.Controls.OfType<ScrollBar>().ToList();
+                int toggles = 0;
+                bars.ForEach(bar => bar.VisibleChanged += (s, e) => toggles++);
+                Timer closer = new Timer { Interval = 1500 };
+                closer.Tick += (s, e) => page.Close();
+                page.Shown += (s, e) => closer.Start();
+                page.ShowDialog();
+                closer.Dispose();
+
+                Assert.Equal(0, toggles);
+                Assert.DoesNotContain(bars, bar => bar.Visible);
+                Assert.Equal(2, rows.DisplayedRowCount(false));
+            }
+        }
+
         [Fact]
         public void WithdrawAfterTheSubmissionDeadlineIsRefused()
         {

@@ -467,6 +467,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 host.Columns.Add(col);
             }
             host.RowHeadersVisible = OptionsView.ShowIndicator;
+            // 列宽铺满（ColumnAutoWidth）的原表格没有水平滚动条；DataGridView 铺满时取整多出的像素会显出水平条，水平条又挤出垂直条，两条来回切换不停
+            host.ScrollBars = OptionsView.ColumnAutoWidth ? ScrollBars.Vertical : ScrollBars.Both;
             if (IndicatorWidth > 0)
             {
                 host.RowHeadersWidth = Math.Max(4, IndicatorWidth);
