@@ -782,7 +782,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 if (!link.ReadOnly)
                 {
-                    link.RaiseClick(this);
+                    // 按下处理完后再点链接：链接的处理（如撤回后重载列表）换掉行后，DataGridView 的按下处理不再按旧行号取单元格
+                    host.BeginInvoke((MethodInvoker)(() => link.RaiseClick(this)));
                 }
                 return;
             }
