@@ -4,9 +4,12 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Windows.Forms;
+using AxXSPDFComSDKEpLib;
 using BridaLin.BidMaker.UI;
 using BridaLin.BidMaker.UI.Ctls;
 using BridaLin.BidMaker.UI.NewStyleBidTool;
+using BridaLin.BidMaker.UI.UserControls;
 using BridaLin.Common.Utility;
 using BridaLin.Model;
 using BridaLin.Model.Word;
@@ -152,6 +155,36 @@ namespace BridaLin.Tests
             finally
             {
                 Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void PrintOpensTheGeneratedBidInTheViewer()
+        {
+            string sectionId = "wsb-" + Guid.NewGuid().ToString("N");
+            GlobalVariableEx.CurrentBidsection = new ToolBidSectionInfoDto { bidSectionID = sectionId, IsSecondBid = 0 };
+            string dir = Path.Combine(GlobalVariableEx.DocumentTemp, sectionId, "BidFilesCreate", "BasicBid");
+            Directory.CreateDirectory(dir);
+            // 生成步骤（ucNewSignBidFileEx.Create）写出的投标文件
+            string bid = MakePdf(Path.Combine(dir, "投标文件.pdf"), 1);
+            Panel panelContent = new Panel();
+            panelContent.CreateControl();
+            try
+            {
+                ucMain main = Uninitialized<ucMain>();
+                typeof(ucMain).GetField("panelContent", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, panelContent);
+
+                CallPrivate(typeof(ucMain), main, "btnPrint_Click", new[] { typeof(object), typeof(EventArgs) }, null, EventArgs.Empty);
+
+                ucNewPdfView view = panelContent.Controls.OfType<ucNewPdfView>().Single();
+                AxActiveX viewer = (AxActiveX)typeof(ucNewPdfView).GetField("AxHWPostil1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+                Assert.Equal(bid, viewer.GetFilePath());
+            }
+            finally
+            {
+                panelContent.Dispose();
+                GlobalVariableEx.CurrentBidsection = null;
+                Directory.Delete(Path.Combine(GlobalVariableEx.DocumentTemp, sectionId), true);
             }
         }
 

@@ -1,7 +1,7 @@
 /*
  * Shows the generated bid PDF in an embedded ActiveX viewer, choosing the file from the current
- * bid section held in GlobalVariableEx. For a one-stage section the Load handler reads the
- * section's chapter list XML and opens the PDF in the first chapter's directory. For a two-stage
+ * bid section held in GlobalVariableEx. For a one-stage section the Load handler opens the
+ * generated bid, BidFilesCreate/BasicBid/投标文件.pdf. For a two-stage
  * section (IsSecondBid == 1) Init builds a two-entry clickable list in pnlNode and opens the
  * technical PDF at once, while Load returns early. Every open goes through close-then-open on the
  * viewer, and _picBox and _lab remember the highlighted entry so the next click can reset it.
@@ -54,17 +54,12 @@ namespace BridaLin.BidMaker.UI
                 if (GlobalVariableEx.CurrentBidsection.IsSecondBid == 1) return;
 
                 string tempFolder = Path.Combine(GlobalVariableEx.DocumentTemp, GlobalVariableEx.CurrentBidsection.bidSectionID);
-                string bidFilesFolder = Path.Combine(tempFolder, "BidFiles", "OneStageSection");
-
-                string XmlfileChapter = Path.Combine(bidFilesFolder, GlobalVariableEx.XmlFileChapter);
-
-                List<FileChapterVM> fList = XMLHelp.LoadFromXml<List<FileChapterVM>>(XmlfileChapter);
 
                 string source = string.Empty;
 
-                // Only the first chapter's directory is used; an empty list makes First throw,
-                // which the catch below logs, leaving the viewer without a file.
-                string chapter_Folder = Path.GetDirectoryName(fList.First().FilePath);
+                // The bid is the PDF the generate step (ucNewSignBidFileEx.Create) writes, where
+                // ucBindEvalMethod and ucUploadFile read it too.
+                string chapter_Folder = Path.Combine(tempFolder, "BidFilesCreate", "BasicBid");
 
                 // Combine with a fixed file name never yields an empty string, so the check below
                 // passes whenever this line is reached.
