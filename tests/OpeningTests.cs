@@ -26,7 +26,7 @@ using static BridaLin.Tests.TestHelpers;
 namespace BridaLin.Tests
 {
     /// <summary>
-    /// 开标与开标后：投标人解密已递交的投标文件（对的与错的证书口令）；竞价报价在确认截止时间前确认、过后被拒
+    /// 开标与开标后：投标人解密已递交的投标文件（对的与错的证书口令）；竞价报价在确认截止时间前确认、过后被拒；询标回复时间重新取列表后仍在
     /// （Local 模式：BLL → DAL → MariaDB）
     /// </summary>
     [Collection("config.txt")]
@@ -160,6 +160,41 @@ namespace BridaLin.Tests
             finally
             {
                 GlobalInI.ProxyModeDefault = savedMode;
+            }
+        }
+
+        [Fact]
+        public void ClarifyReplyTimeIsReadBackAfterReloadSoTheLetterIsNotAnsweredTwice()
+        {
+            string savedMode = GlobalInI.ProxyModeDefault;
+            string sectionId = Guid.NewGuid().ToString();
+            string file = Path.Combine(Path.GetTempPath(), sectionId + ".pdf");
+            GlobalInI.ProxyModeDefault = null;
+            GlobalVariableEx.CurrentUser = new UserInfoModel { Companyid = Guid.NewGuid().ToString(), UserCompany = "测试投标单位", UserName = "bidder", UserId = Guid.NewGuid().ToString() };
+            GlobalVariableEx.CurrentBidsection = new ToolBidSectionInfoDto { bidSectionID = sectionId };
+            File.WriteAllBytes(file, Encoding.UTF8.GetBytes("%PDF-1.4 询标回复"));
+            using (IDbConnection conn = new DBHelper().OpenConnection())
+            {
+                conn.Execute("INSERT INTO tb_clarify (ID, BidSectionID, BidderName, Title, InqueryType, ReplyEndTime, CreateTime) VALUES (@id, @sectionId, '测试投标单位', '询标函', 2, NOW() + INTERVAL 1 DAY, NOW())", new { id = Guid.NewGuid().ToString(), sectionId });
+            }
+            try
+            {
+                ucInquiryCtrl inquiry = Uninitialized<ucInquiryCtrl>();
+                DateTime sendTime = new DateTime(2026, 3, 2, 10, 30, 0);
+                Assert.True(inquiry.SaveReply(inquiry.GetClarifyList().Single(), file, null, sendTime));
+
+                // 重新取列表：回复时间仍在（Reply 据此拒绝重复回复）
+                Assert.Equal(sendTime, inquiry.GetClarifyList().Single().ReplyDate);
+            }
+            finally
+            {
+                GlobalInI.ProxyModeDefault = savedMode;
+                File.Delete(file);
+                using (IDbConnection conn = new DBHelper().OpenConnection())
+                {
+                    conn.Execute("DELETE FROM tb_clarifyattach WHERE clarifyID IN (SELECT ID FROM tb_clarify WHERE BidSectionID = @sectionId)", new { sectionId });
+                    conn.Execute("DELETE FROM tb_clarify WHERE BidSectionID = @sectionId", new { sectionId });
+                }
             }
         }
 

@@ -229,7 +229,7 @@ namespace BridaLin.BidMaker.UI
         }
 
         /// <summary>
-        /// 保存回复：回复文件作为询标附件，询标函记下回复时间
+        /// 保存回复：回复文件作为询标附件（有 ReplyContent 的附件，其 CreateTime 即回复时间，见 ClarifyDAL.GetList）
         /// </summary>
         public bool SaveReply(ClarifyVM vm, string file, decimal? offer, DateTime sendTime)
         {
@@ -239,6 +239,7 @@ namespace BridaLin.BidMaker.UI
                 clarifyID = vm.ID,
                 FileName = Path.GetFileName(file),
                 FileContent = File.ReadAllBytes(file),
+                ReplyContent = Path.GetFileName(file),
                 Creater = GlobalVariableEx.CurrentUser.UserId,
                 CreateTime = sendTime,
                 IsSeal = true,

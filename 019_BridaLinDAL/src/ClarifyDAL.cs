@@ -163,12 +163,14 @@ namespace BridaLin.DAL
             return lst;
         }
         /// <summary>
-        /// 获取数据（GetClarifyList）
+        /// 获取数据（GetClarifyList）；回复时间同 GetList：有 ReplyContent 的附件的最后 CreateTime
         /// </summary>
         public List<ClarifyVM> GetClarifyList(ClarifyVM model, int pageSize, int pageIndex)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM tb_Clarify WHERE (@ID IS NULL OR ID=@ID) AND (@BidSectionID IS NULL OR BidSectionID=@BidSectionID)");
+            strSql.Append("SELECT t1.ID,t1.BidSectionID,t1.ExperterName,t1.BidderName,t1.StepName,t1.ItemName,t1.Title,t1.Content,t1.Creater,t1.CreateTime,t1.InquiryContent,t1.ReplyEndTime,t1.InqueryType,t1.OfferSort,t1.OfferUnit,"
+            + "(select max(t2.CreateTime) from tb_clarifyattach t2 where t2.ClarifyID=t1.ID and t2.ReplyContent IS NOT NULL) as ReplyDate"
+            + " FROM tb_Clarify t1 WHERE (@ID IS NULL OR t1.ID=@ID) AND (@BidSectionID IS NULL OR t1.BidSectionID=@BidSectionID)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 return conn.Query<ClarifyVM>(strSql.ToString(), model).ToList();
