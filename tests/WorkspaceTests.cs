@@ -305,5 +305,46 @@ namespace BridaLin.Tests
                 GlobalVariableEx.CurrentUser = null;
             }
         }
+
+        /// <summary>
+        /// 开标前打开远程开标页（平台尚无签到、解密、检查记录）：文件上传完成，在线签到、投标人解密、查看开标结果进行中，
+        /// 远程开标不算完成
+        /// </summary>
+        [Fact]
+        public void OpeningPageBeforeTheOpeningTimeStartsItsStepsAfterTheUpload()
+        {
+            const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+            string sectionId = "wsa-" + Guid.NewGuid().ToString("N");
+            string savedMode = GlobalInI.ProxyModeDefault;
+            string savedAddr = ServiceConfig.ToolAzureAddr;
+            int port;
+            HttpListener listener = StartIpServer(out port, "[]");
+            try
+            {
+                GlobalInI.ProxyModeDefault = "Api";
+                ServiceConfig.ToolAzureAddr = "http://127.0.0.1:" + port;
+                GlobalVariableEx.CurrentUser = new UserInfoModel { Companyid = "C-001" };
+                GlobalVariableEx.CurrentBidsection = new ToolBidSectionInfoDto { bidSectionID = sectionId, EncryptType = 0, IsPrePart = "0" };
+                GlobalVariableEx.bidOpenDate = CommonHelperEx.GetCurrentTime().AddDays(10);
+                typeof(ucMain).GetMethod("InitSysNode", Private).Invoke(Uninitialized<ucMain>(), null);
+                ucNewOpenBidCtrl ctrl = Uninitialized<ucNewOpenBidCtrl>();
+                typeof(ucNewOpenBidCtrl).GetField("ucOpenBid1", Private).SetValue(ctrl, new ucNewOpenBid());
+
+                typeof(ucNewOpenBidCtrl).GetMethod("UpdateOneStageNode", Private).Invoke(ctrl, null);
+
+                Assert.Equal(2, GlobalVariableEx.lstSystemNode.Single(a => a.SysNodeName == "文件上传").SysNodeState);
+                Assert.Equal(new[] { 1, 1, 1 }, new[] { "在线签到", "投标人解密", "查看开标结果" }
+                    .Select(n => GlobalVariableEx.lstSystemNode.Single(a => a.SysNodeName == n).SysNodeState).ToArray());
+                Assert.Equal(1, GlobalVariableEx.lstSystemNode.Single(a => a.SysNodeName == "远程开标").SysNodeState);
+            }
+            finally
+            {
+                listener.Stop();
+                GlobalInI.ProxyModeDefault = savedMode;
+                ServiceConfig.ToolAzureAddr = savedAddr;
+                GlobalVariableEx.CurrentBidsection = null;
+                GlobalVariableEx.CurrentUser = null;
+            }
+        }
     }
 }

@@ -1607,7 +1607,7 @@ namespace BridaLin.Model
         ClearStepFile = EquipClearBid,
         OfferPriceFile = InqueryOffer,
         OpenBid = BidOpen,
-        定时开启 = 122,
+        定时开启 = UploadFile,
         CreatePrePackage = 123,
         Assembly = SignatureFile,
         StandardBidFile = EditFile,
