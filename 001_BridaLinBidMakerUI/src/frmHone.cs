@@ -288,7 +288,12 @@ namespace BridaLin.BidMaker.UI
             ucMain main = new ucMain();
             main.Dock = DockStyle.Fill;
             main.GoHomePage += (s, e) => BeginInvoke(new Action(ShowHome));
+            // Mono 在建窗口句柄的过程中就触发可见控件的 Load，句柄建完前 InvokeRequired 为 false，
+            // ucMain_Load 启动的后台更新便在后台线程上切换页面；先建好隐藏的句柄再显示，Load 时 InvokeRequired 已有效
+            main.Visible = false;
             host.Controls.Add(main);
+            IntPtr handle = main.Handle;
+            main.Visible = true;
         }
 
         /// <summary>
