@@ -88,7 +88,7 @@ CREATE TABLE IF NOT EXISTS `tb_bidfilekeys` (
   `AttachID` VARCHAR(64) NULL,
   `BidderName` TEXT NULL,
   `TendProjectID` VARCHAR(64) NULL,
-  `IsRevert` INT NULL,
+  `IsRevert` INT NULL DEFAULT 0,
   `ManagerDecryptTime` DATETIME NULL,
   `Memo2` INT NULL,
   `TendererBidderEncrypt` TEXT NULL,

@@ -37,7 +37,7 @@ DELETE FROM tb_bidsection WHERE BidSectionID = @section;
 INSERT INTO tb_bidsection (BidSectionID, ProjectID, BidSectionNum, BidSectionName, ProjectType, DepositAmount, OpenDate, OpenAddress,
   AuditType, SectionSourceID, IsOnline, IsUseCA, IsBiddingByLaw, IsNegotiation, BidTimeInterval, VersionNum, EncryptType, IsNeedTwoRoundQuote, CreateTime)
 VALUES (@section, @project, 'ZB-2026-001-01', '施工一标段', 1, '100000', @opendate, '示例市公共资源交易中心开标一室',
-  0, @section, 1, 0, 1, 0, 30, '1.3', 1, 0, NOW());
+  2, @section, 1, 0, 1, 0, 30, '1.3', 1, 0, NOW());
 
 -- 招标人的解密密钥：平台上 TenderKey 与 TenderGuid 同值 @tenderkey（投标文件加密串 = FileHelp.Encrypt(投标人密钥) + FileHelp.Decrypt(TenderKey)）
 DELETE FROM pf_bidsection WHERE SectionSourceID = @section;
@@ -185,7 +185,7 @@ DELETE FROM tb_bidsection WHERE BidSectionID = @section_sign;
 INSERT INTO tb_bidsection (BidSectionID, ProjectID, BidSectionNum, BidSectionName, ProjectType, DepositAmount, OpenDate, OpenAddress,
   AuditType, SectionSourceID, IsOnline, IsUseCA, IsBiddingByLaw, IsNegotiation, BidTimeInterval, VersionNum, EncryptType, IsNeedTwoRoundQuote, CreateTime)
 VALUES (@section_sign, @project_sign, 'ZB-2026-016-01', '施工一标段', 1, '80000', @open_sign, '示例市公共资源交易中心开标三室',
-  0, @section_sign, 1, 1, 1, 0, 30, '1.3', 0, 0, NOW());
+  2, @section_sign, 1, 1, 1, 0, 30, '1.3', 0, 0, NOW());
 
 DELETE FROM pf_bidsection WHERE SectionSourceID = @section_sign;
 INSERT INTO pf_bidsection (SectionSourceID, AgencyId, TendWaysName, TendFileGetStartTime, TendFileGetEndTime, BidFileSubmitEndTime, TenderGuid, TenderKey)
@@ -223,7 +223,7 @@ DELETE FROM tb_bidsection WHERE BidSectionID = @section_ec;
 INSERT INTO tb_bidsection (BidSectionID, ProjectID, BidSectionNum, BidSectionName, ProjectType, DepositAmount, OpenDate, OpenAddress,
   AuditType, SectionSourceID, IsOnline, IsUseCA, IsBiddingByLaw, IsNegotiation, BidTimeInterval, VersionNum, EncryptType, IsNeedTwoRoundQuote, CreateTime)
 VALUES (@section_ec, @project_ec, 'ZB-2026-013-01', '设备采购一包', 2, '20000', @open_ec, '示例市公共资源交易中心开标四室',
-  0, @section_ec, 1, 0, 1, 0, 30, '1.3', 1, 0, NOW());
+  2, @section_ec, 1, 0, 1, 0, 30, '1.3', 1, 0, NOW());
 
 DELETE FROM pf_bidsection WHERE SectionSourceID = @section_ec;
 INSERT INTO pf_bidsection (SectionSourceID, AgencyId, TendWaysName, TendFileGetStartTime, TendFileGetEndTime, BidFileSubmitEndTime, TenderGuid, TenderKey)
