@@ -149,6 +149,34 @@ namespace BridaLin.Tests
         }
 
         /// <summary>
+        /// 长提示（如货物响应清单的未填写检查）折行显示全文：消息标签高到容下按其宽度折行的全部行，且在提示框内
+        /// </summary>
+        [Fact]
+        public void LongTipWrapsToShowItsWholeText()
+        {
+            EnsureDisplay();
+            string msg = "步骤【货物响应清单】存在未填写的值。无内容可填“/”  (行：3 列：5)，请填写后再生成投标文件";
+            Label label = null;
+            int wrapped = 0, inside = 0;
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (MessageForm tip in Application.OpenForms.OfType<MessageForm>().ToList())
+                {
+                    label = (Label)typeof(MessageForm).GetField("lblMessage", Private).GetValue(tip);
+                    wrapped = TextRenderer.MeasureText(msg, label.Font, new System.Drawing.Size(label.Width, 0), TextFormatFlags.WordBreak).Height;
+                    inside = tip.ClientSize.Width - label.Right;
+                    tip.Close();
+                }
+            };
+            closer.Start();
+            MessageBoxWin.ShowTip(msg, ConfirmButtonType.OK);
+            closer.Dispose();
+
+            Assert.True(label.Height >= wrapped && wrapped > label.Font.Height && inside > 0, label.Size + " " + wrapped + " " + inside);
+        }
+
+        /// <summary>
         /// 文件上传页的撤回记录表（gridControl2）有两行：载入时 UpdateGridSize 按所需高度定高后，两行都显示，
         /// 不出滚动条，也不再来回切换滚动条（否则页面卡死）
         /// </summary>

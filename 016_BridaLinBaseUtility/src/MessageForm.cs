@@ -43,8 +43,8 @@ namespace BridaLin.Base.Utility
             Font = new Font("微软雅黑", 9F);
 
             lblMessage.Text = msg;
-            lblMessage.AutoSize = true;
-            lblMessage.MaximumSize = new Size(ContentWidth, 0);
+            // Mono 的 AutoSize 标签不按 MaximumSize 折行：按内容宽度折行量出高度
+            lblMessage.Size = new Size(ContentWidth, TextRenderer.MeasureText(msg, Font, new Size(ContentWidth, 0), TextFormatFlags.WordBreak).Height);
             lblMessage.Location = new Point(ContentLeft, 34 + 24);
             Controls.Add(lblMessage);
 
