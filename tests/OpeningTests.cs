@@ -277,5 +277,21 @@ namespace BridaLin.Tests
                 }
             }
         }
+
+        [Fact]
+        public void RemotePresentationButtonReloadDisposesTheOldButton()
+        {
+            GlobalVariableEx.IsUploadFile = true;
+            using (ucMain main = new ucMain())
+            {
+                // 定时器每 5 秒重载一次远程述标按钮：上一次的按钮要释放
+                MethodInfo load = typeof(ucMain).GetMethod("LoadBidderRemoteBidButton", Private);
+                load.Invoke(main, null);
+                System.Windows.Forms.Panel buttons = (System.Windows.Forms.Panel)typeof(ucMain).GetField("plButtonList", Private).GetValue(main);
+                System.Windows.Forms.Control old = buttons.Controls[0].Controls[0].Controls[0];
+                load.Invoke(main, null);
+                Assert.True(old.IsDisposed);
+            }
+        }
     }
 }
