@@ -111,6 +111,51 @@ namespace BridaLin.Tests
         }
 
         [Fact]
+        public void SignInFindsTheBidThatTheProgramUploaded()
+        {
+            string savedMode = GlobalInI.ProxyModeDefault;
+            string sectionId = Guid.NewGuid().ToString();
+            string bidderId = Guid.NewGuid().ToString();
+            GlobalInI.ProxyModeDefault = null;
+            using (IDbConnection conn = new DBHelper().OpenConnection())
+            {
+                conn.Execute("INSERT INTO tb_bidder (ID, Name) VALUES (@bidderId, '测试投标单位')", new { bidderId });
+                conn.Execute("INSERT INTO tb_bidsection (BidSectionID, SectionSourceID, AuditType) VALUES (@sectionId, @sectionId, 2)", new { sectionId });
+                conn.Execute("INSERT INTO tb_bidderrecord (RecordID, BidderID, BidSectionID, IsSign) VALUES (UUID(), @bidderId, @sectionId, 0)", new { bidderId, sectionId });
+            }
+            try
+            {
+                // 递交：上传记录如 ucUploadFile.5 SaveDB 所存（给定的 INSERT 不写 tb_bidfilekeys.IsRevert）
+                string keyId = Guid.NewGuid().ToString();
+                string attId = Guid.NewGuid().ToString();
+                Assert.True(ContractMrg.CreateProxy<IBidFileKeysBLL>().InsertBidderAttachment(new BidderAttachDto
+                {
+                    attachmentVM = new AttachmentVM { ID = attId, AttRelaID = Guid.NewGuid().ToString(), AttFileName = "投标文件.bzc", SectionSourceID = sectionId, AttFileType = (int)AttFileType.BidFile, FileTitle = "投标文件", Creater = bidderId },
+                    AttachmentRelation = new BidderAttachmentRelationVM { ID = Guid.NewGuid().ToString(), AttID = attId, BidFileID = keyId, IsBidderDecrypt = 0, IsRevert = 0, IsImportSuccess = 0, UploadTime = DateTime.Now, BidderID = bidderId },
+                    bidFileKeysVM = new BidFileKeysVM { ID = keyId, BidderID = bidderId, SectionSourceID = sectionId, UploadTime = DateTime.Now, AttachID = attId, IsRevert = 0, IsTwoStage = 0 }
+                }));
+
+                // 签到（ucNewSignin.btnSign_Click）先取本单位的递交记录，取不到即“开评标工具尚未同步此项目！”
+                PublishBidder bidder = ContractMrg.CreateProxy<IProjectMangeBLL>().GetPublishBidder(new BidderDto { sectionsourceid = sectionId, bidderid = bidderId });
+                Assert.NotNull(bidder);
+                Assert.Equal(1, bidder.IsSubmitFile);
+            }
+            finally
+            {
+                GlobalInI.ProxyModeDefault = savedMode;
+                using (IDbConnection conn = new DBHelper().OpenConnection())
+                {
+                    conn.Execute("DELETE FROM tb_bidderattachmentrelation WHERE BidFileID IN (SELECT ID FROM tb_bidfilekeys WHERE SectionSourceID = @sectionId)", new { sectionId });
+                    conn.Execute("DELETE FROM tb_bidfilekeys WHERE SectionSourceID = @sectionId", new { sectionId });
+                    conn.Execute("DELETE FROM tb_attachment WHERE SectionSourceID = @sectionId", new { sectionId });
+                    conn.Execute("DELETE FROM tb_bidderrecord WHERE BidSectionID = @sectionId", new { sectionId });
+                    conn.Execute("DELETE FROM tb_bidsection WHERE BidSectionID = @sectionId", new { sectionId });
+                    conn.Execute("DELETE FROM tb_bidder WHERE ID = @bidderId", new { bidderId });
+                }
+            }
+        }
+
+        [Fact]
         public void DecryptPanelShowsTheOpeningNodeOfItsOwnSection()
         {
             string savedMode = GlobalInI.ProxyModeDefault;
