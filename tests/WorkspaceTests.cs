@@ -307,6 +307,44 @@ namespace BridaLin.Tests
         }
 
         /// <summary>
+        /// 打开已上传投标文件的项目（IsUploadFile 为 true）后回到项目列表、再进入未上传的项目：载入时点开的文件编辑步骤
+        /// 与初次启动时一样显示“开标一览表”按钮
+        /// </summary>
+        [Fact]
+        public void ProjectOpenedAfterAnUploadedOneShowsTheButtonOfItsFirstStep()
+        {
+            const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+            string sectionId = "wsa-" + Guid.NewGuid().ToString("N");
+            GlobalVariableEx.CurrentUser = new UserInfoModel { Companyid = "C-001" };
+            GlobalVariableEx.CurrentProject = new BridaLin.Interface.Utility.TenderViewModel { BidSectionID = sectionId, BidStatus = "0" };
+            GlobalVariableEx.CurrentBidsection = new ToolBidSectionInfoDto { bidSectionID = sectionId, EncryptType = 0, IsPrePart = "0" };
+            GlobalVariableEx.bidOpenDate = CommonHelperEx.GetCurrentTime().AddDays(10);
+            GlobalVariableEx.IsUploadFile = true;
+            frmHone home = new frmHone();
+            try
+            {
+                typeof(frmHone).GetMethod("ShowWorkspace", Private).Invoke(home, null);
+                // 显示着的主窗体里，工作区建好窗口时载入（ucMain_Load）；此处窗体未显示，直接载入
+                ucMain main = ((Panel)typeof(frmHone).GetField("host", Private).GetValue(home)).Controls.OfType<ucMain>().Single();
+                typeof(ucMain).GetMethod("ucMain_Load", Private).Invoke(main, new object[] { main, EventArgs.Empty });
+                Panel buttons = (Panel)typeof(ucMain).GetField("plButtonList", Private).GetValue(main);
+                Assert.Contains(buttons.Controls[0].Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => c.Controls.Cast<System.Windows.Forms.Control>()), c => c.Text == "开标一览表");
+                Assert.True(File.Exists(Path.Combine(GlobalVariableEx.DocumentTemp, sectionId, "SysNodes.xml")));
+            }
+            finally
+            {
+                home.Dispose();
+                if (Directory.Exists(Path.Combine(GlobalVariableEx.DocumentTemp, sectionId)))
+                {
+                    Directory.Delete(Path.Combine(GlobalVariableEx.DocumentTemp, sectionId), true);
+                }
+                GlobalVariableEx.CurrentBidsection = null;
+                GlobalVariableEx.CurrentProject = null;
+                GlobalVariableEx.CurrentUser = null;
+            }
+        }
+
+        /// <summary>
         /// 开标前打开远程开标页（平台尚无签到、解密、检查记录）：文件上传完成，在线签到、投标人解密、查看开标结果进行中，
         /// 远程开标不算完成
         /// </summary>

@@ -285,6 +285,8 @@ namespace BridaLin.BidMaker.UI
         {
             ImportClearList();
             ClearHost();
+            // 上传状态是全局的：每个项目都从未上传开始（同初次启动），由工作区自己的检查按本项目设置
+            GlobalVariableEx.IsUploadFile = false;
             ucMain main = new ucMain();
             main.Dock = DockStyle.Fill;
             main.GoHomePage += (s, e) => BeginInvoke(new Action(ShowHome));
