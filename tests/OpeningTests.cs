@@ -338,5 +338,37 @@ namespace BridaLin.Tests
                 Assert.True(old.IsDisposed);
             }
         }
+
+        [Fact]
+        public void OpeningRecordTablesGiveEachCellTheWidthSetAfterInsertingIt()
+        {
+            GlobalVariableEx.CurrentBidsection = new ToolBidSectionInfoDto { IsPrePart = "0" };
+            string dir = Path.Combine(Path.GetTempPath(), "openrecord-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WordTemplate", "ProjectEncryp.doc"), Path.Combine(dir, "ProjectEncryp.doc"));
+            DataTable dt = new DataTable(), dt2 = new DataTable();
+            foreach (string name in new[] { "序号", "投标人", "投标文件递交情况", "文件递交时间", "签到情况" })
+            {
+                dt.Columns.Add(name);
+            }
+            dt.Rows.Add("1", "示例建设有限公司", "已递交", "2026-01-01 09:00:00", "已签到");
+            dt2.Columns.Add("序号");
+            dt2.Columns.Add("投标人");
+            dt2.Columns.Add("投标报价");
+            dt2.Rows.Add("1", "示例建设有限公司", "1280000.00");
+            string msg = "", record = Path.Combine(dir, "record.docx");
+            Assert.True(ucNewCheckOpenResult.SignOpenResult(record, new TenderViewModel { TendProjectName = "P", TendProjectNo = "N" }, ref msg, dt, dt2), msg);
+
+            // 序号 40 磅、投标人 60 磅、其余平分 380 磅（以 1/20 磅计），表头行与数据行相同
+            using (DocumentFormat.OpenXml.Packaging.WordprocessingDocument word = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(record, false))
+            {
+                string[] rows = word.MainDocumentPart.Document.Body.Descendants<DocumentFormat.OpenXml.Wordprocessing.TableRow>()
+                    .Select(r => string.Join(",", r.Descendants<DocumentFormat.OpenXml.Wordprocessing.TableCellWidth>().Select(w => w.Width.Value))).ToArray();
+                Assert.Equal(new[] { "800,1200,2533,2533,2533", "800,1200,2533,2533,2533", "800,1200,7600", "800,1200,7600" }, rows);
+                Assert.Equal(new[] { "800,1200,2533,2533,2533", "800,1200,7600" }, word.MainDocumentPart.Document.Body.Descendants<DocumentFormat.OpenXml.Wordprocessing.TableGrid>()
+                    .Select(g => string.Join(",", g.Elements<DocumentFormat.OpenXml.Wordprocessing.GridColumn>().Select(c => c.Width.Value))).ToArray());
+            }
+            Directory.Delete(dir, true);
+        }
     }
 }

@@ -309,6 +309,7 @@ namespace Aspose.Words
                 table.AppendChild(row);
             }
             W.TableCellProperties tcPr = new W.TableCellProperties();
+            CellFormat.Current = tcPr;
             if (CellFormat.Width > 0)
             {
                 tcPr.AppendChild(new W.TableCellWidth { Type = W.TableWidthUnitValues.Dxa, Width = ((int)Math.Round(CellFormat.Width * 20)).ToString() });
@@ -356,6 +357,7 @@ namespace Aspose.Words
         {
             W.TableRow done = row;
             row = null;
+            CellFormat.Current = null;
             return done == null ? null : new Row(doc, done);
         }
 
@@ -367,8 +369,16 @@ namespace Aspose.Words
             W.Table done = table;
             table = null;
             row = null;
+            CellFormat.Current = null;
             curPara = afterTable;
             curBefore = afterTableBefore;
+            // 表格网格取首行各单元格的宽度（Word 按网格排版；缺网格时 LibreOffice 把表格压到版心宽）
+            W.TableCellWidth[] widths = done.Elements<W.TableRow>().Take(1).SelectMany(r => r.Elements<W.TableCell>())
+                .Select(c => c.TableCellProperties.TableCellWidth).ToArray();
+            if (widths.Length > 0 && widths.All(w => w != null))
+            {
+                done.GetFirstChild<W.TableProperties>().InsertAfterSelf(new W.TableGrid(widths.Select(w => new W.GridColumn { Width = w.Width.Value })));
+            }
             return new Table(doc, done);
         }
 
@@ -441,10 +451,28 @@ namespace Aspose.Words
         /// </summary>
         public BorderCollection Borders { get; private set; }
 
+        private double width;
+
         /// <summary>
-        /// 宽度（磅）
+        /// 光标所在单元格的属性（构建器的单元格格式即当前单元格的格式）
         /// </summary>
-        public double Width { get; set; }
+        internal W.TableCellProperties Current;
+
+        /// <summary>
+        /// 宽度（磅）：插入单元格后再设，也写入当前单元格，其后的单元格沿用
+        /// </summary>
+        public double Width
+        {
+            get { return width; }
+            set
+            {
+                width = value;
+                if (Current != null)
+                {
+                    Current.TableCellWidth = new W.TableCellWidth { Type = W.TableWidthUnitValues.Dxa, Width = ((int)Math.Round(value * 20)).ToString() };
+                }
+            }
+        }
 
         /// <summary>
         /// 纵向合并
