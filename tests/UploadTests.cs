@@ -177,6 +177,46 @@ namespace BridaLin.Tests
         }
 
         /// <summary>
+        /// 提示里的链接（如远程述标的会议系统下载地址）显示全文：画出的链接文字与同字体的标签画出的一样宽，末字不被裁掉，且在提示框内
+        /// </summary>
+        [Fact]
+        public void TipLinkShowsItsWholeText()
+        {
+            EnsureDisplay();
+            string link = "http://toolcdn.vendor.example/tools/FMDesktop.rar";
+            int shown = 0, whole = 0, inside = 0;
+            // 链接色的像素所占宽度（焦点框用前景色画，不计）
+            Func<System.Windows.Forms.Control, int> inkWidth = c =>
+            {
+                using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(c.Width, c.Height))
+                {
+                    c.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, c.Width, c.Height));
+                    List<int> xs = Enumerable.Range(0, c.Width).Where(x => Enumerable.Range(0, c.Height).Any(y => bmp.GetPixel(x, y).B - bmp.GetPixel(x, y).R > 60)).ToList();
+                    return xs.Last() - xs.First();
+                }
+            };
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (MessageForm tip in Application.OpenForms.OfType<MessageForm>().ToList())
+                {
+                    LinkLabel lnk = (LinkLabel)typeof(MessageForm).GetField("lnkLink", Private).GetValue(tip);
+                    Label label = new Label { AutoSize = true, Text = link, Font = lnk.Font, ForeColor = lnk.LinkColor };
+                    tip.Controls.Add(label);
+                    shown = inkWidth(lnk);
+                    whole = inkWidth(label);
+                    inside = tip.ClientSize.Width - lnk.Right;
+                    tip.Close();
+                }
+            };
+            closer.Start();
+            MessageBoxWin.ShowTip("请先下载文件,解压并安装好视通云会议系统！", ConfirmButtonType.Ok, null, link);
+            closer.Dispose();
+
+            Assert.True(shown >= whole && whole > 0 && inside > 0, shown + " " + whole + " " + inside);
+        }
+
+        /// <summary>
         /// 文件上传页的撤回记录表（gridControl2）有两行：载入时 UpdateGridSize 按所需高度定高后，两行都显示，
         /// 不出滚动条，也不再来回切换滚动条（否则页面卡死）
         /// </summary>

@@ -49,6 +49,8 @@ namespace BridaLin.Base.Utility
             Controls.Add(lblMessage);
 
             lnkLink.AutoSize = true;
+            // Mono 的链接只画在量出的文字区域内，末字右缘落在区域外被裁掉；该区域多移了一次左边距，留 2 像素左边距让它罩住整段文字
+            lnkLink.Padding = new Padding(2, 0, 0, 0);
             lnkLink.Visible = false;
             lnkLink.LinkClicked += (s, e) => Process.Start(lnkLink.Text);
             Controls.Add(lnkLink);
