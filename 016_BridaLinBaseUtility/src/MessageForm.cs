@@ -52,7 +52,18 @@ namespace BridaLin.Base.Utility
             // Mono 的链接只画在量出的文字区域内，末字右缘落在区域外被裁掉；该区域多移了一次左边距，留 2 像素左边距让它罩住整段文字
             lnkLink.Padding = new Padding(2, 0, 0, 0);
             lnkLink.Visible = false;
-            lnkLink.LinkClicked += (s, e) => Process.Start(lnkLink.Text);
+            // Mono 的 Process.Start 把网址当作找不到的文件；Unix 上由 xdg-open 交给系统默认程序
+            lnkLink.LinkClicked += (s, e) =>
+            {
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    Process.Start("xdg-open", lnkLink.Text);
+                }
+                else
+                {
+                    Process.Start(lnkLink.Text);
+                }
+            };
             Controls.Add(lnkLink);
 
             pnlButtons.Dock = DockStyle.Bottom;
