@@ -28,6 +28,8 @@ namespace BridaLin.Tests
     [Collection("config.txt")]
     public class WorkspaceTests
     {
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
         /// <summary>
         /// 招标文件包：一个目录，内含 ProjectInfo.xml、招标文件 PDF 与一个章节目录
         /// </summary>
@@ -254,7 +256,6 @@ namespace BridaLin.Tests
         [Fact]
         public void ReopeningAnUploadedBidBeforeTheOpeningStaysOnTheOpeningStep()
         {
-            const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
             string sectionId = "wsa-" + Guid.NewGuid().ToString("N");
             string savedMode = GlobalInI.ProxyModeDefault;
             string savedAddr = ServiceConfig.ToolAzureAddr;
@@ -313,7 +314,6 @@ namespace BridaLin.Tests
         [Fact]
         public void ProjectOpenedAfterAnUploadedOneShowsTheButtonOfItsFirstStep()
         {
-            const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
             string sectionId = "wsa-" + Guid.NewGuid().ToString("N");
             GlobalVariableEx.CurrentUser = new UserInfoModel { Companyid = "C-001" };
             GlobalVariableEx.CurrentProject = new BridaLin.Interface.Utility.TenderViewModel { BidSectionID = sectionId, BidStatus = "0" };
@@ -351,7 +351,6 @@ namespace BridaLin.Tests
         [Fact]
         public void OpeningPageBeforeTheOpeningTimeStartsItsStepsAfterTheUpload()
         {
-            const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
             string sectionId = "wsa-" + Guid.NewGuid().ToString("N");
             string savedMode = GlobalInI.ProxyModeDefault;
             string savedAddr = ServiceConfig.ToolAzureAddr;

@@ -41,13 +41,12 @@ namespace BridaLin.BidMaker.UI.UserControls
         /// <param name="lstButton">按钮列表（按显示顺序）</param>
         public void Init(EmButtonOperGroup group, List<ButtonListVM> lstButton)
         {
-            // The old buttons and the fonts Init gave them are disposed, so each reload frees their windows.
+            // The old buttons and the fonts Init gave them are disposed (which also removes them), so each reload frees their windows.
             for (int i = this.flpButtons.Controls.Count - 1; i >= 0; i--)
             {
                 this.flpButtons.Controls[i].Font.Dispose();
                 this.flpButtons.Controls[i].Dispose();
             }
-            this.flpButtons.Controls.Clear();
             if (lstButton == null)
             {
                 return;
