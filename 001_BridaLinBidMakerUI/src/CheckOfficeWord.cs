@@ -17,8 +17,9 @@ namespace BridaLin.BidMaker.UI
         {
             try
             {
-                RegistryKey rkKey = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Explorer\\FileExts\\.doc\\OpenWithList");
-                RegistryKey rkKeyx = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Explorer\\FileExts\\.docx\\OpenWithList");
+                using (RegistryKey rkKey = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Explorer\\FileExts\\.doc\\OpenWithList"))
+                using (RegistryKey rkKeyx = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Explorer\\FileExts\\.docx\\OpenWithList"))
+                {
                 if (rkKey != null && rkKeyx != null)
                 {
                     string[] works = rkKey.GetValueNames();
@@ -69,6 +70,7 @@ namespace BridaLin.BidMaker.UI
                             return true;
                         }
                     }
+                }
                 }
 
                 return false;
