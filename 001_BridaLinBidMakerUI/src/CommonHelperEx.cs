@@ -82,14 +82,21 @@ namespace BridaLin.BidMaker.UI
             {
                 foreach (string path in lstPath)
                 {
-                    string outPath = path.Replace(Path.GetExtension(path), ".pdf");
-
-                    using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+                    try
                     {
-                        Document doc = new Document(fs);
-                        doc.Save(outPath, Aspose.Words.SaveFormat.Pdf);
+                        string outPath = path.Replace(Path.GetExtension(path), ".pdf");
 
-                        fs.Close();
+                        using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+                        {
+                            Document doc = new Document(fs);
+                            doc.Save(outPath, Aspose.Words.SaveFormat.Pdf);
+
+                            fs.Close();
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        LogHelper.WriteException(ex);
                     }
                 }
                 GlobalVariableEx.lstFileChapters.ForEach(file =>
@@ -212,6 +219,8 @@ namespace BridaLin.BidMaker.UI
                             newpage = writer.GetImportedPage(reader, i);
                             cb.AddTemplate(newpage, 0, 0);
                         }
+                        writer.FreeReader(reader);
+                        reader.Close();
                         //添加书签
                         PdfAction action = PdfAction.GotoLocalPage(curPageNum, new PdfDestination(PdfDestination.FIT), writer);
                         PdfOutline item = new PdfOutline(root, action, title);
@@ -275,7 +284,7 @@ namespace BridaLin.BidMaker.UI
                 foreach (Worksheet item in sheets)
                 {
                     Cells cells = item.Cells;
-                    if (cells.MaxDataRow <= 0 || cells.MaxColumn <= 0) continue;
+                    if (cells.MaxDataRow <= 0 || cells.MaxColumn < 0) continue;
 
                     System.Data.DataTable table = cells.ExportDataTable(0, 0, cells.MaxDataRow + 1, cells.MaxColumn + 1);
 
@@ -502,7 +511,7 @@ namespace BridaLin.BidMaker.UI
 
                     List<string> lstPath = new List<string>();
 
-                    GlobalVariableEx.lstFileChapters.OrderBy(l => l.SortNum);
+                    GlobalVariableEx.lstFileChapters = GlobalVariableEx.lstFileChapters.OrderBy(l => l.SortNum).ToList();
                     #region 转换pdf
 
                     foreach (FileChapterVM file in GlobalVariableEx.lstFileChapters)
@@ -662,7 +671,7 @@ namespace BridaLin.BidMaker.UI
                 foreach (var item in DirInfo.GetFiles())
                 {
                     if (!(System.IO.Path.GetExtension(item.Name).ToLower() == ".rar" || System.IO.Path.GetExtension(item.Name).ToLower() == ".zip")
-                        && !(System.IO.Path.GetExtension(item.Name) == ".xml") && item.Name.IndexOf("投标文件")<= 0 && item.Name.IndexOf("Temp_000.pdf") < 0 )
+                        && !(System.IO.Path.GetExtension(item.Name) == ".xml") && item.Name.IndexOf("投标文件")< 0 && item.Name.IndexOf("Temp_000.pdf") < 0 )
                         continue;
                     lsFiles.Add(item.FullName);
                 }
@@ -830,9 +839,11 @@ namespace BridaLin.BidMaker.UI
                                         ConfirmButtonType.OK, frm, "");
                             retValue = false;
                         }
-
-                        dt = GetCurrentTime();
-                        retValue = true;
+                        else
+                        {
+                            dt = GetCurrentTime();
+                            retValue = true;
+                        }
 
                         _frmWaiting.SafeInvoke(() =>
                         {
@@ -1326,8 +1337,10 @@ namespace BridaLin.BidMaker.UI
                 {
                     flag = false;
                 }
-
-                flag = true;
+                else
+                {
+                    flag = true;
+                }
 
                 return flag;
             }
@@ -1358,6 +1371,7 @@ namespace BridaLin.BidMaker.UI
                 foreach (string path in lstPath)
                 {
                     Aspose.Words.Document docTemp = new Aspose.Words.Document(path);
+                    IsProtected = false;
 
                     if (docTemp.ProtectionType == Aspose.Words.ProtectionType.ReadOnly)
                     {
@@ -1591,6 +1605,7 @@ namespace BridaLin.BidMaker.UI
                 {
                     errormsg = GlobalVariableEx.CurrentBidsection.IsPrePart == "1" ? "该资格预审文件不符合要求！" : "该投标文件不符合要求！";
                     flag = false;
+                    return flag;
                 }
 
                 String DocTempDir = SecondDir;
