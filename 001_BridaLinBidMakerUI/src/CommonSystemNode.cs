@@ -100,7 +100,7 @@ namespace BridaLin.BidMaker.UI
         {
             try
             {
-                if (mod.IsSecondBid == "1")
+                if (mod.IsPreQual != "1" && mod.IsSecondBid == "1")
                 {
                     UpdateTwoStageNode(vmlst, mod, bidder);
                 }
