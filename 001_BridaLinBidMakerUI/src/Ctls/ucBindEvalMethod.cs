@@ -2,7 +2,8 @@
  * Links each criterion of a tender's evaluation method to page ranges in the bidder's generated
  * PDF. A navigation bar of evaluation steps is docked on the left and an ActiveX PDF viewer fills
  * plView. GetEvalStepList reads EvalMethod.xml, drops quotation steps, fills lstEvalItemBind
- * (EvalItemBind.xml replaces it when that file exists) and builds one nav group per step.
+ * (EvalItemBind.xml replaces it when that file exists, keeping the defaults of criteria missing
+ * from the file) and builds one nav group per step.
  * Expanding a group builds a new TreeList through BindTreeListToNavBar, LoadTreeList and the
  * recursive TreeList helpers. Page-range edits come back through the custom editor's events,
  * update lstEvalItemBind and rewrite EvalItemBind.xml. CheckBindEvalMethod rereads both files and
@@ -216,10 +217,10 @@ namespace BridaLin.BidMaker.UI.Ctls
             {
                 if (axActiveX1 == null)
                     return;
-                // The page passed to XSGoToPage is read back from the viewer's own current page
-                // number and cast to short.
+                // The page passed to XSGoToPage is the number parsed from the selection, cast to
+                // short.
                 int CurrPage = axActiveX1.GetCurPageNo();
-                axActiveX1.XSGoToPage((short)CurrPage);//设置当前要显示的页码
+                axActiveX1.XSGoToPage((short)a);//设置当前要显示的页码
             }
         }
         #endregion
@@ -385,16 +386,16 @@ namespace BridaLin.BidMaker.UI.Ctls
                     List<EvalConformItemVM> evalConformVM = eval.ConformItemList.Where(item=>item.IsCatalog==0).OrderBy(item => item.SortNumber).ToList();
                     foreach (EvalConformItemVM vm in evalConformVM)
                     {
-                        // The result is dereferenced without a null test, so EvalItemBind.xml must
-                        // hold an entry for every non-catalog criterion of the step.
+                        // A criterion with no entry in EvalItemBind.xml counts as unbound.
                         EvalItemBindPageVM itemBindPageVM = lstEvalItemBind.Where(item => item.StepID == eval.StepID && item.ItemID == vm.ID).FirstOrDefault();
-                        if (itemBindPageVM.lstBindPages == null || itemBindPageVM.lstBindPages.Count() == 0)
+                        if (itemBindPageVM == null || itemBindPageVM.lstBindPages == null || itemBindPageVM.lstBindPages.Count() == 0)
                         {
                             flag = Tuple.Create(false, string.Format("还有评审项未增加索引"));
                             // IsBind 2 marks the entry as checked and unbound. LoadTreeList copies
                             // IsBind into the row's cell value, so the marker reaches the
                             // page-range editor when the tree is rebuilt.
-                            itemBindPageVM.IsBind = 2;
+                            if (itemBindPageVM != null)
+                                itemBindPageVM.IsBind = 2;
                             // The step is added once per unbound criterion, so it can appear
                             // several times. Only the first element is used, which is the earliest
                             // step in sort order that has a gap.
@@ -412,10 +413,11 @@ namespace BridaLin.BidMaker.UI.Ctls
                         EvalItemBindPageVM itemBindPageVM = lstEvalItemBind.Where(item => item.StepID == eval.StepID && item.ItemID == vm.ID).FirstOrDefault();
                         // Same lookup and precondition as in the base-condition branch, for
                         // technical items.
-                        if (itemBindPageVM.lstBindPages == null || itemBindPageVM.lstBindPages.Count() == 0)
+                        if (itemBindPageVM == null || itemBindPageVM.lstBindPages == null || itemBindPageVM.lstBindPages.Count() == 0)
                         {
                             flag = Tuple.Create(false, string.Format("还有评审项未增加索引"));
-                            itemBindPageVM.IsBind = 2;
+                            if (itemBindPageVM != null)
+                                itemBindPageVM.IsBind = 2;
                             evalStepList.Add(eval.ToModel<EvalStepVM, EvalStepModel>());
                         }
                     }
@@ -552,10 +554,11 @@ namespace BridaLin.BidMaker.UI.Ctls
                         item.ItemParentID = "0";
                     }
                     EvalConformItemModel temp = item.ToModel<EvalConformItemVM, EvalConformItemModel>();
-                    // An entry must exist in lstEvalItemBind for every criterion, because its
-                    // IsBind is read directly. The null test below only guards the page list.
+                    // A criterion without an entry in lstEvalItemBind keeps the IsBind copied from
+                    // the item and gets no page list.
                     EvalItemBindPageVM pageVM = lstEvalItemBind.Where(bind => bind.StepID == stepModel.StepID && bind.ItemID == item.ID).FirstOrDefault();
-                    temp.IsBind = pageVM.IsBind;
+                    if (pageVM != null)
+                        temp.IsBind = pageVM.IsBind;
                     temp.BidderID = bindModel.BidderID;
                     temp.BindFileName = bindModel.BindFileName;
                     temp.ItemParentID = item.ItemParentID;
@@ -573,8 +576,7 @@ namespace BridaLin.BidMaker.UI.Ctls
             }
             else if (stepModel.StepType == (int)StepType.EvalTechCondition)
             {
-                // Mirrors the base-condition branch for technical items, with the same
-                // precondition that each item has a binding entry.
+                // Mirrors the base-condition branch for technical items.
                 EvalStepVM vm = lstEvalStepVM.Where(item => item.StepID == stepModel.StepID).FirstOrDefault();
                 List<TechnologyItemModel> lstTechModel = new List<TechnologyItemModel>();
                 vm.TechnologyItemList.ForEach(item =>
@@ -585,7 +587,8 @@ namespace BridaLin.BidMaker.UI.Ctls
                     }
                     TechnologyItemModel temp = item.ToModel<TechnologyItemVM, TechnologyItemModel>();
                     EvalItemBindPageVM pageVM = lstEvalItemBind.Where(bind => bind.StepID == stepModel.StepID && bind.ItemID == item.ID).FirstOrDefault();
-                    temp.IsBind = pageVM.IsBind;
+                    if (pageVM != null)
+                        temp.IsBind = pageVM.IsBind;
                     temp.BidderID = bindModel.BidderID;
                     temp.BindFileName = bindModel.BindFileName;
                     if (pageVM != null && pageVM.lstBindPages != null)
@@ -998,21 +1001,22 @@ namespace BridaLin.BidMaker.UI.Ctls
                 string bindFileName = Path.Combine(GlobalVariableEx.DocumentTemp, GlobalVariableEx.CurrentBidsection.bidSectionID, "EvalItemBind.xml");
                 // Set here so that edits and CheckBindEvalMethod save to the same file.
                 BindEvalItemXmlPath = bindFileName;
-                // When the file exists its contents replace the list entirely, including the
-                // entries just added. The defaults survive only while no bindings have been saved.
+                // When the file exists its contents replace the list, and default entries for
+                // criteria missing from the file are kept.
                 if (File.Exists(bindFileName))
                 {
+                    List<EvalItemBindPageVM> savedBind = XMLHelp.LoadFromXml<List<EvalItemBindPageVM>>(bindFileName);
+                    savedBind.AddRange(lstEvalItemBind.Where(added => !savedBind.Any(saved => saved.ItemID == added.ItemID)).ToList());
                     lstEvalItemBind.Clear();
-                    lstEvalItemBind = XMLHelp.LoadFromXml<List<EvalItemBindPageVM>>(bindFileName);
+                    lstEvalItemBind = savedBind;
                 }
                 ((ISupportInitialize)navBarControl1).BeginInit();
                 navBarControl1.SuspendLayout();
                 lstStepModel.OrderBy(s => s.SortNumber).ToList().ForEach(item =>
                 {
-                    // Contains is a substring test, so an existing group whose name includes the
-                    // step name is reused and renamed. Groups for steps that are no longer present
-                    // are kept.
-                    NavBarGroup group = navBarControl1.Groups.Where(g => g.Name.Contains(item.StepName)).FirstOrDefault();
+                    // An existing group with exactly the step name is reused. Groups for steps
+                    // that are no longer present are kept.
+                    NavBarGroup group = navBarControl1.Groups.Where(g => g.Name == item.StepName).FirstOrDefault();
                     if (group != null)
                     {
                         group.Name = item.StepName;
@@ -1088,11 +1092,17 @@ namespace BridaLin.BidMaker.UI.Ctls
             LayoutControlItem layoutControlItem = new LayoutControlItem();
             LayoutControlGroup layoutControlGroup = new LayoutControlGroup();
             LayoutControl layoutControl = new LayoutControl();
+            NavBarGroupControlContainer oldContainer = group.ControlContainer;
             NavBarGroupControlContainer groupContainer = new NavBarGroupControlContainer();
             navBarControl1.Controls.Add(groupContainer);
             // The group gets a new container each time, holding a LayoutControl whose single item
             // shows the tree.
             group.ControlContainer = groupContainer;
+            if (oldContainer != null && oldContainer != groupContainer)
+            {
+                navBarControl1.Controls.Remove(oldContainer);
+                oldContainer.Dispose();
+            }
             group.Expanded = true;
             group.GroupStyle = NavBarGroupStyle.ControlContainer;
             groupContainer.Controls.Add(layoutControl);
@@ -1156,7 +1166,11 @@ namespace BridaLin.BidMaker.UI.Ctls
                 // example a long name wrapping to three lines at a narrow column width.
                 _Vi.SetDisplayText(text);
                 _Vi.PaintAppearance.Font = font;
-                return _Vi.CalcHeight(new GraphicsCache(_Editor.CreateGraphics()), width);
+                using (Graphics g = _Editor.CreateGraphics())
+                using (GraphicsCache cache = new GraphicsCache(g))
+                {
+                    return _Vi.CalcHeight(cache, width);
+                }
             }
         }
 
