@@ -672,9 +672,10 @@ namespace BridaLin.BidMaker.UI
                     using (SQLiteTransaction sqlTrans = conn.BeginTransaction())
                     {
                         cmd.Connection = conn;
-                        cmd.CommandText = sqlFind;
                         foreach (ECFieldResultModel result in lstResult)
                         {
+                            cmd.CommandText = sqlFind;
+                            dataset.Clear();
                             cmd.Parameters.AddWithValue("StepID", result.StepID);
                             cmd.Parameters.AddWithValue("RowIndex", result.RowIndex);
                             cmd.Parameters.AddWithValue("FieldID", result.FieldID);
