@@ -21,8 +21,7 @@ namespace BridaLin.BidMaker.UI
         public FrmPdfView(string pdfPath,string title,bool IsSecondBid=false)
         {
             InitializeComponent();
-            // Turning off the cross-thread check lets the waiting dialog's background action call
-            // AxHWPostil1 directly without an exception.
+            // Turns off the cross-thread check for the whole process.
             System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = false;
             base.Title = title;
             if (IsSecondBid)
@@ -46,6 +45,8 @@ namespace BridaLin.BidMaker.UI
                 waiting.DoAction += (BackgroundWorker bgw) =>
                 {
                     bgw.ReportProgress(0, "正在读取文件,请稍等...");
+                    this.Invoke((MethodInvoker)(() =>
+                    {
                     if (File.Exists(pdfPath))
                     {
                         // The current document is always closed first; when the new path doesn't
@@ -59,6 +60,7 @@ namespace BridaLin.BidMaker.UI
                         this.AxHWPostil1.CloseFile();
                         GC.Collect();
                     }
+                    }));
                     // The action closes the waiting dialog itself, which ends the ShowDialog call
                     // below.
                     waiting.SafeInvoke(() =>
