@@ -35,7 +35,7 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
             {
                 dto.TendProjectNo = GlobalVariableEx.CurrentProject.ProjectNumber;
             }
-            if (GlobalVariableEx.CurrentProject != null && GlobalVariableEx.CurrentBidsection.bidOpeningTime != null)
+            if (GlobalVariableEx.CurrentProject != null && GlobalVariableEx.CurrentBidsection != null && GlobalVariableEx.CurrentBidsection.bidOpeningTime != null)
             {
                 dto.KbDate = GlobalVariableEx.CurrentBidsection.bidOpeningTime;
             }
@@ -57,7 +57,7 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
             dto.ByDept = GlobalVariableEx.CurrentUser.Department;
             // Falls back to UserCode when UserName is null or empty.
             dto.ByMan = string.IsNullOrEmpty(GlobalVariableEx.CurrentUser.UserName) ? GlobalVariableEx.CurrentUser.UserCode : GlobalVariableEx.CurrentUser.UserName;
-            if (GlobalVariableEx.CurrentProject != null)
+            if (GlobalVariableEx.CurrentProject != null && GlobalVariableEx.CurrentBidsection != null)
             {
                 dto.IsWhole = GlobalVariableEx.CurrentBidsection.IsUseCA == 1 ? "1" : "0";
             }
