@@ -71,7 +71,7 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
             {
                 this.goSign.Visible = false;
             }
-            int isLoadSuccess = 0;
+            int isLoadSuccess = -1;
 
             frmWaiting waiting = new frmWaiting(true);
             waiting.DoAction += delegate (System.ComponentModel.BackgroundWorker bw)
