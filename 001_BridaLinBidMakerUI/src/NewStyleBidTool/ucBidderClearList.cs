@@ -285,8 +285,8 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
     
         /// <summary>
         /// Validates the edit, recomputes the formula columns that mention the field, then saves
-        /// the edited value. Every exception is swallowed, so a failure part way through leaves the
-        /// earlier saves in place.
+        /// the edited value. Any exception is reported and blanks the edited cell, while a failure
+        /// part way through leaves the earlier saves in place.
         /// </summary>
         private void GridView1_CellValueChanged(object sender, CellValueChangedEventArgs e)
         {
@@ -333,7 +333,7 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
                         // Compute evaluates to 12. A field with no cached result in this row keeps
                         // its token.
                         string formula = item.Algorithm;
-                        foreach (var gField in lstCurrentField)
+                        foreach (var gField in lstCurrentField.OrderByDescending(f => f.FieldName.Length))
                         {
                             if (item.Algorithm.Contains(gField.FieldName))
                             {
@@ -408,12 +408,13 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
             }
             else
             {
-                // No result exists for this field yet, so the row's first cached result object is
-                // reused: it gets this field's FieldID, FieldName, the value and a new ID, and is
-                // sent to UpdateFieldResult.
+                // No result exists for this field yet, so a copy of the row's first cached result is
+                // used: it gets this field's FieldID, FieldName, the value and a new ID, is sent to
+                // UpdateFieldResult, and is added to the cache on success.
                 ECFieldResultModel firstRowModel = lstCurrentFieldResult.Where(s => s.ListID == ListID).FirstOrDefault();
                 if (firstRowModel != null)
                 {
+                    firstRowModel = firstRowModel.ToModel<ECFieldResultModel, ECFieldResultModel>();
                     ECFieldInfoModel fieldModel = lstCurrentField.Where(s => s.FieldName == e.Column.FieldName).FirstOrDefault();
                     firstRowModel.FieldID = fieldModel.FieldID;
                     firstRowModel.FieldName = fieldModel.FieldName;
@@ -432,10 +433,14 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
                         gridView1.GetDataRow(rowIndex)[fieldInfo.FieldName] = "";
                         return;
                     }
+                    lstCurrentFieldResult.Add(firstRowModel);
                 }
             }
            }catch(Exception)
-            {}
+            {
+                MessageBoxWin.ShowTip("更新失败,请重试！", ConfirmButtonType.OK, this.FindForm());
+                gridView1.GetDataRow(e.RowHandle)[e.Column.FieldName] = "";
+            }
         }
 
         private void ConvertFormula()
@@ -651,6 +656,7 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
                 frmLevel.evtMedicalCodeLevel += MedicalCodeLevel_evtMedicalCodeLevel;
                 frmLevel.StartPosition = FormStartPosition.CenterParent;
                 frmLevel.ShowDialog();
+                frmLevel.Dispose();
             }
         }
         /// <summary>
@@ -708,6 +714,11 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
                 }
                 string message = string.Empty;
                 AsposeExcelTools.DataTableToExcel2(dt, saveFileDialog.FileName, out message);
+                if (!string.IsNullOrEmpty(message))
+                {
+                    MessageBoxWin.ShowTip(message, ConfirmButtonType.OK);
+                    return;
+                }
                 MessageBoxWin.Show("导出模板成功");
             }
         }
@@ -733,6 +744,11 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
                 DataTable dtImport = null;
 
                 AsposeExcelTools.ExcelFileToDataTable(path, ref dtImport, ref message, true);
+                if (dtImport == null)
+                {
+                    MessageBoxWin.ShowTip(string.IsNullOrEmpty(message) ? "请检查正确的Excel文件!" : message, ConfirmButtonType.OK);
+                    return;
+                }
                 ExcelCommonHelper.DataTableRemoveEmpty(dtImport);
                 // Every sheet column must exist in the grid table; any extra column stops the
                 // import.
