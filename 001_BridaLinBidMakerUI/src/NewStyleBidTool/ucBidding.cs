@@ -276,6 +276,7 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
                 // Frm_doActionSuccess.
                 confirmresult.doActionSuccess += Frm_doActionSuccess;
                 confirmresult.ShowDialog(this);
+                confirmresult.Dispose();
             }
             else
             {
