@@ -252,7 +252,8 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
             this.bgcReplyEndTime.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.bgcReplyEndTime.AppearanceHeader.TextOptions.VAlignment = DevExpress.Utils.VertAlignment.Center;
             this.bgcReplyEndTime.Caption = "报价确认截至时间";
-            this.bgcReplyEndTime.DisplayFormat.FormatString = "DateTime \"yyyy-MM-dd HH:mm:ss\"";
+            this.bgcReplyEndTime.DisplayFormat.FormatString = "yyyy-MM-dd HH:mm:ss";
+            this.bgcReplyEndTime.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
             this.bgcReplyEndTime.FieldName = "ReplyEndTime";
             this.bgcReplyEndTime.Name = "bgcReplyEndTime";
             this.bgcReplyEndTime.OptionsColumn.AllowEdit = false;
