@@ -255,7 +255,10 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
                 // control added last at the top, so the popped order shows the items top to bottom
                 // by SortNum.
                 var stack = new Stack();
+                var oldItems = plOpenList.Controls.Cast<System.Windows.Forms.Control>().ToList();
                 plOpenList.Controls.Clear();
+                foreach (var oldItem in oldItems)
+                    oldItem.Dispose();
                 var lstOpenListResultVM = new List<OpenListResultVM>();
                 if (File.Exists(openListResultPath))
                     lstOpenListResultVM = XMLHelp.LoadFromXml<List<OpenListResultVM>>(openListResultPath);
