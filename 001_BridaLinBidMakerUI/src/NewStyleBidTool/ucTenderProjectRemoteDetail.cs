@@ -94,6 +94,10 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
         {
             // The strip is cleared before the section check, so with no current section the
             // control shows no step buttons.
+            for (int n = plNodes.Controls.Count - 1; n >= 0; n--)
+            {
+                plNodes.Controls[n].Dispose();
+            }
             plNodes.Controls.Clear();
             if (GlobalVariableEx.CurrentBidsection == null)
             {
@@ -110,7 +114,10 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
             if (state == null)
             {
                 state = newList.Where(s => s.SysNodeState == 2 && s.Level == 2).OrderByDescending(s => s.SortNum).FirstOrDefault();
-                state.SysNodeState = BidFlowNodeState.ON.GetHashCode();
+                if (state != null)
+                {
+                    state.SysNodeState = BidFlowNodeState.ON.GetHashCode();
+                }
             }
             // The step states come from the children of the level-1 node with NodeType 3, sorted
             // by SortNum. They are matched to the labels below by index, so this list must hold at
@@ -144,6 +151,7 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
                     DictionaryEntry confirmresultsecond = new DictionaryEntry("确认二阶段结果", (int)OpenBidEnum.CheckBusinessBidResult);
                     lists = new ArrayList() { sign, decrypt, confirmresult, decryptsecond, confirmresultsecond };
                 }
+            ucRemoteNode chooseBtn = null;
             for (int i = 0; i < lists.Count; i++)
             {
                 // Sign-in always uses this icon. Decrypt and confirm steps use their "_1" icon
@@ -217,11 +225,15 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
                 btn.ImgAction_Click += new Action<object>(node_Click);
                 plNodes.Controls.Add(btn);
                 // The button whose type matches menuType is clicked in code so its page opens at
-                // once; this happens during the loop, before the later buttons are added.
+                // once; this happens after the loop, once every button has been added.
                 if (btn.Tag.ToString() == menuType.ToString())
                 {
-                    node_Click(btn);
+                    chooseBtn = btn;
                 }
+            }
+            if (chooseBtn != null)
+            {
+                node_Click(chooseBtn);
             }
         }
         /// <summary>
