@@ -55,6 +55,7 @@ namespace BridaLin.BidMaker.UI
             {
                 //修改或设置键值(项名称,键值) 
                 IE_SubKeyFile.SetValue(appName, value, Microsoft.Win32.RegistryValueKind.DWord);
+                IE_SubKeyFile.Close();
             }
             System.IO.FileInfo configFile = new System.IO.FileInfo(AppDomain.CurrentDomain.BaseDirectory + @"Config/log4net.config");
             log4net.Config.XmlConfigurator.ConfigureAndWatch(configFile);
@@ -358,6 +359,14 @@ namespace BridaLin.BidMaker.UI
 
         }
 
+        private static int CompareVersion(string a, string b)
+        {
+            Version va, vb;
+            if (Version.TryParse(a, out va) && Version.TryParse(b, out vb))
+                return va.CompareTo(vb);
+            return a.CompareTo(b);
+        }
+
         /// <summary>
         /// 判断当前主程序是不是最新版本
         /// </summary>
@@ -407,13 +416,13 @@ namespace BridaLin.BidMaker.UI
                     for (int i = 0; i < verList.Count; i++)
                     {
                         string ver = verList.Item(i).Attributes["Ver"].Value.Trim();
-                        if (string.IsNullOrEmpty(currVersion) || ver.CompareTo(currVersion) > 0)
+                        if (string.IsNullOrEmpty(currVersion) || CompareVersion(ver, currVersion) > 0)
                         {
                             lstNew.Add(ver);
                         }
                     }
 
-                    string maxversion = lstNew.OrderByDescending(l => l).FirstOrDefault();
+                    string maxversion = lstNew.OrderByDescending(l => l, Comparer<string>.Create(CompareVersion)).FirstOrDefault();
                     if (currentVersion == maxversion)
                         return true;
 
@@ -444,7 +453,7 @@ namespace BridaLin.BidMaker.UI
         static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
             LogVM model = new LogVM();
-            model.Message = e.ToString();
+            model.Message = Convert.ToString(e.ExceptionObject);
             model.AppName = "BridaLin.BidMaker.UI";
             BridaLin.Common.Utility.LogHelper.RemoteLogs(model);
         }
@@ -452,7 +461,7 @@ namespace BridaLin.BidMaker.UI
         static void Application_ThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
         {
             LogVM model = new LogVM();
-            model.Message = e.ToString();
+            model.Message = Convert.ToString(e.Exception);
             model.AppName = "BridaLin.BidMaker.UI";
             BridaLin.Common.Utility.LogHelper.RemoteLogs(model);
         }
