@@ -891,6 +891,7 @@ namespace BridaLin.BidMaker.UI.UserControls
 
                 // The copy or conversion runs inside the DoAction callback while the modal waiting
                 // form is open. The code after ShowDialog runs once that form closes.
+                bool convertFailed = false;
                 frmWaiting waiting = new frmWaiting(true, 30000);
                 waiting.DoAction += new Action<BackgroundWorker>((bkw) =>
                 {
@@ -921,8 +922,8 @@ namespace BridaLin.BidMaker.UI.UserControls
                     else
                     {
                         // Conversion first tries PdfHelper.Word2PDF and falls back to
-                        // Aspose.Words. If both fail, no PDF is written, so the File.Exists check
-                        // below adds no row.
+                        // Aspose.Words. If both fail, the host is not called and the import
+                        // stops with a message once the waiting form closes.
                         try
                         {
                             PdfHelper.Word2PDF(oFile.FileName, pdfTempPath);
@@ -936,8 +937,8 @@ namespace BridaLin.BidMaker.UI.UserControls
                             }
                             catch
                             {
-
-
+                                convertFailed = true;
+                                return;
                             }
 
                         }
@@ -953,6 +954,11 @@ namespace BridaLin.BidMaker.UI.UserControls
 
                 });
                 waiting.ShowDialog();
+                if (convertFailed)
+                {
+                    MessageBoxWin.ShowTip("文件转换PDF失败，请检查文件！", Base.Utility.ConfirmButtonType.OK, this.FindForm());
+                    return;
+                }
                 string BidFileListPath = Path.Combine(Path.GetDirectoryName(pdfTempPath), "BidFileList.xml");
                 // On re-upload the PDF at the fixed path has already been replaced. Only the
                 // matching row's ImportTime changes before the list is saved.
@@ -1211,8 +1217,10 @@ namespace BridaLin.BidMaker.UI.UserControls
             {
                 if (Path.GetExtension(fileName).ToLower().Contains("pdf"))
                 {
-                    Aspose.Pdf.Document doc = new Aspose.Pdf.Document(fileName);
-                    return doc.IsEncrypted;
+                    using (Aspose.Pdf.Document doc = new Aspose.Pdf.Document(fileName))
+                    {
+                        return doc.IsEncrypted;
+                    }
                 }
                 else
                 {
@@ -1274,14 +1282,17 @@ namespace BridaLin.BidMaker.UI.UserControls
         /// </summary>
         public void RefreshGraphics()
         {
-            // Clears the working list, then uses only whether the saved list on disk has rows to
-            // choose the layout; the loaded rows are not put back into the working list. With no
+            // Clears the working list, then uses whether the saved list on disk has rows to
+            // choose the layout; any loaded rows become the working list and are rebound. With no
             // saved rows, the grid and re-edit button are hidden and the empty-state layout is
             // rebuilt.
             lstBidFileAttr.Clear();
             List<BidFileAttr> lstBidAttr = LoadBidFileAttr();
             if (lstBidAttr.Any())
             {
+                lstBidFileAttr = lstBidAttr;
+                gridControl1.DataSource = null;
+                gridControl1.DataSource = lstBidFileAttr;
                 btn_ImportBidFile.Visible = false;
                 btnAddAttach.Enabled = true;
             }
@@ -1328,11 +1339,15 @@ namespace BridaLin.BidMaker.UI.UserControls
             BidFileAttr FocucedInfo = this.bandedGridView1.GetFocusedRow() as BidFileAttr;
 
             // The first row (handle 0) is treated as the stage's main document and re-imported
-            // through ImportBidFile with conversion. Any other row is replaced as a plain PDF by
+            // through ImportBidFile with conversion, or in bill-of-quantities mode (no kind)
+            // through the project-file import. Any other row is replaced as a plain PDF by
             // ReImportFile.
             if (bandedGridView1.FocusedRowHandle == 0)
             {
-                ImportBidFile(emBidFileType.Value, true, FocucedInfo);
+                if (!emBidFileType.HasValue)
+                    btnImportProjectFile_Click(null, null);
+                else
+                    ImportBidFile(emBidFileType.Value, true, FocucedInfo);
             }
             else
             {
@@ -1547,6 +1562,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             if (lstBidFileAttr == null || lstBidFileAttr.Count == 0)
             {
                 this.pb_importFile0.Visible = true;
+                SetDefaultParam();
                 this.btn_ImportBidFile.Visible = true;
                 gridControl1.Visible = false;
                 btnAddAttach.Enabled = false;
