@@ -190,8 +190,9 @@ namespace BridaLin.BidMaker.UI.UserControls
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogHelper.WriteException(ex);
             }
         }
 
@@ -531,8 +532,8 @@ namespace BridaLin.BidMaker.UI.UserControls
         private bool CheckBidFileIsContainOpenListResult(List<BidItemValue> lstItemValue)  
         {
             // Starts as true, so the method returns true when no value is missing, the list is
-            // empty or no matching PDF exists. Each missing value shows a prompt, and the user's
-            // answer sets result to true (OK) or false (Cancel).
+            // empty or no matching PDF exists. Each missing value shows a prompt until the user
+            // cancels one; a Cancel sets result to false and it stays false for the rest of the check.
             var result = true;
             // The check runs inside the waiting form's DoAction, which receives a
             // BackgroundWorker. ShowDialog below blocks the caller until the delegate closes the
@@ -613,7 +614,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                                         // runs in the background work delegate.
                                         this.SafeInvoke(new ExtensionMethod.InvokeHandler(() => 
                                         {
-                                            if (MessageBoxWin.ShowQuestion(msg, BridaLin.Base.Utility.ConfirmButtonType.OKCancel, false, this.FindForm()))
+                                            if (result && MessageBoxWin.ShowQuestion(msg, BridaLin.Base.Utility.ConfirmButtonType.OKCancel, false, this.FindForm()))
                                             {
                                                 result = true;
                                             }
@@ -656,6 +657,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                 
             });
             waitingForm.ShowDialog(this);
+            waitingForm.Dispose();
 
             return result;
         }
