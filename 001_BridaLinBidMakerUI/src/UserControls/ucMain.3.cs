@@ -306,6 +306,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                             }
                         };
                         ucWaiting.ShowDialog();
+                        if (!bSuccess) { return; }
                     }
                 }
                 //处理节点
@@ -366,7 +367,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                     var uc = CommonHelperEx.getExistControls<ucNewSignBidFileEx, Panel>(panelContent);
                     // Here an unsigned file only triggers a Yes/No prompt, while the upload path
                     // below refuses outright. Answering No keeps the user on the signing step.
-                    if (GlobalVariableEx.CurrentBidsection.EncryptType == 0 && !uc.IsEleSign())
+                    if (uc != null && GlobalVariableEx.CurrentBidsection.EncryptType == 0 && !uc.IsEleSign())
                     {
                         if (MessageBoxWin.ShowQuestion("请检查文件是否已签章，是否继续？", ConfirmButtonType.YesNo, false, this.FindForm()) == false)
                         {
@@ -400,7 +401,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                 else if (btnListVM.OperType == EmButtonOperType.UploadFile)
                 {
                     var uc = CommonHelperEx.getExistControls<ucNewSignBidFileEx, Panel>(panelContent);
-                    if (GlobalVariableEx.CurrentBidsection.EncryptType == 0 && !uc.IsEleSign())
+                    if (GlobalVariableEx.CurrentBidsection.EncryptType == 0 && (uc == null || !uc.IsEleSign()))
                     {
                         MessageBoxWin.ShowTip("系统检测投标文件未加盖电子签章，请进行电子签章再进行下一步操作！", ConfirmButtonType.OK, this.FindForm());
                         return;
