@@ -136,6 +136,10 @@ namespace BridaLin.BidMaker.UI.UserControls
                 // Exceptions are only logged here; the user gets no message from this handler.
                 LogHelper.WriteException(ex);
             }
+            finally
+            {
+                _frmWaiting.Dispose();
+            }
         }
 
         /// <summary>
@@ -185,6 +189,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                             MessageBoxWin.ShowTip("解压文件异常！", ConfirmButtonType.ShowOne, this.FindForm());
                         });
                     IsSuccess = false;
+                    return;
                 }
 
                 #endregion
@@ -584,7 +589,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                         }
                     }
 
-                    if (Path.GetExtension(fi.FullName) == ".xml")
+                    if (Path.GetExtension(fi.FullName).ToLower() == ".xml")
                     {
                         string copyFile = Path.Combine(BusinessSection, fi.Name);
                         File.Copy(fi.FullName, copyFile, true);
@@ -741,6 +746,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             catch (Exception ex)
             {
                 LogHelper.WriteException(ex);
+                return false;
             }
             // Reached when no chapter failed the chosen check, or when there was nothing to check,
             // for example because no chapter list file exists.
