@@ -160,6 +160,18 @@ namespace BridaLin.BidMaker.UI.UserControls
                         }
                         #endregion
                     }
+                    else
+                    {
+                        efileSys = new SystemNodeVM
+                        {
+                            SysNodeName = "评标办法索引",
+                            NodeType = 29,
+                            Level = 1,
+                            ID = Guid.NewGuid().ToString(),
+                            SysNodeState = 0,
+                            Pre_ID = SignatureVM.ID
+                        };
+                    }
                 }
                 else
                 {
@@ -442,6 +454,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                 if (GlobalVariableEx.CurrentBidsection.IsEquipmentClear)
                 {
                     GlobalVariableEx.lstSystemNode.AddRange(lstEquSysVM);
+                    GlobalVariableEx.lstSystemNode.RemoveAll(a => string.IsNullOrEmpty(a.ID));
                 }
             }
             catch (Exception ex)
@@ -754,6 +767,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                     ftendView.ShowInTaskbar = false;
                     ftendView.StartPosition = FormStartPosition.CenterScreen;
                     ftendView.ShowDialog(this);
+                    ftendView.Dispose();
                 }
                 else
                 {
@@ -812,6 +826,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                     }
                 });
                 fm.ShowDialog();
+                fm.Dispose();
             }
             catch (Exception ex)
             {
@@ -836,6 +851,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             // Opens the special-service dialog modally for CurrentNodeVM.
             frmSpecialService frmSpecialService = new frmSpecialService(CurrentNodeVM);
             frmSpecialService.ShowDialog();
+            frmSpecialService.Dispose();
         }
 
         protected override void Dispose(bool disposing)
