@@ -582,7 +582,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             {
                 // While the signing page is showing, the click is handed to its
                 // GotoSealBusinessBid and nothing else happens here.
-                if (panelContent.Controls == null || panelContent.Controls.Count == 0 || (this.panelContent.Controls[0] is ucNewSignBidFileEx))
+                if (panelContent.Controls != null && panelContent.Controls.Count > 0 && (this.panelContent.Controls[0] is ucNewSignBidFileEx))
                 {
                     ucNewSignBidFileEx uc = (ucNewSignBidFileEx)this.panelContent.Controls[0] as ucNewSignBidFileEx;
 
@@ -610,7 +610,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             else
             {
 
-                if (panelContent.Controls == null || panelContent.Controls.Count == 0 || (this.panelContent.Controls[0] is ucNewSignBidFileEx))
+                if (panelContent.Controls != null && panelContent.Controls.Count > 0 && (this.panelContent.Controls[0] is ucNewSignBidFileEx))
                 {
                     ucNewSignBidFileEx uc = (ucNewSignBidFileEx)this.panelContent.Controls[0] as ucNewSignBidFileEx;
 
