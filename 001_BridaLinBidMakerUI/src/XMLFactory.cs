@@ -117,7 +117,7 @@ namespace BridaLin.BidMaker.UI
                         // old value.
                         MethodInfo methodinfo = p.PropertyType.GetMethod("Add");
                         if (methodinfo == null) continue;
-                        foreach (XmlElement n in xml.ChildNodes)
+                        foreach (XmlElement n in xml.ChildNodes.OfType<XmlElement>())
                         {
                             // Children match when their name equals the element type's simple
                             // name, ignoring case, so both <BQItem> and <bqitem> count; the child
@@ -139,7 +139,7 @@ namespace BridaLin.BidMaker.UI
                         // assembly; it stays unassigned when no child element has the property's
                         // name.
                         object o = Assembly.LoadFile(appPath).CreateInstance(p.PropertyType.FullName);
-                        foreach (XmlElement n in xml.ChildNodes)
+                        foreach (XmlElement n in xml.ChildNodes.OfType<XmlElement>())
                         {
                             // Only the first child whose name equals the property name, ignoring
                             // case, is used; the break leaves later duplicates unread.
@@ -220,9 +220,9 @@ namespace BridaLin.BidMaker.UI
                             if (properytAttrs.Count() < 1) continue;
                             if (attrNeedCheck != "NeedCheck") continue;
                             //项目不相等
-                            if (property.GetValue(modelTenderee, null).ToString().Trim() != property.GetValue(modelTender, null).ToString().Trim())
+                            if (Convert.ToString(property.GetValue(modelTenderee, null)).Trim() != Convert.ToString(property.GetValue(modelTender, null)).Trim())
                             {
-                                lstReturn.Add(attrDescription + ",字段不相等：" + property.GetValue(modelTenderee, null).ToString() + "和" + property.GetValue(modelTender, null).ToString());
+                                lstReturn.Add(attrDescription + ",字段不相等：" + Convert.ToString(property.GetValue(modelTenderee, null)) + "和" + Convert.ToString(property.GetValue(modelTender, null)));
                             }
                         }
                         //集合泛型或数组
@@ -241,7 +241,7 @@ namespace BridaLin.BidMaker.UI
                             foreach (dynamic sub in (IEnumerable)property.GetValue(modelTenderee, null))
                             {
                                 bool isFind = false;
-                                foreach (dynamic obj in (IEnumerable)property.GetValue(modelTender, null))
+                                foreach (dynamic obj in (IEnumerable)property.GetValue(modelTender, null) ?? new object[0])
                                 {
                                     if (keyProperty.GetValue(sub, null) == keyProperty.GetValue(obj, null))
                                     {
@@ -377,7 +377,7 @@ namespace BridaLin.BidMaker.UI
                 }
                 var last = jobList.LawfeeTable.ListLawfee.Where(p => p.CostKind == "0").FirstOrDefault();
                 // The total row is the first row with CostKind "0".
-                if (total != last.Total)
+                if (last != null && total != last.Total)
                 {
                     // Difference is the bid figure minus the recomputed figure, so a negative
                     // value means the bid is lower.
@@ -589,7 +589,7 @@ namespace BridaLin.BidMaker.UI
             var Last = jobList.SummaryTable.ListSummary.Where(a => a.CostKind == 4).FirstOrDefault();
             if (Last != null && Last.Total != total)
             {
-                lstReturn.Add(new CommitResult() { Bidder = bidderName, JobName = jobList.Name, Module = "其他项目", Code = Last.CostKind.ToString(), Name = Last.Name, Remark = "合计计算错误", CommitAmount = total.ToString(), TenderAmount = Last.Total.ToString(), Difference = (total - Last.Total).ToString() });
+                lstReturn.Add(new CommitResult() { Bidder = bidderName, JobName = jobList.Name, Module = "其他项目", Code = Last.CostKind.ToString(), Name = Last.Name, Remark = "合计计算错误", CommitAmount = total.ToString(), TenderAmount = Last.Total.ToString(), Difference = (Last.Total - total).ToString() });
             }
             return lstReturn;
         }
@@ -647,7 +647,7 @@ namespace BridaLin.BidMaker.UI
                     total += item.Total;
                 }
                 var last = jobList.LawfeeTable.ListLawfee.Where(p => p.CostKind == "0").FirstOrDefault();
-                if (total != last.Total)
+                if (last != null && total != last.Total)
                 {
                     last.Remark = "取费合计计算错误";
                     lstLaw.Add(last);
@@ -727,11 +727,11 @@ namespace BridaLin.BidMaker.UI
         /// <returns></returns>
         public static List<SummaryItem> GetErrorSummary(JobList jobList)
         {
-            // Here CostKind 1 is the total row and must equal the sum of all other summary rows,
-            // whereas CheckSummary treats kind 6 as the total.
+            // As in CheckSummary, the kind-6 row is the total row and must equal the sum of rows
+            // of kinds 1 to 5.
             List<SummaryItem> lstReturn = new List<SummaryItem>();
-            decimal total = jobList.SummaryTable.ListSummary.Where(a => a.CostKind != 1).Select(a => a.Total).Sum();
-            var Last = jobList.SummaryTable.ListSummary.Where(a => a.CostKind == 1).FirstOrDefault();
+            decimal total = jobList.SummaryTable.ListSummary.Where(a => a.CostKind == 1 || a.CostKind == 2 || a.CostKind == 3 || a.CostKind == 4 || a.CostKind == 5).Select(a => a.Total).Sum();
+            var Last = jobList.SummaryTable.ListSummary.Where(a => a.CostKind == 6).FirstOrDefault();
             if (Last != null && Last.Total != total)
             {
                 Last.Remark = "合计计算错误";
