@@ -66,6 +66,7 @@ namespace BridaLin.BidMaker.UI
                 // Blocks until the wait dialog closes, so the checks below only run once the parse
                 // has finished or failed.
                 fw.ShowDialog();
+                fw.Dispose();
             }
             catch (Exception ex)
             {
@@ -362,7 +363,9 @@ namespace BridaLin.BidMaker.UI
                     string value = Convert.ToString(property.GetValue(obj, null));
                     if (value == null)
                         continue;
-                    value = CutZore(value);
+                    decimal number;
+                    if (decimal.TryParse(value, out number))
+                        value = CutZore(value);
                     // Trailing zeros are trimmed first, and then the two-character sequence
                     // backslash plus n is replaced with a real line break.
                     dr[description] = value.Replace("\\n", Environment.NewLine);
