@@ -73,9 +73,9 @@ namespace BridaLin.BidMaker.UI
                         }
                         else 
                         {
-                            // For C:\a\reply.docx the PDF is written to C:\a\reply.pdf; every
+                            // For C:\a\reply.docx the PDF is written to C:\a\reply_<guid>.pdf; every
                             // extension other than .pdf goes through the Word converter.
-                            pdfReportPath = System.IO.Path.Combine(Path.GetDirectoryName(clarifyAttachVM.filepath), Path.GetFileNameWithoutExtension(clarifyAttachVM.filepath)+".pdf");
+                            pdfReportPath = System.IO.Path.Combine(Path.GetDirectoryName(clarifyAttachVM.filepath), Path.GetFileNameWithoutExtension(clarifyAttachVM.filepath) + "_" + Guid.NewGuid().ToString() + ".pdf");
                             CommonHelperEx.ConvertWordToPdf(clarifyAttachVM.filepath, pdfReportPath);
                             if (AxHWPostil1 != null)
                             {
