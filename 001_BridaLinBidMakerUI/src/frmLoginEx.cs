@@ -315,8 +315,8 @@ namespace BridaLin.BidMaker.UI
             this.WindowState = FormWindowState.Minimized;
         }
         /// <summary>
-        /// Opens maximized in key mode and preloads the most recently saved row, which
-        /// SaveLoginInfo always inserts at index 0.
+        /// Opens maximized in key mode; the most recently saved row, which SaveLoginInfo always
+        /// inserts at index 0, is read and the fields are then reset for key mode.
         /// </summary>
         private void frmLoginEx_Load(object sender, EventArgs e)
         {
@@ -334,6 +334,7 @@ namespace BridaLin.BidMaker.UI
                     // ChkPassWord is stored as text, so the value is compared with "1".
                     this.chkPassword.Checked = dtUser.Rows[0]["ChkPassWord"].ToString() == 1.ToString();
                 }
+                ChangeBtnColor();
             }
             catch (Exception ex)
             {
@@ -472,7 +473,7 @@ namespace BridaLin.BidMaker.UI
                     //2.证书
                     certificateX = GetCertificateX(out result, 16);
                     //3.输入密码
-                    if (string.IsNullOrEmpty(txtpwd.Text.Trim()))
+                    if (result == 0 && string.IsNullOrEmpty(txtpwd.Text.Trim()))
                     {
                         MessageBoxWin.ShowTip("请输入CA密码!", ConfirmButtonType.OK, this, "");
                         btnLogin.Enabled = true;
@@ -480,7 +481,7 @@ namespace BridaLin.BidMaker.UI
                     }
 
                     //4.验证
-                    if (certificate.VerifyUserPin(txtpwd.Text.Trim()) != 0)
+                    if (result == 0 && certificate.VerifyUserPin(txtpwd.Text.Trim()) != 0)
                     {
                         MessageBoxWin.ShowTip("CA密码不正确!", ConfirmButtonType.OK, this, "");
                         btnLogin.Enabled = true;
@@ -572,8 +573,8 @@ namespace BridaLin.BidMaker.UI
         /// </summary>
         private UnifiedUserDTO Login()
         {
-            // Returns the server's user object, a DTO whose LoginState_CA holds a key-mode
-            // message, or null after an exception; Complete tells these cases apart in that order.
+            // Returns the server's user object, or a DTO whose LoginState_CA holds a key-mode
+            // message or, after an exception, the error text; Complete tells these cases apart.
             UnifiedUserDTO userDto = new UnifiedUserDTO();
             try
             {
@@ -641,15 +642,15 @@ namespace BridaLin.BidMaker.UI
             }
             catch (Exception ex)
             {
-                // Exceptions are logged and turned into a null result, which Complete reports as a
-                // wrong user name or password.
+                // Exceptions are logged and returned in LoginState_CA with the error text, which
+                // Complete shows.
                 this.SafeInvoke(() =>
                 {
                     this.btnLogin.Enabled = true;
                 });
                 LogHelper.WriteException(ex);
-                userDto.LoginState_CA = "登录异常，请联系示例平台客服人员！";
-                return null;
+                userDto.LoginState_CA = "登录异常，请联系示例平台客服人员！" + Environment.NewLine + ex.Message;
+                return userDto;
             }            
         }
 
@@ -786,7 +787,10 @@ namespace BridaLin.BidMaker.UI
 
                 // Reached only after every check above passed and the user was stored; this is the
                 // success signal to whoever shows the form.
-                this.DialogResult = System.Windows.Forms.DialogResult.OK;
+                this.SafeInvoke(() =>
+                {
+                    this.DialogResult = System.Windows.Forms.DialogResult.OK;
+                });
             }
             catch (Exception ex)
             {
@@ -934,12 +938,17 @@ namespace BridaLin.BidMaker.UI
                                 ds.Tables[0].Rows.Remove(drs[0]);
                             }
                         }
+                        else
+                        {
+                            ds = CreateDataSet();
+                        }
                     }
                     catch
                     {
-                        // After a read failure the file is removed; this save then fails into the
-                        // outer catch and is logged, and a later save starts from CreateDataSet.
+                        // After a read failure the file is removed and this save starts from
+                        // CreateDataSet.
                         File.Delete(XmlPath);
+                        ds = CreateDataSet();
                     }
                     
                 }
