@@ -122,7 +122,7 @@ namespace BridaLin.BidMaker.UI
                 certificateX = GetCertificateX(out StampErrorCode, 0x0010);
                 // The PIN is checked before the certificate code is looked at, so a wrong PIN is
                 // reported ahead of missing-certificate, server-time or expiry errors.
-                if (certificate.VerifyUserPin(PassWord) != 0)
+                if (certificate != null && certificate.VerifyUserPin(PassWord) != 0)
                 {
                     MessageBoxWin.ShowTip("CA密码不正确!", Base.Utility.ConfirmButtonType.Cancel, this, "");
                     return false;
