@@ -28,6 +28,7 @@ namespace BridaLin.BidMaker.UI
     public partial class frmUserLogin : BridaLin.Base.Utility.frmOut
     {
         private bool IsLogin = false;
+        private string loginError = null;
         /// <summary>
         /// 往上级传递登录成功事件
         /// </summary>
@@ -47,6 +48,7 @@ namespace BridaLin.BidMaker.UI
             // can't start a parallel login; Complete and Login's catch re-enable it.
             this.btnLogin.Enabled = false;
             this.marqueeProgressBarControl1.Visible = true;
+            loginError = null;
             // BeginInvoke passes the delegate itself as the async state, which is how Complete
             // gets the delegate back to call EndInvoke.
             CompleteDelegate complete = new CompleteDelegate(Login);
@@ -77,7 +79,7 @@ namespace BridaLin.BidMaker.UI
             catch (Exception ex)
             {
                 // On an exception the controls are restored here and null is returned, which
-                // Complete reports as a wrong user name or password.
+                // Complete reports with the recorded error text.
                 this.marqueeProgressBarControl1.SafeInvoke(() =>
                 {
                     this.marqueeProgressBarControl1.Visible = false;
@@ -88,6 +90,7 @@ namespace BridaLin.BidMaker.UI
                 });
                 LogHelper.WriteException(ex);
                 userInfo.LoginState_CA = "登录异常，请联系示例科技客服人员！";
+                loginError = userInfo.LoginState_CA + Environment.NewLine + ex.Message;
                 return null;
             }
         }
@@ -107,7 +110,7 @@ namespace BridaLin.BidMaker.UI
             {
                 this.SafeInvoke(() =>
                 {
-                    MessageBoxWin.ShowTip("用户名或密码有误!", ConfirmButtonType.Single, this, "");
+                    MessageBoxWin.ShowTip(loginError ?? "用户名或密码有误!", ConfirmButtonType.Single, this, "");
                 });
             }
             else if (!userInfo.ErrorMsg.IsNullOrEmpty())
@@ -184,7 +187,10 @@ namespace BridaLin.BidMaker.UI
                     GlobalVariableEx.CurrentUser = model;
                     // Setting DialogResult closes the modal form and returns OK to whoever opened
                     // it.
-                    this.DialogResult = DialogResult.OK;
+                    this.SafeInvoke(() =>
+                    {
+                        this.DialogResult = DialogResult.OK;
+                    });
                 }
             }
         }
@@ -195,7 +201,7 @@ namespace BridaLin.BidMaker.UI
         /// <param name="e"></param>
         private void txtPsw_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return && this.btnLogin.Enabled)
             {
                 // Enter in the password box goes through the same checks as the button, including
                 // the blank-field and EnterpriseID checks.
