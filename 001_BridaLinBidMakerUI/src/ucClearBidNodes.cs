@@ -67,7 +67,14 @@ namespace BridaLin.BidMaker.UI
         {
             // Clearing first makes a second Init call rebuild the rows instead of adding a
             // duplicate set.
+            foreach (System.Windows.Forms.Control old in pnlTopSub.Controls.Cast<System.Windows.Forms.Control>().ToList())
+            {
+                toolTip1.SetToolTip(old, null);
+                old.Dispose();
+            }
             pnlTopSub.Controls.Clear();
+            _lab = null;
+            _picBox = null;
             // Each row is 40 pixels tall: row i places its icon at y = 22 + 40i, so the third row
             // (i = 2) has its icon at (20, 102) and its label at (40, 101).
             int height = 40;
