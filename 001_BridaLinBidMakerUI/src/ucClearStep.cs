@@ -95,12 +95,14 @@ namespace BridaLin.BidMaker.UI
             switch (node.StepType)
             {
                 case 2:
+                    foreach (System.Windows.Forms.Control old in splitContainer1.Panel2.Controls.Cast<System.Windows.Forms.Control>().ToList()) old.Dispose();
                     splitContainer1.Panel2.Controls.Clear();
                     ucBidderClearList currency = new ucBidderClearList(node.StepID);
                     currency.Dock = DockStyle.Fill;
                     splitContainer1.Panel2.Controls.Add(currency);
                     break;
                 case 1:
+                    foreach (System.Windows.Forms.Control old in splitContainer1.Panel2.Controls.Cast<System.Windows.Forms.Control>().ToList()) old.Dispose();
                     splitContainer1.Panel2.Controls.Clear();
                     ucResponseTableValue ucResponseTableValue1 = new ucResponseTableValue(node.StepID);
                     ucResponseTableValue1.Dock = DockStyle.Fill;
