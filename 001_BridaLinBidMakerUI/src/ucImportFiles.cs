@@ -828,6 +828,11 @@ namespace BridaLin.BidMaker.UI
                     OpenListAllResult = XMLHelp.LoadFromXml<List<OpenListResultVM>>(strOpenListResultPath);
 
                 OpeningList openingList = XMLHelp.LoadFromXml<OpeningList>(wzOpenListPath);
+                if (openingList == null || openingList.BidItems == null)
+                {
+                    GlobalVariableEx.CurrentBidsection.Unit = "元";
+                    return;
+                }
                 if (GlobalVariableEx.CurrentBidsection.IsSecondBid == 1)
                 {
                     // The two-stage migration is skipped only when IsTwoStage is nonzero and both
