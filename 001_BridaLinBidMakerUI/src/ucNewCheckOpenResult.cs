@@ -196,6 +196,8 @@ namespace BridaLin.BidMaker.UI
             };
 
             BidSectionModel sectionProject = hisProjectBLL.GetHisSection(projectPara);
+            if (sectionProject == null)
+                return;
             ProjectVM currProject = projectBLL.GetVMBySectionID(sectionProject.BidSectionID);
             // btnSave is shown only when IsHFSZProject is not "1", EncryptType equals the OpenBid
             // value, the section is not a negotiation, and the tender way is Open or Inquire. Any
@@ -237,7 +239,7 @@ namespace BridaLin.BidMaker.UI
                     // removes the dangling comma.
                     KRValueConfigVM kRValueConfigVM = JsonConvert.DeserializeObject<KRValueConfigVM>(temp.KRValueConfig);
                     string konghao = temp.StepName;
-                    str = konghao + "：";
+                    str += konghao + "：";
                     if (!kRValueConfigVM.RValue.IsNullOrEmpty())
                         str += "R值=" + kRValueConfigVM.RValue + ",";
                     if (!kRValueConfigVM.KValue.IsNullOrEmpty())
@@ -491,7 +493,6 @@ namespace BridaLin.BidMaker.UI
             if (IsSuccess)
             {
                 Bind();
-                CommonHelperEx.SendMessage("投标人" + GlobalVariableEx.CurrentUser.UserCompany + "已签到", "");
             }
         }
 
