@@ -465,7 +465,7 @@ namespace BridaLin.BidMaker.UI
                 if (!keyBidDoc.ToUpper().Contains(devContent.ToUpper().Trim()))
                 {
                     certificateX = this.GetCertificateX(out msg, 32);
-                    devContent = certificateX.Content;
+                    devContent = certificateX == null ? null : certificateX.Content;
                     if (String.IsNullOrEmpty(devContent))
                     {
                         this.SafeInvoke(() =>
@@ -489,7 +489,7 @@ namespace BridaLin.BidMaker.UI
                     
                 }
                 BidderDecryptKey = FileHelp.Decrypt(bidKey.BidderEncrypKey);
-                decryptResult = true;
+                decryptResult = !String.IsNullOrEmpty(BidderDecryptKey);
             }
             else
             {
@@ -662,7 +662,7 @@ namespace BridaLin.BidMaker.UI
                             else
                             {
                                 MessageBoxWin.ShowTip("解密失败！", this.FindForm());
-                                CommonHelperEx.SendMessage("投标人" + GlobalVariableEx.CurrentUser.UserCompany + "解密文件失败", "投标人解密成功");
+                                CommonHelperEx.SendMessage("投标人" + GlobalVariableEx.CurrentUser.UserCompany + "解密文件失败", "投标人解密失败");
                                 bSuccess = false;
                             }
                         }
@@ -789,6 +789,13 @@ namespace BridaLin.BidMaker.UI
             }
             catch (Exception)
             {
+                // A control created here is removed from panel1 and disposed, so the next call
+                // does not find it half built.
+                if (axCMSCOM1 != null)
+                {
+                    this.panel1.Controls.Remove(axCMSCOM1);
+                    axCMSCOM1.Dispose();
+                }
                 return null;
             }
             return axCMSCOM1;
