@@ -243,7 +243,6 @@ namespace BridaLin.BidMaker.UI
             catch(Exception exp)
             {
                 MessageBox.Show("打开Word文档出错");
-                p.Kill();
             }
             #endregion
         }
@@ -304,18 +303,20 @@ namespace BridaLin.BidMaker.UI
                 }
 
                 #region 关闭进程
-                // Every process named WINWORD is killed, including Word windows that have nothing
-                // to do with this chapter.
+                // Only processes whose main window title contains this chapter's file name are
+                // killed.
                 Process[] proWord1 = Process.GetProcessesByName("WINWORD");
                 for (int i = 0; i < proWord1.Length; i++)
                 {
-                    proWord1[i].Kill();
+                    if (proWord1[i].MainWindowTitle.Contains(Path.GetFileNameWithoutExtension(wordTempPath)))
+                        proWord1[i].Kill();
                 }
 
                 Process[] proWords1 = Process.GetProcessesByName("wps.exe");
                 for (int j = 0; j < proWords1.Length; j++)
                 {
-                    proWords1[j].Kill();
+                    if (proWords1[j].MainWindowTitle.Contains(Path.GetFileNameWithoutExtension(wordTempPath)))
+                        proWords1[j].Kill();
                 }
                 #endregion
 
@@ -354,6 +355,7 @@ namespace BridaLin.BidMaker.UI
                 // Any exception during the closing work lets the form close rather than leaving it
                 // stuck open.
                 e.Cancel = false;
+                LogHelper.WriteException(exp);
             }
         }
         /// <summary>
@@ -1007,7 +1009,7 @@ namespace BridaLin.BidMaker.UI
             #region 增加第二个层级目录
             if (null != GlobalVariableEx.CurrentBidsection && GlobalVariableEx.CurrentBidsection.IsSecondBid == 1)
             {
-                var busSection = Path.Combine(projPath, "BidFiles", "TechBid");
+                var busSection = Path.Combine(projPath, "BidFiles", "BusinessSection");
 
                 if (Directory.Exists(busSection))
                 {
