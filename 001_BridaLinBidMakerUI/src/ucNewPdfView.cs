@@ -3,7 +3,7 @@
  * bid section held in GlobalVariableEx. For a one-stage section the Load handler opens the
  * generated bid, BidFilesCreate/BasicBid/投标文件.pdf. For a two-stage
  * section (IsSecondBid == 1) Init builds a two-entry clickable list in pnlNode and opens the
- * technical PDF at once, while Load returns early. Every open goes through close-then-open on the
+ * technical PDF once the control loads, while ucPdfView_Load returns early. Every open goes through close-then-open on the
  * viewer, and _picBox and _lab remember the highlighted entry so the next click can reset it.
  */
 using AxXSPDFComSDKEpLib;
@@ -38,9 +38,9 @@ namespace BridaLin.BidMaker.UI
                 // this control is constructed.
                 Init();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                LogHelper.WriteException(ex);
             }
         }
 
@@ -49,8 +49,8 @@ namespace BridaLin.BidMaker.UI
         {
             try
             {
-                // Two-stage sections were already loaded by Init through ClickAction, so Load only
-                // handles one-stage sections.
+                // Two-stage sections are opened by the Load handler that Init adds, so this handler
+                // only handles one-stage sections.
                 if (GlobalVariableEx.CurrentBidsection.IsSecondBid == 1) return;
 
                 string tempFolder = Path.Combine(GlobalVariableEx.DocumentTemp, GlobalVariableEx.CurrentBidsection.bidSectionID);
@@ -164,7 +164,14 @@ namespace BridaLin.BidMaker.UI
                         picIcon.Image = BridaLin.BidMaker.UI.Properties.Resources.processing;
                         lab.ForeColor = Color.FromArgb(255, 108, 38);
                         lab.Enabled = true;
-                        ClickAction(null, (sender as Label).Tag);
+                        try
+                        {
+                            ClickAction(null, (sender as Label).Tag);
+                        }
+                        catch (Exception ex)
+                        {
+                            LogHelper.WriteException(ex);
+                        }
                     }
                 });
                 lab.Cursor = Cursors.Hand;
@@ -193,7 +200,17 @@ namespace BridaLin.BidMaker.UI
                 index += 1;
             }
 
-            ClickAction(null, d1.Value);
+            this.Load += (s, e) =>
+            {
+                try
+                {
+                    ClickAction(null, d1.Value);
+                }
+                catch (Exception ex)
+                {
+                    LogHelper.WriteException(ex);
+                }
+            };
             #endregion
         }
 
