@@ -2,7 +2,7 @@
  * Shows one bid PDF in an embedded viewer whose toolbar is stripped once the viewer reports ready.
  * The constructor runs Init first. For a normal bid, Init hides the left list panel and Load then
  * opens the single bid PDF. For a second-round bid, Init builds a two-item list and opens the
- * technical PDF at once, and Load returns without opening anything. Each list click restyles the
+ * technical PDF once the control loads, while ucPdfView_Load returns without opening anything. Each list click restyles the
  * selection, tracked in _picBox and _lab, and passes the item's tag to ClickAction, which reads
  * that section's chapter config and hands the PDF path to OpenPDFfile.
  */
@@ -38,8 +38,8 @@ namespace BridaLin.BidMaker.UI
 
         public ucNewPdfViewEX()
         {
-            // Any exception from building the list or from the first ClickAction is caught here
-            // and dropped, so construction still completes.
+            // Any exception from building the list is caught here and logged, so construction
+            // still completes.
             try
             {
                 InitializeComponent();
@@ -50,6 +50,7 @@ namespace BridaLin.BidMaker.UI
             }
             catch (Exception ex)
             {
+                LogHelper.WriteException(ex);
             }
         }
         private void ucPdfView_Load(object sender, EventArgs e)
@@ -59,8 +60,8 @@ namespace BridaLin.BidMaker.UI
                 //IsSecondBid 等于1是二次投标不打开文件
                 if (GlobalVariableEx.CurrentBidsection.IsSecondBid == 1)
                 {
-                    // Init has already opened the technical PDF for a second-round bid, so nothing
-                    // is opened here.
+                    // The Load handler that Init adds opens the technical PDF for a second-round
+                    // bid, so nothing is opened here.
                     return;
                 }
                 // The config sits at
@@ -153,7 +154,14 @@ namespace BridaLin.BidMaker.UI
                             lab.Enabled = true;
                             // The tag string, not the sender, picks the PDF; s here is the clicked
                             // label itself.
-                            ClickAction(null, (s as Label).Tag);
+                            try
+                            {
+                                ClickAction(null, (s as Label).Tag);
+                            }
+                            catch (Exception ex)
+                            {
+                                LogHelper.WriteException(ex);
+                            }
 
 
                         }
@@ -171,8 +179,8 @@ namespace BridaLin.BidMaker.UI
                     pnlNode.Controls.Add(panel);
                     panel.Location = new Point(42, 35 + count * hGap);
                 }
-                // The first item starts highlighted to match the technical PDF opened right after
-                // the loop.
+                // The first item starts highlighted to match the technical PDF opened once the
+                // control loads.
                 if (count == 0)
                 {
                     picIcon.Image = BridaLin.BidMaker.UI.Properties.Resources.processing;
@@ -182,8 +190,18 @@ namespace BridaLin.BidMaker.UI
                 }
                 count++;
             }
-            // Opens the technical PDF during construction, without any click.
-            ClickAction(null, de1.Value.ToString());
+            // Opens the technical PDF once the control loads, without any click.
+            this.Load += (s, e) =>
+            {
+                try
+                {
+                    ClickAction(null, de1.Value.ToString());
+                }
+                catch (Exception ex)
+                {
+                    LogHelper.WriteException(ex);
+                }
+            };
         }
         /// <summary>
         /// s is unused and e carries the tag; each case reads its section's chapter config under
@@ -207,7 +225,7 @@ namespace BridaLin.BidMaker.UI
 
                     string _pdfPath = string.Empty;
                     // With no try here, an empty chapter list makes First throw out to the caller:
-                    // the constructor's catch for the first call, the click handler afterwards.
+                    // the Load handler's catch for the first call, the click handler afterwards.
                     string filedir = Path.GetDirectoryName(fileChapterList.First().FilePath);
                     _pdfPath = Path.Combine(filedir, "投标文件（技术标）.pdf");
 
