@@ -383,12 +383,15 @@ namespace BridaLin.BidMaker.UI
                     res = false;
                     LogHelper.WriteException(ex);
                 }
-                // Closing must go through the dialog's UI thread. Closing it is what lets
-                // ShowDialog return to Create.
-                waiting.SafeInvoke(() =>
+                finally
                 {
-                    waiting.Close();
-                });
+                    // Closing must go through the dialog's UI thread. Closing it is what lets
+                    // ShowDialog return to Create.
+                    waiting.SafeInvoke(() =>
+                    {
+                        waiting.Close();
+                    });
+                }
             };
             waiting.ShowDialog(this);
             return res;
@@ -514,8 +517,8 @@ namespace BridaLin.BidMaker.UI
             }
             string[] array = lstBidFileAttr.Select(item => item.FilePath).ToArray();
             // With two or more PDFs, files missing from disk are dropped, the rest are merged via
-            // the XML string from GetPdfXMLString, and page numbers are added. res takes the
-            // result of AddPageNum. If every file is missing, res stays false.
+            // the XML string from GetPdfXMLString, and page numbers are added. res is true only
+            // when both the merge and AddPageNum succeed. If every file is missing, res stays false.
             if (array.Length > 1)
             {
                 PDFfactory pdf_f = new PDFfactory();
@@ -534,7 +537,7 @@ namespace BridaLin.BidMaker.UI
                     var result = pdf_f.MergePdfFilesOverloadXML(MergeFilePath, str);
 
                     //添加页码
-                    result = pdf_f.AddPageNum(MergeFilePath);
+                    result = result && pdf_f.AddPageNum(MergeFilePath);
                     res = result;
                 }
             }
@@ -547,8 +550,8 @@ namespace BridaLin.BidMaker.UI
                         continue;
                     }
                     System.IO.File.Copy(path, MergeFilePath, true);
+                    res = true;
                 }
-                res = true;
             }
 
             // When no PDF entries remain, neither branch runs and the method returns false.
@@ -593,9 +596,9 @@ namespace BridaLin.BidMaker.UI
             }
             List<string> lstPath = lstBidFileAttr.Select(item => item.FilePath).ToList();
             var allmessage = string.Join(",\r\n", lstPath.ToArray());
-            // The merge runs in a try. res becomes true once the block finishes without throwing,
-            // including when every listed file is missing and nothing is written. An exception is
-            // logged and gives false.
+            // The merge runs in a try. res becomes true only when the merge and page numbering
+            // both report success and the result is copied. An exception is logged and gives
+            // false.
             if (lstPath.Count > 1)
             {
                 try
@@ -616,12 +619,12 @@ namespace BridaLin.BidMaker.UI
                         var result = pdf_f.MergePdfFilesOverloadXML(MergeFilePath, str);
 
                         //添加页码
-                        result = pdf_f.AddPageNum(MergeFilePath);
+                        result = result && pdf_f.AddPageNum(MergeFilePath);
 
                         File.Copy(MergeFilePath, outMergeFilePath, true);
                         File.Delete(MergeFilePath);
+                        res = result;
                     }
-                    res = true;
                 }
                 catch (Exception ex)
                 {
@@ -632,7 +635,7 @@ namespace BridaLin.BidMaker.UI
             else if (lstPath.Count == 1)
             {
                 // A single listed PDF is copied straight to outMergeFilePath without page
-                // numbering, and res is true even if it was missing.
+                // numbering, and res is true only when it was copied.
                 foreach (var path in lstPath)
                 {
                     if (!File.Exists(path))
@@ -640,8 +643,8 @@ namespace BridaLin.BidMaker.UI
                         continue;
                     }
                     File.Copy(path, outMergeFilePath, true);
+                    res = true;
                 }
-                res = true;
             }
 
             return res;
@@ -1223,6 +1226,7 @@ namespace BridaLin.BidMaker.UI
         /// </summary>
         public bool IsEleSign()
         {
+            if (AxHWPostil1 == null) return false;
 
             #region 获取文件的路径，以及保存时文件的路径组合
             //先保存
