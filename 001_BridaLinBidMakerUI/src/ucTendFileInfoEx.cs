@@ -297,6 +297,11 @@ namespace BridaLin.BidMaker.UI
                     if (!File.Exists(XmlBookMark))
                     {
                         MessageBoxWin.Show("书签XML文件未找到!");
+                        frm.SafeInvoke(() =>
+                        {
+                            frm.Close();
+                            frm.Dispose();
+                        });
                         return;
                     }
                     bgw.ReportProgress(1, "正在加载项目信息...");
@@ -304,6 +309,11 @@ namespace BridaLin.BidMaker.UI
                     if (lsNode == null)
                     {
                         MessageBoxWin.Show("文件信息读取失败!");
+                        frm.SafeInvoke(() =>
+                        {
+                            frm.Close();
+                            frm.Dispose();
+                        });
                         return;
                     }
                     bgw.ReportProgress(1, "正在加载请稍候...");
@@ -465,6 +475,7 @@ namespace BridaLin.BidMaker.UI
                     }
                 }
             }
+            sr.Close();
             return dic;
         }
         /// <summary>
@@ -550,10 +561,9 @@ namespace BridaLin.BidMaker.UI
         }
         private void repositoryItemHyperLinkEdit1_Click(object sender, EventArgs e)
         {
-            // Treats the focused row handle as an index into attList, which holds while rows
-            // appear in list order.
+            // Takes the entity bound to the focused row, whatever the grid's sort or filter.
             var rows = gridControl1.DataSource as List<FileAttachVM>;
-            var rEntity = rows[bandedGridView1.FocusedRowHandle];
+            var rEntity = bandedGridView1.GetFocusedRow() as FileAttachVM;
 
             using (SaveFileDialog sfd = new SaveFileDialog())
             {
