@@ -79,12 +79,12 @@ namespace BridaLin.BidMaker.UI
 
                 EquipClearDAL dal = new EquipClearDAL();
                 var ClearListEntity = dal.GetECEntity(section);
-                ClearListEntity.ECBidderInfo = bidder;
                 if (ClearListEntity == null || ClearListEntity.lstECStep.Count == 0)
                 {
                     BridaLin.Base.Utility.MessageBoxWin.ShowTip("未获取到步骤信息,请重新编制！", BridaLin.Base.Utility.ConfirmButtonType.YES);
                     return;
                 }
+                ClearListEntity.ECBidderInfo = bidder;
 
                 var lstEcStep = ClearListEntity.lstECStep;
 
@@ -288,10 +288,10 @@ namespace BridaLin.BidMaker.UI
         //查看详情
         private void btnCheck_Click(object sender, EventArgs e)
         {
-            // The notice grid is bound to a List of ProjectNotice, so the focused row handle is
-            // used directly as the list index.
+            // The notice grid is bound to a List of ProjectNotice; the focused row's object is
+            // taken from the view, so sorting and an empty grid are handled.
             List<BridaLin.Model.ProjectNotice> lstnotices = this.gdcNoticeList.DataSource as List<BridaLin.Model.ProjectNotice>;
-            BridaLin.Model.ProjectNotice model = lstnotices[this.gridView1.FocusedRowHandle];
+            BridaLin.Model.ProjectNotice model = this.gridView1.GetFocusedRow() as BridaLin.Model.ProjectNotice;
             String url = string.Empty;
             if (model != null)
             {
@@ -430,6 +430,16 @@ namespace BridaLin.BidMaker.UI
             });
             string path = System.IO.Path.Combine(GlobalVariableEx.DocumentTemp, GlobalVariableEx.CurrentBidsection.bidSectionID, "BidFilesCreate");
         }
+        private void pnlUpload_NodataTipResize(object sender, EventArgs e)
+        {
+            lblNodataTip.Width = pnlUpload.Width - 20;
+        }
+
+        private void gridControl2_LoadUpdateSize(object sender, EventArgs e)
+        {
+            UpdateGridSize();
+        }
+
         /// <summary>
         /// 获取当前用户下上传记录
         /// </summary>
@@ -465,10 +475,8 @@ namespace BridaLin.BidMaker.UI
                     lblNodataTip.Visible = true;
                     // Keeps the no-data label 20 pixels narrower than the upload panel whenever
                     // the panel is resized.
-                    this.pnlUpload.SizeChanged += (a, b) =>
-                    {
-                        lblNodataTip.Width = pnlUpload.Width - 20;
-                    };
+                    this.pnlUpload.SizeChanged -= pnlUpload_NodataTipResize;
+                    this.pnlUpload.SizeChanged += pnlUpload_NodataTipResize;
                     plFileHistry.Visible = false;
                     plFileHistry.Dock = DockStyle.Bottom;
                     plNotice.Dock = DockStyle.Fill;
@@ -565,11 +573,11 @@ namespace BridaLin.BidMaker.UI
 
 
                         DateTime dtBidDocEndTime;
-                        DateTime.TryParse(GlobalVariableEx.CurrentBidsection.bidDocReferEndTime, out dtBidDocEndTime);
+                        bool bHasEndTime = DateTime.TryParse(GlobalVariableEx.CurrentBidsection.bidDocReferEndTime, out dtBidDocEndTime);
                         // An upload stamped after the submission deadline is marked as failed, and
                         // the whole button panel is disabled so no further action can be taken on
                         // it.
-                        if (BidAttRelationVM != null && BidAttRelationVM.UploadTime > dtBidDocEndTime)
+                        if (BidAttRelationVM != null && bHasEndTime && BidAttRelationVM.UploadTime > dtBidDocEndTime)
                         {
                             BidAttRelationVM.IsSubmitDescription = "递交失败,已超过递交截止时间";
                             this.SafeInvoke(() =>
@@ -586,18 +594,14 @@ namespace BridaLin.BidMaker.UI
                         ShowTips(false);
                         gridControl1.DataSource = null;
                         lblNodataTip.Visible = true;
-                        this.pnlUpload.SizeChanged += (a, b) =>
-                        {
-                            lblNodataTip.Width = pnlUpload.Width - 20;
-                        };
+                        this.pnlUpload.SizeChanged -= pnlUpload_NodataTipResize;
+                        this.pnlUpload.SizeChanged += pnlUpload_NodataTipResize;
                     }
 
                     // The grid is resized once the history grid loads, since its row count decides
                     // how much room it needs.
-                    gridControl2.Load += (a, b) =>
-                    {
-                        UpdateGridSize();
-                    };
+                    gridControl2.Load -= gridControl2_LoadUpdateSize;
+                    gridControl2.Load += gridControl2_LoadUpdateSize;
                 }
             });
         }
