@@ -4,8 +4,8 @@
  * the PIN and certificate from a password dialog and checks the key's binding on the server. It
  * then checks that the certificate outlasts bid opening and that the bound user matches the login.
  * Both paths then run the same background job: encrypt into GlobalVariableEx.DocumentEncrypt,
- * compress into a .bzc file, then extract it again as a check. Out parameters are written only
- * when every step succeeds.
+ * compress into a .bzc file, then extract it again as a check. The two key outputs are written
+ * only when every step succeeds.
  */
 using System;
 using System.Collections.Concurrent;
@@ -59,7 +59,7 @@ namespace BridaLin.BidMaker.UI
         public bool UseCAEncryptFile(ref string keyEncryptPwd, ref string bidAesPwd, ref string errMsg)
         {
             // Returns true only if every check passes and the background job sets IsEncryptFile;
-            // every failure returns false and leaves the ref parameters untouched.
+            // every failure returns false, and keyEncryptPwd and bidAesPwd are left untouched.
             bool flag = false;
             var frmWaiting = new frmWaiting(false, 30 * 1000);
             flag = false;
@@ -136,13 +136,13 @@ namespace BridaLin.BidMaker.UI
                     MessageBoxWin.ShowTip("加密证书已到期，请联系CA机构进行续费!", ConfirmButtonType.OK, this.FindForm(), "");
                     flag = false;
                 }
-                else
+                else if (nRet != 0 || certificateX == null)
                 {
                     MessageBoxWin.ShowTip("未知错误,请联系客服人员！", ConfirmButtonType.OK, this.FindForm(), "");
                     flag = false;
                 }
             }
-            else
+            if (certificateX != null && nRet == 0)
             {
                 //确认证书类型后 开始处理CA序列号
                 if (certificateX.Issuer.ToUpper().Contains("OU=AHCA"))//AHCA文件加前缀
@@ -161,7 +161,7 @@ namespace BridaLin.BidMaker.UI
                 //判断登陆用户和CA信息获取的用户是否一致
                 UnifiedUserDTO UserModel = new UnifiedUserDTO();
                 // Any exception from the proxy calls or from parsing the certificate dates is
-                // logged and ends with false, with nothing shown to the user.
+                // logged, shown to the user and put in errMsg, and ends with false.
                 try
                 {
                     ILoginExBLL proxy = ContractMrg.CreateProxy<ILoginExBLL>();
@@ -222,21 +222,27 @@ namespace BridaLin.BidMaker.UI
                 catch (Exception ex)
                 {
                     LogHelper.WriteException(ex);
+                    errMsg = "CA信息校验失败：" + ex.Message;
+                    MessageBoxWin.ShowTip(errMsg, ConfirmButtonType.OK, this.FindForm(), "");
                     flag = false;
                     return flag;
                 }
 
                 // Clears earlier output so the archive holds only this run's files; a failed
-                // delete is ignored and CreateDirectory then reuses the existing folder.
+                // delete is shown to the user and ends with false.
                 if (Directory.Exists(GlobalVariableEx.DocumentEncrypt))
                 {
                     try
                     {
                         Directory.Delete(GlobalVariableEx.DocumentEncrypt, true);
                     }
-                    catch
+                    catch (Exception ex)
                     {
-
+                        LogHelper.WriteException(ex);
+                        errMsg = "加密输出目录清理失败，请关闭其中已打开的文件后重试！";
+                        MessageBoxWin.ShowTip(errMsg, ConfirmButtonType.OK, this.FindForm(), "");
+                        flag = false;
+                        return flag;
                     }
 
                 }
@@ -331,12 +337,17 @@ namespace BridaLin.BidMaker.UI
                             return;
                         }
                         // Set only after encryption, compression and extraction all succeed; an
-                        // exception anywhere leaves it false and is just logged.
+                        // exception anywhere leaves it false and is logged and shown.
                         IsEncryptFile = true;
                     }
                     catch (Exception ex)
                     { 
                         LogHelper.WriteException(ex);
+                        this.SafeInvoke(() =>
+                        {
+                            msg = "文件加密失败：" + ex.Message;
+                            MessageBoxWin.ShowTip(msg, ConfirmButtonType.OK, this.FindForm(), "");
+                        });
                     }
                 };
                 frmWaiting.ShowInTaskbar = false;
