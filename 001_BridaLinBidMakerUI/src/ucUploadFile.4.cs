@@ -204,10 +204,10 @@ namespace BridaLin.BidMaker.UI
                         // info, several certificates, helper not installed, no server time,
                         // certificate expired), and any other code reports an unknown error; each
                         // of these returns.
-                        certificateX = GetCertificateX(out rv, 16);
+                        var newCertificateX = GetCertificateX(out rv, 16);
                         if (rv == 0)
                         {
-                            if (string.IsNullOrEmpty(certificateX.Issuer))
+                            if (string.IsNullOrEmpty(newCertificateX.Issuer))
                             {
                                 this.SafeInvoke(delegate() { MessageBoxWin.ShowTip("未获取到有效的证书!", ConfirmButtonType.OK, this.FindForm()); });
                                 return;
@@ -244,6 +244,7 @@ namespace BridaLin.BidMaker.UI
                             this.SafeInvoke(delegate() { MessageBoxWin.ShowTip("未知错误,请联系客服人员！", ConfirmButtonType.OK, this.FindForm()); });
                             return;
                         }
+                        certificateX = newCertificateX;
                     }
                     // The test decryption runs in a second waiting dialog. ErrMessage and
                     // IsSuccess are captured from the lambda and checked after ShowDialog returns.
@@ -295,19 +296,19 @@ namespace BridaLin.BidMaker.UI
 
                         //模拟代理公司使用代理账号密钥加密后的关键数据进行拟解密操作
                         string tmpBidKey = FileHelp.Decrypt(bidPwd, BridaLin.Common.Utility.GlobalInI.FileKeyPara);
+                        // An empty TenderGuid is filled by encrypting bidSectionID with
+                        // FileKeyPara and stored globally, before it is encrypted below and
+                        // compared after the test decryption.
+                        if (string.IsNullOrEmpty(GlobalVariableEx.CurrentBidsection.TenderGuid))
+                        {
+                            GlobalVariableEx.CurrentBidsection.TenderGuid = BridaLin.Common.Utility.FileHelp.Encrypt(GlobalVariableEx.CurrentBidsection.bidSectionID, BridaLin.Common.Utility.GlobalInI.FileKeyPara);
+                        }
                         // bidPwd decrypted with FileKeyPara gives a key, and TenderGuid encrypted
                         // under that key becomes TendererBidderEncrypt.
                         string TenderID = GlobalVariableEx.CurrentBidsection.TenderGuid;
                         string tendererBidderEncrypt = FileHelp.Encrypt(TenderID, tmpBidKey);
                         tempBidFileKes.TendererBidderEncrypt = tendererBidderEncrypt;
                    
-                        // An empty TenderGuid is filled by encrypting bidSectionID with
-                        // FileKeyPara and stored globally. The value compared below is read after
-                        // this assignment.
-                        if (string.IsNullOrEmpty(GlobalVariableEx.CurrentBidsection.TenderGuid))
-                        {
-                            GlobalVariableEx.CurrentBidsection.TenderGuid = BridaLin.Common.Utility.FileHelp.Encrypt(GlobalVariableEx.CurrentBidsection.bidSectionID, BridaLin.Common.Utility.GlobalInI.FileKeyPara);
-                        }
                         this.SafeInvoke(delegate() { waiting.SetProgressText("正在模拟解密文件,请稍等..."); });
                         // Decrypting TendererBidderEncrypt with the key obtained through the
                         // certificate must give back TenderGuid. A match shows that the filePwd
