@@ -642,8 +642,12 @@ namespace BridaLin.BidMaker.UI
                         catch (Exception ex)
                         {
                             LogHelper.WriteException(ex);
-                            _waiting.Close();
-                            _waiting.Dispose();
+                            this.SafeInvoke(() =>
+                            {
+                                MessageBoxWin.ShowTip("保存本地失败！" + ex.Message, ConfirmButtonType.OK, this.FindForm(), "");
+                                _waiting.Close();
+                                _waiting.Dispose();
+                            });
                         }
                     });
                     _waiting.ShowDialog();
