@@ -163,11 +163,14 @@ namespace BridaLin.BidMaker.UI
                         // is logged.
                         succeed = false;
                         LogHelper.WriteException(exc);
-                        _waiting.Close();
-                        _waiting.Dispose();
+                        ExtensionMethod.SafeInvoke(this, () =>
+                        {
+                            _waiting.Close();
+                        });
                     }
                 };
                 _waiting.ShowDialog();
+                _waiting.Dispose();
 
                 return succeed;
             }
