@@ -208,9 +208,14 @@ namespace BridaLin.BidMaker.UI
             }
             catch (Exception)
             {
-                // On an exception, cmscom is returned as it stands: null if the failure happened
-                // before creation, otherwise the control created so far.
-                return cmscom;
+                // On an exception, a control created here is removed from panel1 and disposed,
+                // and null is returned.
+                if (cmscom != null)
+                {
+                    this.panel1.Controls.Remove(cmscom);
+                    cmscom.Dispose();
+                }
+                return null;
             }
             return cmscom;
         }
