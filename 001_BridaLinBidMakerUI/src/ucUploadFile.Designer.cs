@@ -451,7 +451,7 @@ namespace BridaLin.BidMaker.UI
             }
             else
             {
-                currmodel = model.OrderByDescending(item => item.RevertTime).First();
+                currmodel = model.OrderByDescending(item => item.UploadTime).First();
                 var info = new UserControls.ucReceipt.ReceiptInfo
                 {
                     ReceiptNum = currmodel.AttID,
@@ -779,6 +779,10 @@ namespace BridaLin.BidMaker.UI
                 waitingForm.Dispose();
                 waitingForm.Close();
             }
+            finally
+            {
+                waitingForm.Dispose();
+            }
         }
 
         /// <summary>
@@ -803,7 +807,7 @@ namespace BridaLin.BidMaker.UI
                 var usefulModels = bidderArrachModels.Where(vm => vm.IsRevert == 0).ToList();
                 if (usefulModels != null && usefulModels.Count>0)
                 {
-                    lastModify = usefulModels.FirstOrDefault().UploadTime;
+                    lastModify = usefulModels.OrderByDescending(vm => vm.UploadTime).First().UploadTime ?? DateTime.Now;
                 }
                 else
                 {
