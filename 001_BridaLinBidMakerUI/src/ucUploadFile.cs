@@ -270,6 +270,7 @@ namespace BridaLin.BidMaker.UI
                     // Any result other than OK, including cancel, aborts quietly.
                     if (passWord.ShowDialog(this) != System.Windows.Forms.DialogResult.OK)//表示验证失败
                     {
+                        passWord.Dispose();
                         return;
                     }
 
@@ -277,6 +278,7 @@ namespace BridaLin.BidMaker.UI
                     certificate = passWord.certificate;
                     caSerialnumber = passWord.KeySerialNumber;
                     strCAPwd = passWord.PassWord;
+                    passWord.Dispose();
 
                     // When the dialog gave no key serial, GetCANum is asked instead: its return
                     // value is used as the serial when isSucess is 0 and shown as an error message
@@ -299,7 +301,7 @@ namespace BridaLin.BidMaker.UI
                     {
                         // Reached only if the dialog supplied no certificate, and 16 is passed as
                         // given. Codes 1 to 5 each have their own message below, and any other
-                        // code shows the generic error.
+                        // nonzero code, or a missing certificate, shows the generic error.
                         certificateX = GetCertificateX(out isSucess, 16);//选择证书
                         if (isSucess == 1)
                         {
@@ -326,8 +328,11 @@ namespace BridaLin.BidMaker.UI
                             MessageBoxWin.ShowTip("加密证书已到期，请联系CA机构进行续费!", ConfirmButtonType.YES, this.FindForm(), "");
                             return;
                         }
-                        MessageBoxWin.ShowTip("未知错误,请联系客服人员！", ConfirmButtonType.YES, this.FindForm(), "");
-                        return;
+                        if (isSucess != 0 || certificateX == null)
+                        {
+                            MessageBoxWin.ShowTip("未知错误,请联系客服人员！", ConfirmButtonType.YES, this.FindForm(), "");
+                            return;
+                        }
                     }
                     // An empty issuer means there is no usable certificate; testing it first also
                     // means ToUpper below is never called on a null issuer.
@@ -493,10 +498,10 @@ namespace BridaLin.BidMaker.UI
                 // a null IsRevert are excluded.
                 if (revertLst.Count() > 0)
                 {
-                    // Among those records, the one with the latest RevertTime is chosen; for
-                    // example, of two records with RevertTime 09:00 and 10:00, the 10:00 one is
+                    // Among those records, the one with the latest UploadTime is chosen; for
+                    // example, of two records with UploadTime 09:00 and 10:00, the 10:00 one is
                     // used.
-                    item = revertLst.OrderByDescending(i => i.RevertTime).First();
+                    item = revertLst.OrderByDescending(i => i.UploadTime).First();
                 }
                 else
                 {
@@ -527,6 +532,7 @@ namespace BridaLin.BidMaker.UI
                 // Shown modally with this control as its owner, so the tender client stays blocked
                 // until the receipt is closed.
                 receiptForm.ShowDialog(this);
+                receiptForm.Dispose();
             }
             else
             {
