@@ -60,7 +60,7 @@ namespace AutoUpdate
                     frmConn.ShowDialog();
                     if (frmConn.DialogResult == DialogResult.Yes)
                     {
-                        NeedUpdate(ref EntryPoint, ref tempUpdatePath, argsment);
+                        return NeedUpdate(ref EntryPoint, ref tempUpdatePath, argsment);
                     }
                     else
                     {
