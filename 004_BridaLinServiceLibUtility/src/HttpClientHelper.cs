@@ -21,8 +21,8 @@ namespace BridaLin.ServiceLib.Utility
     public class HttpClientHelper
     {
         /// <summary>
-        /// Shared by every call to Get&lt;T, K&gt;: each call overwrites its fields and hands it to
-        /// Logger, so concurrent calls can see each other's values.
+        /// Template read by every call to Get&lt;T, K&gt;: each call copies it, sets the copy's fields
+        /// and hands the copy to Logger, so concurrent calls do not see each other's values.
         /// </summary>
         public static PlatformLogsModel platformLogsModel = new PlatformLogsModel();
         /// <summary>
@@ -70,7 +70,7 @@ namespace BridaLin.ServiceLib.Utility
         /// <returns></returns>
         public static string GetString<T>(string url, T content, int timeOut = 20)
         {
-            // Stays empty on any failure, because the catch below discards the exception.
+            // Stays empty on any failure, because the catch below logs and discards the exception.
             string result = string.Empty;
             var modeHandler = new HttpClientHandler
             {
@@ -101,8 +101,9 @@ namespace BridaLin.ServiceLib.Utility
                     }
                     response.Dispose();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    LogHelper.WriteException(ex);
                 }
             }
             return result;
@@ -173,16 +174,18 @@ namespace BridaLin.ServiceLib.Utility
             }
             // This method has no try/catch, so network errors and non-2xx statuses (WebException)
             // reach the caller.
-            WebResponse response = request.GetResponse();
-            WebHeaderCollection headers = response.Headers;
-            Stream responseStream = response.GetResponseStream();
-            StreamReader readStream = new StreamReader(responseStream, Encoding.UTF8);
-            string result = readStream.ReadToEnd();
-            String resultStr = result;
-            request.Abort();
-            request = null;
-            response.Close();
-            return resultStr;
+            using (WebResponse response = request.GetResponse())
+            {
+                WebHeaderCollection headers = response.Headers;
+                Stream responseStream = response.GetResponseStream();
+                StreamReader readStream = new StreamReader(responseStream, Encoding.UTF8);
+                string result = readStream.ReadToEnd();
+                String resultStr = result;
+                request.Abort();
+                request = null;
+                response.Close();
+                return resultStr;
+            }
         }
 
         public static object HttpGetList(string Url)
@@ -198,15 +201,17 @@ namespace BridaLin.ServiceLib.Utility
                 request.Method = "GET";
                 request.ServicePoint.Expect100Continue = false;
                 request.ContentType = "application/x-www-form-urlencoded";
-                WebResponse response = request.GetResponse();//接受到响应对象
-                Stream responseStream = response.GetResponseStream();//接受响应对象中的流
-                StreamReader readStream = new StreamReader(responseStream, Encoding.UTF8);//接受响应对象中的流，使用utf8编码表读入返回结果
-                string strResult = readStream.ReadToEnd();//取得返回结果
-                result = strResult;
-                request.Abort();
-                request = null;
-                readStream.Close(); //手动关流，注意顺序，否则会报"从传输连接中读取数据时发生错误: 远程主机强迫关闭了一个现有的连接。"
-                responseStream.Close();
+                using (WebResponse response = request.GetResponse())//接受到响应对象
+                using (Stream responseStream = response.GetResponseStream())//接受响应对象中的流
+                using (StreamReader readStream = new StreamReader(responseStream, Encoding.UTF8))//接受响应对象中的流，使用utf8编码表读入返回结果
+                {
+                    string strResult = readStream.ReadToEnd();//取得返回结果
+                    result = strResult;
+                    request.Abort();
+                    request = null;
+                    readStream.Close(); //手动关流，注意顺序，否则会报"从传输连接中读取数据时发生错误: 远程主机强迫关闭了一个现有的连接。"
+                    responseStream.Close();
+                }
             }
             catch (Exception ex)
             {
@@ -339,10 +344,10 @@ namespace BridaLin.ServiceLib.Utility
                     result = default(T); apiresult = ex.ToString();
                 }
                 PlatformLogsModel PlatformLogsModel = new PlatformLogsModel();
-                // The local name now refers to the shared static platformLogsModel, so the fields
-                // set below go onto that instance. LoggUrl comes from whatever was set on it
-                // before.
-                PlatformLogsModel = platformLogsModel;
+                // The local model is a copy of the shared static platformLogsModel, so the fields
+                // set below go onto this call's own instance. LoggUrl comes from whatever was set
+                // on the shared one before.
+                PlatformLogsModel = JsonConvert.DeserializeObject<PlatformLogsModel>(JsonConvert.SerializeObject(platformLogsModel));
                 PlatformLogsModel.method = "post";
                 PlatformLogsModel.requestUrl = url;
                 PlatformLogsModel.parameter = json;
@@ -448,8 +453,8 @@ namespace BridaLin.ServiceLib.Utility
                 httpClient.DefaultRequestHeaders.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
                 //portal 登录
                 httpClient.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", Token.GetToken());
-                // Left as "" when the status is not a success or when the call throws, so the log
-                // then records an empty response.
+                // Left as "" when the status is not a success, so the log then records an empty
+                // response. When the call throws it holds the exception text.
                 var apiresult = "";
                 try
                 {
@@ -463,8 +468,10 @@ namespace BridaLin.ServiceLib.Utility
                     }
                     response.Dispose();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    LogHelper.WriteException(ex);
+                    apiresult = ex.ToString();
                 }
                 // Logged whether or not the call succeeded. WriteLog does its work on a background
                 // task.
@@ -481,7 +488,7 @@ namespace BridaLin.ServiceLib.Utility
                 // writes a platform log entry of its own and waits up to 10 s inside the
                 // background task.
                 string temp = HttpClientHelper.Get<string, string>(ServiceConfig.ToolAzureAddr + "/api/Common/GetIpAddr", "");
-                string s = Newtonsoft.Json.JsonConvert.SerializeObject(temp);
+                string s = temp;
                 string ip = s;
 
                 // The message joins the URL, the input JSON and the output using CRLF line breaks.
@@ -579,8 +586,9 @@ namespace BridaLin.ServiceLib.Utility
                     }
                     response.Dispose();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    LogHelper.WriteException(ex);
                     result = new UnifiedUserDTO();
                 }
             }
@@ -688,7 +696,7 @@ namespace BridaLin.ServiceLib.Utility
         /// <returns></returns>
         public static UnifiedUserDTO GetUserByDTO(string url, UnifiedUserDTO dto)
         {
-            // Returns an empty DTO on failure; exceptions are discarded without being logged.
+            // Returns an empty DTO on failure; exceptions are logged and then discarded.
             UnifiedUserDTO result = new UnifiedUserDTO();
             var modeHandler = new HttpClientHandler
             {
@@ -714,8 +722,9 @@ namespace BridaLin.ServiceLib.Utility
                     }
                     response.Dispose();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    LogHelper.WriteException(ex);
                 }
             }
             return result;
@@ -737,22 +746,27 @@ namespace BridaLin.ServiceLib.Utility
             // values from ToString(). Nulls are dropped because isIgnoreNull is true.
             Dictionary<string, string> dics = ObjectToMap(content, true);
             // This call sets no timeout, compression, or auth header; failures return default(T).
-            System.Net.Http.HttpClient httpClient = new System.Net.Http.HttpClient();
-            HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, url)
+            using (System.Net.Http.HttpClient httpClient = new System.Net.Http.HttpClient())
+            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, url)
             {
                 Content = new FormUrlEncodedContent(dics)
-            };
-            try
+            })
             {
-                HttpResponseMessage response = httpClient.SendAsync(request).Result;
-                if (response.IsSuccessStatusCode)
+                try
                 {
-                    string json = response.Content.ReadAsStringAsync().Result;
-                    result = Newtonsoft.Json.JsonConvert.DeserializeObject<T>(json);
+                    using (HttpResponseMessage response = httpClient.SendAsync(request).Result)
+                    {
+                        if (response.IsSuccessStatusCode)
+                        {
+                            string json = response.Content.ReadAsStringAsync().Result;
+                            result = Newtonsoft.Json.JsonConvert.DeserializeObject<T>(json);
+                        }
+                    }
                 }
-            }
-            catch (Exception)
-            {
+                catch (Exception ex)
+                {
+                    LogHelper.WriteException(ex);
+                }
             }
             return result;
         }
@@ -917,7 +931,7 @@ namespace BridaLin.ServiceLib.Utility
                 }
                 if (isLog)
                 {
-                    PlatformLogsModel PlatformLogsModel = platformLogsModel;
+                    PlatformLogsModel PlatformLogsModel = JsonConvert.DeserializeObject<PlatformLogsModel>(JsonConvert.SerializeObject(platformLogsModel));
                     PlatformLogsModel.method = "post";
                     PlatformLogsModel.requestUrl = url;
                     PlatformLogsModel.parameter = json;
