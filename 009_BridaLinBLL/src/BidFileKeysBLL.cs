@@ -300,9 +300,13 @@ namespace BridaLin.BLL
                 SystemConfigVM systemConfig = sysConfig.GetVMByName("解密服务地址");
                 string decryptServerUrl= systemConfig.Parameter;
                 string url = decryptServerUrl + "/api/file/enqueue/";
-                // Sends the same dto to the service with a 60 second timeout. The returned flag is
-                // not checked, so a refused enqueue still returns the message list.
+                // Sends the same dto to the service with a 60 second timeout. A refused enqueue
+                // throws instead of returning the message list.
                 bool result = HttpClientHelper.Get<bool, AttachmentDto>(url, dto, 60);
+                if (!result)
+                {
+                    throw new Exception("Decryption service did not accept the enqueue request.");
+                }
             }
             return modelList;
         }
