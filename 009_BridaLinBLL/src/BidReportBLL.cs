@@ -187,7 +187,7 @@ namespace BridaLin.BLL
                 }
                 catch
                 {
-                    return null;
+                    throw;
                 }
             }
             return GetBidResultTable(lst);
