@@ -125,9 +125,9 @@ namespace BridaLin.BLL
             }
             //进行样本范围计算
             var sampleRange = config.ybsz_list;
-            // This assigns the same list object, not a copy. Until a branch replaces it, a
-            // RemoveAt on the sample also removes the entry from dts.
-            var sampleRangecomputer = dts;
+            // This assigns a copy of the list, so a RemoveAt on the sample leaves dts as it is.
+            // Both lists hold the same entry objects.
+            var sampleRangecomputer = dts.ToList();
             switch (sampleRange.simple_set_div)
             {
                 case "simple_number_container"://数量设置
@@ -136,9 +136,9 @@ namespace BridaLin.BLL
                     // are dropped from what is left. Each Skip runs only when the count exceeds
                     // the skip amount, so at least one price remains. For example, 10 bidders with
                     // 2 high and 1 low removed leaves 7.
-                    if (sampleRange.ybsz_num_if_three_check && sampleRange.ybsz_tbr_more_val3 > 0)//投标人数量大于
+                    if (dts.Count > 0)//投标人数量大于
                     {
-                        var isCondition = dts.Count > sampleRange.ybsz_tbr_more_val3;
+                        var isCondition = sampleRange.ybsz_num_if_three_check && sampleRange.ybsz_tbr_more_val3 > 0 && dts.Count > sampleRange.ybsz_tbr_more_val3;
                         if (isCondition)
                         {   if (sampleRange.ybsz_tbr_more_decrease_high_val3>0 &&dts.Count > sampleRange.ybsz_tbr_more_decrease_high_val3)
                                 sampleRangecomputer = dts.OrderByDescending(c => c.price).Skip(sampleRange.ybsz_tbr_more_decrease_high_val3).ToList();
@@ -179,9 +179,8 @@ namespace BridaLin.BLL
                         if (v2 >= sampleRange.ybsz_ls_more_num)
                         {
                             dts[dts.Count - 1].score = (decimal)sampleRange.ybsz_ls_final_max_score;
-                            // The sample and dts are the same list here, so dts shrinks too. The
-                            // removal at index 0 below then takes the entry that is first after
-                            // this one.
+                            // The sample is a copy, so dts keeps this entry and its score. The
+                            // removal at index 0 below takes the highest price from the sample.
                             sampleRangecomputer.RemoveAt(dts.Count - 1);
                         }
                         vvv = minV / minV2;
