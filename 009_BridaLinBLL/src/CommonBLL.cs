@@ -205,6 +205,7 @@ namespace BridaLin.BLL
         {
             SystemConfigBLL bll = new SystemConfigBLL();
             SystemConfigVM model = bll.GetVMByName("GetBidderCompanyInfoAddr");
+            if (model == null) return null;
             string url = string.Format("{0}/{1}", model.Parameter, "api/AccountMan/getbidsub");
             BidSubInfoDto result = HttpClientHelper.Get<BidSubInfoDto, string>(url, bidderId);
             return result;
@@ -219,6 +220,7 @@ namespace BridaLin.BLL
         {
             SystemConfigBLL bll = new SystemConfigBLL();
             SystemConfigVM model = bll.GetVMByName("DataBusUrl");
+            if (model == null) return null;
             string url = string.Format("{0}/user/GetDeptManageUsersByUserId?companyId={1}", model.Parameter, dto.CompanyId);
             List<SJUsersModel> result = HttpClientHelper.Get<List<SJUsersModel>, string>(url, dto.DeptId);
             return result;
