@@ -80,7 +80,14 @@ namespace BridaLin.BLL
 
         public bool UpdateDecryptStatus(DecryptStatusModel mod)
         {
-            return dal.UpdateDecryptStatus(mod);
+            var ret = dal.UpdateDecryptStatus(mod);
+            if (ret)
+            {
+                UpdateRedisValue redisvalue = new UpdateRedisValue();
+                DecryptStatusModel model = dal.GetDecryptStatusById(mod.id);
+                redisvalue.SetDecryptStatusRedisInHash(mod.bidder_id, model);
+            }
+            return ret;
         }
 
         public int GetDecryptingCount(DecryptStatusModel mod)
@@ -95,7 +102,14 @@ namespace BridaLin.BLL
 
         public bool UpdateOverTimeFailture(DecryptStatusModel mod)
         {
-            return dal.UpdateOverTimeFailture(mod);
+            var ret = dal.UpdateOverTimeFailture(mod);
+            if (ret)
+            {
+                UpdateRedisValue redisvalue = new UpdateRedisValue();
+                DecryptStatusModel model = dal.GetDecryptStatusById(mod.id);
+                redisvalue.SetDecryptStatusRedisInHash(mod.bidder_id, model);
+            }
+            return ret;
         }
 
         /// <summary>
