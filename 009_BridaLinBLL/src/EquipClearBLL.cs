@@ -432,12 +432,12 @@ namespace BridaLin.BLL
                     continue;
                 }
                 // Empty segments are dropped, so "a////b//c" still gives three parts. A name with
-                // fewer than three parts throws IndexOutOfRangeException, and any parts after the
+                // fewer than three parts fills only the levels it has, and any parts after the
                 // third are ignored.
                 string[] strArr = level.ProductName.Split(new string[] { "//" }, StringSplitOptions.RemoveEmptyEntries);
-                level.Level1 = strArr[0];
-                level.Level2 = strArr[1];
-                level.Level3 = strArr[2];
+                if (strArr.Length > 0) level.Level1 = strArr[0];
+                if (strArr.Length > 1) level.Level2 = strArr[1];
+                if (strArr.Length > 2) level.Level3 = strArr[2];
             }
             return lstlevel;
         }
