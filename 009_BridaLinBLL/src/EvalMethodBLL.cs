@@ -28,15 +28,16 @@ namespace BridaLin.BLL
         }
 
         /// <summary>
-        /// The steps are written before the method itself, and the result of the step update is not
-        /// checked. A null or empty step list leaves the stored steps untouched.
+        /// The steps are written before the method itself; if the step update fails, false is returned
+        /// and the method is not saved. A null or empty step list leaves the stored steps untouched.
         /// </summary>
         public System.Boolean Update(BridaLin.ViewModel.EvalMethodVM viewModel)
         {
             BridaLin.Model.EvalMethodModel model = viewModel.ToModel<BridaLin.ViewModel.EvalMethodVM, BridaLin.Model.EvalMethodModel>();
             if (viewModel.EvalStepList != null && viewModel.EvalStepList.Count > 0)
             {
-                dal.UpdateEvalStepList(viewModel.EvalStepList);
+                if (!dal.UpdateEvalStepList(viewModel.EvalStepList))
+                    return false;
             }
             return dal.Update(model);
         }
