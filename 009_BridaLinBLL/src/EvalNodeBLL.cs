@@ -78,8 +78,8 @@ namespace BridaLin.BLL
                 node = node,
                 stepid = node.EvalStepID
             };
-            FinishNode(dto);
-            return true;
+            string finishMsg = FinishNode(dto);
+            return finishMsg == "Y" || string.IsNullOrEmpty(finishMsg);
         }
 
         public bool EndAllNode(EvalNodeVM node)
@@ -104,8 +104,8 @@ namespace BridaLin.BLL
                 stepid = node.EvalStepID
             };
 
-            FinishNode(dto);
-            return true;
+            string finishMsg = FinishNode(dto);
+            return finishMsg == "Y" || string.IsNullOrEmpty(finishMsg);
         }
 
 
@@ -131,7 +131,7 @@ namespace BridaLin.BLL
            bool result = this.DeleteByID(Guid.Parse(vm.ID));
            if (result)
            {
-               lstVM.Remove(vm);
+               lstVM.RemoveAll(a => a.ID == vm.ID);
                // After a delete the remaining nodes are renumbered 0..n-1 in list order, and any
                // failed update makes the result false.
                for (int i = 0; i < lstVM.Count; i++)
@@ -938,7 +938,7 @@ namespace BridaLin.BLL
                 List<EvalBidResultVM> lstBidderResult = new List<EvalBidResultVM>();
 
                 // MeetType.Value throws when the step has no MeetType. The catch below then logs
-                // the error and returns an empty string.
+                // the error and returns its message.
                 string meetType = BindComboxEnumType<MeetType>.GetDescriptionByValue(stepVM.MeetType.Value);
 
                 foreach (BidderVM bidder in lstBidder)
@@ -1069,7 +1069,7 @@ namespace BridaLin.BLL
             catch (Exception ex)
             {
                 LogHelper.WriteMessage(ex.StackTrace);
-                return "";
+                return ex.Message;
                 
             }
         }
@@ -1140,7 +1140,7 @@ namespace BridaLin.BLL
             catch (Exception ex)
             {
                 LogHelper.WriteInfo(ex.Message + " " );
-                return "";
+                return ex.Message;
             }
         }
 
@@ -1286,7 +1286,7 @@ namespace BridaLin.BLL
             }
 
             //不低于专家小组成员的1/2票为同意时方可确定为成交候选供应商
-            bool IsPass = Convert.ToDouble(lstNoevalresult.Count) / Convert.ToDouble(result) < 2;
+            bool IsPass = Convert.ToDouble(lstNoevalresult.Count) / Convert.ToDouble(result) <= 2;
 
             BidSectionVM bidsection = bidSectionBLL.GetVM(Guid.Parse(node.BidSectionID));
             bidsection.PreStatus = IsPass?1:0;
@@ -1430,7 +1430,7 @@ namespace BridaLin.BLL
                         return expertEvalNodeBLL.GetVMByExperter(new ExpertEvalNodeDto
                         {
                              nodeid = nodeLst[i].ID,
-                             experterid = experter.ID
+                             experterid = experter.ExperterID
                         });
                     }
                 }
@@ -1633,7 +1633,7 @@ namespace BridaLin.BLL
                 // becomes 无需评审.
                 if (dto.node != null && dto.node.SortNum > 0)
                 {
-                     EvalNodeModel node_dal = dal.GetVM(dto.bidid, (int)dto.node.SortNum - 1);
+                     EvalNodeModel node_dal = dto.IsGovPur ? dal.GetVM(dto.bidid, (int)dto.node.SortNum - 1, dto.CommitteeType) : dal.GetVM(dto.bidid, (int)dto.node.SortNum - 1);
                      if (dto.IsGovPur)
                      { 
                              ExpertDto query_dto = new ExpertDto
@@ -1648,6 +1648,28 @@ namespace BridaLin.BLL
                     }
                     if (node_dal != null )
                     {
+                        // Sign-in checks apply only when the whole committee is advanced. No
+                        // avoidance request may still be pending, and the signed-in count must
+                        // be odd and at least 3: 4 is refused as even, and 1 is refused as
+                        // fewer than three. These messages return before the previous node is
+                        // changed.
+                        if (node_dal.NoEvalModeType == (int)NoEvalModeType.专家签到节点 && (dto.expertid == null || dto.expertid == ""))
+                        {
+                            List<ExperterRecordVM> lstExpertAsk = lstExperter.Where(a => a.EvalState == (int)EvalState.专家发起中).ToList();
+                            if (lstExpertAsk.Count > 0)
+                            {
+                                return "还有未处理的专家回避申请!";
+                            }
+
+                            if (lstExperter.Count % 2 == 0)
+                            {
+                                return  "已签到专家不能为偶数!";
+                            }
+                            if (lstExperter.Count < 3)
+                            {
+                                return "已签到专家不能少于三位!";
+                            }
+                        }
                         lstExpertEvalNode = expertEvalNodeBLL.GetListByNodeID(node_dal.ID) as List<ExpertEvalNodeVM>;
                         if (dto.expertid != null && dto.expertid != "")
                         {
@@ -1671,30 +1693,6 @@ namespace BridaLin.BLL
 
                         if (node_dal.NoEvalModeType == (int)NoEvalModeType.专家签到节点)
                         {
-
-                            // Sign-in checks apply only when the whole committee is advanced. No
-                            // avoidance request may still be pending, and the signed-in count must
-                            // be odd and at least 3: 4 is refused as even, and 1 is refused as
-                            // fewer than three. These messages return after the previous node has
-                            // already been saved as 无需评审.
-                            if (dto.expertid == null || dto.expertid == "")
-                            {
-                                List<ExperterRecordVM> lstExpertAsk = lstExperter.Where(a => a.EvalState == (int)EvalState.专家发起中).ToList();
-                                if (lstExpertAsk.Count > 0)
-                                {
-                                    return "还有未处理的专家回避申请!";
-                                }
-
-                                if (lstExperter.Count % 2 == 0)
-                                {
-                                    return  "已签到专家不能为偶数!";
-                                }
-                                if (lstExperter.Count < 3)
-                                {
-                                    return "已签到专家不能少于三位!";
-                                }
-
-                            }
                             SystemNodeVM currentNode = nodeBLL.GetNodeListByBidSection(dto.bidid).Where(a => a.NodeType == (int)SysNodeEnum.提交成交通知书).FirstOrDefault();
                             nodeBLL.EndSysNode(currentNode);
                         }
@@ -2122,11 +2120,12 @@ namespace BridaLin.BLL
                         EvalNodeVM query_node = GetVMBySortNum(dtos);
                         List<ExpertEvalNodeVM> lstExpertEvalNode = expertEvalNodeBLL.GetListByNodeID(query_node.ID) as List<ExpertEvalNodeVM>;
                         
-                        foreach (ExpertEvalNodeVM model in expertEvalNodeLst)
+                        foreach (ExpertEvalNodeVM model in lstExpertEvalNode)
                         {
                             model.EvalState = (int)EvalState.待确认;
                         
                         }
+                        expertEvalNodeBLL.UpdateList(lstExpertEvalNode);
                         query_node.EvalState = (int)EvalState.待确认;
                         this.Update(query_node);
 
