@@ -87,7 +87,7 @@ namespace BridaLin.BLL
             }
             catch (Exception)
             {
-                return new ToolTemplateDto();
+                return null;
             }
         }
 
