@@ -179,9 +179,9 @@ namespace BridaLin.BLL
             }
             catch (Exception)
             {
-                // Any failure, including a count lookup error or a null dto, gives null instead of
-                // an exception.
-                return null;
+                // Any failure, including a count lookup error or a null dto, is passed on to the
+                // caller with its original cause.
+                throw;
             }
         }
 
