@@ -21,6 +21,7 @@ namespace BridaLin.BLL
     public class SignatureRecordBLL : ISignatureRecordBLL
     {
         private readonly ISignatureRecordDAL dal;
+        private static readonly object checkoutLock = new object();
         public SignatureRecordBLL(ISignatureRecordDAL _dal)
         {
             this.dal = _dal;
@@ -71,6 +72,7 @@ namespace BridaLin.BLL
         /// <returns></returns>
         public SignatureRecordDto StartSignature(SignatureRecordDto dto)
         {
+            lock (checkoutLock)
             try
             {
                 // Defaults to "Y" (success); replaced by a message only when another expert holds
