@@ -621,8 +621,8 @@ namespace BridaLin.BLL
             RModel.BidderID = BModel.ID;
             RModel.IsSign = 1;
             RModel.BidSectionID = SectionModel.BidSectionID;
-            // A missing or unparsable TotalPrice is read as zero here.
-            RModel.BidderAmount = ParseHelper.ToDecimal(BidderNode.SelectSingleNode("TotalPrice").InnerText, decimal.Zero);
+            // An empty TotalPrice is left unset so it can be filled in later; an unparsable one is read as zero.
+            RModel.BidderAmount = string.IsNullOrWhiteSpace(BidderNode.SelectSingleNode("TotalPrice").InnerText) ? (decimal?)null : ParseHelper.ToDecimal(BidderNode.SelectSingleNode("TotalPrice").InnerText, decimal.Zero);
             RModel.OperatorAuditStatus = ParseHelper.ToIntNull(BidderNode.SelectSingleNode("OperatorAuditStatus").InnerText);
             #endregion
             return RModel;
