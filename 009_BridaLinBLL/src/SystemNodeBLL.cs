@@ -385,15 +385,15 @@ namespace BridaLin.BLL
                 {
                     // Children and the parent are both followed, and a parent reached from a child
                     // walks back down to its Pre_ID successors. Termination relies on the Pre_ID
-                    // graph having no cycles. An exception at any depth is swallowed and reported
-                    // as false.
+                    // graph having no cycles. An exception at any depth is passed up to
+                    // ReOpenSysNode, which reports it as false.
                     PriReOpenSysNode(parentNode, lstNode);
                 }
                 return true;
             }
             catch (Exception e)
             {
-                return false;
+                throw;
             }
         }
         /// <summary>
@@ -1021,13 +1021,12 @@ namespace BridaLin.BLL
                     NodeAnnounceTwo.SysTemplateID = string.IsNullOrEmpty(sysTempId) ? nodeAnnounce.SysTemplateID : sysTempId;
                     lstNewNode.Add(NodeAnnounceTwo);
                 }
-                if (bidsection.IsUseCA == 1)
+                if (bidsection.IsUseCA == 1 && nodeAnnounce != null)
                 {
                     // 如果开启CA时，判断包件是否有解密、唱标
                     var envelopeOpen = lstNode.FirstOrDefault(a => a.NodeType == 11 && a.Level == 2);
                     // With CA on, announcing follows envelope opening directly and sits first at
-                    // SortNum 1. This throws if there is no level-2 type 11 node or no level-2
-                    // type 12 node.
+                    // SortNum 1. This throws if there is no level-2 type 11 node.
                     nodeAnnounce.Pre_ID = envelopeOpen.ID;
 
 
@@ -1095,8 +1094,8 @@ namespace BridaLin.BLL
                         dal.Update(chang3);
                     }
 
-                    // NodeAnnounceTwo is null when the section had no level-2 type 12 node, and
-                    // this lookup then throws.
+                    // NodeAnnounceTwo is set here, because this branch runs only when a level-2
+                    // type 12 node exists.
                     var decryp1 = lstNode.FirstOrDefault(a => a.NodeType == 25 && a.Level == 3 && a.ParentID == NodeAnnounceTwo.ID);
                     if (decryp1 == null)
                     {
@@ -1165,8 +1164,10 @@ namespace BridaLin.BLL
                             dal.Delete(chang3Two.ID);
                     }
                     var NodeAnnounce = lstNode.FirstOrDefault(a => a.NodeType == 12 && a.Level == 2);
-                    // This throws when there is no level-2 announce node. With CA on, the
-                    // single-stage shape needs one.
+                    // With CA on, the single-stage shape needs a level-2 announce node; without
+                    // one there is nothing to restructure.
+                    if (NodeAnnounce == null)
+                        return dal.Insert(lstNewNode);
                     var decry = lstNode.FirstOrDefault(a => a.NodeType == 25 && a.Level == 3 && a.ParentID == NodeAnnounce.ID);
                     if (decry != null)
                     {
