@@ -108,9 +108,11 @@ namespace BridaLin.BLL
                     {
                         // Example: 3 experts, 4 bidders and 2 item pairs run this filter 24 times
                         // over the same source data.
-                        var temp = data.Where(item => item.Bidder == br.BidderID && item.ItemID == score.SrcItemID && item.Experter == exp.ID).ToList();
-                        // These rows are changed in place, so data no longer holds the source
-                        // values after this; a new ID stops the copy from clashing with the source
+                        var temp = data.Where(item => item.Bidder == br.BidderID && item.ItemID == score.SrcItemID && item.Experter == exp.ID)
+                            .Select(item => ModelToVMHelpers.ToModel<TechnologyResultModel, TechnologyResultVM>(ModelToVMHelpers.ToModel<TechnologyResultVM, TechnologyResultModel>(item)))
+                            .ToList();
+                        // These rows are copies, so data keeps the source values; a new ID stops
+                        // the copy from clashing with the source
                         // row.
                         temp.ForEach(r =>
                         {
