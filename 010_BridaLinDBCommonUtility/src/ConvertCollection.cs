@@ -106,6 +106,10 @@ namespace BridaLin.DB.Common.Utility
             // Lowercasing happens first, so the output is always lower case even where nothing was
             // removed.
             str = str.ToLower();
+            string previous;
+            do
+            {
+            previous = str;
             for (int i = 0; i < mystr.Length; i++)
             {
 
@@ -115,6 +119,7 @@ namespace BridaLin.DB.Common.Utility
                 str = str.Replace(mystr[i].ToString(), "");
 
             }
+            } while (str != previous);
 
 
             return str;
@@ -272,7 +277,7 @@ namespace BridaLin.DB.Common.Utility
             //没有U
 
             // 'W';            //52698..52979
-            // 'X';            //52980..53640
+            // 'X';            //52980..53688
             // 'Y';            //53689..54480
             // 'Z';            //54481..55289
 
@@ -316,7 +321,7 @@ namespace BridaLin.DB.Common.Utility
             { return "T"; }
             else if ((iCnChar >= 52698) && (iCnChar <= 52979))
             { return "W"; }
-            else if ((iCnChar >= 52980) && (iCnChar <= 53640))
+            else if ((iCnChar >= 52980) && (iCnChar <= 53688))
             { return "X"; }
             else if ((iCnChar >= 53689) && (iCnChar <= 54480))
             { return "Y"; }
