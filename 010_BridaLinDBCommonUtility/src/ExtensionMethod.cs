@@ -580,7 +580,7 @@ namespace BridaLin.DB.Common.Utility
         public static DataRow RowBind(this DataGridView grid)
         {
             if (grid.CurrentRow != null)
-                return (grid.CurrentRow.DataBoundItem as DataRowView).Row;
+                return grid.CurrentRow.DataBoundItem is DataRowView ? ((DataRowView)grid.CurrentRow.DataBoundItem).Row : null;
 
             return null;
         }
@@ -592,7 +592,7 @@ namespace BridaLin.DB.Common.Utility
         public static DataRow RowBind(this DataGridViewRow gvRow)
         {
 
-            return (gvRow.DataBoundItem as DataRowView).Row;
+            return gvRow.DataBoundItem is DataRowView ? ((DataRowView)gvRow.DataBoundItem).Row : null;
 
 
         }
