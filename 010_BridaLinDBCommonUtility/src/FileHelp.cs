@@ -140,7 +140,7 @@ namespace BridaLin.Common.Utility
             {
                 LogHelper.WriteException(ex);
 
-                return encriptString;
+                throw;
             }
         }
         /// <summary>
