@@ -17,7 +17,7 @@ namespace BridaLin.Common.Utility
         private static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
         /// <summary>
         /// The Win32 functions return 32-bit values; declaring long here reads more than was
-        /// returned.
+        /// returned, so WriteIniData tests only the low 32 bits.
         /// </summary>
         [DllImport("kernel32")]
         private static extern long GetPrivateProfileString(string section, string key, string def, System.Text.StringBuilder retVal, int size, string filePath);
@@ -103,7 +103,7 @@ namespace BridaLin.Common.Utility
             {
                 long OpStation = WritePrivateProfileString(Section, Key, Value, iniFilePath);
                 // The API returns 0 on failure.
-                if (OpStation == 0)
+                if ((int)OpStation == 0)
                 {
                     return false;
                 }
