@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using BridaLin.Log.Utility;
 
@@ -50,8 +51,8 @@ namespace BridaLin.DB.Common.Utility
                     var v = p.GetValue(model, null);
                     if (v != null)
                     {
-                        // Values containing '|' or ';' break the format, since ToModel splits on
-                        // those characters.
+                        // Values may contain '|' or ';': ToModel splits each entry at its first '|'
+                        // and rejoins segments that do not start with a property name.
                         str += p.Name + "|" + v.ToString() + ";";
                     }
                 }
@@ -79,12 +80,12 @@ namespace BridaLin.DB.Common.Utility
                 if (string.IsNullOrEmpty(sTemp)) return default(T);
                 PropertyInfo[] properties = GetPropertyInfoArray();
                 if (properties == null || sTemp.IsNullOrEmpty()) return default(T);
-                string[] tempVal = sTemp.Split(';');
+                string[] tempVal = SplitEntries(sTemp, properties);
                 foreach (PropertyInfo p in properties)
                 {
                     for (int m = 0; m < tempVal.Length; m++)
                     {
-                        string[] temp = tempVal[m].Split('|');
+                        string[] temp = tempVal[m].Split(new[] { '|' }, 2);
                         // Empty values are skipped, so a property is only set when its text is
                         // non-blank.
                         if (temp.Length > 1 && temp[0] == p.Name && temp[1].IsNotEmpty())
@@ -118,6 +119,26 @@ namespace BridaLin.DB.Common.Utility
                 return tm;
             }
             return tm;
+        }
+        private static string[] SplitEntries(string sTemp, PropertyInfo[] properties)
+        {
+            string[] parts = sTemp.Split(';');
+            int count = sTemp.EndsWith(";") ? parts.Length - 1 : parts.Length;
+            List<string> entries = new List<string>();
+            for (int i = 0; i < count; i++)
+            {
+                bool isStart = entries.Count == 0;
+                foreach (PropertyInfo p in properties)
+                {
+                    if (parts[i].StartsWith(p.Name + "|", StringComparison.Ordinal))
+                        isStart = true;
+                }
+                if (isStart)
+                    entries.Add(parts[i]);
+                else
+                    entries[entries.Count - 1] += ";" + parts[i];
+            }
+            return entries.ToArray();
         }
         private static PropertyInfo[] GetPropertyInfoArray()
         {
