@@ -222,9 +222,8 @@ namespace System
 
                     tempName = pi.Name;
 
-                    // Read-only properties listed in showColumn still get written here, which
-                    // throws because no column was made for them.
-                    if (showColumn.Keys.Contains(tempName))
+                    // Read-only properties are skipped here because no column was made for them.
+                    if (pi.CanWrite && showColumn.Keys.Contains(tempName))
                     {
                         dr[showColumn[tempName]] = pi.GetValue(t, null);
 
@@ -285,9 +284,9 @@ namespace System
 
 
 
-                    // Every property is written, including read-only ones that got no column
-                    // above.
-                    dr[pi.Name] = pi.GetValue(t, null);
+                    // Only writable properties, which got a column above, are written.
+                    if (pi.CanWrite)
+                        dr[pi.Name] = pi.GetValue(t, null);
 
 
 
@@ -313,7 +312,8 @@ namespace System
 
             Dictionary<T, double> dict = new Dictionary<T, double>();
 
-            // Throws on an empty list because the first item is read.
+            // An empty list is returned as an empty result; otherwise the first item is read.
+            if (lsT.Count == 0) return ls;
             FieldInfo f = lsT[0].GetType().GetField(SortField);
 
             PropertyInfo[] p = lsT[0].GetType().GetProperties();
