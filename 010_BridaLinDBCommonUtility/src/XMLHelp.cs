@@ -39,7 +39,7 @@ namespace BridaLin.Common.Utility
                 {
                     stream.Close();
                 }
-                return ""; 
+                throw;
 
             }
             finally
