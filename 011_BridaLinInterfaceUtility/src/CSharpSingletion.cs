@@ -19,7 +19,10 @@ namespace BridaLin.Interface.Utility
         {
             if (dto.Reset == true)
             {
-                _instance = null;
+                lock (syslock)
+                {
+                    _instance = null;
+                }
             }
             // 当第一个线程运行到这里时，此时会对locker对象 "加锁"，
             // 当第二个线程运行到这里时，首先会判断 lock (syslock) 中的对象是否已被锁，
@@ -33,13 +36,14 @@ namespace BridaLin.Interface.Utility
                 {
                     if (_instance == null)
                     {
-                        _instance = new T();
+                        var instance = new T();
                         var BidOpeningSite = OprateIniHelper.Read("TenderUrl");
                         var tenderServiceAddr = BidOpeningSite + "GetBidSectionInfo";
                         var bid = HttpClientHelper.Get<BidOpeningSiteDto, string>(tenderServiceAddr, dto.SectionSourceID);
                         if(bid == null || string.IsNullOrEmpty(bid.tenderProjectCode))
                         {
                             _serviceAddr = string.Empty;
+                            _instance = instance;
                             return _instance;
                         }
                         _serviceAddr = ServiceConfig.ToolAzureAddr;
@@ -47,6 +51,7 @@ namespace BridaLin.Interface.Utility
                         {
                             _serviceAddr = _serviceAddr.Replace("ApiServiceForMainUrl", "ApiServiceForAHTGUrl"); ;
                         }
+                        _instance = instance;
                     }
                 }
             }
