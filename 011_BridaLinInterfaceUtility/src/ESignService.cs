@@ -49,19 +49,33 @@ namespace BridaLin.Interface.Utility
         #region 2.删除e签宝个人用户
         public bool ESignDelUserByAccountId(string accountId)
         {
-            // Unlike the other calls, the token is not checked here, so an empty token still sends
-            // the delete request.
+            // As with the other calls, an empty token gives false without sending the request.
             string token = GetESignToken();
+            if (string.IsNullOrEmpty(token))
+            {
+                return false;
+            }
 
             string del_account = string.Format(APIConfig.del_account, accountId);
             Dictionary<string, string> headers = SendHttp.buildHeaders(Config.Config.AppId, token);
             string contentType = "application/json";
 
             string responseText = SendHttp.Del(del_account, headers, "", contentType);
-            JObject json = (JObject)JsonConvert.DeserializeObject(responseText);
-            // Any non-zero code, and also a response without a "code" field, gives false; the
-            // second case throws rather than returning.
-            if (json["code"].ToString() == "0")
+            if (string.IsNullOrEmpty(responseText))
+            {
+                return false;
+            }
+            JObject json;
+            try
+            {
+                json = JsonConvert.DeserializeObject(responseText) as JObject;
+            }
+            catch (JsonException)
+            {
+                return false;
+            }
+            // Any non-zero code, and also an empty, unreadable or code-less response, gives false.
+            if (json != null && json["code"] != null && json["code"].ToString() == "0")
             {
                 return true;
             }
