@@ -36,11 +36,10 @@ namespace BridaLin.Interface.Utility
 
             foreach (var item in feildlist)
             {
-                // The mapped copy is stamped and then discarded; the AddFieldInfo call below
-                // receives the original items, not these copies.
-                var equipModel = ModelToVMHelpers.ToModel<ECFieldInfoModel, ECFieldInfoModel>(item);
-                equipModel.BidSectionID = clearModel.ProjectModel.BidSectionID;
-                equipModel.ID = Guid.NewGuid().ToString();
+                // The original items are stamped, since the AddFieldInfo call below receives
+                // them, not mapped copies.
+                item.BidSectionID = clearModel.ProjectModel.BidSectionID;
+                item.ID = Guid.NewGuid().ToString();
             }
             foreach (var equipModel in reslist)
             {
@@ -52,6 +51,8 @@ namespace BridaLin.Interface.Utility
             }
 
             bool result = bll.AddFieldInfo(feildlist);
+            if (!result)
+                throw new InvalidOperationException("Saving field info failed.");
 
             ECBidderResultDto dto = new ECBidderResultDto();
             // Tender-side results are saved under an empty-GUID bidder, which keeps them apart
@@ -59,9 +60,10 @@ namespace BridaLin.Interface.Utility
             dto.BidderID = Guid.Empty.ToString();
             dto.lstFieldResult = reslist;
             bll = BridaLin.Proxy.Utility.ContractMrg.CreateProxy<IEquipClearBLL>();
-            // The result of the first save is overwritten here, so a failed field save is not
-            // reported.
+            // The first save was checked above; the result of this save is checked below.
             result = bll.AddFieldResultInfo(dto);
+            if (!result)
+                throw new InvalidOperationException("Saving field result info failed.");
         }
 
         /// <summary>
@@ -87,8 +89,10 @@ namespace BridaLin.Interface.Utility
             }
             dto.lstFieldResult = clearModel;
 
-            // The boolean result is ignored and the method returns nothing to its caller.
+            // A false result is raised to the caller as an exception.
             bool result = bll.AddFieldResultInfo(dto);
+            if (!result)
+                throw new InvalidOperationException("Saving field result info failed.");
         }
 
         public static ECBidderCompareDto GetEquipClearDataSource(ECClearStepModel model)
