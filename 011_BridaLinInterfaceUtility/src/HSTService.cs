@@ -69,9 +69,13 @@ namespace BridaLin.Interface.Utility
                 xmlDoc.LoadXml(message);
                 XmlNode node = xmlDoc.GetElementsByTagName("msg").Item(0);
                 string msg = node.InnerText;
-                // Returns true whatever msg says; only an exception from the call or the XML parse
-                // signals failure.
-                return true;
+                // The same case-insensitive test as AddUser; an exception from the call or the XML
+                // parse still reaches the caller.
+                if (msg.ToUpper() == "SUCCESS")
+                {
+                    return true;
+                }
+                return false;
             }
         }
         #endregion
