@@ -94,7 +94,7 @@ namespace BridaLin.Interface.Utility
             // "no data or call failed".
             if (dataString.IsNullOrWhiteSpace()) return null;
             ToolTendProjectServiceDto TendProjectList = XMLHelp.LoadFromXmlStr<ToolTendProjectServiceDto>(dataString);
-            if (TendProjectList == null || TendProjectList.TendProjectList == null) return null;
+            if (TendProjectList == null || TendProjectList.TendProjectList == null || TendProjectList.LstBidSection == null) return null;
 
             List<TenderViewModel> ls = new List<TenderViewModel>();
             // The count comes from the reply, not from the number of sections in this page, so a
@@ -219,7 +219,7 @@ namespace BridaLin.Interface.Utility
 
             if (dataString.IsNullOrWhiteSpace()) return null;
             ToolTendProjectServiceDto TendProjectList = XMLHelp.LoadFromXmlStr<ToolTendProjectServiceDto>(dataString);
-            if (TendProjectList == null || TendProjectList.TendProjectList == null) return null;
+            if (TendProjectList == null || TendProjectList.TendProjectList == null || TendProjectList.LstBidSection == null) return null;
 
             List<TenderViewModel> ls = new List<TenderViewModel>();
             totalNum = TendProjectList.TotalNum;
@@ -707,13 +707,13 @@ namespace BridaLin.Interface.Utility
 
         /// <summary>
         /// Fills a fixed XML template with the opinion fields in the order {0} to {8}, POSTs it to
-        /// a fixed feedback address, and returns the raw reply. The values are placed into the XML
-        /// as they are.
+        /// a fixed feedback address, and returns the raw reply. The suggestion text is escaped for
+        /// XML; the other values are placed into the XML as they are.
         /// </summary>
         public static string SetOpinionCollect(OpinionCollectDto opinionCollect)
         {
             string xmlStr = "<xml><head><MethodCode>{0}</MethodCode><MethodName>{1}</MethodName></head><body><TendProjectNo>{2}</TendProjectNo><IsWhole>{3}</IsWhole><ByDept>{4}</ByDept><ByMan>{5}</ByMan><sType>{6}</sType><Suggest>{7}</Suggest><KbDate>{8}</KbDate></body></xml>";
-            xmlStr = string.Format(xmlStr, opinionCollect.MethodCode, opinionCollect.MethodName, opinionCollect.TendProjectNo, opinionCollect.IsWhole, opinionCollect.ByDept, opinionCollect.ByMan, opinionCollect.sType, opinionCollect.Suggest, opinionCollect.KbDate);
+            xmlStr = string.Format(xmlStr, opinionCollect.MethodCode, opinionCollect.MethodName, opinionCollect.TendProjectNo, opinionCollect.IsWhole, opinionCollect.ByDept, opinionCollect.ByMan, opinionCollect.sType, System.Security.SecurityElement.Escape(opinionCollect.Suggest), opinionCollect.KbDate);
             string url = "http://203.0.113.69:8090/SubmitAdvise.asp";
             return HttpClientHelper.GetStringByPost(url, xmlStr);
         }
@@ -805,11 +805,10 @@ namespace BridaLin.Interface.Utility
             em.BidSectionID = bidID;
             em.ExperterID = model.ID;
             em.CreateTime = DateTime.Now;
-            // int.TryParse writes 0 to tag whenever parsing fails, so the starting value of 2 is
-            // replaced in that case. For example, MemberType "1" gives 1, "2" gives 2, and null or
-            // "x" gives 0.
+            // When parsing fails, tag is set back to 2, so the member is stored as an expert. For
+            // example, MemberType "1" gives 1, "2" gives 2, and null or "x" gives 2.
             int tag = 2;
-            int.TryParse(d.MemberType, out tag);
+            if (!int.TryParse(d.MemberType, out tag)) tag = 2;
             em.IsLeader = tag;//1是专家组长2是专家
             return em;
         }
@@ -2302,7 +2301,7 @@ namespace BridaLin.Interface.Utility
             }
 
             // Discarded bidders lose their recommendation, the remaining recommended bidders are
-            // renumbered 1 to n in the text order of CandidateRanking, and everyone else gets an
+            // renumbered 1 to n in the numeric order of CandidateRanking, and everyone else gets an
             // empty rank.
             if (badResultType != null && badResultType.ResultSetType == 2)
             {
@@ -2313,7 +2312,7 @@ namespace BridaLin.Interface.Utility
                 }
 
                 var challengedBidderList4 = dto2.LstBidder.Where(s => s.IsRecommend == "1").ToList();
-                challengedBidderList4 = challengedBidderList4.OrderBy(s => s.CandidateRanking).ToList();
+                challengedBidderList4 = challengedBidderList4.OrderBy(s => s.CandidateRanking.ToInt32()).ToList();
                 for (var i = 0; i < challengedBidderList4.Count; i++)
                 {
                     var item = challengedBidderList4[i];
@@ -2370,7 +2369,7 @@ namespace BridaLin.Interface.Utility
             // Joins the summary settings to the method's steps by StepID to get step names. These
             // names must be column names in the result table.
             List<string> listGeneratedSteps = listEvalStep.Join(steps, a => a.StepID, b => b.StepID, (a, b) => b.StepName).ToList();
-            if (listGeneratedSteps.Count > 0)
+            if (listGeneratedSteps.Count > 0 && _dtSource != null)
             {
                 // Each row's "总得分" becomes the sum of the named step columns. For example, step
                 // columns holding 30 and 52.5 give 82.5.
