@@ -36,12 +36,13 @@ namespace BridaLin.Interface.Utility
             try
             {
 
-                WebClient wc = new WebClient();
-
+                ServiceDescription sd;
+                using (WebClient wc = new WebClient())
                 // Fetches the service description from the same URL with ?WSDL appended.
-                Stream stream = wc.OpenRead(url + "?WSDL");
-
-                ServiceDescription sd = ServiceDescription.Read(stream);
+                using (Stream stream = wc.OpenRead(url + "?WSDL"))
+                {
+                    sd = ServiceDescription.Read(stream);
+                }
 
                 ServiceDescriptionImporter sdi = new ServiceDescriptionImporter();
  
@@ -160,10 +161,11 @@ namespace BridaLin.Interface.Utility
                     return stream2;
 
                 }
-                finally
+                catch
                 {
                     httpWeb.Abort();
                     httpWeb = null;
+                    throw;
                 }
 
 
