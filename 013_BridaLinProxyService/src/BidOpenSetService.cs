@@ -108,7 +108,7 @@ namespace BridaLin.ProxyService
 
         public OpenSetTemplateVM GetVMByName(BidOpenSetTemplateDto dto)
         {
-            var url = _serviceAddr + "/api/bidopenset/InsertOpenSetTemplate/";
+            var url = _serviceAddr + "/api/bidopenset/GetVMByName/";
             var res = HttpClientHelper.Get<OpenSetTemplateVM, BidOpenSetTemplateDto>(url, dto);
             return res;
         }
