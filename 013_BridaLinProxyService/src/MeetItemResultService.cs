@@ -83,9 +83,9 @@ namespace BridaLin.ProxyService
 
         public bool InsertList(List<MeetItemResultVM> lstSumResult)
         {
-            // This batch insert posts to the pagelist route, not to an insert route, so the remote
-            // pagelist action receives a List of results and its answer is read as a bool.
-            string url = _serviceAddr + "/api/meetitemresult/pagelist/";
+            // This batch insert posts to the InsertList route, so the remote InsertList action
+            // receives a List of results and its answer is read as a bool.
+            string url = _serviceAddr + "/api/meetitemresult/InsertList/";
             return HttpClientHelper.Get<bool, List<MeetItemResultVM>>(url, lstSumResult);
         }
 
