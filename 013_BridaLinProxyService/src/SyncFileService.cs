@@ -41,13 +41,12 @@ namespace BridaLin.ProxyService
         }
 
         /// <summary>
-        /// The model argument is not forwarded; an empty string is sent instead, so every call
-        /// returns the same list whatever filter is passed.
+        /// The model argument is forwarded as the filter for the returned list.
         /// </summary>
         public System.Collections.Generic.List<SyncFileModel> GetList(SyncFileModel model)
         {
             string serviceUrl = _serviceAddr + "/api/SyncFile/getlist/";
-            var result = HttpClientHelper.Get<List<SyncFileModel>, string>(serviceUrl, "");
+            var result = HttpClientHelper.Get<List<SyncFileModel>, SyncFileModel>(serviceUrl, model);
 
             return result;
         }
