@@ -320,8 +320,10 @@ namespace BridaLin.Common.Utility
 					LastProcess = Process;
 					this.TranProgress (this, Process);
 				}
-				foreach (HttpFileDown down in downList) {
-					Down (down);
+				lock (obj) {
+					foreach (HttpFileDown down in downList) {
+						Down (down);
+					}
 				}
                
 			} catch (Exception exception) {
@@ -396,7 +398,7 @@ namespace BridaLin.Common.Utility
 			}
 			if (!IsRuning)
 				return;
-			lock(downList) {
+			lock(obj) {
 				foreach (HttpFileDown blockdown in downList) {
 					try {
 						Down (blockdown);
@@ -421,8 +423,10 @@ namespace BridaLin.Common.Utility
 				history.FileBlockList = new List<FileBlock> ();
 				// Only blocks still in downList are written, so finished blocks are left out and
 				// counted as done on resume.
-				foreach (HttpFileDown down in downList) {
-					history.FileBlockList.Add (down.CurrentBlock);
+				lock (obj) {
+					foreach (HttpFileDown down in downList) {
+						history.FileBlockList.Add (down.CurrentBlock);
+					}
 				}
 				history.FileLength = FileSize;
 				history.FileName = SaveFileName;
