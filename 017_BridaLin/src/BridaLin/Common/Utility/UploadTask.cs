@@ -191,7 +191,8 @@ namespace BridaLin.Common.Utility
         {
             // Hashes the whole file before reading its length. On the first UploadFile call
             // IsRuning is still false, so a failure only logs and UploadFile returns on the empty
-            // MD5; after a restart IsRuning is true and the method calls itself again.
+            // MD5; after a restart IsRuning is true and the method calls itself again until the
+            // retry count is used up.
             try
             {
                 this._fileMD5 = MD5Helper.CretaeMD5(UploadFileName);
@@ -204,7 +205,11 @@ namespace BridaLin.Common.Utility
                 _writtenLogsTime++;//错误日志记录
                 if (IsRuning) 
                 {
-                    GetFileInfo(); 
+                    DoFileTransferException(ex, false);
+                    if (IsRuning)
+                        GetFileInfo(); 
+                    else
+                        this._fileMD5 = string.Empty;
                 }
             }
         }
@@ -339,7 +344,12 @@ namespace BridaLin.Common.Utility
             }
 
             // Started outside the lock; each DoUploadBlock returns at once.
-            foreach (var block in uploadList)
+            HttpFileUpload[] toStart;
+            lock (_pubLockObj)
+            {
+                toStart = uploadList.ToArray();
+            }
+            foreach (var block in toStart)
             {
                 DoUploadBlock(block);
             }
@@ -422,7 +432,12 @@ namespace BridaLin.Common.Utility
             // If Stop ran while the blocks were being built, they are kept in the list but never
             // started.
             if (!IsRuning) return;
-            foreach (HttpFileUpload httpFileUpload in uploadList)
+            HttpFileUpload[] toStart;
+            lock (_pubLockObj)
+            {
+                toStart = uploadList.ToArray();
+            }
+            foreach (HttpFileUpload httpFileUpload in toStart)
                 DoUploadBlock(httpFileUpload);
 
             // Saved after the blocks start, so a history exists even if the process ends before
@@ -441,9 +456,12 @@ namespace BridaLin.Common.Utility
             if (string.IsNullOrEmpty(FileMD5)) return;
             var curHistory = new FileTransferHistory();
             curHistory.FileBlockList = new List<FileBlock>();
-            foreach (HttpFileUpload upload in uploadList)
+            lock (_pubLockObj)
             {
-                curHistory.FileBlockList.Add(upload.CurrentBlock);
+                foreach (HttpFileUpload upload in uploadList)
+                {
+                    curHistory.FileBlockList.Add(upload.CurrentBlock);
+                }
             }
             curHistory.FileLength = this.FileSize;
             curHistory.FileName = this.UploadFileName;
@@ -611,13 +629,19 @@ namespace BridaLin.Common.Utility
                 else//文件MD5不相同
                 {
                     // On a mismatch the history is removed, so UploadFile finds none and NewUpload
-                    // sends every block again; _retryTime is reset there too, so a mismatch does
-                    // not count against RetryTime.
+                    // sends every block again; _retryTime is reset there too, so mismatches are
+                    // counted separately and end the task once they exceed RetryTime.
                     if (File.Exists(historyName))
                         File.Delete(historyName);
                     if (IsRuning)
                     {
-                        UploadFile();//从期头开始上传
+                        if (++_mismatchTime > RetryTime)
+                        {
+                            _retryTime = RetryTime;
+                            DoFileTransferException(new Exception("File MD5 does not match the server."), false);
+                        }
+                        else
+                            UploadFile();//从期头开始上传
                     }
                 }
             }
@@ -942,5 +966,6 @@ namespace BridaLin.Common.Utility
         private float LastProcess = 0;
         #endregion
         private int _writtenLogsTime = 0;//错误日志记录
+        private int _mismatchTime = 0;
     }
 }
