@@ -110,12 +110,17 @@ namespace System
                     {
                         // 判断此属性是否有Setter
                         if (!pi.CanWrite) continue;//该属性不允许被设置
-                        // Column names are matched to property names without type conversion; an
-                        // int column into a long property throws. DBNull leaves the property at
+                        // Column names are matched to property names; a convertible value of another
+                        // type is converted to the property type. DBNull leaves the property at
                         // its default.
                         object value = dr[tempName];
                         if (value != DBNull.Value)
+                        {
+                            Type targetType = Nullable.GetUnderlyingType(pi.PropertyType) ?? pi.PropertyType;
+                            if (!targetType.IsInstanceOfType(value) && !targetType.IsEnum && value is IConvertible)
+                                value = Convert.ChangeType(value, targetType);
                             pi.SetValue(t, value, null);
+                        }
                     }
                 }
 
@@ -160,10 +165,10 @@ namespace System
                 DataRow dataRow = dataTable.NewRow();
                 foreach (PropertyInfo pi in propertys)
                 {
-                    if (showColumn.Keys.Contains(pi.Name))
+                    if (showColumn.Keys.Contains(pi.Name) && dataTable.Columns.Contains(showColumn[pi.Name]))
                     {
                         // Must use the same key lookup as the column pass; a read-only property
-                        // listed in showColumn has no column, and this assignment then throws.
+                        // listed in showColumn has no column and is skipped.
                         dataRow[showColumn[pi.Name]] = pi.GetValue(t, null);
                     }
                 }
@@ -211,9 +216,9 @@ namespace System
                 foreach (PropertyInfo pi in propertys)
                 {
 
-                    // Writes every public property, including read-only ones that got no column,
-                    // which throws if T has any.
-                    dataRow[pi.Name] = pi.GetValue(t, null);
+                    // Writes every public property that got a column; read-only ones are skipped.
+                    if (dataTable.Columns.Contains(pi.Name))
+                        dataRow[pi.Name] = pi.GetValue(t, null);
 
                 }
                 dataTable.Rows.Add(dataRow);
@@ -224,8 +229,10 @@ namespace System
         public static List<T> SortByFiled<T>(List<T> lsT, string SortField, bool SortDir) where T : new()
         {
             List<T> lsT1 = new List<T>();
-            Dictionary<T, double> dicT = new Dictionary<T, double>();
-            // An empty list throws here because lsT[0] is read before anything else.
+            List<KeyValuePair<T, double>> dicT = new List<KeyValuePair<T, double>>();
+            // An empty list yields an empty result before lsT[0] is read.
+            if (lsT.Count == 0)
+                return lsT1;
             FieldInfo mSFInfo = lsT[0].GetType().GetField(SortField);
             PropertyInfo[] propertys = lsT[0].GetType().GetProperties();
             foreach (T t in lsT)
@@ -233,7 +240,7 @@ namespace System
                 foreach (PropertyInfo pi in propertys)
                 {
                     if (pi.Name == SortField)
-                        dicT.Add(t, Convert.ToDouble(pi.GetValue(t, null)));
+                        dicT.Add(new KeyValuePair<T, double>(t, Convert.ToDouble(pi.GetValue(t, null))));
 
                 }
             }
