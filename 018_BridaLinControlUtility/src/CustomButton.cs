@@ -88,7 +88,7 @@ namespace BridaLin.Control.Utility
             }
         }
    
-        private Color _baseColor = Color.Transparent;
+        private Color _baseColor = Color.FromArgb(46, 90, 255);
         private int _imageWidth = 18;
         private RoundStyle _roundStyle = RoundStyle.All;
         private int _radius = 8;
@@ -252,7 +252,8 @@ namespace BridaLin.Control.Utility
                         new Rectangle(0, 0, this.Image.Width, this.Image.Height),
                         GraphicsUnit.Pixel);
                 }
-                Brush brush = new SolidBrush(fontColor);
+                using (Brush brush = new SolidBrush(fontColor))
+                {
                 // Height / 2 here is integer division. Height 31 gives 15 before the text's
                 // half-height is subtracted.
                 StartPointy = this.Height / 2 - sizeText.Height / 2;//按y轴起始点也垂直居中
@@ -268,11 +269,13 @@ namespace BridaLin.Control.Utility
                     StartPointy = (this.Height / 2f) - sizeText.Height / 2;//按y轴起始点也垂直居中
                     g.DrawString(this.Text, fontText, brush, StartPointx, StartPointy);
                 }
+                }
             }
             catch (System.Exception)
             {
 
             }
+            fontText.Dispose();
         }//绘制图像与文字
         private void CalculateRect(out Rectangle image, out Rectangle text)
         {
@@ -306,8 +309,10 @@ namespace BridaLin.Control.Utility
         {
             using (GraphicsPath path = CreatePath(rect, roundWidth, style))//按钮背景颜色
             {
-                 Brush brush = new SolidBrush(Color.FromArgb(46, 131, 255));
-                 g.FillPath(brush, path);
+                 using (Brush brush = new SolidBrush(Color.FromArgb(46, 131, 255)))
+                 {
+                     g.FillPath(brush, path);
+                 }
             }
             using (LinearGradientBrush brush = new LinearGradientBrush(rect, Color.Transparent, Color.Transparent, mode))
             {
