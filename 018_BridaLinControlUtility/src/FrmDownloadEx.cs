@@ -107,9 +107,24 @@ namespace BridaLin.Control.Utility
                 lstFiles.Add(task);
             }
 
+            if (lstFiles.Count == 0)
+            {
+                if (DownloadOver != null)
+                {
+                    object responseData = null;
+                    DownloadOver(null, string.Empty, FtpFileUpDownload.FtpServerIP, ref responseData);
+                }
+                this.SafeInvoke(() =>
+                {
+                    this.DialogResult = DialogResult.OK;
+                    this.Close();
+                });
+                return;
+            }
             //依次进行文件下载
             foreach (FileTaskModel finfo in lstFiles)
             {
+                if (IsStopDownLoad) return;
                 // viewitem is shared with updateListView and is found on the UI thread by
                 // comparing each row's Tag with FName. It is reset to null after each file so that
                 // the next file looks up its own row.
@@ -261,12 +276,13 @@ namespace BridaLin.Control.Utility
             // Downloads run off the UI thread, so every control access in DownFiles and
             // updateListView goes through SafeInvoke.
             downFilesTh = new Thread(new ThreadStart(DownFiles));
+            downFilesTh.IsBackground = true;
             downFilesTh.Start();
         }
 
         private void FrmDownloadEx_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // The flag only silences progress updates; DownFiles never reads it.
+            // The flag silences progress updates and stops DownFiles before its next file.
             IsStopDownLoad = true;
         }
         #endregion
