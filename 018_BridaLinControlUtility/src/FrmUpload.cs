@@ -2,8 +2,8 @@
  * Shows a borderless upload dialog and drives the transfer in one of two ways. The first
  * constructor plus UpLoad sends one file through FtpFileUpDownload on the worker thread upFilesTh,
  * and reports progress through updateListView. The second constructor plus UpLoadFile picks files
- * from lstFiles by SortNum and sends them through an UploadTask whose callbacks fill row 0 of the
- * list. Both paths report to the caller through UploadOver, UploadOverExceptionEvent and
+ * from lstFiles by SortNum and sends them through an UploadTask whose callbacks fill that entry's
+ * row of the list. Both paths report to the caller through UploadOver, UploadOverExceptionEvent and
  * ProgressChangedEvent, and they end by setting DialogResult. The close paths stop uploadTask and
  * abort upFilesTh.
  */
@@ -210,8 +210,6 @@ namespace BridaLin.Control.Utility
                     uploadTask.TranProgress -= uploadTask_TranProgress;
                     uploadTask.FileTransferException -= uploadTask_FileTransferException;
 
-                    uploadTask.UploadOver += uploadTask_UploadOver;
-                    uploadTask.TranProgress += uploadTask_TranProgress;
                     uploadTask.FileTransferException += uploadTask_FileTransferException;
 
                     // Marks this entry done and forwards the result. If no entry is still pending,
@@ -256,20 +254,19 @@ namespace BridaLin.Control.Utility
                             lblCaption.Text = "正在上传:" + fileModel.TaskName+",请稍候...";
                             lblState.Visible = false;
                             pbDownFile.Visible = true;
-                            // Every upload writes to row 0, whichever file is being sent.
-                            lvUpdateList.Items[0].SubItems[1].Text = uploadTask.FileSize / 1024 + "KB";
-                            lvUpdateList.Items[0].SubItems[2].Text = (progress * 100) + "%";
+                            // Each upload writes to the row of the file being sent.
+                            lvUpdateList.Items[lstFiles.IndexOf(fileModel)].SubItems[1].Text = uploadTask.FileSize / 1024 + "KB";
+                            lvUpdateList.Items[lstFiles.IndexOf(fileModel)].SubItems[2].Text = (progress * 100) + "%";
                             pbDownFile.Value = Convert.ToInt32(progress * 100);//进度
                         });
                     });
-                    uploadTask.FileTransferException += new FileTransferException(NotifyFileTransferException);
                     uploadTask.UploadFile();
-                    // These lines set row 0 to the idle state after UploadFile() returns; the
-                    // TranProgress handlers are what switch it to the bar.
+                    // These lines set the entry's row to the idle state after UploadFile() returns;
+                    // the TranProgress handlers are what switch it to the bar.
                     lblState.Visible = true;
                     pbDownFile.Visible = false;
-                    lvUpdateList.Items[0].SubItems[1].Text = uploadTask.FileSize / 1024 + "KB";
-                    lvUpdateList.Items[0].SubItems[2].Text = "0%";
+                    lvUpdateList.Items[lstFiles.IndexOf(fileModel)].SubItems[1].Text = uploadTask.FileSize / 1024 + "KB";
+                    lvUpdateList.Items[lstFiles.IndexOf(fileModel)].SubItems[2].Text = "0%";
                 }
             }
             catch (Exception ex)
@@ -327,8 +324,10 @@ namespace BridaLin.Control.Utility
         private void btnCancelOrContinue_Click(object sender, EventArgs e)
         {
             // The button caption holds the state: the designer's initial text means running, and
-            // any other text means paused. This handler needs upFilesTh to have been started by
-            // UpLoad.
+            // any other text means paused. This handler does nothing unless UpLoad has started
+            // upFilesTh.
+            if (upFilesTh == null)
+                return;
             if (btnCancelOrContinue.Text == "取消")
             {
                 // Only a thread in the Running state is suspended, so a click after the thread has
@@ -339,7 +338,8 @@ namespace BridaLin.Control.Utility
             }
             else
             {
-                upFilesTh.Resume();
+                if ((upFilesTh.ThreadState & System.Threading.ThreadState.Suspended) != 0)
+                    upFilesTh.Resume();
                 btnCancelOrContinue.Text = "取消";
             }
         }
@@ -400,9 +400,9 @@ namespace BridaLin.Control.Utility
                 }
                 if (upFilesTh != null)
                 {
-                    // A paused thread (caption not the initial text) is resumed first, because
+                    // A suspended thread is resumed first, because
                     // calling Abort on a suspended thread throws ThreadStateException.
-                    if (btnCancelOrContinue.Text != "取消")
+                    if ((upFilesTh.ThreadState & System.Threading.ThreadState.Suspended) != 0)
                     {
                         upFilesTh.Resume();
                     }
