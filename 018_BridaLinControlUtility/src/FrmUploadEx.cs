@@ -231,15 +231,12 @@ namespace BridaLin.Control.Utility
 
 
 
-                    // Removing before adding keeps the named handlers from being attached twice to
-                    // the same task.
+                    // Removing keeps the named handlers off the task; the handlers below do their
+                    // work for each entry.
                     uploadTask.UploadOver -= new UploadTask.uploadOver(uploadTask_UploadOver);
                     uploadTask.TranProgress -= new FileProgress(uploadTask_TranProgress);
                     uploadTask.FileTransferException -= new FileTransferException(uploadTask_FileTransferException);
 
-                    uploadTask.UploadOver += new UploadTask.uploadOver(uploadTask_UploadOver);
-                    uploadTask.TranProgress += new FileProgress(uploadTask_TranProgress);
-                    uploadTask.FileTransferException += new FileTransferException(uploadTask_FileTransferException);
 
 
                     #region 回调中的结果-上面应该是合并了
@@ -296,20 +293,21 @@ namespace BridaLin.Control.Utility
                             lblCaption.Text = "正在上传:" + upFile.TaskName + ",请稍候...";
                             lblState.Visible = false;
                             pbDownFile.Visible = true;
-                            // Row 0 is always updated, and the size is truncated to whole
+                            // The current entry's row is updated, and the size is truncated to whole
                             // kilobytes as in UpLoad.
-                            lvUpdateList.Items[0].SubItems[1].Text = (uploadTask.FileSize / 1024) + "KB";
+                            lvUpdateList.Items[lstFiles.IndexOf(upFile)].SubItems[1].Text = (uploadTask.FileSize / 1024) + "KB";
                             // progress is a fraction: 0.425 shows as 42.5%, and Convert.ToInt32
                             // rounds halves to even, so the bar gets 42.
-                            lvUpdateList.Items[0].SubItems[2].Text = (progress * 100) + "%";
+                            lvUpdateList.Items[lstFiles.IndexOf(upFile)].SubItems[2].Text = (progress * 100) + "%";
                             pbDownFile.Value = Convert.ToInt32(progress * 100);
                         });
                     };
-                    // The abort flag is left as it was passed in, so this handler only forwards
-                    // the error.
+                    // The abort flag is left as it was passed in, so this handler only logs and
+                    // forwards the error.
                     uploadTask.FileTransferException += new FileTransferException((object sender, Exception errormsg, ref bool abort) =>
 
                 {
+                    LogHelper.WriteException(errormsg);
                     if (UploadOverExceptionEvent != null)
                     {
                         UploadOverExceptionEvent(errormsg);
@@ -320,8 +318,8 @@ namespace BridaLin.Control.Utility
                     uploadTask.UploadFile();
                     lblState.Visible = true;
                     pbDownFile.Visible = false;
-                    lvUpdateList.Items[0].SubItems[1].Text = (uploadTask.FileSize / 1024) + "KB";
-                    lvUpdateList.Items[0].SubItems[2].Text = "0%";
+                    lvUpdateList.Items[lstFiles.IndexOf(upFile)].SubItems[1].Text = (uploadTask.FileSize / 1024) + "KB";
+                    lvUpdateList.Items[lstFiles.IndexOf(upFile)].SubItems[2].Text = "0%";
                 }
             }
             catch (Exception e)
