@@ -210,10 +210,10 @@ namespace BridaLin.Control.Utility
                     if (objChild != null)
                     {
 
-                        int lngCurrentChild = (int)objChild.get_accRole(0);
-                        string sCaption = (string)objChild.get_accName(0);
                         try
                         {
+                            int lngCurrentChild = (int)objChild.get_accRole(0);
+                            string sCaption = (string)objChild.get_accName(0);
                             object[] o = GetAccessibleChildren(objChild);
                             this.AddAccObj(objChild);
 
@@ -246,18 +246,20 @@ namespace BridaLin.Control.Utility
 
             foreach (object x in arrChild)
             {
-                IAccessible objChild = (IAccessible)x;
+                IAccessible objChild = x as IAccessible;
+                if (objChild == null) continue;
                 int lngCurrentChild = (int)objChild.get_accRole(0);
                 string sCaption = (string)objChild.get_accName(0);
 
                 if (lngCurrentChild == 9)
                 {
                     object[] o = GetAccessibleChildren(objChild);
-                    if (o.GetLength(0) > 0)
+                    if (o != null && o.GetLength(0) > 0)
                     {
                         foreach (object obj in o)
                         {
-                            IAccessible obja = (IAccessible)obj;
+                            IAccessible obja = obj as IAccessible;
+                            if (obja == null) continue;
                             if (GetAccessibleChildrenForXml(obja))
                             {
                                 return ro;
