@@ -32,6 +32,17 @@ namespace BridaLin.Control.Utility
         public void Init(ArrayList al, bool IsSelect = true)
         {
             //清空面板数据
+            while (pnlTab.Controls.Count > 0)
+            {
+                var old = pnlTab.Controls[0];
+                var oldFont = old is Label ? old.Font : null;
+                pnlTab.Controls.RemoveAt(0);
+                old.Dispose();
+                if (oldFont != null && oldFont != pnlTab.Font)
+                {
+                    oldFont.Dispose();
+                }
+            }
             pnlTab.Controls.Clear();
             // This is the horizontal step between tabs. Labels are 100 wide, so 20 pixels separate
             // them; the third tab (m=2) starts 20 + 2*120 = 260 pixels right of the panel's X.
