@@ -215,7 +215,7 @@ namespace BridaLin.DAL
             {
                 if (!string.IsNullOrEmpty(attachmentVM.BidderID))
                 {
-                    strSql = @"SELECT * from tb_attachment t1 inner join tb_bidderattach t2 on (t1.ID=t2.AttachMentID and t2.BidderID=@BidderID)
+                    strSql = @"SELECT t1.*, t2.*, t1.ID from tb_attachment t1 inner join tb_bidderattach t2 on (t1.ID=t2.AttachMentID and t2.BidderID=@BidderID)
                                        where AttFileType=@AttFileType and SectionSourceID=@SectionSourceID ;";
                     return conn.Query<AttachmentVM>(strSql, new { AttFileType = attachmentVM.AttFileType, SectionSourceID = attachmentVM.SectionSourceID, BidderID = attachmentVM.BidderID }).ToList();
                 }
