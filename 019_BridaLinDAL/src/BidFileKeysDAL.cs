@@ -541,6 +541,7 @@ namespace BridaLin.DAL
                     else
                     {
                         trans.Rollback();
+                        return false;
                     }
                     return true;
                 }
@@ -1197,13 +1198,10 @@ namespace BridaLin.DAL
                 {
                     if (!string.IsNullOrEmpty(attachmentVM.BidderID) && !string.IsNullOrEmpty(attachmentVM.SectionSourceID))
                     {
-                        string strSql2 = @" update tb_bidderattachmentrelation set tb_bidderattachmentrelation.IsImportSuccess=@IsImportSuccess,
-                    tb_bidderattachmentrelation.FileCreateIP = @FileCreateIP, tb_bidderattachmentrelation.MAC = @MAC, tb_bidderattachmentrelation.HDNumber = @HDNumber, 
-tb_bidderattachmentrelation.FileCreateTime = @FileCreateTime from 
- tb_bidderattachmentrelation a with(nolock) 
- inner join tb_bidfilekeys b with(nolock) on a.BidFileID = b.ID
- inner join tb_attachment c with(nolock) on a.attID = c.ID and b.SectionSourceID=c.SectionSourceID
- where  a.IsRevert=0 and b.SectionSourceID=@SectionSourceID and c.AttFileType=3 and b.BidderID=@BidderID ;";
+                        string strSql2 = @" update tb_bidderattachmentrelation set IsImportSuccess=@IsImportSuccess,
+                    FileCreateIP = @FileCreateIP, MAC = @MAC, HDNumber = @HDNumber, FileCreateTime = @FileCreateTime
+ where IsRevert=0 and BidFileID in (select ID from tb_bidfilekeys where SectionSourceID=@SectionSourceID and BidderID=@BidderID)
+ and AttID in (select ID from tb_attachment where SectionSourceID=@SectionSourceID and AttFileType=3) ;";
                         conn.Execute(strSql2.ToString(), attachmentVM);
                     }
                     return conn.Execute(strSql.ToString(), attachmentVM) > 0 ? true : false;
@@ -1243,13 +1241,10 @@ tb_bidderattachmentrelation.FileCreateTime = @FileCreateTime from
                                     FileCreateIP = @FileCreateIP, MAC = @MAC, HDNumber = @HDNumber, FileCreateTime = @FileCreateTime WHERE ID=@ID";
                                 if (!string.IsNullOrEmpty(attachmentVM.BidderID) && !string.IsNullOrEmpty(attachmentVM.SectionSourceID))
                                 {
-                                    string strSql2 = @" update tb_bidderattachmentrelation set tb_bidderattachmentrelation.IsImportSuccess=@IsImportSuccess,
-                    tb_bidderattachmentrelation.FileCreateIP = @FileCreateIP, tb_bidderattachmentrelation.MAC = @MAC, tb_bidderattachmentrelation.HDNumber = @HDNumber, 
-tb_bidderattachmentrelation.FileCreateTime = @FileCreateTime from 
- tb_bidderattachmentrelation a with(nolock) 
- inner join tb_bidfilekeys b with(nolock) on a.BidFileID = b.ID
- inner join tb_attachment c with(nolock) on a.attID = c.ID and b.SectionSourceID=c.SectionSourceID
- where  a.IsRevert=0 and b.SectionSourceID=@SectionSourceID and c.AttFileType=3 and b.BidderID=@BidderID ;";
+                                    string strSql2 = @" update tb_bidderattachmentrelation set IsImportSuccess=@IsImportSuccess,
+                    FileCreateIP = @FileCreateIP, MAC = @MAC, HDNumber = @HDNumber, FileCreateTime = @FileCreateTime
+ where IsRevert=0 and BidFileID in (select ID from tb_bidfilekeys where SectionSourceID=@SectionSourceID and BidderID=@BidderID)
+ and AttID in (select ID from tb_attachment where SectionSourceID=@SectionSourceID and AttFileType=3) ;";
                                     conn.Execute(strSql2, attachmentVM, trans);
                                 }
 
