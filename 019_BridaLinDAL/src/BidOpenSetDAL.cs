@@ -42,7 +42,7 @@ namespace BridaLin.DAL
         public List<OpenListTemplateVM> GetList(int type, string EnterpriseID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select * from tb_OpenListTemplate where ProjectType=@type && EnterpriseID=@EnterpriseID;");
+            strSql.Append("select * from tb_OpenListTemplate where ProjectType=@type and EnterpriseID=@EnterpriseID;");
 
             using (IDbConnection Conn = dbHelper.OpenConnection())
             {
@@ -121,9 +121,10 @@ namespace BridaLin.DAL
                             tran.Commit();
                         }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
                         tran.Rollback();
+                        LogHelper.WriteException(ex);
                     }
                 }
                 return result;
@@ -467,7 +468,7 @@ namespace BridaLin.DAL
                                     updateINum = updateINum + Conn.Execute(insertStr, model, transaction: tran);
                                 }
                             }
-                            result = updateINum == dto.lsResult.Count();
+                            result = result && updateINum == dto.lsResult.Count();
                             if (result)
                             {
                                 tran.Commit();
