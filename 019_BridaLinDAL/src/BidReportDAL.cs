@@ -358,7 +358,7 @@ namespace BridaLin.DAL
             }
             catch
             {
-                return null;
+                throw;
             }
         }
 
@@ -447,7 +447,7 @@ namespace BridaLin.DAL
             }
             catch
             {
-                return null;
+                throw;
             }
         }
 
@@ -468,7 +468,8 @@ namespace BridaLin.DAL
         /// <returns></returns>
         public List<BidReportTemplateVM> GetBidReportTemplateList(string EnterpriseID)
         {
-            EnterpriseID = "2e858978-a7c0-4d99-a602-967a31fb4828";
+            if (string.IsNullOrEmpty(EnterpriseID))
+                EnterpriseID = "2e858978-a7c0-4d99-a602-967a31fb4828";
             var SQL = new StringBuilder();
             SQL.Append("SELECT * from tb_bidreporttemplate WHERE EnterpriseID=@ID and IsUsing=1 ORDER BY SortNum,ReportID");
             using (var conn = dbHelper.OpenConnection())
@@ -506,7 +507,7 @@ namespace BridaLin.DAL
             }
             catch
             {
-                return null;
+                throw;
             }
         }
 
@@ -537,7 +538,7 @@ namespace BridaLin.DAL
             }
             catch
             {
-                return null;
+                throw;
             }
         }
 
