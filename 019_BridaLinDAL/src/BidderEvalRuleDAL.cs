@@ -120,7 +120,7 @@ namespace BridaLin.DAL
                             from tb_bidder t1
                             INNER JOIN tb_bidderrecord t2 on t1.ID=t2.BidderId
                             LEFT JOIN tb_bidderevalrule t3 on t1.ID=t3.BidderId and t3.sectionId=t2.BidSectionID
-                            INNER JOIN tb_projectevalrule t4 on t3.ProjectEvalRuleId=t4.Id
+                            LEFT JOIN tb_projectevalrule t4 on t3.ProjectEvalRuleId=t4.Id
                             where t2.BidSectionID=@bidId";
             using (var conn = dbHelper.OpenConnection())
             {
