@@ -124,7 +124,7 @@ namespace BridaLin.DAL
                 }
                 catch (Exception)
                 {
-                    return false;
+                    throw;
                 }
             
 
