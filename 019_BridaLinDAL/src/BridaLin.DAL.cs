@@ -439,7 +439,7 @@ namespace BridaLin.DAL{
                             var query = lstModel.FirstOrDefault();
 
                             string dsql = @"DELETE FROM tb_materiallist WHERE BidderID = @BidderID AND BidSectionID = @BidSectionID;";
-                            conn.Execute(dsql.ToString(), new { BidderID = query.BidderID, BidSectionID = query.BidsectionID });
+                            conn.Execute(dsql.ToString(), new { BidderID = query.BidderID, BidSectionID = query.BidsectionID }, tran);
 
                             int okrows = 0;
                             foreach (MaterialListModel model in lstModel)
