@@ -132,20 +132,30 @@ namespace BridaLin.DAL
             StringBuilder sqlRecord = new StringBuilder();
             sqlRecord.Append("INSERT INTO tb_FileChapterRecord (ID,FileID,BidderID,ChapterID,PageNumber,FileType) VALUES (@ID,@FileID,@BidderID,@ChapterID,@PageNumber,@FileType)");
             using (IDbConnection conn = dbHelper.OpenConnection(DBConnEnum.Read))
+            using (IDbTransaction trans = conn.BeginTransaction())
             {
                 int totalRow = 0;
                 foreach (var item in lstChapter)
                 {
-                    int row = conn.Execute(strSql.ToString(), item);
+                    int row = conn.Execute(strSql.ToString(), item, trans);
                     totalRow += row;
                 }
 
                 foreach (var item in lstRecord)
                 {
-                    int row = conn.Execute(sqlRecord.ToString(), item);
+                    int row = conn.Execute(sqlRecord.ToString(), item, trans);
                     totalRow += row;
                 }
-                return totalRow == (lstChapter.Count + lstRecord.Count);
+                bool result = totalRow == (lstChapter.Count + lstRecord.Count);
+                if (result)
+                {
+                    trans.Commit();
+                }
+                else
+                {
+                    trans.Rollback();
+                }
+                return result;
             }
         }
     }
