@@ -44,8 +44,9 @@ namespace BridaLin.DAL.Common
 					return dt;
 				}
             }
-            catch
+            catch (Exception ex)
             {
+                LogHelper.WriteException(ex);
                 return null;
             }
         }
@@ -69,8 +70,9 @@ namespace BridaLin.DAL.Common
                     return result;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                LogHelper.WriteException(ex);
                 return null;
             }
         }
@@ -81,7 +83,7 @@ namespace BridaLin.DAL.Common
         public string GetEnumValueByID(string id, string enumGroup)
         {
            
-            string sql = string.Format(" SELECT EnumExplainChinese from tb_enum WHERE EnumGroup= @ID and EnumValue=@enumGroup ;", id, enumGroup);
+            string sql = string.Format(" SELECT EnumExplainChinese from tb_enum WHERE EnumGroup= @enumGroup and EnumValue=@ID ;", id, enumGroup);
             using (var conn = dbHelper.OpenConnection(DBType.MySql))
             {
                 var result = conn.ExecuteScalar(sql, new { ID=id,enumGroup=enumGroup}).ToString();
