@@ -769,7 +769,7 @@ namespace BridaLin.DAL
                             conn.Execute(sql_Update.ToString(), new { IsPass = vm.IsPass, PassedStepId = updateStepId, BidderID = vm.BidderID, BidSectionID = vm.BidSectionID }, transaction: trans);
                         }
                     }
-                    result = RowIn == lst.Count ? true : false;
+                    result = RowIn == lst.Count(v => !string.IsNullOrEmpty(v.BidderName) && !string.IsNullOrEmpty(v.BidderID)) ? true : false;
                     if (result)
                     {
                         trans.Commit();
@@ -1263,7 +1263,7 @@ VALUES (@ID,@RecordID,@BidSectionID,@BidderID,@AttachMentID,@Remark,@IP,@MAC,@HD
                         string sql2 = $@"select a.*,@MaxLevel as MaxLevel from tb_evalconformitem a
                                          where a.StepID=@id ORDER BY a.SortNumber,a.CreateTime ASC";
 
-                        int? MaxLevel = conn.Query<int>(sql1.ToString(), new { id = stepId },
+                        int? MaxLevel = conn.Query<int?>(sql1.ToString(), new { id = stepId },
                             transaction: trans).FirstOrDefault();
                         if (!MaxLevel.HasValue)
                         {
@@ -1280,6 +1280,7 @@ VALUES (@ID,@RecordID,@BidSectionID,@BidderID,@AttachMentID,@Remark,@IP,@MAC,@HD
                     catch (Exception)
                     {
                         trans.Rollback();
+                        throw;
                     }
                 }
             }
@@ -1383,6 +1384,7 @@ VALUES (@ID,@RecordID,@BidSectionID,@BidderID,@AttachMentID,@Remark,@IP,@MAC,@HD
                     catch (Exception)
                     {
                         trans.Rollback();
+                        throw;
                     }
                 }
             }
@@ -1488,7 +1490,7 @@ VALUES (@ID,@RecordID,@BidSectionID,@BidderID,@AttachMentID,@Remark,@IP,@MAC,@HD
               left join tb_experter d on a.Experter=d.ID
               inner JOIN tb_bidder e ON a.Bidder=e.ID
               inner JOIN tb_technologyitem f ON a.ItemID=f.ID and f.StepID = a.StepID
-               where ISNULL(a.Remark,'')!='' and c.BidSectionID=@sectionId order by b.StepName,f.ItemName,e.Name,d.Name";
+               where COALESCE(a.Remark,'')!='' and c.BidSectionID=@sectionId order by b.StepName,f.ItemName,e.Name,d.Name";
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 List<ExperterScoreRemarkModel> lst = conn.Query<ExperterScoreRemarkModel>(strSql.ToString(), new { sectionId = sectionId }).ToList();
