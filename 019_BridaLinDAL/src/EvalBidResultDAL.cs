@@ -102,7 +102,7 @@ namespace BridaLin.DAL
         public EvalBidResultModel GetModel(System.Guid id)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select ID,BidSectionID,StepID,StepName,StepType,BidderID,BidderName,BidAmount,IsPass,Score,SumScore,MinScore,MaxScore,Ranking,StepSortNum,StageNum,Remark,Creator,CreateTime,IsPassText from tb_EvalBidResult ");
+            strSql.Append("select ID,BidSectionID,StepID,StepName,StepType,BidderID,BidderName,BidAmount,IsPass,Score,SumScore,MinScore,MaxScore,Ranking,StepSortNum,StageNum,Remark,Creator,CreateTime,IsPassText,ZwzValue,ZwzPrice,CValue from tb_EvalBidResult ");
             strSql.Append(" where ID=@id");
             using (IDbConnection conn = dbHelper.OpenConnection())
                 return conn.Query<EvalBidResultModel>(strSql.ToString(), new { id = (System.Guid)id }).FirstOrDefault();
