@@ -78,12 +78,12 @@ public		 class EvalItemBindDAL : IEvalItemBindDAL
                 string strUpdate = string.Empty;
                 if (dbHelper.dbType == DBType.MySql)
                 {
-                    strConform = @"insert into tb_evalitembind(ID, StepID, ItemID, ItemName, BidderID, IsBind, BindPageNum)
-                            select uuid(), StepID, ID as ItemID, ItemName, @BidderID, 0, 0
-                            from tb_evalconformitem where stepid = @StepID;";
-                    strTech = @"insert into tb_evalitembind(ID, StepID, ItemID, ItemName, BidderID, IsBind, BindPageNum)
-                            select uuid(), StepID, ID as ItemID, ItemName, @BidderID, 0, 0
-                            from tb_technologyitem where stepid = @StepID;";
+                    strConform = @"insert into tb_evalitembind(ID, StepID, ItemID, ItemName, BidderID, BindFileName, BindFileType, PageFrom, PageTo, Creator, CreateTime)
+                            select uuid(), StepID, ID as ItemID, ItemName, @BidderID, @BindFileName, @BindFileType, @PageFrom, @PageTo, @Creator, now()
+                            from tb_evalconformitem where stepid = @StepID and ID = @ID;";
+                    strTech = @"insert into tb_evalitembind(ID, StepID, ItemID, ItemName, BidderID, BindFileName, BindFileType, PageFrom, PageTo, Creator, CreateTime)
+                            select uuid(), StepID, ID as ItemID, ItemName, @BidderID, @BindFileName, @BindFileType, @PageFrom, @PageTo, @Creator, now()
+                            from tb_technologyitem where stepid = @StepID and ID = @ID;";
                     strUpdate = @"update tb_evalitembind set IsBind=@IsBind , BindPageNum =@BindPageNum , BindFileName=@BindFileName, BindFileType= @BindFileType, Creator = @Creator , CreateTime = now() where stepid = @stepID and ItemID = @ItemID and BidderID = @BidderID;";
                 }
                 else if (dbHelper.dbType == DBType.MSSql)
@@ -104,7 +104,7 @@ public		 class EvalItemBindDAL : IEvalItemBindDAL
                     List<EvalStepModel> stepLst = conn.Query<EvalStepModel>(strStepSql, new { BidSectionID = model.BidSectionID }, trans).ToList();
                     foreach (EvalStepModel step in stepLst)
                     {
-                        result = conn.Execute(strDelSql, new { StepID = step.StepID, BidderID = model.BidderID }, trans) > 0;
+                        result = conn.Execute(strDelSql, new { StepID = step.StepID, BidderID = model.BidderID }, trans) > 0 || result;
                         if (step.StepType == 1)//响应性评审
                         {
                             List<EvalItemBindModel> lstCurStepItems = model.lstEvalItem.Where(item => (item.StepID == step.StepID)).ToList();
@@ -164,7 +164,7 @@ public		 class EvalItemBindDAL : IEvalItemBindDAL
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
 
-                int? maxlevel = (conn.Query<int>(maxSql.ToString(), new { id = model.StepID })).FirstOrDefault();
+                int? maxlevel = (conn.Query<int?>(maxSql.ToString(), new { id = model.StepID })).FirstOrDefault();
                 if (maxlevel == null) { maxlevel = 0; }
                 List<EvalItemBindPageModel> lstEvalItemBindPages = conn.Query<EvalItemBindPageModel>(strSql.ToString(), new { StepID = model.StepID,BidderID=model.BidderID }).ToList();
                 List<EvalConformItemModel> lstItems = conn.Query<EvalConformItemModel>(strConformItem.ToString(), new {StepID = model.StepID,MaxLevel=maxlevel}).ToList();
@@ -197,7 +197,7 @@ public		 class EvalItemBindDAL : IEvalItemBindDAL
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
 
-                int? maxlevel = (conn.Query<int>(maxSql.ToString(), new { id = model.StepID })).FirstOrDefault();
+                int? maxlevel = (conn.Query<int?>(maxSql.ToString(), new { id = model.StepID })).FirstOrDefault();
                 if (maxlevel == null) { maxlevel = 0; }
                 List<EvalItemBindPageModel> lstEvalItemBindPages = conn.Query<EvalItemBindPageModel>(strSql.ToString(), new { StepID = model.StepID, BidderID = model.BidderID }).ToList();
                 List<TechnologyItemModel> lstItems = conn.Query<TechnologyItemModel>(strTechItem.ToString(), new { StepID = model.StepID, MaxLevel = maxlevel }).ToList();
