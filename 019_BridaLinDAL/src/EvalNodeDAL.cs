@@ -549,6 +549,8 @@ namespace BridaLin.DAL
                     catch (Exception ex)
                     {
                         transaction.Rollback();
+                        LogHelper.WriteException(ex);
+                        throw;
                     }
 
                 }
@@ -601,6 +603,7 @@ namespace BridaLin.DAL
                     {
                         transaction.Rollback();
                         LogHelper.WriteException(ex);
+                        return false;
                     }
                 }
 
@@ -649,7 +652,8 @@ namespace BridaLin.DAL
                     catch (Exception ex)
                     {
                         transaction.Rollback();
-
+                        LogHelper.WriteException(ex);
+                        sucess = false;
                     }
                 }
 
