@@ -26,7 +26,7 @@ namespace BridaLin.DAL
 		public bool Insert(EvalStepModel model)
 		{
 		    var strSql=new StringBuilder();
-			strSql.Append("INSERT INTO tb_EvalStep (StepID,EvalMethodID,StepName,StepType,MeetType,StatisticsType,Score,Weight,SortNumber,FieldID,HaveBond,Remark,Creator,CreateTime,Updator,UpdateTime,EvalMethodType,AllowInputScore,AllowIncluded) VALUES (@StepID,@EvalMethodID,@StepName,@StepType,@MeetType,@StatisticsType,@Score,@Weight,@SortNumber,@FieldID,@HaveBond,@Remark,@Creator,@CreateTime,@Updator,@UpdateTime,@EvalMethodType,@AllowInputScore,@AllowIncluded)");
+			strSql.Append("INSERT INTO tb_EvalStep (StepID,EvalMethodID,StepName,StepType,MeetType,StatisticsType,Score,Weight,SortNumber,FieldID,HaveBond,Remark,Creator,CreateTime,Updator,UpdateTime,EvalMethodType,AllowInputScore,AllowIncluded,IsNegotiation,KRValueConfig) VALUES (@StepID,@EvalMethodID,@StepName,@StepType,@MeetType,@StatisticsType,@Score,@Weight,@SortNumber,@FieldID,@HaveBond,@Remark,@Creator,@CreateTime,@Updator,@UpdateTime,@EvalMethodType,@AllowInputScore,@AllowIncluded,@IsNegotiation,@KRValueConfig)");
 
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
