@@ -305,6 +305,7 @@ where a.BidSectionID=@BidSectionID and b.IsEvalStep=1 and b.StepType<>3 and b.Ev
                     {
                         LogHelper.WriteException(Ex);
                         trans.Rollback();
+                        result = false;
                     }               
                 return result;
             }
