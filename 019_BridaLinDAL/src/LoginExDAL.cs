@@ -57,7 +57,7 @@ namespace BridaLin.DAL
             else
             {
                 //管理员和项目经理登入
-                sql = @"select LoginId, UserCode,UserType,UserPWD,EnterpriseID,CompanyID from tb_login where UserStatus=1 and UserCode=@UserCode ;";
+                sql = @"select LoginId, UserCode,UserName,UserType,UserPWD,EnterpriseID,CompanyID from tb_login where UserStatus=1 and UserCode=@UserCode ;";
             }
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
@@ -120,12 +120,12 @@ namespace BridaLin.DAL
             if (user.LoginType == 3)
             {
                 //专家登入
-                sql = @"select LoginId, UserCode,UserType,UserPWD,EnterpriseID from tb_login where UserStatus=1 and UserType=3 and UserCode=@UserCode and EnterpriseID=@EnterpriseID;";
+                sql = @"select LoginId, UserCode,UserName,UserType,UserPWD,EnterpriseID,CompanyID from tb_login where UserStatus=1 and UserType=3 and UserCode=@UserCode and EnterpriseID=@EnterpriseID;";
             }
             else
             {
                 //管理员和项目经理登入
-                sql = @"select LoginId, UserCode,UserType,UserPWD,EnterpriseID from tb_login where UserStatus=1 and UserCode=@UserCode and EnterpriseID=@EnterpriseID;";
+                sql = @"select LoginId, UserCode,UserName,UserType,UserPWD,EnterpriseID,CompanyID from tb_login where UserStatus=1 and UserCode=@UserCode and EnterpriseID=@EnterpriseID;";
             }
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
@@ -262,10 +262,13 @@ namespace BridaLin.DAL
                 login.CompanyID = user.CompanyID;
 
                 using (IDbConnection conn = dbHelper.OpenConnection())
+                using (IDbTransaction tran = conn.BeginTransaction())
                 {
-                    bool delRes = conn.Execute(delSql.ToString(), new { usercode = user.UserCode }) > 0 ? true : false;
-                    bool updateRes = conn.Execute(updateTargetUser.ToString(), new { LoginID = user.LoginId, ID = user.UserId }) > 0 ? true : false;
-                    return conn.Execute(insertLogin.ToString(), login) > 0 ? true : false;
+                    bool delRes = conn.Execute(delSql.ToString(), new { usercode = user.UserCode }, tran) > 0 ? true : false;
+                    bool updateRes = conn.Execute(updateTargetUser.ToString(), new { LoginID = user.LoginId, ID = user.UserId }, tran) > 0 ? true : false;
+                    bool insertRes = conn.Execute(insertLogin.ToString(), login, tran) > 0 ? true : false;
+                    tran.Commit();
+                    return insertRes;
                 }
             }
             catch (Exception ex)
