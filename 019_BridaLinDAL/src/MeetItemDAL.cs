@@ -140,7 +140,7 @@ namespace BridaLin.DAL
         {
 
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(@"SELECT t1.*,t2.`Name` as BidderName,t3.ItemName from tb_meetitemresult t1
+            strSql.Append(@"SELECT t1.*,t2.Name as BidderName,t3.ItemName from tb_meetitemresult t1
                             inner JOIN tb_bidder t2 ON t1.Bidder=t2.ID
                             LEFT JOIN tb_evalconformitem t3 ON t1.ItemID=t3.ID 
                             WHERE t1.StepID=@stepID ");
