@@ -38,7 +38,7 @@ namespace BridaLin.DAL
 		public bool Update(BridaLin.Model.MethodResponseModel model)
 		{
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("UPDATE tb_MethodResponse SET ID=@ID,ItemID=@ItemID,StepID=@StepID,bResponse=@bResponse,Reason=@Reason,page=@Page,BidSectionID=@BidSectionID, BidderID=@BidderID Where ID=@ID");
+			strSql.Append("UPDATE tb_MethodResponse SET ID=@ID,ItemID=@ItemID,StepID=@StepID,bResponse=@bResponse,Reason=@Reason,page=@Page,FileName=@FileName,BidSectionID=@BidSectionID, BidderID=@BidderID Where ID=@ID");
             using (IDbConnection conn = this.dbHelper.OpenConnection())
             {
                 return conn.Execute(strSql.ToString(), model) > 0;
