@@ -188,7 +188,7 @@ namespace BridaLin.DAL
             StringBuilder sqlcout = new StringBuilder();
             StringBuilder sqltj = new StringBuilder();
             var strTable = string.Empty;
-            string sqlToday = $"and convert(char(10), t1.OpenDate, 21) = convert(char(10), getdate(), 21)";
+            string sqlToday = $" and convert(char(10), t1.OpenDate, 21) = convert(char(10), getdate(), 21)";
 
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
@@ -198,7 +198,11 @@ namespace BridaLin.DAL
                     sql.Append(@"select t1.*,t3.ProjectNumber,t3.ProjectName,t3.TenderID TenderName from tb_bidsection t1
                             INNER JOIN tb_experterrecord  t2 on t1.BidSectionID=t2.BidSectionID
                             inner join tb_project t3 on t1.ProjectID=t3.ProjectID  
-                            where t2.ExperterID=@id and to_days(t1.OpenDate)<=to_days(now()) order by OpenDate desc , t3.ProjectID, m.BidSectionNum; ");
+                            where t2.ExperterID=@id and to_days(t1.OpenDate)<=to_days(now()) order by OpenDate desc , t3.ProjectID, t1.BidSectionNum ");
+                    sqlcout.Append(@"select count(DISTINCT t1.BidSectionID) from tb_bidsection t1 INNER JOIN tb_experterrecord  t2 on t1.BidSectionID=t2.BidSectionID
+                            inner join tb_project t3 on t1.ProjectID=t3.ProjectID
+                            where t2.ExperterID=@id and to_days(t1.OpenDate)<=to_days(now())");
+                    strTable = $"{sql} Limit @offset,@pageSize;";
                 }
                 else if (dbHelper.dbType == DBType.MSSQL)
                 {
@@ -211,7 +215,7 @@ namespace BridaLin.DAL
                                     where t2.ExperterID = @id");
                     if (dtStart.HasValue)
                     {
-                        sqltj.Append("and t1.opendate >= @dtStart and t1.opendate <= @dtEnd");
+                        sqltj.Append(" and t1.opendate >= @dtStart and t1.opendate <= @dtEnd");
                     }
                     else
                     {
@@ -220,14 +224,14 @@ namespace BridaLin.DAL
                     if (!string.IsNullOrEmpty(strContent))
                     {
                         sqltj.Replace(sqlToday, "");//必须在开始日期跟结束日期都为空时才判断今天；
-                        sqltj.Append("and (CHARINDEX(@content, t3.ProjectName) > 0 or CHARINDEX(@content, t3.ProjectNumber) > 0)");
+                        sqltj.Append(" and (CHARINDEX(@content, t3.ProjectName) > 0 or CHARINDEX(@content, t3.ProjectNumber) > 0)");
                     }
 
                     sql.Append(sqltj);
                     sqlcout.Append(sqltj);
                     strTable = $"with tmp1 as (select ROW_NUMBER() over({"order by opendate desc, ProjectID, (BidSectionNum)"}) as num,* from ({sql}) as tmp) SELECT * FROM tmp1 WHERE num BETWEEN {(pageIndex - 1) * pageSize + 1} AND {pageIndex * pageSize};";
                 }
-                var parameters = new { id = expertID, content = strContent, dtStart = dtStart, dtEnd = dtEnd };
+                var parameters = new { id = expertID, content = strContent, dtStart = dtStart, dtEnd = dtEnd, offset = (pageIndex - 1) * pageSize, pageSize = pageSize };
                 var res = conn.Query<BidSectionExport>(strTable, parameters, buffered: true)?.ToList();
                 int total = conn.Query<int>(sqlcout.ToString(), parameters, buffered: true)?.FirstOrDefault() ?? 0;
                 if (res != null)
