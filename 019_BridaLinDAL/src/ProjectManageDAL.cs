@@ -411,8 +411,8 @@ VALUES (@BidSectionID,@ProjectID,@BidSectionNum,@BidSectionName,@ProjectType,@De
                         if(t4.ID<>'',1,0) as IsSubmitFile,t4.IsDecrypt,t4.UpLoadTime,t3.AuditType
                         from tb_bidderrecord t1 INNER JOIN tb_bidder t2 on t1.BidderID=t2.ID INNER JOIN tb_bidsection
                         t3 on t3.BidSectionID=t1.BidSectionID
-                        LEFT JOIN tb_bidfilekeys t4 on t4.BidderID=t2.ID and t4.SectionSourceID=t3.SectionSourceID 
-                        WHERE t1.bidSectionID=@BidSectionID and t4.IsRevert = 0; ";
+                        LEFT JOIN tb_bidfilekeys t4 on (t4.BidderID=t2.ID and t4.SectionSourceID=t3.SectionSourceID and t4.IsRevert=0)
+                        WHERE t1.bidSectionID=@BidSectionID; ";
 
 
             using (var conn = dbHelper.OpenConnection())
@@ -451,8 +451,8 @@ VALUES (@BidSectionID,@ProjectID,@BidSectionNum,@BidSectionName,@ProjectType,@De
                             if(t4.ID<>'',1,0) as IsSubmitFile,t4.IsDecrypt,t4.UpLoadTime
                             from tb_bidderrecord t1 INNER JOIN tb_bidder t2 on t1.BidderID=t2.ID INNER JOIN tb_bidsection
                             t3 on t3.BidSectionID=t1.BidSectionID
-                            LEFT JOIN tb_bidfilekeys t4 on t4.BidderID=t2.ID and t4.SectionSourceID=t3.SectionSourceID 
-                            WHERE t3.SectionSourceID=@SectionSourceID and t1.BidderID=@BidderID and t4.IsRevert = 0";
+                            LEFT JOIN tb_bidfilekeys t4 on (t4.BidderID=t2.ID and t4.SectionSourceID=t3.SectionSourceID and t4.IsRevert=0)
+                            WHERE t3.SectionSourceID=@SectionSourceID and t1.BidderID=@BidderID";
             using (var conn = dbHelper.OpenConnection())
             {
                 var bidder = conn.Query<PublishBidder>(sql, new { SectionSourceID = sectionsourceid, BidderID = bidderid }).FirstOrDefault();
@@ -588,7 +588,7 @@ VALUES (@BidSectionID,@ProjectID,@BidSectionNum,@BidSectionName,@ProjectType,@De
             int number = 1;
             using (var conn = dbHelper.OpenConnection())
             {
-                var existSql = @"select count(1) from tb_bidderrecord where bidderId=bidderId and BidSectionID = bidSectionId;";
+                var existSql = @"select count(1) from tb_bidderrecord where IsSign=1 and BidSectionID = @bidSectionId;";
                 var obj = conn.ExecuteScalar(existSql.ToString(), new { bidderId = bidderId, bidSectionId = bidSectionId });
                 if (obj != null)
                 {
