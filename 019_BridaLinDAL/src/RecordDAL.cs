@@ -63,8 +63,9 @@ namespace BridaLin.DAL
                         result = conn.Execute(strSql, new { bidID }, transaction: tran) > 0;
                         tran.Commit();
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        LogHelper.WriteException(ex);
                         tran.Rollback();
                     }
                 }
@@ -396,12 +397,12 @@ namespace BridaLin.DAL
                 string sql = string.Empty;
                 if (dbHelper.dbType == DBType.MySql)
                 {
-                    sql = @"UPDATE tb_BidderRecord SET RecordID=@RecordID,BidderID=@BidderID,BidSectionID=@BidSectionID,SortNumber=@SortNumber,HideName=@HideName,BidderDate=@BidderDate,IsSign=@IsSign,SignTime=@SignTime,BidderAmount=@BidderAmount,IsWinner=@IsWinner,Score=@Score,IsSubmit=@IsSubmit,State=@State,Remark=@Remark,Creator=@Creator,CreateTime=now(),Updator=@Updator,UpdateTime=@UpdateTime,IsPass=@IsPass,PassedStepId=@PassedStepId,Ranking=@Ranking,BidderNagotiation=@BidderNagotiation,IsImportSuccess=@IsImportSuccess,
+                    sql = @"UPDATE tb_BidderRecord SET RecordID=@RecordID,BidderID=@BidderID,BidSectionID=@BidSectionID,SortNumber=@SortNumber,HideName=@HideName,BidderDate=@BidderDate,IsSign=@IsSign,SignTime=@SignTime,BidderAmount=@BidderAmount,IsWinner=@IsWinner,Score=@Score,IsSubmit=@IsSubmit,State=@State,Remark=@Remark,Creator=@Creator,CreateTime=CreateTime,Updator=@Updator,UpdateTime=@UpdateTime,IsPass=@IsPass,PassedStepId=@PassedStepId,Ranking=@Ranking,BidderNagotiation=@BidderNagotiation,IsImportSuccess=@IsImportSuccess,
                      OperatorAuditStatus=@OperatorAuditStatus,IsDecrypt=@IsDecrypt,DecryptDate=now(),IsUpload=@IsUpload Where RecordID=@RecordID";
                 }
                 else if (dbHelper.dbType == DBType.SQLServer)
                 {
-                    sql = @"UPDATE tb_BidderRecord SET RecordID=@RecordID,BidderID=@BidderID,BidSectionID=@BidSectionID,SortNumber=@SortNumber,HideName=@HideName,BidderDate=@BidderDate,IsSign=@IsSign,SignTime=@SignTime,BidderAmount=@BidderAmount,IsWinner=@IsWinner,Score=@Score,IsSubmit=@IsSubmit,State=@State,Remark=@Remark,Creator=@Creator,CreateTime=getdate(),Updator=@Updator,UpdateTime=@UpdateTime,IsPass=@IsPass,PassedStepId=@PassedStepId,Ranking=@Ranking,BidderNagotiation=@BidderNagotiation,IsImportSuccess=@IsImportSuccess,
+                    sql = @"UPDATE tb_BidderRecord SET RecordID=@RecordID,BidderID=@BidderID,BidSectionID=@BidSectionID,SortNumber=@SortNumber,HideName=@HideName,BidderDate=@BidderDate,IsSign=@IsSign,SignTime=@SignTime,BidderAmount=@BidderAmount,IsWinner=@IsWinner,Score=@Score,IsSubmit=@IsSubmit,State=@State,Remark=@Remark,Creator=@Creator,CreateTime=CreateTime,Updator=@Updator,UpdateTime=@UpdateTime,IsPass=@IsPass,PassedStepId=@PassedStepId,Ranking=@Ranking,BidderNagotiation=@BidderNagotiation,IsImportSuccess=@IsImportSuccess,
                         OperatorAuditStatus=@OperatorAuditStatus,IsDecrypt=@IsDecrypt,DecryptDate=getdate(),IsUpload=@IsUpload Where RecordID=@RecordID";
                 }
 
