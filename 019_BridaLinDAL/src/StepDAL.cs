@@ -38,7 +38,10 @@ namespace BridaLin.DAL
 
                     result = rows == ids.Length ? true : false;
 
-                    tran.Commit();
+                    if (result)
+                        tran.Commit();
+                    else
+                        tran.Rollback();
                 }
                 return result;
             }
