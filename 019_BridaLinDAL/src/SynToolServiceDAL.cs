@@ -135,7 +135,8 @@ namespace BridaLin.DAL
                     {
                         Sql = "select * from tb_Bidder where ID=@ID";
                         BidderModel BidderModel = conn.Query<BidderModel>(Sql, new { ID = model.BidderID }).FirstOrDefault();                        
-                        SynSection.lsBidder.Add(BidderModel);
+                        if (BidderModel != null)
+                            SynSection.lsBidder.Add(BidderModel);
                     });
                 }
                 //参数化传值
@@ -209,7 +210,7 @@ namespace BridaLin.DAL
         {
             SynModel.lsBidSection.ForEach(SynSection =>
             {
-                Sql = "select IsSubmit,EvalState,IsSignture,ID,ExperterID,BidSectionID,IsSign,IsLeader,IsCustomer,EvaluationDate,Creator,CreateTime,Updator,UpdateTime,EvalNodeStepID,RecommendID,IsSignture from tb_ExperterRecord  where BidSectionID=@BidSectionID";
+                Sql = "select IsSubmit,EvalState,IsSignture,ID,HideName,ExperterID,BidSectionID,IsSign,IsLeader,IsCustomer,EvaluationDate,Creator,CreateTime,Updator,UpdateTime,EvalNodeStepID,RecommendID,IsSignture from tb_ExperterRecord  where BidSectionID=@BidSectionID";
                 SynSection.lsExperterRecord = conn.Query<ExperterRecordModel>(Sql, new { BidSectionID = SynSection._BidSectionModel.BidSectionID }).ToList();
                 if (SynSection.lsExperterRecord != null)
                 {
@@ -367,10 +368,10 @@ namespace BridaLin.DAL
                             });
                         }
 
-                        Sql = "delete from tb_managerrecord where ProjectID=@ProjectID";
-                        i = conn.Execute(Sql, new { ProjectID = Model._ProjectModel.ProjectID }, transaction);
                         if (Model.lsManagerRecord != null)
                         {
+                            Sql = "delete from tb_managerrecord where ProjectID=@ProjectID";
+                            i = conn.Execute(Sql, new { ProjectID = Model._ProjectModel.ProjectID }, transaction);
                             Model.lsManagerRecord.ForEach(m =>
                             {
                                 Sql = "INSERT INTO tb_ManagerRecord (ID,ProjectID,ManagerID,Remark,Creater,CreateTime) VALUES (@ID,@ProjectID,@ManagerID,@Remark,@Creater,@CreateTime)";
