@@ -222,14 +222,14 @@ namespace BridaLin.DAL
         /// <returns></returns>
         public List<SystemNodeVM> GetNodeListByTemplate(SystemNodeTemplateVM vm)
         {
-            vm.EnterpriseID = "2e858978-a7c0-4d99-a602-967a31fb4828";
+            string enterpriseID = string.IsNullOrEmpty(vm.EnterpriseID) ? "2e858978-a7c0-4d99-a602-967a31fb4828" : vm.EnterpriseID;
 
             StringBuilder sql = new StringBuilder();
             // 按企业准备模板
             sql.Append("select a.*,b.AuditType,b.AuditName,b.EnterpriseID from tb_systemnode a INNER JOIN tb_systemnodetemplate b on a.SysTemplateID = b.NodeTemplateID where b.EnterpriseID=@ID and a.BidSectionID is NULL and b.AuditType=@type and b.BusinessType=@businessType order by a.SortNum");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                var model = conn.Query<SystemNodeVM>(sql.ToString(), new { ID = vm.EnterpriseID, type = vm.AuditType, businessType = vm.BusinessType }).ToList();
+                var model = conn.Query<SystemNodeVM>(sql.ToString(), new { ID = enterpriseID, type = vm.AuditType, businessType = vm.BusinessType }).ToList();
                 return model;
             }
         }
