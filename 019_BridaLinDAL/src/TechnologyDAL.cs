@@ -136,8 +136,13 @@ namespace BridaLin.DAL
             string catalogSql = "update tb_technologyitem set IsCatalog=1 where StepID=@StepID and Level!=@Maxlevel ;";
             using (var connection = dbHelper.OpenConnection())
             {
-                result = connection.Execute(configSql, new { StepID = stepID, Maxlevel = maxlevel }) > 0 ? true : false;
-                result = connection.Execute(catalogSql, new { StepID = stepID, Maxlevel = maxlevel }) > 0 ? true : false;
+                using (var trans = connection.BeginTransaction())
+                {
+                    int rows = connection.Execute(configSql, new { StepID = stepID, Maxlevel = maxlevel }, trans);
+                    rows += connection.Execute(catalogSql, new { StepID = stepID, Maxlevel = maxlevel }, trans);
+                    trans.Commit();
+                    result = rows > 0 ? true : false;
+                }
 
                 connection.Close();
             }
