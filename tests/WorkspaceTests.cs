@@ -114,6 +114,46 @@ namespace BridaLin.Tests
             }
         }
 
+        [Fact]
+        public void DecompressFileRefusesAPackageWithoutFilesAndKeepsTheSectionWork()
+        {
+            string sectionId = "wsa-" + Guid.NewGuid().ToString("N");
+            string sectionDir = Path.Combine(GlobalVariableEx.DocumentTemp, sectionId);
+            string src = Path.Combine(Path.GetTempPath(), "wsa-src-" + Guid.NewGuid().ToString("N"));
+            string zipPath = Path.Combine(Path.GetTempPath(), "wsa-" + Guid.NewGuid().ToString("N") + ".zip");
+            // 包里只有目录，顶层目录下没有文件
+            Directory.CreateDirectory(Path.Combine(src, "TenderPkg", "Chapter01"));
+            File.WriteAllText(Path.Combine(src, "TenderPkg", "Chapter01", "ch1.txt"), "第一章");
+            using (ZipFile zip = new ZipFile(Encoding.UTF8))
+            {
+                zip.AddDirectory(src);
+                zip.Save(zipPath);
+            }
+            Directory.Delete(src, true);
+            try
+            {
+                GlobalVariableEx.CurrentProject = new BridaLin.Interface.Utility.TenderViewModel { TendProjectId = "P-" + sectionId };
+                GlobalVariableEx.CurrentBidsection = new ToolBidSectionInfoDto { bidSectionID = sectionId, EncryptType = 1, IsPrePart = "0" };
+                Directory.CreateDirectory(sectionDir);
+                File.WriteAllText(Path.Combine(sectionDir, "第一章.doc"), "投标函");
+                string error = string.Empty;
+
+                Assert.False(CommonHelperEx.DecompressFile(zipPath, ref error));
+                Assert.Equal("该投标文件不符合要求！", error);
+                Assert.Equal("投标函", File.ReadAllText(Path.Combine(sectionDir, "第一章.doc")));
+            }
+            finally
+            {
+                File.Delete(zipPath);
+                if (Directory.Exists(sectionDir))
+                {
+                    Directory.Delete(sectionDir, true);
+                }
+                GlobalVariableEx.CurrentBidsection = null;
+                GlobalVariableEx.CurrentProject = null;
+            }
+        }
+
         /// <summary>
         /// 本地 HTTP 服务：对每个请求回答 JSON 字符串 "127.0.0.1"（保存暂存包时 CreateBidInfo 取本机 IP），或给定的 JSON
         /// </summary>
