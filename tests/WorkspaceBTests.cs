@@ -151,6 +151,12 @@ namespace BridaLin.Tests
                 binds.ForEach(b => b.lstBindPages = new List<BindPagePointVM> { new BindPagePointVM { ItemID = b.ItemID, PageFrom = 1, PageTo = 1 } });
                 XMLHelp.SaveToXML(Path.Combine(dir, "EvalItemBind.xml"), binds);
                 Assert.True(uc.CheckBindEvalMethod().Item1);
+
+                // 已存的绑定缺一个评审项（存后评标办法又加了评审项）：检查报告未索引
+                XMLHelp.SaveToXML(Path.Combine(dir, "EvalItemBind.xml"), binds.Skip(1).ToList());
+                uc = new ucBindEvalMethod();
+                uc.GetEvalStepList();
+                Assert.Equal(Tuple.Create(false, "还有评审项未增加索引"), uc.CheckBindEvalMethod());
             }
             finally
             {
