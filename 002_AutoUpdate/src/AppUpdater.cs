@@ -62,7 +62,9 @@ namespace AutoUpdate
                 string newVer = file.Attributes["Ver"] == null ? string.Empty : file.Attributes["Ver"].Value;
                 XmlNode local = localXmlFiles.SelectSingleNode("//Files/File[@Name='" + name.Replace("'", "") + "']");
                 string oldVer = local == null || local.Attributes["Ver"] == null ? string.Empty : local.Attributes["Ver"].Value;
-                if (local == null || string.CompareOrdinal(newVer, oldVer) > 0)
+                Version nv, ov;
+                bool isNewer = Version.TryParse(newVer, out nv) && Version.TryParse(oldVer, out ov) ? nv > ov : string.CompareOrdinal(newVer, oldVer) > 0;
+                if (local == null || isNewer)
                 {
                     string size = file.Attributes["Size"] == null ? string.Empty : file.Attributes["Size"].Value;
                     updateFileList.Add(k, new string[] { name, newVer, size });
