@@ -187,6 +187,43 @@ namespace BridaLin.Tests
         }
 
         /// <summary>
+        /// 启动时的升级检查（Program.IsLastVersionApplication）：服务器清单列出 1.0.9 与 1.0.10，
+        /// 本机 1.0.10 是最新版（按版本号比较，不按文本），本机 1.0.9 不是
+        /// </summary>
+        [Fact]
+        public void UpdateCheckTakesTheHighestVersionByNumber()
+        {
+            int port = FreePort();
+            string url = "http://127.0.0.1:" + port + "/update";
+            byte[] list = System.Text.Encoding.GetEncoding("GBK").GetBytes("<AutoUpdater><Application><EntryPoint>投标工具</EntryPoint></Application><Versions><Version Ver=\"1.0.9\" /><Version Ver=\"1.0.10\" /></Versions></AutoUpdater>");
+            using (HttpListener server = new HttpListener())
+            {
+                server.Prefixes.Add(url + "/");
+                server.Start();
+                Thread serve = new Thread(() =>
+                {
+                    try
+                    {
+                        while (true)
+                        {
+                            HttpListenerContext context = server.GetContext();
+                            context.Response.OutputStream.Write(list, 0, list.Length);
+                            context.Response.Close();
+                        }
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }) { IsBackground = true };
+                serve.Start();
+                MethodInfo check = typeof(frmLoginEx).Assembly.GetType("BridaLin.BidMaker.UI.Program").GetMethod("IsLastVersionApplication", BindingFlags.Public | BindingFlags.Static);
+
+                Assert.True((bool)check.Invoke(null, new object[] { "1.0.10", url }));
+                Assert.False((bool)check.Invoke(null, new object[] { "1.0.9", url }));
+            }
+        }
+
+        /// <summary>
         /// 单点登录（tornevo:，不经 frmLoginEx）进入主窗体时也取 FTP 账号，否则上传时 FTP 报未登录
         /// </summary>
         [Fact]
