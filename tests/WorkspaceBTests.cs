@@ -124,6 +124,44 @@ namespace BridaLin.Tests
             }
         }
 
+        /// <summary>
+        /// 导入面板刷新（RefreshGraphics，改开标一览表或重新编制后由上级调用）后，已导入的行仍是工作列表，
+        /// 下一次保存（每次导入、删除都以 SaveBidFileAtrr 结束）不会把 BidFileList.xml 里原有的行丢掉
+        /// </summary>
+        [Fact]
+        public void RefreshedImportPanelKeepsTheImportedRowsForTheNextSave()
+        {
+            string sectionId = "wsb-" + Guid.NewGuid().ToString("N");
+            GlobalVariableEx.CurrentBidsection = new ToolBidSectionInfoDto { bidSectionID = sectionId, IsSecondBid = 0 };
+            string dir = Path.Combine(GlobalVariableEx.DocumentTemp, sectionId, "BidFiles", "OneStageSection");
+            Directory.CreateDirectory(dir);
+            string listPath = Path.Combine(dir, "BidFileList.xml");
+            try
+            {
+                BidFileList list = new BidFileList
+                {
+                    lstBidFileAttr = new List<BidFileAttr>
+                    {
+                        new BidFileAttr { BidFileID = "A", FileName = "投标文件（商务技术）", FilePath = Path.Combine(dir, "投标文件（商务技术）.pdf"), SortNumber = 1 },
+                        new BidFileAttr { BidFileID = "B", FileName = "附件", FilePath = Path.Combine(dir, "附件.pdf"), SortNumber = 2 }
+                    }
+                };
+                XMLHelp.SaveToXML(listPath, list);
+                using (ucImportFile panel = new ucImportFile())
+                {
+                    panel.SetImportFileType(EmBidFileType.BidFile);
+                    panel.RefreshGraphics();
+                    CallPrivate(typeof(ucImportFile), panel, "SaveBidFileAtrr", new[] { typeof(List<BidFileAttr>), typeof(bool) }, null, true);
+                }
+                Assert.Equal(new[] { "A", "B" }, XMLHelp.LoadFromXml<BidFileList>(listPath).lstBidFileAttr.Select(a => a.BidFileID).ToArray());
+            }
+            finally
+            {
+                GlobalVariableEx.CurrentBidsection = null;
+                Directory.Delete(Path.Combine(GlobalVariableEx.DocumentTemp, sectionId), true);
+            }
+        }
+
         [Fact]
         public void EvalMethodCriteriaOfTheFirstSeedSectionMustBeBoundToPagesBeforeTheCheckPasses()
         {
