@@ -125,6 +125,45 @@ namespace BridaLin.Tests
         }
 
         /// <summary>
+        /// BidFileList.xml 只列一个 PDF 而它不在磁盘上：两种合并都不算成功，也不留下输出
+        /// （否则生成步骤报成功，投标文件 PDF 却不存在）
+        /// </summary>
+        [Fact]
+        public void BidPdfIsNotReportedMergedWhenItsOnlyListedPdfIsMissing()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "wsb-merge1-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                BidFileList list = new BidFileList
+                {
+                    lstBidFileAttr = new List<BidFileAttr>
+                    {
+                        new BidFileAttr { FileName = "投标函", FilePath = Path.Combine(dir, "投标函.pdf") }
+                    }
+                };
+                XMLHelp.SaveToXML(Path.Combine(dir, "BidFileList.xml"), list);
+                string output = Path.Combine(dir, "投标文件.pdf");
+                ucNewSignBidFileEx control = Uninitialized<ucNewSignBidFileEx>();
+
+                // 一阶段与商务标：直接写到输出路径
+                Assert.False((bool)CallPrivate(typeof(ucNewSignBidFileEx), control, "MergeBidFile",
+                    new[] { typeof(string), typeof(string), typeof(string) }, dir, "", output));
+                Assert.False(File.Exists(output));
+
+                // 技术标：先写到临时文件，再由 Create 复制
+                object[] args = { dir, null };
+                Assert.False((bool)CallPrivate(typeof(ucNewSignBidFileEx), control, "MergeBidFile",
+                    new[] { typeof(string), typeof(string).MakeByRefType() }, args));
+                Assert.False(File.Exists((string)args[1]));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        /// <summary>
         /// 导入面板刷新（RefreshGraphics，改开标一览表或重新编制后由上级调用）后，已导入的行仍是工作列表，
         /// 下一次保存（每次导入、删除都以 SaveBidFileAtrr 结束）不会把 BidFileList.xml 里原有的行丢掉
         /// </summary>
