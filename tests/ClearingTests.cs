@@ -24,6 +24,34 @@ namespace BridaLin.Tests
     public class ClearingTests
     {
         [Fact]
+        public void CategoryListLoadsWhenAStoredCategoryHasFewerThanThreeLevels()
+        {
+            // 类别选择框（frmECLevel）读平台的 tb_MedicalCodeLevel：只有两级的类别照样列出，三级的照常拆开
+            string level1 = "99 测试类别" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string twoLevels = level1 + "//99-01 二级";
+            string threeLevels = level1 + "//99-01 二级//99-01-01 三级";
+            using (IDbConnection conn = new Maticsoft.DBUtility.DBHelper().OpenConnection())
+            {
+                Dapper.SqlMapper.Execute(conn, "INSERT INTO tb_medicalcodelevel (ProductName) VALUES (@twoLevels), (@threeLevels)", new { twoLevels, threeLevels });
+            }
+            try
+            {
+                List<MedicalCodeLevel> levels = BridaLin.Proxy.Utility.ContractMrg.CreateProxy<BridaLin.IBLL.IEquipClearBLL>(BridaLin.Proxy.Utility.EnumConnectMode.Local).GetMedicalCodeLevel(new MedicalCodeLevel());
+
+                MedicalCodeLevel two = levels.Single(l => l.ProductName == twoLevels);
+                Assert.Equal(new[] { level1, "99-01 二级", null }, new[] { two.Level1, two.Level2, two.Level3 });
+                Assert.Equal("99-01-01 三级", levels.Single(l => l.ProductName == threeLevels).Level3);
+            }
+            finally
+            {
+                using (IDbConnection conn = new Maticsoft.DBUtility.DBHelper().OpenConnection())
+                {
+                    Dapper.SqlMapper.Execute(conn, "DELETE FROM tb_medicalcodelevel WHERE ProductName IN (@twoLevels, @threeLevels)", new { twoLevels, threeLevels });
+                }
+            }
+        }
+
+        [Fact]
         public void ClearListEntityXmlIsImportedOnEnteringTheWorkspaceKeptOnReentryAndClearRestoresTheTenderValues()
         {
             string sectionId = "clr-" + Guid.NewGuid().ToString("N");
