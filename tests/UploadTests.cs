@@ -217,6 +217,40 @@ namespace BridaLin.Tests
         }
 
         /// <summary>
+        /// 递交对话框（FrmUpload，ucUploadFile 递交时弹出）：上传线程正在等待（如经 SafeInvoke 等界面线程更新进度）时点“取消”，
+        /// 再点关闭：对话框以 No 关闭、上传线程被中止（否则关闭时按按钮文字去 Resume 并未挂起的线程，抛出异常，对话框关不掉）
+        /// </summary>
+        [Fact]
+        public void SubmitDialogClosesAfterCancelClickedWhileTheUploadWaits()
+        {
+            EnsureDisplay();
+            using (System.Threading.ManualResetEvent hold = new System.Threading.ManualResetEvent(false))
+            using (BridaLin.Control.Utility.FrmUpload dialog = new BridaLin.Control.Utility.FrmUpload(FtpFileUpDownload.FtpServerIP, "递交投标文件"))
+            {
+                System.Threading.Thread worker = new System.Threading.Thread(() => hold.WaitOne()) { IsBackground = true };
+                try
+                {
+                    worker.Start();
+                    typeof(BridaLin.Control.Utility.FrmUpload).GetField("upFilesTh", Private).SetValue(dialog, worker);
+                    for (int i = 0; i < 500 && (worker.ThreadState & System.Threading.ThreadState.WaitSleepJoin) == 0; i++)
+                    {
+                        System.Threading.Thread.Sleep(10);
+                    }
+
+                    typeof(BridaLin.Control.Utility.FrmUpload).GetMethod("btnCancelOrContinue_Click", Private).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                    typeof(BridaLin.Control.Utility.FrmUpload).GetMethod("lblClose_Click", Private).Invoke(dialog, new object[] { null, EventArgs.Empty });
+
+                    Assert.Equal(DialogResult.No, dialog.DialogResult);
+                    Assert.True(worker.Join(5000));
+                }
+                finally
+                {
+                    hold.Set();
+                }
+            }
+        }
+
+        /// <summary>
         /// 文件上传页的撤回记录表（gridControl2）有两行：载入时 UpdateGridSize 按所需高度定高后，两行都显示，
         /// 不出滚动条，也不再来回切换滚动条（否则页面卡死）
         /// </summary>
