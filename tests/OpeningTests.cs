@@ -125,6 +125,9 @@ namespace BridaLin.Tests
             }
             try
             {
+                // 签到（ucNewSignin.btnSign_Click）取本单位的投标记录：尚未递交文件的投标人也在，只是未递交
+                Assert.Equal(0, ContractMrg.CreateProxy<IProjectMangeBLL>().GetPublishBidder(new BidderDto { sectionsourceid = sectionId, bidderid = bidderId }).IsSubmitFile);
+
                 // 递交：上传记录如 ucUploadFile.5 SaveDB 所存（给定的 INSERT 不写 tb_bidfilekeys.IsRevert）
                 string keyId = Guid.NewGuid().ToString();
                 string attId = Guid.NewGuid().ToString();
