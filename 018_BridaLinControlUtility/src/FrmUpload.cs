@@ -206,8 +206,6 @@ namespace BridaLin.Control.Utility
                     uploadTask.eid = fileModel.EID;
                     uploadTask.ProjectId = fileModel.ProtectId;
 
-                    uploadTask.UploadOver -= uploadTask_UploadOver;
-                    uploadTask.TranProgress -= uploadTask_TranProgress;
                     uploadTask.FileTransferException -= uploadTask_FileTransferException;
 
                     uploadTask.FileTransferException += uploadTask_FileTransferException;
@@ -272,43 +270,6 @@ namespace BridaLin.Control.Utility
             catch (Exception ex)
             {
                 // Setup failures are only logged here, and no event reaches the caller.
-                LogHelper.WriteException(ex);
-            }
-        }
-        private void uploadTask_TranProgress(object sender, float progress)
-        {
-            this.SafeInvoke(() =>
-            {
-                lblState.Visible = false;
-                pbDownFile.Visible = true;
-                if (lvUpdateList.Items.Count > 0)
-                {
-                    // The same scaling as the lambda applies: a progress of 0.25 shows "25%" and
-                    // sets the bar to 25.
-                    lvUpdateList.Items[0].SubItems[1].Text = uploadTask.FileSize / 1024 + "KB";
-                    lvUpdateList.Items[0].SubItems[2].Text = (progress * 100) + "%";
-                    pbDownFile.Value = Convert.ToInt32(progress * 100);//进度
-                }
-                if (ProgressChangedEvent != null)
-                    ProgressChangedEvent();
-            });
-        }
-        private void uploadTask_UploadOver(string attID, string fileName, string attPath)
-        {
-            try
-            {
-                if (UploadOver != null)
-                    UploadOver(attID, fileName, attPath);
-                // Closing runs on the UI thread through Invoke, and FrmUpload_FormClosing then
-                // stops uploadTask.
-                this.Invoke(new Action(() =>
-                {
-                    this.DialogResult = System.Windows.Forms.DialogResult.OK;
-                    this.Close();
-                }));
-            }
-            catch (Exception ex)
-            {
                 LogHelper.WriteException(ex);
             }
         }
@@ -448,15 +409,6 @@ namespace BridaLin.Control.Utility
             {
                 leftFlag = false;//释放鼠标后标注为false;
             }
-        }
-
-        /// <summary>
-        /// Forwards the exception to the caller without logging it and leaves abort unchanged.
-        /// </summary>
-        private void NotifyFileTransferException(object sender1, Exception exception, ref bool abort)
-        {
-            if (UploadOverExceptionEvent != null)
-                UploadOverExceptionEvent(exception);
         }
     }
 }

@@ -231,11 +231,6 @@ namespace BridaLin.Control.Utility
 
 
 
-                    // Removing keeps the named handlers off the task; the handlers below do their
-                    // work for each entry.
-                    uploadTask.UploadOver -= new UploadTask.uploadOver(uploadTask_UploadOver);
-                    uploadTask.TranProgress -= new FileProgress(uploadTask_TranProgress);
-                    uploadTask.FileTransferException -= new FileTransferException(uploadTask_FileTransferException);
 
 
 
@@ -302,17 +297,7 @@ namespace BridaLin.Control.Utility
                             pbDownFile.Value = Convert.ToInt32(progress * 100);
                         });
                     };
-                    // The abort flag is left as it was passed in, so this handler only logs and
-                    // forwards the error.
-                    uploadTask.FileTransferException += new FileTransferException((object sender, Exception errormsg, ref bool abort) =>
-
-                {
-                    LogHelper.WriteException(errormsg);
-                    if (UploadOverExceptionEvent != null)
-                    {
-                        UploadOverExceptionEvent(errormsg);
-                    }
-                });
+                    uploadTask.FileTransferException += new FileTransferException(uploadTask_FileTransferException);
                     #endregion
                     //开始上传
                     uploadTask.UploadFile();
@@ -331,57 +316,6 @@ namespace BridaLin.Control.Utility
 
         }
 
-        #region 进度信息
-        /// <summary>
-        /// Named progress handler; it checks for at least one row before writing, then notifies
-        /// ProgressChangedEvent.
-        /// </summary>
-        void uploadTask_TranProgress(object sender, float progress)
-        {
-            ExtensionMethod.SafeInvoke(this, () =>
-            {
-                lblState.Visible = false;
-                pbDownFile.Visible = true;
-                if (lvUpdateList.Items.Count > 0)
-                {
-                    lvUpdateList.Items[0].SubItems[1].Text = (uploadTask.FileSize / 1024) + "KB";
-                    lvUpdateList.Items[0].SubItems[2].Text = (progress * 100) + "%";
-                    pbDownFile.Value = Convert.ToInt32(progress * 100);
-                }
-                if (ProgressChangedEvent != null)
-                {
-                    ProgressChangedEvent();
-                }
-
-            });
-        }
-        #endregion
-
-        #region 上传完成
-        /// <summary>
-        /// Raises UploadOver, then closes the form with OK on the UI thread.
-        /// </summary>
-        void uploadTask_UploadOver(string attID, string fileName, string attPath)
-        {
-            try
-            {
-                if (UploadOver != null)
-                {
-                    UploadOver(attID, fileName, attPath);
-                }
-                this.Invoke(new Action(() =>
-                {
-                    this.DialogResult = System.Windows.Forms.DialogResult.OK;
-                    this.Close();
-                }));
-
-            }
-            catch (Exception ex)
-            {
-                LogHelper.WriteException(ex);
-            }
-        }
-        #endregion
         #region 上传异常
         /// <summary>
         /// Logs the error before forwarding it, and leaves the abort flag unchanged.
