@@ -61,9 +61,11 @@ namespace BridaLin.BLL
             return decryptStatusModel;
         }
 
-        public bool SetStatusById(DecryptStatusModel mod)
+        /// <summary>
+        /// 状态更新成功后，按 id 重读并刷新该投标人的缓存
+        /// </summary>
+        private bool RefreshCache(DecryptStatusModel mod, bool ret)
         {
-            var ret = dal.SetStatusById(mod);
             if (ret)
             {
                 UpdateRedisValue redisvalue = new UpdateRedisValue();
@@ -71,6 +73,11 @@ namespace BridaLin.BLL
                 redisvalue.SetDecryptStatusRedisInHash(mod.bidder_id, model);
             }
             return ret;
+        }
+
+        public bool SetStatusById(DecryptStatusModel mod)
+        {
+            return RefreshCache(mod, dal.SetStatusById(mod));
         }
 
         public List<BidFileKeysDto> GetDecryptBidFileList(AttachmentDto dto)
@@ -80,14 +87,7 @@ namespace BridaLin.BLL
 
         public bool UpdateDecryptStatus(DecryptStatusModel mod)
         {
-            var ret = dal.UpdateDecryptStatus(mod);
-            if (ret)
-            {
-                UpdateRedisValue redisvalue = new UpdateRedisValue();
-                DecryptStatusModel model = dal.GetDecryptStatusById(mod.id);
-                redisvalue.SetDecryptStatusRedisInHash(mod.bidder_id, model);
-            }
-            return ret;
+            return RefreshCache(mod, dal.UpdateDecryptStatus(mod));
         }
 
         public int GetDecryptingCount(DecryptStatusModel mod)
@@ -102,14 +102,7 @@ namespace BridaLin.BLL
 
         public bool UpdateOverTimeFailture(DecryptStatusModel mod)
         {
-            var ret = dal.UpdateOverTimeFailture(mod);
-            if (ret)
-            {
-                UpdateRedisValue redisvalue = new UpdateRedisValue();
-                DecryptStatusModel model = dal.GetDecryptStatusById(mod.id);
-                redisvalue.SetDecryptStatusRedisInHash(mod.bidder_id, model);
-            }
-            return ret;
+            return RefreshCache(mod, dal.UpdateOverTimeFailture(mod));
         }
 
         /// <summary>
