@@ -219,7 +219,6 @@ namespace BridaLin.BidMaker.UI.Ctls
                     return;
                 // The page passed to XSGoToPage is the number parsed from the selection, cast to
                 // short.
-                int CurrPage = axActiveX1.GetCurPageNo();
                 axActiveX1.XSGoToPage((short)a);//设置当前要显示的页码
             }
         }
