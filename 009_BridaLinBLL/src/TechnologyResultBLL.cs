@@ -109,7 +109,7 @@ namespace BridaLin.BLL
                         // Example: 3 experts, 4 bidders and 2 item pairs run this filter 24 times
                         // over the same source data.
                         var temp = data.Where(item => item.Bidder == br.BidderID && item.ItemID == score.SrcItemID && item.Experter == exp.ID)
-                            .Select(item => ModelToVMHelpers.ToModel<TechnologyResultModel, TechnologyResultVM>(ModelToVMHelpers.ToModel<TechnologyResultVM, TechnologyResultModel>(item)))
+                            .Select(item => item.ToModel<TechnologyResultVM, TechnologyResultVM>())
                             .ToList();
                         // These rows are copies, so data keeps the source values; a new ID stops
                         // the copy from clashing with the source
