@@ -137,7 +137,7 @@ namespace BridaLin.DAL
         public TechnologyItemModel GetModel(Guid id)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select ID,StepID,EvalID,ItemName,ItemParentID,SortNumber,MaxScore,ScoreRange,ScoreRangeType,SummaryType,TechnologyType,Description,Level,IsCatalog,IsSubmit,Remark,Creator,CreateTime,Updator,UpdateTime,ChapterID from tb_TechnologyItem ");
+            strSql.Append("select ID,StepID,EvalID,ItemName,ItemParentID,SortNumber,MaxScore,MinScore,ScoreRange,ScoreRangeType,SummaryType,TechnologyType,Description,Level,IsCatalog,IsSubmit,Remark,Creator,CreateTime,Updator,UpdateTime,ChapterID from tb_TechnologyItem ");
             strSql.Append(" where ID=@id");
 
             using (IDbConnection conn = dbHelper.OpenConnection(ConnOption.TENDERPHASEFILE))
