@@ -34,19 +34,27 @@ namespace BridaLin.DAL
                 string sql = @"SELECT t1.* from tb_technologyresult t1
                             WHERE t1.StepID=@StepID and t1.Experter=@Experter and t1.ItemID=@ItemID and t1.Bidder=@Bidder;";
 
-                List<TechnologyResultVM> lst = conn.Query<TechnologyResultVM>(sql, new { StepID = model.StepID, Experter = model.Experter, ItemID = model.ItemID, Bidder = model.Bidder }).ToList();
-
-                if (lst != null && lst.Count > 0)
+                using (IDbTransaction trans = conn.BeginTransaction())
                 {
-                    StringBuilder strDelSql = new StringBuilder();
-                    strDelSql.Append("delete from tb_TechnologyResult where StepID=@StepID and Experter=@Experter and ItemID=@ItemID and Bidder=@Bidder;");
+                    List<TechnologyResultVM> lst = conn.Query<TechnologyResultVM>(sql, new { StepID = model.StepID, Experter = model.Experter, ItemID = model.ItemID, Bidder = model.Bidder }, trans).ToList();
+
+                    if (lst != null && lst.Count > 0)
+                    {
+                        StringBuilder strDelSql = new StringBuilder();
+                        strDelSql.Append("delete from tb_TechnologyResult where StepID=@StepID and Experter=@Experter and ItemID=@ItemID and Bidder=@Bidder;");
 
 
-                    conn.Execute(strDelSql.ToString(), new { StepID = model.StepID, Experter = model.Experter, ItemID = model.ItemID, Bidder = model.Bidder });
+                        conn.Execute(strDelSql.ToString(), new { StepID = model.StepID, Experter = model.Experter, ItemID = model.ItemID, Bidder = model.Bidder }, trans);
+                    }
+                    //------------------------------
+
+                    bool result = conn.Execute(strSql.ToString(), model, trans) > 0 ? true : false;
+                    if (result)
+                        trans.Commit();
+                    else
+                        trans.Rollback();
+                    return result;
                 }
-                //------------------------------
-
-                return conn.Execute(strSql.ToString(), model) > 0 ? true : false;
             }
         }
         #endregion
@@ -209,7 +217,7 @@ namespace BridaLin.DAL
                                 StringBuilder strDelSql = new StringBuilder();
                                 strDelSql.Append("delete from tb_TechnologyResult where ID=@id;");
 
-                                var count = conn.Execute(strDelSql.ToString(), new { id = resultVM.ID});
+                                var count = conn.Execute(strDelSql.ToString(), new { id = resultVM.ID}, trans);
                             }
 
                             bool result = conn.Execute(insertSql, item, trans) > 0 ? true : false;
