@@ -292,7 +292,7 @@ namespace BridaLin.DAL
             }
             if (!string.IsNullOrEmpty(TempLibVM.TemplateName))
             {
-                ppm.Query = strWhereSql + string.Format(" and (t1.TemplateName like '%{0}%' or t1.Creator like '%{1}%')", ConvertCollection.Filter(TempLibVM.TemplateName), ConvertCollection.Filter(TempLibVM.TemplateName));
+                ppm.Query += string.Format(" and (t1.TemplateName like '%{0}%' or t1.Creator like '%{1}%')", ConvertCollection.Filter(TempLibVM.TemplateName), ConvertCollection.Filter(TempLibVM.TemplateName));
             }
 
             using (var conn = dbHelper.OpenConnection())
