@@ -216,8 +216,8 @@ namespace BridaLin.DAL
                                     //没有则新增一个专家基础信息
                                     Sql = "INSERT INTO tb_Experter (ID,Name,Company,LoginID,Title,Phone,EnterpriseID,IsOnline,Creator,CreateTime,Updator,UpdateTime) VALUES (@ID,@Name,@Company,@LoginID,@Title,@Phone,@EnterpriseID,@IsOnline,@Creator,@CreateTime,@Updator,@UpdateTime)";
                                     i = conn.Execute(Sql, model, transaction);
-                                    Sql = "select * from tb_login where UserName=@Name and UserCode=@Code ";
-                                    List<LoginModel> Login = conn.Query<LoginModel>(Sql, new { Name = model.Name, Code = FileHelp.GetMD5ByCrypt(model.Phone) }, transaction: null)
+                                    Sql = "select * from tb_login where UserCode=@Name and UserPWD=@Code ";
+                                    List<LoginModel> Login = conn.Query<LoginModel>(Sql, new { Name = model.Name, Code = FileHelp.GetMD5ByCrypt(model.Phone) }, transaction)
                                         .ToList();
                                     if (Login == null || Login.Count == 0)
                                     {
@@ -226,12 +226,13 @@ namespace BridaLin.DAL
                                       VALUES (@LoginId,@UserCode,@UserName,@UserPWD,@UserStatus,@EnterpriseID,@UserType,@CANumber,@Remark)";
                                         UserInfoVM userModel = new UserInfoVM();
                                         userModel.UserCode = model.Name;
+                                        userModel.UserName = model.Name;
                                         userModel.UserPwd = FileHelp.GetMD5ByCrypt(model.Phone);
                                         userModel.UserGroup = 3;
                                         userModel.LoginId = model.LoginID;
                                         userModel.EnterpriseID = model.EnterpriseID;
                                         userModel.UserStatus = 1;
-                                        conn.Execute(Sql, new { LoginId = userModel.LoginId, UserCode = userModel.UserCode, UserName = userModel.UserName, UserPWD = userModel.UserPwd, UserStatus = userModel.UserStatus, EnterpriseID = userModel.EnterpriseID, UserType = userModel.UserGroup, CANumber = userModel.UserCA, Remark = userModel.Memo }, transaction: null);
+                                        conn.Execute(Sql, new { LoginId = userModel.LoginId, UserCode = userModel.UserCode, UserName = userModel.UserName, UserPWD = userModel.UserPwd, UserStatus = userModel.UserStatus, EnterpriseID = userModel.EnterpriseID, UserType = userModel.UserGroup, CANumber = userModel.UserCA, Remark = userModel.Memo }, transaction);
                                     }
                                 }
                                 //tb_ExperterRecord和专家基础信息关联
