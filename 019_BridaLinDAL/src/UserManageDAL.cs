@@ -10,6 +10,7 @@ using BridaLin.DB.Common.Utility;
 using FileHelp = BridaLin.Common.Utility.FileHelp;
 using BridaLin.DB.Utility;
 using BridaLin.IDAL;
+using BridaLin.Log.Utility;
 using BridaLin.Model;
 using BridaLin.ViewModel;
 
@@ -280,6 +281,7 @@ namespace BridaLin.DAL
                     {
                         transaction.Rollback();
                         conn.Close();
+                        LogHelper.WriteException(ex);
                         return false;
                     }
                 }
@@ -403,6 +405,7 @@ namespace BridaLin.DAL
                 LoginExDAL loginEx = new LoginExDAL();
                 UserInfoVM userinfovm = new UserInfoVM();
                 userinfovm.UserCode = VM.Name;
+                userinfovm.UserName = VM.Name;
                 userinfovm.UserPwd = FileHelp.GetMD5ByCrypt(VM.Phone);
                 userinfovm.UserGroup = 3;
                 userinfovm.LoginId = VM.LoginID;
@@ -410,14 +413,28 @@ namespace BridaLin.DAL
                 userinfovm.UserStatus = 1;
                 if (!loginEx.IsHavingUser(userinfovm))
                 {
-                    if (AddUser(userinfovm))
+                    using (var transaction = conn.BeginTransaction())
                     {
-                        sql = $" INSERT INTO tb_Experter(ID,Name,Company,LoginID,Title,Phone,Creator,CreateTime,EnterpriseID,IsOnline) VALUES (@ID,@Name,@Company,@LoginID,@Title,@Phone,@Creator,@CreateTime,@EnterpriseID,@IsOnline)";
-                        return conn.Execute(sql, VM);
-                    }
-                    else
-                    {
-                        return 0;
+                        string loginSql = "INSERT INTO tb_Login (LoginId,UserCode,UserName,UserPWD,UserStatus,EnterpriseID,UserType,CANumber,Remark) VALUES (@LoginId,@UserCode,@UserName,@UserPWD,@UserStatus,@EnterpriseID,@UserType,@CANumber,@Remark)";
+                        if (conn.Execute(loginSql, new { userinfovm.LoginId, userinfovm.UserCode, userinfovm.UserName, userinfovm.UserPwd, userinfovm.UserStatus, userinfovm.EnterpriseID, UserType = userinfovm.UserGroup, CANumber = userinfovm.UserCA, Remark = userinfovm.Memo }, transaction) > 0)
+                        {
+                            sql = $" INSERT INTO tb_Experter(ID,Name,Company,LoginID,Title,Phone,Creator,CreateTime,EnterpriseID,IsOnline) VALUES (@ID,@Name,@Company,@LoginID,@Title,@Phone,@Creator,@CreateTime,@EnterpriseID,@IsOnline)";
+                            int result = conn.Execute(sql, VM, transaction);
+                            if (result > 0)
+                            {
+                                transaction.Commit();
+                            }
+                            else
+                            {
+                                transaction.Rollback();
+                            }
+                            return result;
+                        }
+                        else
+                        {
+                            transaction.Rollback();
+                            return 0;
+                        }
                     }
                 }
                 else
@@ -526,9 +543,18 @@ namespace BridaLin.DAL
             using (var conn = dbHelper.OpenConnection(DBType.MySql))
             {
 
-                var result = conn.Execute(sql1, new { id, bidID }) + conn.Execute(sql2, new { id, bidID });
-
-                return result > 0;
+                using (var transaction = conn.BeginTransaction())
+                {
+                    conn.Execute(sql1, new { id, bidID }, transaction);
+                    var result = conn.Execute(sql2, new { id, bidID }, transaction);
+                    if (result > 0)
+                    {
+                        transaction.Commit();
+                        return true;
+                    }
+                    transaction.Rollback();
+                    return false;
+                }
 
             }
         }
@@ -545,10 +571,11 @@ namespace BridaLin.DAL
         {
             string sql1 = @" update tb_experterrecord set IsLeader=@IsLeader where ExperterID=@ExperterID and BidSectionID=@BidSectionID ";
             string sql2 = @"update tb_experterrecord set IsLeader=(case IsLeader when 1 then 2 when 4 then 3 else IsLeader end) where ExperterID<>@ExperterID and BidSectionID=@BidSectionID";
+            int result;
             using (var conn = dbHelper.OpenConnection(DBType.MySql))
             {
 
-                int result = conn.Execute(sql1, new { ExperterID, BidSectionID, IsLeader });
+                result = conn.Execute(sql1, new { ExperterID, BidSectionID, IsLeader });
                 if (IsLeader == 1 || IsLeader == 4)
                 {
                     conn.Execute(sql2, new { ExperterID, BidSectionID, IsLeader });
@@ -556,7 +583,7 @@ namespace BridaLin.DAL
 
             }
 
-            return true;
+            return result > 0;
 
         }
 
@@ -924,15 +951,16 @@ namespace BridaLin.DAL
         {
             string sql1 = "update tb_experterrecord set IsLeader=@IsLeader where ExperterID=@ExperterID and BidSectionID=@BidSectionID and CommitteeType=@CommitteeType";
             string sql2 = "update tb_experterrecord set IsLeader=(case IsLeader when 1 then 2 when 4 then 3 else IsLeader end) where ExperterID<>@ExperterID and BidSectionID=@BidSectionID and CommitteeType=@CommitteeType";
+            int result;
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                conn.Execute(sql1, new { ExperterID, BidSectionID, IsLeader, CommitteeType });
+                result = conn.Execute(sql1, new { ExperterID, BidSectionID, IsLeader, CommitteeType });
                 if (IsLeader == 1 || IsLeader == 4)
                 {
                     conn.Execute(sql2, new { ExperterID, BidSectionID, IsLeader, CommitteeType });
                 }
             }
-            return true;
+            return result > 0;
         }
 
         /// <summary>
