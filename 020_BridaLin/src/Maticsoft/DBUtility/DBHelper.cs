@@ -282,15 +282,15 @@ namespace Maticsoft.DBUtility
             }
         }
         /// <summary>
-        /// Branches on dbType before this method opens a connection. On a fresh instance dbType is
-        /// still MSSQL, so the MSSQL parameter set is sent even if connName selects MySQL. Any
-        /// other dbType value returns an empty list and leaves TotalNum unchanged.
+        /// Sets dbType from connName as OpenConnection does, so a fresh instance sends the parameter
+        /// set of the configured database's paging procedure.
         /// </summary>
         public List<T> PageList<T>(PPModel ppm)
         {
             List<T> ret = new List<T>();
             try
             {
+                this.dbType = this.connName == "SQLServer" ? DBType.MSSQL : DBType.MYSQL;
                 if (this.dbType == DBType.MYSQL)
                 {
                     DynamicParameters objparm = new DynamicParameters(new
@@ -372,7 +372,7 @@ namespace Maticsoft.DBUtility
 
         /// <summary>
         /// Takes a caller-supplied MySQL connection but disposes it when done, so the caller cannot
-        /// reuse it afterwards. It sends the MSSQL-style parameter names to the same procedure
+        /// reuse it afterwards. It sends the MySQL parameter names to the same procedure
         /// name.
         /// </summary>
         public List<T> PageList<T>(PPModel ppm, MySqlConnection openConn, ref int total)
@@ -383,13 +383,14 @@ namespace Maticsoft.DBUtility
                 //组装存储过程参数
                 var p = new DynamicParameters(new
                 {
-                    table = ppm.TableName,
-                    query = ppm.Query,
-                    orderby = ppm.Order,
-                    currentpage = ppm.PageIndex,
-                    pagesize = ppm.PageSize
+                    p_table = ppm.TableName,
+                    p_fields = ppm.Fields,
+                    p_page_size = ppm.PageSize,
+                    p_page_index = ppm.PageIndex,
+                    p_order = ppm.Order,
+                    p_query = ppm.Query
                 });
-                p.Add("@count", null, DbType.Int32, ParameterDirection.Output, null, null, null);
+                p.Add("@p_total_rows", null, DbType.Int32, ParameterDirection.Output, null, null, null);
 
                 // The using block gives ownership of openConn to this method. Passing a null
                 // connection throws and returns null.
@@ -397,7 +398,7 @@ namespace Maticsoft.DBUtility
                 {
                     ret = conn.Query<T>("SP_GetPageList", p, commandType: CommandType.StoredProcedure).ToList<T>();
                 }
-                total = p.Get<Int32>("@count");
+                total = p.Get<Int32>("@p_total_rows");
                 return ret;
             }
             catch (Exception ex)
