@@ -84,23 +84,26 @@ namespace BridaLin.Proxy.Utility
         {
             try
             {
-                // Cached instances are shared by every caller. The dictionary has no locking, so
-                // concurrent first calls can race.
-                if (DicCathe.ContainsKey(classNamespace)) { return DicCathe[classNamespace]; }
-                string assemblyPatch = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AssemblyPath);
-                object objType = Assembly.LoadFile(assemblyPatch).CreateInstance(classNamespace);  //加载程序集（dll文件），创建类（命名空间+类名称）实例
-                // A null instance is cached too, so a class that failed to load keeps returning
-                // null without retrying.
-                DicCathe.Add(classNamespace, objType);
-                if (!File.Exists(assemblyPatch))
+                lock (DicCathe)
                 {
-                    LogHelper.WriteInfo(assemblyPatch + " 文件未找到");
+                    // Cached instances are shared by every caller. Access to the dictionary is
+                    // serialized by locking it.
+                    if (DicCathe.ContainsKey(classNamespace)) { return DicCathe[classNamespace]; }
+                    string assemblyPatch = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AssemblyPath);
+                    object objType = Assembly.LoadFile(assemblyPatch).CreateInstance(classNamespace);  //加载程序集（dll文件），创建类（命名空间+类名称）实例
+                    // A null instance is cached too, so a class that failed to load keeps returning
+                    // null without retrying.
+                    DicCathe.Add(classNamespace, objType);
+                    if (!File.Exists(assemblyPatch))
+                    {
+                        LogHelper.WriteInfo(assemblyPatch + " 文件未找到");
+                    }
+                    if (objType == null)
+                    {
+                        LogHelper.WriteInfo(assemblyPatch + "：" + classNamespace + " 未注册成功");
+                    }
+                    return objType;
                 }
-                if (objType == null)
-                {
-                    LogHelper.WriteInfo(assemblyPatch + "：" + classNamespace + " 未注册成功");
-                }
-                return objType;
             }
             catch (Exception ex)
             {
