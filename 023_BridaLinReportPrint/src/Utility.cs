@@ -954,14 +954,11 @@ namespace BridaLin.ReportPrint
                             int j = 0;
                             string str = "picjdr";
                             List<ElectronicSignatureVM> evsList = print.ElectronicSignList.Where(p => p.Role == "监督人员").ToList();
-                            // Without any supervisor, the "监督代表:" label is removed from the
-                            // footer. Because the static field is overwritten, the removal
-                            // persists until a later report with a supervisor resets the field to
-                            // the text on the next branch.
+                            // Without any supervisor, the "监督代表:" label is removed from this
+                            // report's footer only, and the shared static text is left intact.
                             if (evsList.Count<1)
                             {
-                                Sign_PriceOrSummury_1 = Sign_PriceOrSummury_1.Replace("监督代表:", "");
-                                strFooterData = Sign_PriceOrSummury_1;
+                                strFooterData = Sign_PriceOrSummury_1.Replace("监督代表:", "");
                             }
                             else
                             {
@@ -1052,9 +1049,8 @@ namespace BridaLin.ReportPrint
                     case ReportType.评标专家抽取表: //评标专家抽取表                   
                         Report.Title = "评标专家抽取表";
                         Report.ControlByName("sbxProjectName").AsStaticBox.Text = print.ProjectName;
-                        // The section box is given the project name, the same text as the project
-                        // box.
-                        Report.ControlByName("sbxSectionName").AsStaticBox.Text = print.ProjectName;
+                        // The section box is given the bid section name.
+                        Report.ControlByName("sbxSectionName").AsStaticBox.Text = print.BidSectionName;
                         Report.ControlByName("sbxProjectCompany").AsStaticBox.Text = print.ProjectTenderNickName;
 
                         Report.ControlByName("BidOpenTime").AsStaticBox.Text = print.OpenDate;
