@@ -360,9 +360,10 @@ namespace BridaLin.ReportPrint
                     }
                     catch (Exception ex)
                     {
-                        // Config or FTP lookup failures are only logged, and the download window
-                        // is closed if it was created.
+                        // Config or FTP lookup failures are logged and reported to the user, and
+                        // the download window is closed if it was created.
                         LogHelper.WriteException(ex);
+                        MessageBox.Show("获取投标文件失败!", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         if (downloadwin != null)
                         {
                             downloadwin.Close();
@@ -463,7 +464,7 @@ namespace BridaLin.ReportPrint
                     }
                 }
 
-                if (recordVM != null)
+                if (recordVM != null && recordVM.PageNumber.HasValue)
                 {
                     // Jumps to the record's page in whatever document is loaded after the tab
                     // selection.
