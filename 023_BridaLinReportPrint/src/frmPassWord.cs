@@ -48,6 +48,7 @@ namespace BridaLin.ReportPrint
         /// </summary>
         private bool IsLogin = false;
         private AxCMSCOM axCMSCOM1 = null;
+        private bool axCMSCOMCreatedHere = false;
 
 
         private PublishBidder bidder = null;
@@ -109,6 +110,7 @@ namespace BridaLin.ReportPrint
                     // Built the way designer code would build it: hidden, with state loaded from
                     // the form's resources. BeginInit and EndInit bracket the property setup.
                     this.axCMSCOM1 = new AxCMSCOM();
+                    this.axCMSCOMCreatedHere = true;
                     ((System.ComponentModel.ISupportInitialize)(this.axCMSCOM1)).BeginInit();
                     this.Controls.Add(this.axCMSCOM1);
                     System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmPassWord));
@@ -156,12 +158,15 @@ namespace BridaLin.ReportPrint
                     IsLogin = false;
                     return false;
                 }
-                this.axCMSCOM1.Dispose();
                 // Listeners are notified only after the password, time and expiry checks have all
                 // passed.
                 if (axCMSCOMLoginSuccessEvt != null)
                 {
                     axCMSCOMLoginSuccessEvt(axCMSCOM1);
+                }
+                else if (this.axCMSCOMCreatedHere)
+                {
+                    this.axCMSCOM1.Dispose();
                 }
                 return IsLogin;
             }
