@@ -56,6 +56,9 @@ namespace BridaLin.Word.Utility
                         result = true;
                     }
                 }
+                if (key != null) key.Close();
+                if (key2 != null) key2.Close();
+                if (key3 != null) key3.Close();
 
             }
             catch (Exception )
@@ -199,7 +202,9 @@ namespace BridaLin.Word.Utility
                 
                 // A missing DisplayName value makes GetValue return null, and the ToString call
                 // then throws; the catch turns that into false.
-                string disname = je32.GetValue("DisplayName").ToString();
+                object dn = je32.GetValue("DisplayName");
+                je32.Close();
+                string disname = dn.ToString();
 
                 if (string.IsNullOrEmpty(disname))
                 {
@@ -244,6 +249,7 @@ namespace BridaLin.Word.Utility
                 else
                 {
                     object o = key.GetValue("");
+                    key.Close();
                     if (o == null)
                     {
                         return false;
