@@ -1829,9 +1829,10 @@ namespace BridaLin.Word.Utility
                     tables.Add(table);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                LogHelper.WriteException(ex);
+                msg = "表格解析异常：" + ex.Message;
                 return tables;
             }
 
