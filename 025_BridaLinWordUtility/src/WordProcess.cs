@@ -40,9 +40,18 @@ namespace BridaLin.Word.Utility
                 Process[] myProc = Process.GetProcessesByName("WinWord");
                 foreach (Process tempWordProc in myProc)
                 {
+                    DateTime procStart;
+                    try
+                    {
+                        procStart = tempWordProc.StartTime;
+                    }
+                    catch (Exception)
+                    {
+                        continue;
+                    }
                     // Only an instance whose start time falls inside the window set by the caller
                     // is taken; the first match wins and the rest are ignored.
-                    if (tempWordProc.StartTime >= timeStart && tempWordProc.StartTime <= timeEnd)
+                    if (procStart >= timeStart && procStart <= timeEnd)
                     {
                         wordProc = tempWordProc;
                         // The recorded window is widened by three seconds each side, e.g. 10:00:05
@@ -73,28 +82,30 @@ namespace BridaLin.Word.Utility
             {
                 if (!System.IO.File.Exists(txtPath))
                     return;
-                System.IO.StreamReader aStreamReader = new System.IO.StreamReader(txtPath, System.Text.Encoding.Default);
-                string text;
-                while ((text = aStreamReader.ReadLine()) != null)
+                using (System.IO.StreamReader aStreamReader = new System.IO.StreamReader(txtPath, System.Text.Encoding.Default))
                 {
-                    string[] lineParams = text.Trim().Split('|');
-                    Process[] myProc = Process.GetProcessesByName("WinWord");
-                    foreach (Process tempWordProc in myProc)
+                    string text;
+                    while ((text = aStreamReader.ReadLine()) != null)
                     {
-                        DateTime as_startTime, as_endTime;
-                        // Lines that do not parse as two dates are skipped; a line without a
-                        // separator throws and stops the whole cleanup.
-                        if (DateTime.TryParse(lineParams[0], out as_startTime) && DateTime.TryParse(lineParams[1], out as_endTime))
+                        string[] lineParams = text.Trim().Split('|');
+                        Process[] myProc = Process.GetProcessesByName("WinWord");
+                        foreach (Process tempWordProc in myProc)
                         {
-                            if (tempWordProc.StartTime >= as_startTime && tempWordProc.StartTime <= as_endTime)
+                            DateTime as_startTime, as_endTime;
+                            // Lines that do not parse as two dates are skipped; a line without a
+                            // separator throws and stops the whole cleanup.
+                            if (DateTime.TryParse(lineParams[0], out as_startTime) && DateTime.TryParse(lineParams[1], out as_endTime))
                             {
-                                tempWordProc.Kill();
+                                if (tempWordProc.StartTime >= as_startTime && tempWordProc.StartTime <= as_endTime)
+                                {
+                                    tempWordProc.Kill();
+                                }
                             }
                         }
                     }
+                    aStreamReader.Close();
+                    aStreamReader.Dispose();
                 }
-                aStreamReader.Close();
-                aStreamReader.Dispose();
 
                 System.IO.File.Delete(txtPath);
             }
