@@ -2116,7 +2116,7 @@ BEGIN
     DEALLOCATE PREPARE s;
     SET p_total_rows = @p_total;
     SET @q = CONCAT('SELECT ', IFNULL(NULLIF(TRIM(p_fields), ''), '*'), ' FROM ', p_table, @w,
-                    IF(p_order IS NULL OR TRIM(p_order) = '', '', CONCAT(' ORDER BY ', p_order)),
+                    CASE WHEN p_order IS NULL OR TRIM(p_order) = '' THEN '' WHEN LOWER(TRIM(p_order)) LIKE 'order by %' THEN CONCAT(' ', p_order) ELSE CONCAT(' ORDER BY ', p_order) END,
                     ' LIMIT ', (GREATEST(IFNULL(p_page_index, 1), 1) - 1) * IFNULL(p_page_size, 20), ',', IFNULL(p_page_size, 20));
     PREPARE s FROM @q;
     EXECUTE s;
