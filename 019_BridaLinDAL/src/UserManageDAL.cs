@@ -415,8 +415,7 @@ namespace BridaLin.DAL
                 {
                     using (var transaction = conn.BeginTransaction())
                     {
-                        string loginSql = "INSERT INTO tb_Login (LoginId,UserCode,UserName,UserPWD,UserStatus,EnterpriseID,UserType,CANumber,Remark) VALUES (@LoginId,@UserCode,@UserName,@UserPWD,@UserStatus,@EnterpriseID,@UserType,@CANumber,@Remark)";
-                        if (conn.Execute(loginSql, new { userinfovm.LoginId, userinfovm.UserCode, userinfovm.UserName, userinfovm.UserPwd, userinfovm.UserStatus, userinfovm.EnterpriseID, UserType = userinfovm.UserGroup, CANumber = userinfovm.UserCA, Remark = userinfovm.Memo }, transaction) > 0)
+                        if (AddUser(userinfovm, conn, transaction))
                         {
                             sql = $" INSERT INTO tb_Experter(ID,Name,Company,LoginID,Title,Phone,Creator,CreateTime,EnterpriseID,IsOnline) VALUES (@ID,@Name,@Company,@LoginID,@Title,@Phone,@Creator,@CreateTime,@EnterpriseID,@IsOnline)";
                             int result = conn.Execute(sql, VM, transaction);
@@ -594,12 +593,20 @@ namespace BridaLin.DAL
         /// <returns></returns>
         public bool AddUser(UserInfoVM vm)
         {
-            StringBuilder sb = new StringBuilder();
-            sb.Append("INSERT INTO tb_Login (LoginId,UserCode,UserName,UserPWD,UserStatus,EnterpriseID,UserType,CANumber,Remark)\r\n            VALUES (@LoginId,@UserCode,@UserName,@UserPWD,@UserStatus,@EnterpriseID,@UserType,@CANumber,@Remark)");
             using (var conn = dbHelper.OpenConnection(DBType.MySql))
             {
-                return conn.Execute(sb.ToString(), new { vm.LoginId, vm.UserCode, vm.UserName, vm.UserPwd, vm.UserStatus, vm.EnterpriseID, UserType = vm.UserGroup, CANumber = vm.UserCA, Remark = vm.Memo }) > 0 ? true : false;
+                return AddUser(vm, conn, null);
             }
+        }
+
+        /// <summary>
+        /// 在调用方的连接和事务中新增账号
+        /// </summary>
+        private bool AddUser(UserInfoVM vm, IDbConnection conn, IDbTransaction transaction)
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.Append("INSERT INTO tb_Login (LoginId,UserCode,UserName,UserPWD,UserStatus,EnterpriseID,UserType,CANumber,Remark)\r\n            VALUES (@LoginId,@UserCode,@UserName,@UserPWD,@UserStatus,@EnterpriseID,@UserType,@CANumber,@Remark)");
+            return conn.Execute(sb.ToString(), new { vm.LoginId, vm.UserCode, vm.UserName, vm.UserPwd, vm.UserStatus, vm.EnterpriseID, UserType = vm.UserGroup, CANumber = vm.UserCA, Remark = vm.Memo }, transaction) > 0 ? true : false;
         }
         /// <summary>
         /// 修改账号表
