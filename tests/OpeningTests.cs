@@ -63,7 +63,7 @@ namespace BridaLin.Tests
                 Assert.Equal(0, certificates.VerifyUserPin("123456"));
                 CertificateX certificateX = certificates.GetAt(0);
 
-                // 递交：ucUploadFile 加密投标文件（随机口令经证书公钥做成数字信封），上传记录如 ucUploadFile.5 所存
+                // 递交：ucUploadFile 加密投标文件（随机口令经证书公钥做成数字信封），上传记录如 ucUploadFile.SaveDB 所存
                 ucUploadFile upload = Uninitialized<ucUploadFile>();
                 typeof(ucUploadFile).GetField("certificateX", Private).SetValue(upload, certificateX);
                 object[] args = { GlobalVariableEx.DocumentEncrypt, "SN", "", "", "" };
@@ -128,7 +128,7 @@ namespace BridaLin.Tests
                 // 签到（ucNewSignin.btnSign_Click）取本单位的投标记录：尚未递交文件的投标人也在，只是未递交
                 Assert.Equal(0, ContractMrg.CreateProxy<IProjectMangeBLL>().GetPublishBidder(new BidderDto { sectionsourceid = sectionId, bidderid = bidderId }).IsSubmitFile);
 
-                // 递交：上传记录如 ucUploadFile.5 SaveDB 所存（给定的 INSERT 不写 tb_bidfilekeys.IsRevert）
+                // 递交：上传记录如 ucUploadFile.SaveDB 所存（给定的 INSERT 不写 tb_bidfilekeys.IsRevert）
                 string keyId = Guid.NewGuid().ToString();
                 string attId = Guid.NewGuid().ToString();
                 Assert.True(ContractMrg.CreateProxy<IBidFileKeysBLL>().InsertBidderAttachment(new BidderAttachDto
