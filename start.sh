@@ -36,13 +36,13 @@ if [ -z "${BRIDALIN_NO_BUILD:-}" ] && { [ ! -f bin/ApiServer.exe ] || [ ! -f bin
 fi
 
 # the program's Word templates (the opening record WordTemplate/ProjectEncryp.doc) beside the exe
-mkdir -p bin/WordTemplate && cp -n 001_BridaLinBidMakerUI/WordTemplate/* bin/WordTemplate/
+mkdir -p bin/WordTemplate && cp -n BridaLin.BidMaker.UI/WordTemplate/* bin/WordTemplate/
 
-# 3. database (BRIDALIN_DB, default bridalin): the project's schema once (019 or the lead's .ci/db.sh), then the platform tables and the seed each start
+# 3. database (BRIDALIN_DB, default bridalin): the project's schema once (BridaLin.DAL/setup-db.sh, or .ci/db.sh where present), then the platform tables and the seed each start
 db="${BRIDALIN_DB:-bridalin}"
 service mariadb start >/dev/null
 if ! mysql -uroot -N -e "select 1 from information_schema.tables where table_schema='$db' and table_name='tb_bidsection'" | grep -q 1; then
-    if [ -f .ci/db.sh ]; then bash .ci/db.sh; else bash 019_BridaLinDAL/setup-db.sh; fi
+    if [ -f .ci/db.sh ]; then bash .ci/db.sh; else bash BridaLin.DAL/setup-db.sh; fi
 fi
 mysql -uroot "$db" < stubs/ApiServer/platform.sql
 mysql -uroot "$db" < stubs/ApiServer/seed.sql

@@ -20,7 +20,7 @@ using Xunit;
 namespace BridaLin.Tests
 {
     /// <summary>
-    /// 平台服务器替身（stubs/ApiServer）：013 代理 → 替身 → BLL → MariaDB；TenderSynchronousHelper → 替身的 XML 工具服务 → MariaDB
+    /// 平台服务器替身（stubs/ApiServer）：BridaLin.ProxyService 的代理 → 替身 → BLL → MariaDB；TenderSynchronousHelper → 替身的 XML 工具服务 → MariaDB
     /// （连接串见测试程序集的 .config：connString / connName；平台表见 stubs/ApiServer/platform.sql）
     /// </summary>
     [Collection("config.txt")]

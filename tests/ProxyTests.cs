@@ -17,7 +17,7 @@ using Xunit;
 namespace BridaLin.Tests
 {
     /// <summary>
-    /// 013 代理经 HttpClientHelper 调用平台接口；ContractMrg 的 Api 模式取 013 的代理
+    /// BridaLin.ProxyService 的代理经 HttpClientHelper 调用平台接口；ContractMrg 的 Api 模式取 BridaLin.ProxyService 的代理
     /// </summary>
     [Collection("config.txt")]
     public class ProxyTests

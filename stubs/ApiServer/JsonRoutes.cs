@@ -1,6 +1,6 @@
 // 替身（stand-in）：平台服务器的 JSON 接口部分。
 // 路由 /api/{name}/{action}/ 交给 ContractMrg 本地模式会创建的类 BridaLin.BLL.{Name}BLL，
-// 方法按 action 名（不分大小写）和代理（013）的参数表挑选；请求体按 HttpClientHelper（004）的发法读，
+// 方法按 action 名（不分大小写）和代理（BridaLin.ProxyService）的参数表挑选；请求体按 HttpClientHelper（BridaLin.ServiceLib.Utility）的发法读，
 // 应答是返回值的 Newtonsoft JSON（无外包装），HttpClientHelper 直接 DeserializeObject<T>。
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
--- 平台服务器替身（stubs/ApiServer）自有的表：平台上有、而项目的表结构（019 schema.sql）里没有的数据。
+-- 平台服务器替身（stubs/ApiServer）自有的表：平台上有、而项目的表结构（BridaLin.DAL/schema.sql）里没有的数据。
 -- 项目、标段、招标人、投标人仍在项目的表 tb_project / tb_bidsection / tb_tender / tb_bidder / tb_bidderrecord。
 SET NAMES utf8mb4;
 

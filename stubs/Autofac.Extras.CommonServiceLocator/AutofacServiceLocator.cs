@@ -1,5 +1,5 @@
 // Stand-in for Autofac.Extras.CommonServiceLocator (not served here): the AutofacServiceLocator that
-// 021's AutofacConfig hands to ServiceLocator, resolving through the Autofac container.
+// BridaLin.Infrastructure.Utility's AutofacConfig hands to ServiceLocator, resolving through the Autofac container.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,5 @@
 // 替身（stand-in）：代替 AxHost 承载 OCXTOCHENLib 的 ActiveX 控件（Mono 下 AxHost 不能创建 COM 控件与窗口）。
-// 005_AxOCXTOCHENLib 的包装 AxOcxToFennerel 以此为基类：一个普通的 UserControl，按 CLSID 创建下面的
+// AxOCXTOCHENLib 的包装 AxOcxToFennerel 以此为基类：一个普通的 UserControl，按 CLSID 创建下面的
 // SoftOcxToFennerel（读 stubs/CaKey 软件证书锁），提供包装用到的 AxHost 成员（GetOcx、AttachInterfaces、
 // CreateSink/DetachSink、AboutBoxDelegate/SetAboutBoxDelegate、OcxState、ISupportInitialize）。
 // 软件控件没有事件（事件接口为空），所以不连接事件接收器：不调用 CreateSink/DetachSink

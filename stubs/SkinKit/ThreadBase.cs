@@ -1,5 +1,5 @@
 // 替身（stand-in）：代替 CSkin 界面库的 CSharp.Common.ThreadBase（NuGet 未提供）。
-// 派生类重写 DoThread；Start 在后台线程上运行它（代码里只有 025 fileThread 派生自它）。
+// 派生类重写 DoThread；Start 在后台线程上运行它（代码里只有 BridaLin.Word.Utility 的 fileThread 派生自它）。
 using System.Threading;
 
 namespace CSharp.Common

@@ -1,0 +1,2131 @@
+-- MySQL/MariaDB schema for BridaLin.DAL: every table and column its SQL and Dapper models use.
+-- Load with: mysql <db> < schema.sql   (server needs lower_case_table_names=1: the SQL spells table names in mixed case)
+SET NAMES utf8mb4;
+
+CREATE TABLE IF NOT EXISTS `tb_accessmachine` (
+  `ID` VARCHAR(64) NULL,
+  `HostName` TEXT NULL,
+  `SortNumber` VARCHAR(64) NULL,
+  `CPUID` VARCHAR(64) NULL,
+  `HardDisk` TEXT NULL,
+  `Mac` TEXT NULL,
+  `IntranetIpAddr` TEXT NULL,
+  `InternetIpAddr` TEXT NULL,
+  `IsEnable` INT NULL,
+  `RegisterTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_apiconfig` (
+  `ID` VARCHAR(64) NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `ProjectSourceID` VARCHAR(64) NULL,
+  `ApiUrl` TEXT NULL,
+  `Remark` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_attachment` (
+  `ID` VARCHAR(64) NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `AttRelaID` VARCHAR(64) NULL,
+  `AttPath` TEXT NULL,
+  `AttFileName` TEXT NULL,
+  `AttViewName` TEXT NULL,
+  `Creater` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `TendProjectid` TEXT NULL,
+  `AttachCode` VARCHAR(64) NULL,
+  `AttachName` TEXT NULL,
+  `AttFileType` INT NULL,
+  `Updator` TEXT NULL,
+  `SectionSourceID` VARCHAR(64) NULL,
+  `IsImportSuccess` INT NULL,
+  `FileVersion` TEXT NULL,
+  `FileTitle` TEXT NULL,
+  `FileSize` BIGINT NULL,
+  `FileMd5` TEXT NULL,
+  `Directory` TEXT NULL,
+  `AttachMentID` VARCHAR(64) NULL,
+  `x` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_bidderattach` (
+  `ID` VARCHAR(64) NULL,
+  `RecordID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `AttachMentID` VARCHAR(64) NULL,
+  `Remark` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `IP` TEXT NULL,
+  `MAC` TEXT NULL,
+  `HDNumber` VARCHAR(64) NULL,
+  `FileCreateTime` DATETIME NULL,
+  `NoResReason` TEXT NULL,
+  `FileType` INT NULL,
+  `AttFileName` TEXT NULL,
+  `UpLoadTime` DATETIME NULL,
+  `IsRevert` INT NULL,
+  `RevertTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `TendProjectId` VARCHAR(64) NULL,
+  `AttPath` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_bidfilekeys` (
+  `ID` VARCHAR(64) NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `SectionSourceID` VARCHAR(64) NULL,
+  `UploadTime` DATETIME NULL,
+  `DecryptTime` DATETIME NULL,
+  `TenderEncrypKey` TEXT NULL,
+  `BidderEncrypKey` TEXT NULL,
+  `TenderDecryptKey` TEXT NULL,
+  `BidderDecryptKey` TEXT NULL,
+  `DecrypIP` TEXT NULL,
+  `Memo` TEXT NULL,
+  `IsDecrypt` INT NULL,
+  `IsManagerDecrypt` INT NULL,
+  `AttachID` VARCHAR(64) NULL,
+  `BidderName` TEXT NULL,
+  `TendProjectID` VARCHAR(64) NULL,
+  `IsRevert` INT NULL DEFAULT 0,
+  `ManagerDecryptTime` DATETIME NULL,
+  `Memo2` INT NULL,
+  `TendererBidderEncrypt` TEXT NULL,
+  `IsTwoStage` INT NULL,
+  `ItemID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `ProjectSourceID` VARCHAR(64) NULL,
+  `FileType` INT NULL,
+  `IsImportSuccess` INT NULL,
+  `FileTitle` TEXT NULL,
+  `FieldID` VARCHAR(64) NULL,
+  `AuditType` INT NULL,
+  `AttFileType` INT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_bidcontactinformation` (
+  `ID` VARCHAR(64) NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `SectionSourceID` VARCHAR(64) NULL,
+  `AuditType` INT NULL,
+  `Name` TEXT NULL,
+  `ContactPhone` TEXT NULL,
+  `ContactPerson` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Remark` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `SortNumber` INT NULL,
+  `Bidsection` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_bidderrecord` (
+  `RecordID` VARCHAR(64) NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `SortNumber` INT NULL,
+  `HideName` TEXT NULL,
+  `BidderDate` DATETIME NULL,
+  `IsSign` INT NULL,
+  `SignTime` DATETIME NULL,
+  `BidderAmount` DECIMAL(18,4) NULL,
+  `BidderOfferPrice` TEXT NULL,
+  `IsWinner` INT NULL,
+  `Score` DECIMAL(18,4) NULL,
+  `IsSubmit` INT NULL,
+  `State` INT NULL,
+  `Remark` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `IsPass` INT NULL,
+  `PassedStepId` VARCHAR(64) NULL,
+  `Ranking` INT NULL,
+  `OperatorAuditStatus` INT NULL,
+  `IsDecrypt` INT NULL,
+  `IsImportSuccess` INT NULL,
+  `IsUpload` INT NULL,
+  `DecryptDate` DATETIME NULL,
+  `IsReturnFile` TEXT NULL,
+  `IsEnterPrice` INT NULL,
+  `SignNumber` INT NULL,
+  `Series` TEXT NULL,
+  `CandidateRanking` INT NULL,
+  `DiscountRatio` DECIMAL(18,4) NULL,
+  `DiscountBidderAmount` DECIMAL(18,4) NULL,
+  `ItemQuoteAttRelaId_First` TEXT NULL,
+  `ItemQuoteAttRelaName_First` TEXT NULL,
+  `BidderNagotiation` TEXT NULL,
+  `IsRejection` INT NULL,
+  `RejectionTime` DATETIME NULL,
+  `IsRemoteBid` INT NULL,
+  `DepartmentID` VARCHAR(64) NULL,
+  `id` VARCHAR(64) NULL,
+  `ProjectID` VARCHAR(64) NULL,
+  `ManagerID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_bidder` (
+  `ID` VARCHAR(64) NULL,
+  `Name` TEXT NULL,
+  `SynchronousID` VARCHAR(64) NULL,
+  `ContactPhone` TEXT NULL,
+  `ContactPerson` TEXT NULL,
+  `Company` TEXT NULL,
+  `BusinessLicense` TEXT NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `Remark` TEXT NULL,
+  `LoginID` VARCHAR(64) NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `PassedStepId` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `IsSign` INT NULL,
+  `IsImportSuccess` INT NULL,
+  `SortNumber` INT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_bidsection` (
+  `BidSectionID` VARCHAR(64) NULL,
+  `ProjectID` VARCHAR(64) NULL,
+  `BidSectionNum` TEXT NULL,
+  `BidSectionName` TEXT NULL,
+  `ProjectType` INT NULL,
+  `BidRange` TEXT NULL,
+  `DepositAmount` TEXT NULL,
+  `SectionContent` TEXT NULL,
+  `WinnerBindder` TEXT NULL,
+  `SupervisionID` VARCHAR(64) NULL,
+  `QuoteType` INT NULL,
+  `Unit` TEXT NULL,
+  `WinnerAmount` DECIMAL(18,4) NULL,
+  `IsTwoStage` INT NULL,
+  `PackageOrder` INT NULL,
+  `OpenDate` DATETIME NULL,
+  `OpenAddress` TEXT NULL,
+  `EvalDate` DATETIME NULL,
+  `EvalState` INT NULL,
+  `EvalBidStopTime` DATETIME NULL,
+  `EvalAddress` TEXT NULL,
+  `OpenEvalState` INT NULL,
+  `IsHaveControlPrice` INT NULL,
+  `IsHideExperter` INT NULL,
+  `IsHideBid` INT NULL,
+  `IsNeedOpen` INT NULL,
+  `AuditType` INT NULL,
+  `Remark` TEXT NULL,
+  `ControlPrice` DECIMAL(18,4) NULL,
+  `OpenPerson` TEXT NULL,
+  `EvalPerson` TEXT NULL,
+  `PreStatus` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `SectionSourceID` VARCHAR(64) NULL,
+  `PreResult` TEXT NULL,
+  `ReferencePrice` DECIMAL(18,4) NULL,
+  `PreEvalRole` INT NULL,
+  `BulletinTitle` TEXT NULL,
+  `BulletinType` TEXT NULL,
+  `BulletinContent` TEXT NULL,
+  `YuLiuJin` DECIMAL(18,4) NULL,
+  `ZanDingJia` DECIMAL(18,4) NULL,
+  `FailReason` TEXT NULL,
+  `FinishReason` TEXT NULL,
+  `IsOnline` INT NULL,
+  `IsUseCA` INT NULL,
+  `IsBiddingByLaw` INT NULL,
+  `IsNegotiation` INT NULL,
+  `BidTimeInterval` INT NULL,
+  `VersionNum` TEXT NULL,
+  `ConnectMode` INT NULL,
+  `FileTransferInfo` TEXT NULL,
+  `IsOpenBusinessBid` INT NULL,
+  `IsPublishAllBidderList` INT NULL,
+  `ProjectProperty` INT NULL,
+  `IsConsultation` INT NULL,
+  `TenderWayType` INT NULL,
+  `IsRunHSTTool` INT NULL,
+  `IsRemoteBid` INT NULL,
+  `IsESign` INT NULL,
+  `IsAllOffline` INT NULL,
+  `IsManualRanking` INT NULL,
+  `IsManualJZJ` INT NULL,
+  `JZJValue` DECIMAL(18,4) NULL,
+  `EvalBidEndTime` DATETIME NULL,
+  `IsSummaryAllResults` INT NULL,
+  `IsFreeEvalBid` INT NULL,
+  `IsHideLogoReport` INT NULL,
+  `IsNeedTwoRoundQuote` INT NULL,
+  `DeadLine` DATETIME NULL,
+  `QuoteContent` TEXT NULL,
+  `EncryptType` INT NULL,
+  `PriceFormula` TEXT NULL,
+  `IsAudit` INT NULL,
+  `IsItemSynToOther` INT NULL,
+  `TechnologyValueDiff` INT NULL,
+  `NOTICE_NAME` TEXT NULL,
+  `Inspector` TEXT NULL,
+  `YeZhuRep` TEXT NULL,
+  `JiBiaoRen` TEXT NULL,
+  `ChangBiaoRen` TEXT NULL,
+  `IsShowOpenResult` INT NULL,
+  `IsHFSZProject` INT NULL,
+  `IsExpertRecord` INT NULL,
+  `ExpertRecordStatus` INT NULL,
+  `NewTenderFileChangeId` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_bidderattachmentrelation` (
+  `ID` VARCHAR(64) NULL,
+  `AttID` VARCHAR(64) NULL,
+  `BidFileID` VARCHAR(64) NULL,
+  `DecrypIP` TEXT NULL,
+  `IsBidderDecrypt` INT NULL,
+  `BidderDecryptTime` DATETIME NULL,
+  `IsManagerDecrypt` INT NULL,
+  `ManagerDecryptTime` DATETIME NULL,
+  `IsRevert` INT NULL,
+  `RevertTime` DATETIME NULL,
+  `IsImportSuccess` INT NULL,
+  `Memo` TEXT NULL,
+  `MAC` TEXT NULL,
+  `HDNumber` VARCHAR(64) NULL,
+  `FileCreateIP` TEXT NULL,
+  `FileCreateTime` DATETIME NULL,
+  `StartUploadTime` DATETIME NULL,
+  `UploadTime` DATETIME NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `TenderEncrypKey` TEXT NULL,
+  `TenderDecryptKey` TEXT NULL,
+  `BidderEncrypKey` TEXT NULL,
+  `BidderDecryptKey` TEXT NULL,
+  `SectionSourceID` VARCHAR(64) NULL,
+  `BidFileMemo` TEXT NULL,
+  `IsSubmitDescription` TEXT NULL,
+  `AttFileName` TEXT NULL,
+  `AttFileType` TEXT NULL,
+  `AttViewName` TEXT NULL,
+  `IsBidderRemoteDecrypt` INT NULL,
+  `BidderRemoteMachineInfo` TEXT NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `FileFullPath` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_filechapterrecord` (
+  `ID` VARCHAR(64) NULL,
+  `SectionSourceID` VARCHAR(64) NULL,
+  `FileID` VARCHAR(64) NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `ChapterID` VARCHAR(64) NULL,
+  `PageNumber` INT NULL,
+  `FileType` INT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_temp` (
+  `ID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_bidnodechildren` (
+  `ID` VARCHAR(64) NULL,
+  `ParentNodeID` VARCHAR(64) NULL,
+  `NodeName` TEXT NULL,
+  `NodeChinese` TEXT NULL,
+  `NodeSate` INT NULL,
+  `Remark` TEXT NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `DynamicID` VARCHAR(64) NULL,
+  `NodeSortID` INT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_bidnodecontrol` (
+  `ID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `NodeName` TEXT NULL,
+  `NodeChinese` TEXT NULL,
+  `NodeSate` INT NULL,
+  `NodeSortID` INT NULL,
+  `EvalNodeType` INT NULL,
+  `Remark` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_bidobjection` (
+  `BidObjectionId` CHAR(36) NULL,
+  `BidSectionId` VARCHAR(64) NULL,
+  `Stage` INT NULL,
+  `ObjectionUserId` VARCHAR(64) NULL,
+  `ObjectionUserName` TEXT NULL,
+  `ObjectionTitle` TEXT NULL,
+  `ObjectionReason` TEXT NULL,
+  `ObjectionContent` TEXT NULL,
+  `ObjectionAttRelaId` VARCHAR(64) NULL,
+  `ObjectionWordAttId` VARCHAR(64) NULL,
+  `ObjectionOtherAttId` VARCHAR(64) NULL,
+  `Creator` TEXT NULL,
+  `CreatorName` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `ReplyContent` TEXT NULL,
+  `ReplyAttRelaId` VARCHAR(64) NULL,
+  `AgencyAcceptTime` DATETIME NULL,
+  `Remark` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_openlisttemplate` (
+  `TemplateFieldID` VARCHAR(64) NULL,
+  `TemplateFieldName` TEXT NULL,
+  `ProjectType` INT NULL,
+  `ValueType` INT NULL,
+  `IsBidderField` INT NULL,
+  `Remark` TEXT NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_openlistresult` (
+  `ID` VARCHAR(64) NULL,
+  `FieldID` VARCHAR(64) NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `Value` TEXT NULL,
+  `IsSubmit` INT NULL,
+  `Remark` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_openlistfield` (
+  `FieldID` VARCHAR(64) NULL,
+  `ListID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `FieldName` TEXT NULL,
+  `SortNumber` INT NULL,
+  `FieldType` INT NULL,
+  `IsDisplay` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `IsBiderField` INT NULL,
+  `Remark` TEXT NULL,
+  `Unit` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_openlist` (
+  `ListID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `StageNum` INT NULL,
+  `Remark` TEXT NULL,
+  `IsSubmit` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_opensettemplate` (
+  `SortNumber` VARCHAR(64) NULL,
+  `ID` VARCHAR(64) NULL,
+  `TemplateName` TEXT NULL,
+  `ListID` VARCHAR(64) NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `ProjectType` INT NULL,
+  `UseTimes` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `ProjectTypeName` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_manager` (
+  `ID` VARCHAR(64) NULL,
+  `Name` TEXT NULL,
+  `Pwd` TEXT NULL,
+  `DepartmentID` VARCHAR(64) NULL,
+  `CurrentProjectID` VARCHAR(64) NULL,
+  `LoginID` VARCHAR(64) NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `Remark` TEXT NULL,
+  `BidSectionID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_bidopensetting` (
+  `OpenSetID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `StepName` TEXT NULL,
+  `SortID` INT NULL,
+  `OpenProcessType` INT NULL,
+  `IsSubmit` INT NULL,
+  `Remark` TEXT NULL,
+  `OpenTime` DATETIME NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_bidreport` (
+  `BidSectionID` VARCHAR(64) NULL,
+  `WordFileID` VARCHAR(64) NULL,
+  `WordFileName` TEXT NULL,
+  `PdfFileID` VARCHAR(64) NULL,
+  `PdfFileName` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `AttPath` TEXT NULL,
+  `WordAttPath` TEXT NULL,
+  `PdfReportContent` LONGBLOB NULL,
+  `ESignFileID` VARCHAR(64) NULL,
+  `ESignFlowID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_bidreportconfig` (
+  `ID` VARCHAR(64) NULL,
+  `ReportID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `Value` TEXT NULL,
+  `BidReportConfigType` INT NULL,
+  `Remark` TEXT NULL,
+  `ReportName` TEXT NULL,
+  `ReportType` INT NULL,
+  `SortNum` INT NULL,
+  `IsSelected` TINYINT(1) NULL,
+  `ChapterType` INT NULL,
+  `Saved` INT NULL,
+  `IsSave` TINYINT(1) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_systemnode` (
+  `ID` VARCHAR(64) NULL,
+  `ParentID` VARCHAR(64) NULL,
+  `SysTemplateID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `SysNodeName` TEXT NULL,
+  `Pre_ID` VARCHAR(64) NULL,
+  `Pre_Name` TEXT NULL,
+  `StepID` VARCHAR(64) NULL,
+  `Remark` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `NodeType` INT NULL,
+  `Level` INT NULL,
+  `SysNodeState` INT NULL,
+  `SortNum` INT NULL,
+  `UpdateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_bidreporttemplate` (
+  `ReportID` INT NULL,
+  `ReportName` TEXT NULL,
+  `ReportType` INT NULL,
+  `IsUsing` INT NULL,
+  `IsSelected` TINYINT(1) NULL,
+  `Remark` TEXT NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `SortNum` INT NULL,
+  `ChapterType` INT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_experterrecord` (
+  `ID` VARCHAR(64) NULL,
+  `ExperterID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `HideName` TEXT NULL,
+  `IsSign` INT NULL,
+  `IsLeader` INT NULL,
+  `IsCustomer` INT NULL,
+  `EvaluationDate` DATETIME NULL,
+  `IsSubmit` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `EvalNodeStepID` VARCHAR(64) NULL,
+  `EvalStepIDList` TEXT NULL,
+  `EvalState` INT NULL,
+  `IsClickOver` INT NULL,
+  `IsSignture` INT NULL,
+  `RecommendID` VARCHAR(64) NULL,
+  `CommitteeType` INT NULL,
+  `ExpertType` INT NULL,
+  `ESignSort` INT NULL,
+  `ESignStatus` INT NULL,
+  `ESignAccountId` VARCHAR(64) NULL,
+  `ESignOnlineUrl` TEXT NULL,
+  `ESignFlowId` VARCHAR(64) NULL,
+  `HSTName` TEXT NULL,
+  `RateContent` TEXT NULL,
+  `Name` TEXT NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `IsPass` INT NULL,
+  `IsImportSuccess` INT NULL,
+  `SortNumber` INT NULL,
+  `PassedStepId` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_experter` (
+  `ID` VARCHAR(64) NULL,
+  `Name` TEXT NULL,
+  `Company` TEXT NULL,
+  `LoginID` VARCHAR(64) NULL,
+  `Title` TEXT NULL,
+  `Major` TEXT NULL,
+  `Phone` TEXT NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `SynchronousID` VARCHAR(64) NULL,
+  `IsOnline` TEXT NULL,
+  `CertNum` TEXT NULL,
+  `IDCardNum` TEXT NULL,
+  `ESignAccountId` VARCHAR(64) NULL,
+  `HSTName` TEXT NULL,
+  `BankName` TEXT NULL,
+  `BankCard` TEXT NULL,
+  `BankPro` TEXT NULL,
+  `BankCity` TEXT NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `ExperterID` VARCHAR(64) NULL,
+  `ManagerID` VARCHAR(64) NULL,
+  `ProjectID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL,
+  `EvalMethodID` VARCHAR(64) NULL,
+  `Bidder` TEXT NULL,
+  `ItemID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_electronicsignature` (
+  `ID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `Name` TEXT NULL,
+  `PersonID` VARCHAR(64) NULL,
+  `PersonType` TEXT NULL,
+  `Company` TEXT NULL,
+  `Role` TEXT NULL,
+  `NameImage` LONGBLOB NULL,
+  `Sort` TEXT NULL,
+  `Phone` TEXT NULL,
+  `IdCardNum` TEXT NULL,
+  `UserRole` INT NULL,
+  `ESignAccountId` VARCHAR(64) NULL,
+  `ESignSort` INT NULL,
+  `ESignFlowId` VARCHAR(64) NULL,
+  `ESignOnlineUrl` TEXT NULL,
+  `ESignStatus` INT NULL,
+  `ESignStatusName` TEXT NULL,
+  `ESignPwd` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_project` (
+  `ProjectID` VARCHAR(64) NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `ProjectNumber` VARCHAR(64) NULL,
+  `ProjectName` TEXT NULL,
+  `ProjectManager` TEXT NULL,
+  `TenderID` VARCHAR(64) NULL,
+  `AgencyID` VARCHAR(64) NULL,
+  `OrganizationType` INT NULL,
+  `IsDivideNumber` INT NULL,
+  `State` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `Remark` TEXT NULL,
+  `BusinessType` TEXT NULL,
+  `EvalType` TEXT NULL,
+  `Version` DATETIME NULL,
+  `ProjectSourceID` VARCHAR(64) NULL,
+  `TendWaysName` TEXT NULL,
+  `IndustryTwoClsCode` VARCHAR(64) NULL,
+  `CValue` DECIMAL(18,4) NULL,
+  `Number` VARCHAR(64) NULL,
+  `BidderName` TEXT NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `OpenDate` DATETIME NULL,
+  `IsHFSZProject` INT NULL,
+  `TendProjectNoHF` TEXT NULL,
+  `ProjectStyle` INT NULL,
+  `ProjectProperty` INT NULL,
+  `InSyn` TEXT NULL,
+  `IsSyn` INT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_clarify` (
+  `InquiryContent` TEXT NULL,
+  `ReplyDate` DATETIME NULL,
+  `ReplyEndTime` DATETIME NULL,
+  `InqueryType` INT NULL,
+  `OfferSort` INT NULL,
+  `OfferUnit` TEXT NULL,
+  `ID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `ExperterName` TEXT NULL,
+  `BidderName` TEXT NULL,
+  `StepName` TEXT NULL,
+  `ItemName` TEXT NULL,
+  `Title` TEXT NULL,
+  `Content` LONGBLOB NULL,
+  `Creater` TEXT NULL,
+  `CreateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_evalnode` (
+  `ID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `NodeName` TEXT NULL,
+  `EvalState` INT NULL,
+  `EvalStepID` VARCHAR(64) NULL,
+  `StepType` INT NULL,
+  `IsEvalStep` INT NULL,
+  `IsPlay` TEXT NULL,
+  `UserDefinedEvalStepID` VARCHAR(64) NULL,
+  `NoEvalModeType` INT NULL,
+  `SortNum` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `ReviewType` INT NULL,
+  `CommitteeType` INT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_supervision` (
+  `ID` VARCHAR(64) NULL,
+  `Name` TEXT NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `Phone` TEXT NULL,
+  `Title` TEXT NULL,
+  `Company` TEXT NULL,
+  `IsSubmit` INT NULL,
+  `LoginID` VARCHAR(64) NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `IsDeptManager` INT NULL,
+  `Role` INT NULL,
+  `ESignAccountId` VARCHAR(64) NULL,
+  `ESignFlowId` VARCHAR(64) NULL,
+  `IDCardNum` TEXT NULL,
+  `ESignPwd` TEXT NULL,
+  `HSTName` TEXT NULL,
+  `HSTNick` TEXT NULL,
+  `IsESign` INT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_evalstep` (
+  `EvalMethodType` INT NULL,
+  `AllowInputScore` INT NULL,
+  `AllowIncluded` INT NULL,
+  `KRValueConfig` TEXT NULL,
+  `IsNegotiation` INT NULL,
+  `CommitteeType` INT NULL,
+  `IsHiddenStep` TINYINT(1) NULL,
+  `FileCanReadName` TEXT NULL,
+  `FileCanReadStageNum` INT NULL,
+  `IsOnlineMultipleOffer` INT NULL,
+  `MaxRank` INT NULL,
+  `IsEvalBusiness` INT NULL,
+  `StepID` VARCHAR(64) NULL,
+  `EvalMethodID` VARCHAR(64) NULL,
+  `StepName` TEXT NULL,
+  `StepType` INT NULL,
+  `MeetType` INT NULL,
+  `MeetSumType` INT NULL,
+  `StatisticsType` INT NULL,
+  `Score` DECIMAL(18,4) NULL,
+  `Weight` DECIMAL(18,4) NULL,
+  `SortNumber` INT NULL,
+  `FieldID` VARCHAR(64) NULL,
+  `HaveBond` INT NULL,
+  `Remark` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `level` TEXT NULL,
+  `ItemName` TEXT NULL,
+  `ID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_bidsummaryconfig` (
+  `ID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `EvalPriceMethodID` VARCHAR(64) NULL,
+  `IsAddSum` TINYINT(1) NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_bidderevalrule` (
+  `Id` VARCHAR(64) NULL,
+  `BidderId` VARCHAR(64) NULL,
+  `BidderName` TEXT NULL,
+  `sectionId` VARCHAR(64) NULL,
+  `ProjectEvalRuleId` VARCHAR(64) NULL,
+  `ResDesc` TEXT NULL,
+  `ResAttRelaId` VARCHAR(64) NULL,
+  `OperatorEvalScroe` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_projectevalrule` (
+  `Id` VARCHAR(64) NULL,
+  `sectionid` TEXT NULL,
+  `EvalTitle` TEXT NULL,
+  `IsScoreItem` INT NULL,
+  `Score` TEXT NULL,
+  `EvalContent` TEXT NULL,
+  `EvalStandard` TEXT NULL,
+  `OrderNo` INT NULL,
+  `SynchronousID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_bidderextractrecord` (
+  `ID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL,
+  `StepName` TEXT NULL,
+  `IsCurrent` INT NULL,
+  `Data` TEXT NULL,
+  `IP` TEXT NULL,
+  `Mac` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateName` TEXT NULL,
+  `CreateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_biddersigninopendata` (
+  `ID` VARCHAR(64) NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `SectionSourceID` VARCHAR(64) NULL,
+  `FileNme` TEXT NULL,
+  `OpenBidType` INT NULL,
+  `FileContent` LONGBLOB NULL,
+  `AuditType` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `AttRelaID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_biddingpricerank` (
+  `BidSectionID` VARCHAR(64) NULL,
+  `BidderId` VARCHAR(64) NULL,
+  `Price` DECIMAL(18,4) NULL,
+  `Rank` INT NULL,
+  `PriceScore` DECIMAL(18,4) NULL,
+  `TotalScore` DECIMAL(18,4) NULL,
+  `Deviation` DECIMAL(18,4) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_biddingconfirm` (
+  `RecordId` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `BidderId` VARCHAR(64) NULL,
+  `BidderName` TEXT NULL,
+  `PriceMoney` DECIMAL(18,4) NULL,
+  `PriceUnit` TEXT NULL,
+  `Explain` TEXT NULL,
+  `PriceAttRelaId` VARCHAR(64) NULL,
+  `PriceAttFileName` TEXT NULL,
+  `QuoteAttRelaId` VARCHAR(64) NULL,
+  `QuoteAttRelaName` TEXT NULL,
+  `ConfirmDate` DATETIME NULL,
+  `IsConfirm` INT NULL,
+  `CreateTime` DATETIME NULL,
+  `CreatorId` VARCHAR(64) NULL,
+  `Creator` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_biddingpricerecords` (
+  `PriceRecordsId` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `BidderId` VARCHAR(64) NULL,
+  `BidderName` TEXT NULL,
+  `PriceMoney` DECIMAL(18,4) NULL,
+  `PriceTime` DATETIME NULL,
+  `PriceTimeStr` TEXT NULL,
+  `CreatorId` VARCHAR(64) NULL,
+  `Creator` TEXT NULL,
+  `PriceSource` INT NULL,
+  `PriceRange` DECIMAL(18,4) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_biddingrules` (
+  `QuoteType` INT NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `BiddingType` INT NULL,
+  `BiddingTypeStr` TEXT NULL,
+  `BiddingBeginTime` DATETIME NULL,
+  `BeginTimeStr` TEXT NULL,
+  `BiddingDuration` INT NULL,
+  `DurationStr` TEXT NULL,
+  `IsBidding` INT NULL,
+  `BiddingPriceType` INT NULL,
+  `Createtime` DATETIME NULL,
+  `Creatorid` TEXT NULL,
+  `Creator` TEXT NULL,
+  `IsConfirm` INT NULL,
+  `ConfirmStartTime` DATETIME NULL,
+  `ConfirmEndTime` DATETIME NULL,
+  `ConfirmEndTimeStr` TEXT NULL,
+  `PriceMoney` DECIMAL(18,4) NULL,
+  `IsConfirmDue` TINYINT(1) NULL,
+  `Unit` TEXT NULL,
+  `BiddingPriceNum` INT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_comcalculateconfig` (
+  `bidsectionId` VARCHAR(64) NULL,
+  `total_score` DECIMAL(18,4) NULL,
+  `input_value` DECIMAL(18,4) NULL,
+  `yuliujin` DECIMAL(18,4) NULL,
+  `zandingjia` DECIMAL(18,4) NULL,
+  `EvalPriceConfig` TEXT NULL,
+  `MethodType` INT NULL,
+  `ScoreType` INT NULL,
+  `Weight` DECIMAL(18,4) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_login` (
+  `LoginId` VARCHAR(64) NULL,
+  `UserCode` VARCHAR(64) NULL,
+  `UserName` TEXT NULL,
+  `UserPWD` TEXT NULL,
+  `UserStatus` INT NULL,
+  `IsOnLine` INT NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `UserType` INT NULL,
+  `CANumber` VARCHAR(64) NULL,
+  `Remark` TEXT NULL,
+  `CompanyID` VARCHAR(64) NULL,
+  `ID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_managerrecord` (
+  `ID` VARCHAR(64) NULL,
+  `ProjectID` VARCHAR(64) NULL,
+  `ManagerID` VARCHAR(64) NULL,
+  `Remark` TEXT NULL,
+  `Creater` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `BidSectionID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_materiallist` (
+  `ID` BIGINT NULL,
+  `MaterialCode` VARCHAR(64) NULL,
+  `MaterialName` TEXT NULL,
+  `MaterialBrand` TEXT NULL,
+  `Specification` TEXT NULL,
+  `Unit` TEXT NULL,
+  `OtherAttribute` TEXT NULL,
+  `DemandSide` TEXT NULL,
+  `Purpose` TEXT NULL,
+  `Quantity` DECIMAL(18,4) NULL,
+  `UnitPrice` DECIMAL(18,4) NULL,
+  `TotalPrice` DECIMAL(18,4) NULL,
+  `Memo` TEXT NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `BidsectionID` VARCHAR(64) NULL,
+  `BidderName` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_chapter` (
+  `ID` VARCHAR(64) NULL,
+  `BidsectionID` VARCHAR(64) NULL,
+  `FileID` VARCHAR(64) NULL,
+  `FileType` INT NULL,
+  `ChapterID` VARCHAR(64) NULL,
+  `ChapterName` TEXT NULL,
+  `ChapterType` INT NULL,
+  `Level` INT NULL,
+  `IsMustResponse` INT NULL,
+  `SortNumber` INT NULL,
+  `ParentChapterID` VARCHAR(64) NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_clarifyattach` (
+  `ID` VARCHAR(64) NULL,
+  `clarifyID` VARCHAR(64) NULL,
+  `FileName` TEXT NULL,
+  `FileContent` LONGBLOB NULL,
+  `Creater` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `ReplyContent` TEXT NULL,
+  `OfferQuote` DECIMAL(18,4) NULL,
+  `AttRelaID` VARCHAR(64) NULL,
+  `AttFileName` TEXT NULL,
+  `QuoteAttRelaId` VARCHAR(64) NULL,
+  `QuoteAttRelaName` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_enum` (
+  `EnumID` INT NULL,
+  `EnumValue` TEXT NULL,
+  `EnumExplainEnglish` TEXT NULL,
+  `EnumExplainChinese` TEXT NULL,
+  `EnumGroup` TEXT NULL,
+  `EnumDescription` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_evalmethod` (
+  `ID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `TenderListID` VARCHAR(64) NULL,
+  `MethodType` INT NULL,
+  `ScoreType` INT NULL,
+  `StageNum` INT NULL,
+  `ResultSetType` INT NULL,
+  `IsHideBid` INT NULL,
+  `IsSubmit` INT NULL,
+  `SumScore` DECIMAL(18,4) NULL,
+  `EvalSortType` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `StepID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_evalbidresult` (
+  `StepName` TEXT NULL,
+  `StepType` INT NULL,
+  `BidderName` TEXT NULL,
+  `IsPassText` TEXT NULL,
+  `FinalRanking` INT NULL,
+  `ID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `BidAmount` DECIMAL(18,4) NULL,
+  `IsPass` INT NULL,
+  `Score` TEXT NULL,
+  `SumScore` TEXT NULL,
+  `MinScore` TEXT NULL,
+  `MaxScore` TEXT NULL,
+  `Ranking` INT NULL,
+  `StepSortNum` INT NULL,
+  `StageNum` INT NULL,
+  `Remark` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `ZwzValue` TEXT NULL,
+  `ZwzPrice` TEXT NULL,
+  `CValue` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_evalconformitem` (
+  `ChapterID` VARCHAR(64) NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `BindFileName` TEXT NULL,
+  `ExpertType` INT NULL,
+  `ID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL,
+  `EvalMethodID` VARCHAR(64) NULL,
+  `ItemName` TEXT NULL,
+  `ItemParentID` VARCHAR(64) NULL,
+  `SortNumber` INT NULL,
+  `DeviationID` VARCHAR(64) NULL,
+  `DeviationType` INT NULL,
+  `MaxNum` INT NULL,
+  `Description` TEXT NULL,
+  `Remark` TEXT NULL,
+  `IsCatalog` INT NULL,
+  `IsBind` INT NULL,
+  `Level` INT NULL,
+  `IsSubmit` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `EvalStepID` VARCHAR(64) NULL,
+  `SortNum` INT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_evalpriceconfig` (
+  `ID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL,
+  `EvalID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `EvalPriceMethodID` VARCHAR(64) NULL,
+  `EvalPriceConfig` TEXT NULL,
+  `EvalPriceData` TEXT NULL,
+  `IsSubmit` INT NULL,
+  `Remark` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_evalpriority` (
+  `ID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL,
+  `EvalMethodID` VARCHAR(64) NULL,
+  `SortNumber` INT NULL,
+  `SortType` INT NULL,
+  `Remark` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_expertevalnode` (
+  `ID` VARCHAR(64) NULL,
+  `ExperterID` VARCHAR(64) NULL,
+  `EvalState` INT NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `EvalNodeID` VARCHAR(64) NULL,
+  `Creator` TEXT NULL,
+  `CreatTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_meetitemresult` (
+  `ID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL,
+  `ItemID` VARCHAR(64) NULL,
+  `Bidder` TEXT NULL,
+  `Experter` TEXT NULL,
+  `IsPass` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `Remark` TEXT NULL,
+  `IsAudit` INT NULL,
+  `AuditComplete` INT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_signaturerecord` (
+  `ID` VARCHAR(64) NULL,
+  `BidsectionID` VARCHAR(64) NULL,
+  `FileName` TEXT NULL,
+  `FileContent` LONGBLOB NULL,
+  `UploadFileID` VARCHAR(64) NULL,
+  `CurrentSignaturer` TEXT NULL,
+  `CheckOutTime` DATETIME NULL,
+  `SignatureResult` TEXT NULL,
+  `Creater` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updater` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `Remark` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_stepresult` (
+  `ID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL,
+  `StepType` INT NULL,
+  `Bidder` TEXT NULL,
+  `Experter` TEXT NULL,
+  `IsPass` INT NULL,
+  `SumScore` DECIMAL(18,4) NULL,
+  `Remark` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_technologyitem` (
+  `ID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL,
+  `EvalID` VARCHAR(64) NULL,
+  `ItemName` TEXT NULL,
+  `ItemParentID` VARCHAR(64) NULL,
+  `SortNumber` INT NULL,
+  `MaxScore` DECIMAL(18,4) NULL,
+  `MinScore` DECIMAL(18,4) NULL,
+  `ChapterID` VARCHAR(64) NULL,
+  `ScoreRangeType` INT NULL,
+  `SummaryType` INT NULL,
+  `TechnologyType` INT NULL,
+  `Description` TEXT NULL,
+  `Level` INT NULL,
+  `IsCatalog` INT NULL,
+  `IsBind` INT NULL,
+  `IsSubmit` INT NULL,
+  `Remark` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `BindFileName` TEXT NULL,
+  `ExpertType` INT NULL,
+  `ScoreRange` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_technologyresult` (
+  `ID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL,
+  `ItemID` VARCHAR(64) NULL,
+  `Bidder` TEXT NULL,
+  `Experter` TEXT NULL,
+  `Score` DECIMAL(18,4) NULL,
+  `Remark` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `IsUpdateFactors` TINYINT(1) NULL,
+  `EvalItemFactors` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_area` (
+  `AreaCode` VARCHAR(64) NULL,
+  `AreaName` TEXT NULL,
+  `ParentCode` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_conformreport` (
+  `ID` CHAR(36) NULL,
+  `FlagID` CHAR(36) NULL,
+  `SectionID` CHAR(36) NULL,
+  `FileName` TEXT NULL,
+  `FileContent` LONGBLOB NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `AttRelaID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_contactmanage` (
+  `ID` VARCHAR(64) NULL,
+  `BidsectionID` VARCHAR(64) NULL,
+  `MachineIP` TEXT NULL,
+  `MachineName` TEXT NULL,
+  `UserId` VARCHAR(64) NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `FromUserName` TEXT NULL,
+  `ToUserName` TEXT NULL,
+  `TelePhone` TEXT NULL,
+  `CreateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_datadictionary` (
+  `ID` INT NULL,
+  `Data` TEXT NULL,
+  `DataDescription` TEXT NULL,
+  `DataGroup` INT NULL,
+  `Remark` TEXT NULL,
+  `DataValue` TEXT NULL,
+  `DefaultValue` TEXT NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `DataType` INT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_datareport` (
+  `ID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL,
+  `FileName` TEXT NULL,
+  `Data` TEXT NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_decryptstatus` (
+  `id` CHAR(36) NULL,
+  `sectionsource_id` TEXT NULL,
+  `is_prepart` INT NULL,
+  `bidder_id` TEXT NULL,
+  `decrypt_status` INT NULL,
+  `failure_reason` TEXT NULL,
+  `is_current` INT NULL,
+  `node_id` CHAR(36) NULL,
+  `create_time` DATETIME NULL,
+  `update_time` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_department` (
+  `ID` VARCHAR(64) NULL,
+  `DepartmentName` TEXT NULL,
+  `Remark` TEXT NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_deposit` (
+  `DepositID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `BidderName` TEXT NULL,
+  `PayAccount` TEXT NULL,
+  `PayDate` TEXT NULL,
+  `Money` TEXT NULL,
+  `IsBasic` TEXT NULL,
+  `SortNumber` VARCHAR(64) NULL,
+  `DepositAccount` TEXT NULL,
+  `IsRefund` INT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_deviationconfig` (
+  `ID` VARCHAR(64) NULL,
+  `ConformItemID` VARCHAR(64) NULL,
+  `MaxNum` INT NULL,
+  `DeviationType` INT NULL,
+  `DeviationConfigType` INT NULL,
+  `MeetItemArray` TEXT NULL,
+  `Description` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `Remark` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_enterprisetemplate` (
+  `ID` VARCHAR(64) NULL,
+  `ProjectName` TEXT NULL,
+  `ProjectNumber` VARCHAR(64) NULL,
+  `BidSectionNum` TEXT NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `SectionSourceID` VARCHAR(64) NULL,
+  `TendProjectID` VARCHAR(64) NULL,
+  `AttPath` TEXT NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_ecbidsectioninfo` (
+  `ID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `IsPrePart` INT NULL,
+  `AudioTypeName` TEXT NULL,
+  `BidSectionNumber` VARCHAR(64) NULL,
+  `BidSectionName` TEXT NULL,
+  `Number` VARCHAR(64) NULL,
+  `OpenDate` DATETIME NULL,
+  `ProjectID` VARCHAR(64) NULL,
+  `CreateTime` DATETIME NULL,
+  `Creator` TEXT NULL,
+  `SortNumber` INT NULL,
+  `Selected` TINYINT(1) NULL,
+  `StepType` INT NULL,
+  `ProjectName` TEXT NULL,
+  `ProjectNumber` VARCHAR(64) NULL,
+  `TenderName` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_ecclearstep` (
+  `StepID` VARCHAR(64) NULL,
+  `StepName` TEXT NULL,
+  `StepType` INT NULL,
+  `StepTypeName` TEXT NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `IsPrePart` INT NULL,
+  `SortNumber` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Remark` TEXT NULL,
+  `TemplateType` INT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_ecfieldinfo` (
+  `ID` VARCHAR(64) NULL,
+  `FieldID` VARCHAR(64) NULL,
+  `FieldName` TEXT NULL,
+  `SortNumber` INT NULL,
+  `ClearStageType` INT NULL,
+  `FieldType` INT NULL,
+  `IsShow` INT NULL,
+  `IsCompareField` INT NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `CreateTime` DATETIME NULL,
+  `Creator` TEXT NULL,
+  `RoleType` INT NULL,
+  `bShow` TINYINT(1) NULL,
+  `bCompareField` TINYINT(1) NULL,
+  `IsMust` TINYINT(1) NULL,
+  `IsSelect` TINYINT(1) NULL,
+  `IsEdit` TINYINT(1) NULL,
+  `IsRelation` TINYINT(1) NULL,
+  `Algorithm` TEXT NULL,
+  `StepID` VARCHAR(64) NULL,
+  `IsPrePart` INT NULL,
+  `FieldTypeName` TEXT NULL,
+  `ClearStageTypeName` TEXT NULL,
+  `IsFieldNameModify` TINYINT(1) NULL,
+  `IsPrimaryField` INT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_ecbidderresult` (
+  `BidderID` VARCHAR(64) NULL,
+  `BidderName` TEXT NULL,
+  `BidSectionID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_clearresponsetable` (
+  `ID` VARCHAR(64) NULL,
+  `ItemName` TEXT NULL,
+  `ItemParentID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `IsPrePart` INT NULL,
+  `SortNumber` INT NULL,
+  `MaxLength` INT NULL,
+  `Remark` TEXT NULL,
+  `IsCatalog` INT NULL,
+  `Level` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `BidderName` TEXT NULL,
+  `Value` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_ecfieldresult` (
+  `ID` VARCHAR(64) NULL,
+  `ListID` VARCHAR(64) NULL,
+  `FieldID` VARCHAR(64) NULL,
+  `FieldName` TEXT NULL,
+  `RowIndex` INT NULL,
+  `ColIndex` INT NULL,
+  `Value` TEXT NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `IsPrePart` INT NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `BidderName` TEXT NULL,
+  `RoleType` INT NULL,
+  `CreateTime` DATETIME NULL,
+  `Creator` TEXT NULL,
+  `SortNumber` INT NULL,
+  `StepID` VARCHAR(64) NULL,
+  `StateCode` INT NULL,
+  `UserAddRowIndex` INT NULL,
+  `RelationListID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_ecbidder` (
+  `ID` VARCHAR(64) NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `BidderName` TEXT NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `IsPrePart` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `IsHide` INT NULL,
+  `bHide` TINYINT(1) NULL,
+  `SortNumber` INT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_ecbiddercompare` (
+  `BidderID` VARCHAR(64) NULL,
+  `BidderName` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_medicalcode` (
+  `ID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_ecexperterreport` (
+  `ID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_medicalcodelevel` (
+  `ProductName` TEXT NULL,
+  `Level1` TEXT NULL,
+  `Level2` TEXT NULL,
+  `Level3` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_clearresponsetablevalue` (
+  `ID` VARCHAR(64) NULL,
+  `ItemID` VARCHAR(64) NULL,
+  `ItemName` TEXT NULL,
+  `StepID` VARCHAR(64) NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `BidderName` TEXT NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `IsPrePart` INT NULL,
+  `Value` TEXT NULL,
+  `Remark` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `ItemParentID` VARCHAR(64) NULL,
+  `SortNumber` INT NULL,
+  `MaxLength` INT NULL,
+  `IsCatalog` INT NULL,
+  `Level` INT NULL,
+  `IsHide` TINYINT(1) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_brandclassify` (
+  `ID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL,
+  `FieldID` VARCHAR(64) NULL,
+  `ListID` VARCHAR(64) NULL,
+  `ExpertID` VARCHAR(64) NULL,
+  `BrandName` TEXT NULL,
+  `Classify` INT NULL,
+  `ClassifyName` TEXT NULL,
+  `Score` DECIMAL(18,4) NULL,
+  `TotalScore` DECIMAL(18,4) NULL,
+  `TechnologyItemID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_evalnodestep` (
+  `ID` VARCHAR(64) NULL,
+  `EvalProcessID` VARCHAR(64) NULL,
+  `IsOpen` TINYINT(1) NULL,
+  `EvalStepID` VARCHAR(64) NULL,
+  `NoEvalStepID` VARCHAR(64) NULL,
+  `PreImagePath` TEXT NULL,
+  `ReviewEnum` INT NULL,
+  `OldImagePath` TEXT NULL,
+  `SortNum` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `ExpertList` TEXT NULL,
+  `NodeName` TEXT NULL,
+  `StepType` INT NULL,
+  `ReviewModeType` INT NULL,
+  `IsEvalStep` INT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_evalprocess` (
+  `ID` VARCHAR(64) NULL,
+  `BidItemID` VARCHAR(64) NULL,
+  `ProcessMode` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_evalresultconfig` (
+  `ID` VARCHAR(64) NULL,
+  `EvalMethodID` VARCHAR(64) NULL,
+  `RecommendType` INT NULL,
+  `Remark` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_evalmethodtemplate` (
+  `ID` VARCHAR(64) NULL,
+  `ProjectType` INT NULL,
+  `TemplateName` TEXT NULL,
+  `ScoreType` INT NULL,
+  `SumScore` DECIMAL(18,4) NULL,
+  `SourceID` VARCHAR(64) NULL,
+  `SourceProjectID` VARCHAR(64) NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `UseTimes` INT NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_methodresponse` (
+  `ID` VARCHAR(64) NULL,
+  `ItemID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `bResponse` TEXT NULL,
+  `Reason` TEXT NULL,
+  `page` INT NULL,
+  `FileName` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_evalitembind` (
+  `ID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL,
+  `ItemID` VARCHAR(64) NULL,
+  `ItemName` TEXT NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `BindFileName` TEXT NULL,
+  `BindFileType` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Bidder` TEXT NULL,
+  `IsBind` INT NULL,
+  `BindPageNum` INT NULL,
+  `PageFrom` TEXT NULL,
+  `PageTo` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_evalpricemethod` (
+  `ID` VARCHAR(64) NULL,
+  `Name` TEXT NULL,
+  `HtmlContent` TEXT NULL,
+  `ExternalParameter` TEXT NULL,
+  `UsageFrequency` INT NULL,
+  `Introduction` TEXT NULL,
+  `IsSubmit` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `Score` DECIMAL(18,4) NULL,
+  `Remark` TEXT NULL,
+  `Version` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_evalprocessconfig` (
+  `ID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `ProcessType` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_evaluate` (
+  `ID` VARCHAR(64) NULL,
+  `Title` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_evaluatetemplate` (
+  `ID` VARCHAR(64) NULL,
+  `TemplateId` VARCHAR(64) NULL,
+  `EvaluateId` VARCHAR(64) NULL,
+  `EvaluateResult` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_expertopinion` (
+  `ID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `BidSectionName` TEXT NULL,
+  `ExperterID` VARCHAR(64) NULL,
+  `ExperterName` TEXT NULL,
+  `Message` TEXT NULL,
+  `IP` TEXT NULL,
+  `Mac` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` TEXT NULL,
+  `UpdateTime` TEXT NULL,
+  `BidSectionlistID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_expertvideo` (
+  `ID` CHAR(36) NULL,
+  `SectionID` CHAR(36) NULL,
+  `ProjectID` CHAR(36) NULL,
+  `ProjectNumber` VARCHAR(64) NULL,
+  `ExpertID` CHAR(36) NULL,
+  `Experter` TEXT NULL,
+  `VideoNameUrl` TEXT NULL,
+  `VideoName` TEXT NULL,
+  `UploadTime` DATETIME NULL,
+  `UploadStatus` INT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_fileservernode` (
+  `id` CHAR(36) NULL,
+  `ftp_type` INT NULL,
+  `enterprise_id` TEXT NULL,
+  `node_name` TEXT NULL,
+  `node_url` TEXT NULL,
+  `status` INT NULL,
+  `node_ip` TEXT NULL,
+  `node_code` TEXT NULL,
+  `remark` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_norrinix_bidderlist` (
+  `BidSectionID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_norrinix_synchronous` (
+  `BidSectionID` VARCHAR(64) NULL,
+  `BidSectionID_NORRINIX` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_norrinixhead` (
+  `DataNo` INT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_projectinfoview` (
+  `SortNumber` VARCHAR(64) NULL,
+  `TendProjectId` VARCHAR(64) NULL,
+  `TendProjectNo` VARCHAR(64) NULL,
+  `TendProjectName` TEXT NULL,
+  `TenderName` TEXT NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `BidSectionNum` TEXT NULL,
+  `BidSectionName` TEXT NULL,
+  `OpenDate` TEXT NULL,
+  `IsPreQual` TEXT NULL,
+  `Number` VARCHAR(64) NULL,
+  `IsUseCA` INT NULL,
+  `UNIFIED_DEAL_CODE` TEXT NULL,
+  `IsBiddingByLaw` INT NULL,
+  `ProjectType` TEXT NULL,
+  `SubmitEndDate` TEXT NULL,
+  `IsSecondBid` TEXT NULL,
+  `OpenDecipheringTime` TEXT NULL,
+  `ProjectProperty` TEXT NULL,
+  `IsOpenOver` INT NULL,
+  `ProjectNameWithBidNum` TEXT NULL,
+  `EvalSectionID` VARCHAR(64) NULL,
+  `BidderID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_ex_bid__expert_tenderee` (
+  `BidSectionID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_norrinix_batchrecord` (
+  `Id` CHAR(36) NULL,
+  `BatchDate` DATETIME NULL,
+  `Nos` INT NULL,
+  `Status` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_norrinix_zipnames` (
+  `No` INT NULL,
+  `Id` CHAR(36) NULL,
+  `ZipName` TEXT NULL,
+  `Status` INT NULL,
+  `CreateTime` DATETIME NULL,
+  `Xml` TEXT NULL,
+  `TendProjectId` CHAR(36) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_identitycard` (
+  `ID` VARCHAR(64) NULL,
+  `PeopleName` TEXT NULL,
+  `PeopleNation` TEXT NULL,
+  `PeopleSex` TEXT NULL,
+  `PeopleBirthday` TEXT NULL,
+  `PeopleAddress` TEXT NULL,
+  `PeopleIDCode` VARCHAR(64) NULL,
+  `Picuture` LONGBLOB NULL,
+  `Department` TEXT NULL,
+  `StartDate` TEXT NULL,
+  `EndDate` TEXT NULL,
+  `ValidDate` TEXT NULL,
+  `SAMID` VARCHAR(64) NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_log` (
+  `ID` VARCHAR(64) NULL,
+  `Message` TEXT NULL,
+  `MachineName` TEXT NULL,
+  `MachineIP` TEXT NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `AppName` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_sysadmin` (
+  `ID` VARCHAR(64) NULL,
+  `UserCode` VARCHAR(64) NULL,
+  `UserName` TEXT NULL,
+  `LoginID` VARCHAR(64) NULL,
+  `Telephone` TEXT NULL,
+  `Remark` TEXT NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_expertervalidatecodelist` (
+  `ID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_expertervalidate` (
+  `ID` VARCHAR(64) NULL,
+  `ExperterID` VARCHAR(64) NULL,
+  `ExperterName` TEXT NULL,
+  `Phone` TEXT NULL,
+  `Password` TEXT NULL,
+  `IsReset` INT NULL,
+  `ApplyTime` DATETIME NULL,
+  `MachineFingerPrint` TEXT NULL,
+  `ResetTime` DATETIME NULL,
+  `Updater` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `VerificationCode` VARCHAR(64) NULL,
+  `IsVerificationCodeReset` INT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_messagepush` (
+  `ID` VARCHAR(64) NULL,
+  `MessageTitle` TEXT NULL,
+  `MessageLink` TEXT NULL,
+  `MessageType` INT NULL,
+  `MessageSource` INT NULL,
+  `MessageContent` TEXT NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `UserID` VARCHAR(64) NULL,
+  `Remark` TEXT NULL,
+  `CreateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_messagerelation` (
+  `ID` VARCHAR(64) NULL,
+  `UserID` VARCHAR(64) NULL,
+  `MessageID` VARCHAR(64) NULL,
+  `HandleStatus` INT NULL,
+  `Remark` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_noevalresult` (
+  `ID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `EvalNodeStepId` VARCHAR(64) NULL,
+  `ExpertId` VARCHAR(64) NULL,
+  `BidderId` VARCHAR(64) NULL,
+  `StepType` INT NULL,
+  `Remark` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_noevalstep` (
+  `ID` VARCHAR(64) NULL,
+  `Name` TEXT NULL,
+  `ReviewTeam` INT NULL,
+  `PreImagePath` TEXT NULL,
+  `OldImagePath` TEXT NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `SortNum` INT NULL,
+  `StepType` INT NULL,
+  `RecordID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_templateattach` (
+  `ID` VARCHAR(64) NULL,
+  `Type` TEXT NULL,
+  `Attachmentid` TEXT NULL,
+  `Remark` TEXT NULL,
+  `Directory` TEXT NULL,
+  `IsDel` INT NULL,
+  `ProjectCode` VARCHAR(64) NULL,
+  `ProjectName` TEXT NULL,
+  `TendProjectID` VARCHAR(64) NULL,
+  `TendProjectCode` VARCHAR(64) NULL,
+  `TendProjectName` TEXT NULL,
+  `BidSectionCode` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `BidSectionName` TEXT NULL,
+  `TemplateLibID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_phonemsg` (
+  `PhoneMsgID` VARCHAR(64) NULL,
+  `MsgTemplateID` VARCHAR(64) NULL,
+  `ProjectId` VARCHAR(64) NULL,
+  `ProjectName` TEXT NULL,
+  `SendCompanyId` VARCHAR(64) NULL,
+  `ModuleCode` VARCHAR(64) NULL,
+  `MsgContent` TEXT NULL,
+  `PhoneNo` VARCHAR(64) NULL,
+  `CompanyId` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_phonemsgtemplate` (
+  `MsgTemplateID` VARCHAR(64) NULL,
+  `AgencyID` VARCHAR(64) NULL,
+  `MsgContentTemplate` TEXT NULL,
+  `AgencyName` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_priceeval` (
+  `ID` VARCHAR(64) NULL,
+  `ProjectType` INT NULL,
+  `ProjectType_CValue` INT NULL,
+  `CValue` DECIMAL(18,4) NULL,
+  `KValue` DECIMAL(18,4) NULL,
+  `NHigh` DECIMAL(18,4) NULL,
+  `NLow` DECIMAL(18,4) NULL,
+  `MValue` DECIMAL(18,4) NULL,
+  `GValue` DECIMAL(18,4) NULL,
+  `YHigh` DECIMAL(18,4) NULL,
+  `YLow` DECIMAL(18,4) NULL,
+  `ControlPrice` DECIMAL(18,4) NULL,
+  `AveragePrice` DECIMAL(18,4) NULL,
+  `MiddleValue` DECIMAL(18,4) NULL,
+  `Avaiable` DECIMAL(18,4) NULL,
+  `AvaiableD` DECIMAL(18,4) NULL,
+  `ReferenceValue` DECIMAL(18,4) NULL,
+  `AverageH` DECIMAL(18,4) NULL,
+  `AverageL` DECIMAL(18,4) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `ReservedFund` DECIMAL(18,4) NULL,
+  `IsClearHighOrLow` INT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_processexpert` (
+  `ID` VARCHAR(64) NULL,
+  `ExperterrecordID` VARCHAR(64) NULL,
+  `EvalNodeStepID` VARCHAR(64) NULL,
+  `Creator` TEXT NULL,
+  `CreatTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `Step` INT NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `IsEnd` INT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_tender` (
+  `TenderID` VARCHAR(64) NULL,
+  `TenderName` TEXT NULL,
+  `ContactPerson` TEXT NULL,
+  `ContactPhone` TEXT NULL,
+  `Address` TEXT NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `Remark` TEXT NULL,
+  `Chairman` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_questionnaire` (
+  `id` VARCHAR(64) NULL,
+  `bidder_id` TEXT NULL,
+  `bidder_name` TEXT NULL,
+  `ip` TEXT NULL,
+  `mac` TEXT NULL,
+  `question` TEXT NULL,
+  `improvement` TEXT NULL,
+  `create_time` DATETIME NULL,
+  `remark` TEXT NULL,
+  `BidderID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_reevalrecord` (
+  `ID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL,
+  `StepName` TEXT NULL,
+  `CurrentStepID` VARCHAR(64) NULL,
+  `CurrentStepName` TEXT NULL,
+  `Remark` TEXT NULL,
+  `IP` TEXT NULL,
+  `Mac` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateName` TEXT NULL,
+  `CreateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_bidderevalresultnorrinix` (
+  `BidderId` VARCHAR(64) NULL,
+  `BidderName` TEXT NULL,
+  `SWB_Final_Score` TEXT NULL,
+  `AttPath` TEXT NULL,
+  `AttViewName` TEXT NULL,
+  `GCLQD_AttRelaId` VARCHAR(64) NULL,
+  `IsFeiBiao` INT NULL,
+  `SectionID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_resolution` (
+  `ID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `Title` TEXT NULL,
+  `Content` TEXT NULL,
+  `Promoter` TEXT NULL,
+  `Stage` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL,
+  `Remark` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_responseattach` (
+  `ID` VARCHAR(64) NULL,
+  `ItemID` VARCHAR(64) NULL,
+  `AttachID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_stepscore` (
+  `ID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL,
+  `EvalMethodID` VARCHAR(64) NULL,
+  `Score` DECIMAL(18,4) NULL,
+  `Remark` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_stepresultbygovpur` (
+  `ID` VARCHAR(64) NULL,
+  `ItemID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL,
+  `StepName` TEXT NULL,
+  `StepSortNum` INT NULL,
+  `StepType` INT NULL,
+  `BidderID` VARCHAR(64) NULL,
+  `BidderName` TEXT NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `AverageScore` DECIMAL(18,4) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_stepresultgovpur` (
+  `BidSectionID` VARCHAR(64) NULL,
+  `StepID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_surebidmeeting` (
+  `MeetingId` VARCHAR(64) NULL,
+  `MeetingDate` DATETIME NULL,
+  `ResultType` INT NULL,
+  `PriceType` INT NULL,
+  `FailBidCause` TEXT NULL,
+  `MeetAttRelaId` VARCHAR(64) NULL,
+  `MeetAttFileName` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `CreatorId` VARCHAR(64) NULL,
+  `Creator` TEXT NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `PriceUnit` TEXT NULL,
+  `MeetNo` INT NULL,
+  `ConfirmEndTime` DATETIME NULL,
+  `QuotaAttRelaId` VARCHAR(64) NULL,
+  `QuotaAttFileName` TEXT NULL,
+  `BiddingBeginTime` DATETIME NULL,
+  `BiddingDuration` INT NULL,
+  `BiddingPriceType` INT NULL,
+  `BiddingPriceNum` INT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_syncfile` (
+  `ID` VARCHAR(64) NULL,
+  `TendProjectID` VARCHAR(64) NULL,
+  `AttPath` TEXT NULL,
+  `FileSize` DOUBLE NULL,
+  `MD5` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `SyncStatus` INT NULL,
+  `SyncTime` DATETIME NULL,
+  `AgencyID` VARCHAR(64) NULL,
+  `MachineID` VARCHAR(64) NULL,
+  `IsHFSZProject` INT NULL,
+  `OssRelaID` VARCHAR(64) NULL,
+  `AttFileType` INT NULL,
+  `AttViewName` TEXT NULL,
+  `AttRelaID` VARCHAR(64) NULL,
+  `TryTimes` TEXT NULL,
+  `IsFailed` INT NULL,
+  `CurrentDate` DATETIME NULL,
+  `BeginTime` DATETIME NULL,
+  `EndTime` DATETIME NULL,
+  `CrcCode` VARCHAR(64) NULL,
+  `FileLength` TEXT NULL,
+  `Authority` TEXT NULL,
+  `StartTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_systemconfig` (
+  `ID` VARCHAR(64) NULL,
+  `Value` TEXT NULL,
+  `Parameter` TEXT NULL,
+  `Modular` TEXT NULL,
+  `Remark` TEXT NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_systemnodetemplate` (
+  `ID` VARCHAR(64) NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `SysNodeName` TEXT NULL,
+  `Remark` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `nodeTemplateID` VARCHAR(64) NULL,
+  `AuditType` INT NULL,
+  `AuditName` TEXT NULL,
+  `BusinessType` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_templatelibrary` (
+  `ID` VARCHAR(64) NULL,
+  `AttachmentId` VARCHAR(64) NULL,
+  `IndustryId` VARCHAR(64) NULL,
+  `Department` TEXT NULL,
+  `TemplateType` TEXT NULL,
+  `ProjectType` TEXT NULL,
+  `ClassifyId` INT NULL,
+  `TemplateName` TEXT NULL,
+  `Description` TEXT NULL,
+  `EnterpriseId` VARCHAR(64) NULL,
+  `ApprovalStatus` INT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `UserId` VARCHAR(64) NULL,
+  `Region` TEXT NULL,
+  `CoverCRC` TEXT NULL,
+  `CoverImage` LONGBLOB NULL,
+  `PID` VARCHAR(64) NULL,
+  `RootID` VARCHAR(64) NULL,
+  `Version` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_templatetype` (
+  `ID` VARCHAR(64) NULL,
+  `Name` TEXT NULL,
+  `Industry` TEXT NULL,
+  `Description` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_useractionmsg` (
+  `ID` VARCHAR(64) NULL,
+  `UserName` TEXT NULL,
+  `UserCode` VARCHAR(64) NULL,
+  `HostName` TEXT NULL,
+  `Mac` TEXT NULL,
+  `IntranetIpAddr` TEXT NULL,
+  `InternetIpAddr` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Message` TEXT NULL,
+  `EnterpriseID` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_userdefinedresult` (
+  `ID` VARCHAR(64) NULL,
+  `BidSectionID` VARCHAR(64) NULL,
+  `EvalNodeId` VARCHAR(64) NULL,
+  `ExpertId` VARCHAR(64) NULL,
+  `BidderId` VARCHAR(64) NULL,
+  `Result` TEXT NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_userdefinedstep` (
+  `ID` VARCHAR(64) NULL,
+  `Name` TEXT NULL,
+  `NoEvalModeType` INT NULL,
+  `EnterpriseID` VARCHAR(64) NULL,
+  `Creator` TEXT NULL,
+  `CreateTime` DATETIME NULL,
+  `Updator` TEXT NULL,
+  `UpdateTime` DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_extractexperttoos` (
+  `BidSectionId` CHAR(36) NULL,
+  `QualExaminationWay` TEXT NULL,
+  `ExpertName` TEXT NULL,
+  `MobilePhone` TEXT NULL,
+  `CompanyName` TEXT NULL,
+  `Technical` TEXT NULL,
+  `MemberType` INT NULL,
+  `Creator` CHAR(36) NULL,
+  `CreatorName` TEXT NULL,
+  `CreatTime` DATETIME NULL,
+  `TendProjectId` VARCHAR(64) NULL,
+  `Company` TEXT NULL,
+  `Title` TEXT NULL,
+  `Phone` TEXT NULL,
+  `EXPERT_TYPE` TEXT NULL,
+  `ID_CARD` TEXT NULL,
+  `ID_CARD_TYPE` TEXT NULL,
+  `EXPERT_PROFESSION_TYPE` TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_verification` (
+  `ID` VARCHAR(64) NULL,
+  `OperateType` TEXT NULL,
+  `BidsectionID` VARCHAR(64) NULL,
+  `ExperterID` VARCHAR(64) NULL,
+  `MachineIP` TEXT NULL,
+  `MachineName` TEXT NULL,
+  `MsgContent` TEXT NULL,
+  `Sender` TEXT NULL,
+  `SenderName` TEXT NULL,
+  `SendTime` DATETIME NULL,
+  `PhoneNo` VARCHAR(64) NULL,
+  `VerificationCode` VARCHAR(64) NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS `tb_workflowrecord` (
+  `ID` CHAR(36) NULL,
+  `BidSectionID` CHAR(36) NULL,
+  `StepID` CHAR(36) NULL,
+  `StepName` TEXT NULL,
+  `BidderID` CHAR(36) NULL,
+  `BidderName` TEXT NULL,
+  `ItemID` CHAR(36) NULL,
+  `ItemName` TEXT NULL,
+  `GroupID` CHAR(36) NULL,
+  `ApplyID` CHAR(36) NULL,
+  `ApplyName` TEXT NULL,
+  `ApplyRole` INT NULL,
+  `ApplyRoleName` TEXT NULL,
+  `ApplyTime` DATETIME NULL,
+  `ApplyReason` TEXT NULL,
+  `AuditUserID` CHAR(36) NULL,
+  `AuditUserName` TEXT NULL,
+  `AuditTime` DATETIME NULL,
+  `AuditDescription` TEXT NULL,
+  `AuditStatus` INT NULL,
+  `SortNum` INT NULL,
+  `IsCurrent` INT NULL
+) DEFAULT CHARSET=utf8mb4;
+
+-- 分页存储过程（DBHelper.PageList：p_query 为条件，p_page_index 从 1 开始）
+DROP PROCEDURE IF EXISTS SP_GetPageList;
+DELIMITER $$
+CREATE PROCEDURE SP_GetPageList(IN p_table TEXT, IN p_fields TEXT, IN p_page_size INT, IN p_page_index INT, IN p_order TEXT, IN p_query TEXT, OUT p_total_rows INT)
+BEGIN
+    SET @w = CASE WHEN p_query IS NULL OR TRIM(p_query) = '' THEN ''
+                  WHEN LOWER(TRIM(p_query)) LIKE 'where %' THEN CONCAT(' ', p_query)
+                  WHEN LOWER(TRIM(p_query)) LIKE 'and %' THEN CONCAT(' WHERE 1=1 ', p_query)
+                  ELSE CONCAT(' WHERE ', p_query) END;
+    SET @c = CONCAT('SELECT COUNT(1) INTO @p_total FROM ', p_table, @w);
+    PREPARE s FROM @c;
+    EXECUTE s;
+    DEALLOCATE PREPARE s;
+    SET p_total_rows = @p_total;
+    SET @q = CONCAT('SELECT ', IFNULL(NULLIF(TRIM(p_fields), ''), '*'), ' FROM ', p_table, @w,
+                    CASE WHEN p_order IS NULL OR TRIM(p_order) = '' THEN '' WHEN LOWER(TRIM(p_order)) LIKE 'order by %' THEN CONCAT(' ', p_order) ELSE CONCAT(' ORDER BY ', p_order) END,
+                    ' LIMIT ', (GREATEST(IFNULL(p_page_index, 1), 1) - 1) * IFNULL(p_page_size, 20), ',', IFNULL(p_page_size, 20));
+    PREPARE s FROM @q;
+    EXECUTE s;
+    DEALLOCATE PREPARE s;
+END$$
+DELIMITER ;
+
+-- T-SQL 函数 getdate()、newid()：给定的 SQL 中不按 dbType 分支直接调用（如 LogDAL.Insert、BidFileKeysDAL、EvalNodeDAL）
+DROP FUNCTION IF EXISTS getdate;
+CREATE FUNCTION getdate() RETURNS DATETIME NOT DETERMINISTIC NO SQL RETURN NOW();
+DROP FUNCTION IF EXISTS newid;
+CREATE FUNCTION newid() RETURNS VARCHAR(36) NOT DETERMINISTIC NO SQL RETURN UUID();
