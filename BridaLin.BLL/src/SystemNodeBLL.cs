@@ -770,9 +770,9 @@ namespace BridaLin.BLL
                 // In a single-stage tender, the two-stage setting nodes and the second announce
                 // node are deleted by ID. The objects stay in lstNode, so the child lookups below
                 // can still find them.
-                var titenderOpenleOpen = lstNode.FirstOrDefault(a => a.NodeType == 18);
-                if (titenderOpenleOpen != null)
-                    dal.Delete(titenderOpenleOpen.ID);
+                var oneOpenEnvelopNode = lstNode.FirstOrDefault(a => a.NodeType == 18);
+                if (oneOpenEnvelopNode != null)
+                    dal.Delete(oneOpenEnvelopNode.ID);
                 var twoOpenEnvelopNode = lstNode.FirstOrDefault(a => a.NodeType == 19);
                 if (twoOpenEnvelopNode != null)
                     dal.Delete(twoOpenEnvelopNode.ID);
@@ -1139,9 +1139,9 @@ namespace BridaLin.BLL
             }
             else
             {
-                var titenderOpenleOpen = lstNode.FirstOrDefault(a => a.NodeType == 18);
-                if (titenderOpenleOpen != null)
-                    dal.Delete(titenderOpenleOpen.ID);
+                var oneOpenEnvelopNode = lstNode.FirstOrDefault(a => a.NodeType == 18);
+                if (oneOpenEnvelopNode != null)
+                    dal.Delete(oneOpenEnvelopNode.ID);
                 var twoOpenEnvelopNode = lstNode.FirstOrDefault(a => a.NodeType == 19);
                 if (twoOpenEnvelopNode != null)
                     dal.Delete(twoOpenEnvelopNode.ID);
