@@ -471,8 +471,7 @@ namespace BridaLin.BLL
             }
             // This always returns true; whether the node actually opened is not reported to the
             // caller.
-            bool pp = true;
-            return pp;
+            return true;
         }
 
 
