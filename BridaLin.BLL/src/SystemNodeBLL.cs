@@ -559,7 +559,7 @@ namespace BridaLin.BLL
                     node.ID = System.Guid.NewGuid().ToString();
                     node.CreateTime = System.DateTime.Now;
                     node.BidSectionID = bidsection.BidSectionID;
-                    node.SysNodeState = (int)GetInitSysNodeState(IsSynchronous, nodeTemplate, node.NodeType);
+                    node.SysNodeState = GetInitSysNodeState(IsSynchronous, nodeTemplate, node.NodeType);
                     // Pre_ID may hold several IDs, so the old GUID text is replaced as a
                     // substring. This is correct only because every old ID is a full GUID, so one
                     // ID never sits inside another.
@@ -932,7 +932,7 @@ namespace BridaLin.BLL
                     node.ID = System.Guid.NewGuid().ToString();
                     node.CreateTime = DateTime.Now;
                     node.BidSectionID = bidsection.BidSectionID;
-                    node.SysNodeState = (int)GetInitSysNodeState(IsSynchronous, nodeTemplate, node.NodeType);
+                    node.SysNodeState = GetInitSysNodeState(IsSynchronous, nodeTemplate, node.NodeType);
                     List<SystemNodeVM> lstNode1 = lstNode.Where(a => a.Pre_ID != null && a.Pre_ID.Contains(oldID)).ToList();
                     foreach (var node1 in lstNode1)
                     {
