@@ -1265,7 +1265,7 @@ namespace BridaLin.BLL
         private int GetInitSysNodeState(bool IsSynchronous, SystemNodeTemplateVM template, int NodeType)
         {
             EvalNodeType evalNodeType = (EvalNodeType)NodeType;
-            BidFlowNodeState nodeState = 0;
+            BidFlowNodeState nodeState = BidFlowNodeState.BidFlowNodeState_Wait;
             switch (evalNodeType)
             {
                 case EvalNodeType.BidOpen:
