@@ -155,8 +155,8 @@ namespace BridaLin.BLL
                 {
                     // Same description lookup as GetList, against FieldType, with the same
                     // requirement that each member carry the description attribute first.
-                    object pojecttypeObj = System.Enum.Parse(typeof(FieldType), item.FieldType.Value.ToString());
-                    item.FieldTypeName = ((EnumDescriptionAttribute)pojecttypeObj.GetType().GetField(pojecttypeObj.ToString()).GetCustomAttributes(false)[0]).Description;
+                    object fieldTypeObj = System.Enum.Parse(typeof(FieldType), item.FieldType.Value.ToString());
+                    item.FieldTypeName = ((EnumDescriptionAttribute)fieldTypeObj.GetType().GetField(fieldTypeObj.ToString()).GetCustomAttributes(false)[0]).Description;
                 }
 
                 if (item.IsBiderField != null)
