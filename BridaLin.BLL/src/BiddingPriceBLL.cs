@@ -178,7 +178,7 @@ namespace BridaLin.BLL
                         var v2 = (vvv - xs) * 1000 / 10;
                         if (v2 >= sampleRange.ybsz_ls_more_num)
                         {
-                            dts[dts.Count - 1].score = (decimal)sampleRange.ybsz_ls_final_max_score;
+                            dts[dts.Count - 1].score = sampleRange.ybsz_ls_final_max_score;
                             // The sample is a copy, so dts keeps this entry and its score. The
                             // removal at index 0 below takes the highest price from the sample.
                             sampleRangecomputer.RemoveAt(dts.Count - 1);
@@ -187,7 +187,7 @@ namespace BridaLin.BLL
                         v2 = (vvv - xs) * 1000 / 10;
                         if (v2 >= sampleRange.ybsz_ls_less_num)
                         {
-                            dts[0].score = (decimal)sampleRange.ybsz_ls_final_min_score;
+                            dts[0].score = sampleRange.ybsz_ls_final_min_score;
                             sampleRangecomputer.RemoveAt(0);
                         }
 
@@ -215,7 +215,7 @@ namespace BridaLin.BLL
                             sampleRangecomputer = sampleRangecomputer.OrderByDescending(c => c.zj_score).Take(sampleRange.ybsz_px_pre_count_val).ToList();
                         }
                         else if (sampleRange.ybsz_px_select == 1)
-                            sampleRangecomputer = sampleRangecomputer.Where(c => c.zj_score > (decimal)sampleRange.ybsz_px_more_val).ToList();
+                            sampleRangecomputer = sampleRangecomputer.Where(c => c.zj_score > sampleRange.ybsz_px_more_val).ToList();
                     }
                     break;
                 case "simple_xiafu_container":
