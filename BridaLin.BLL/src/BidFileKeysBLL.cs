@@ -288,8 +288,7 @@ namespace BridaLin.BLL
         public List<MQModel> SyncAttachmentToAliOss(AttachmentDto dto)
         {
             //对ZBZJBDGS0020,ZBZJBDGS0030类型的进行解密
-            List<MQModel> modelList = new List<MQModel>();
-            modelList = dal.SyncAttachmentToAliOss(dto);
+            List<MQModel> modelList = dal.SyncAttachmentToAliOss(dto);
 
             //通知解密端进行解密
             if (modelList.Any())
