@@ -443,13 +443,11 @@ namespace BridaLin.BLL
                 foreach (ExperterRecordVM expert in lstExperRecord)
                 {
                     expert.IsSubmit = 1;
-                    List<string> EvalStepIDList = new List<string>();
-                    EvalStepIDList = expert.EvalStepIDList.Split(',').ToList();
-                    List<EvalNodeVM> lstExpertStep = new List<EvalNodeVM>();
+                    List<string> EvalStepIDList = expert.EvalStepIDList.Split(',').ToList();
 
                     // An expert gets the sign-in node plus the nodes whose EvalStepID appears in
                     // the expert's comma-separated step list.
-                    lstExpertStep = dto.lstNode.Where(a => a.NoEvalModeType == (int)NoEvalModeType.专家签到节点 || EvalStepIDList.Contains(a.EvalStepID)).ToList();
+                    List<EvalNodeVM> lstExpertStep = dto.lstNode.Where(a => a.NoEvalModeType == (int)NoEvalModeType.专家签到节点 || EvalStepIDList.Contains(a.EvalStepID)).ToList();
 
                     foreach (EvalNodeVM step in lstExpertStep)
                     {

@@ -94,10 +94,9 @@ namespace BridaLin.BLL
                     // count is bidders times items.
                     foreach (TechnologyItemVM item in lsTechItem)
                     {
-                        List<ExperterRecordVM> lsExpert = new List<ExperterRecordVM>();
                         // Items with ExpertType 0 or below are scored by all experts; a positive
                         // type narrows the list to experts of that type.
-                        lsExpert = lsAllExpert;
+                        List<ExperterRecordVM> lsExpert = lsAllExpert;
                         //过滤条件为专家类型
                         if (item.ExpertType > 0)
                             lsExpert = lsAllExpert.Where(e => e.ExpertType == item.ExpertType).ToList();
