@@ -226,7 +226,7 @@ namespace BridaLin.DAL
             string sql2 = "update tb_evalconformitem set IsCatalog=1 where StepID=@StepID and Level!=@Maxlevel ;";
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                result = (conn.Execute(sql1, new { StepID = stepID, Maxlevel = maxlevel }) > 0) ? true : false;
+                conn.Execute(sql1, new { StepID = stepID, Maxlevel = maxlevel });
                 result = (conn.Execute(sql2, new { StepID = stepID, Maxlevel = maxlevel }) > 0) ? true : false;
                 conn.Close();
             }
