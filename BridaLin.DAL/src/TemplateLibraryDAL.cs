@@ -249,9 +249,7 @@ namespace BridaLin.DAL
                 TableName = " tb_TemplateLibrary t1,tb_templateattach t2",
                 Fields = " DISTINCT t1.* "
             };
-            string strWhereSql = string.Empty;
-
-            strWhereSql = ppm.Query = string.Format(" where  t1.ID = t2.TemplateLibID and t2.IsDel=0 and t2.Type=0 and t1.PID='{0}'", Guid.Empty.ToString());
+            string strWhereSql = ppm.Query = string.Format(" where  t1.ID = t2.TemplateLibID and t2.IsDel=0 and t2.Type=0 and t1.PID='{0}'", Guid.Empty.ToString());
             if (!string.IsNullOrEmpty(TempLibVM.TemplateType))
             {
                 int templateType;
@@ -323,8 +321,7 @@ namespace BridaLin.DAL
             {
                 using (IDbTransaction transaction = conn.BeginTransaction())
                 {
-                    int nRow = 0;
-                    nRow = conn.Execute(strSql.ToString(), TempAttDto.TemplateLib, transaction);
+                    int nRow = conn.Execute(strSql.ToString(), TempAttDto.TemplateLib, transaction);
 
                     strSql.Clear();
                     strSql.Append(@"INSERT INTO tb_Attachment (ID,EnterpriseID,AttRelaID,AttPath,AttFileName,AttViewName,Creater,
@@ -435,9 +432,7 @@ namespace BridaLin.DAL
                 TableName = " tb_bidsection t1,tb_project t2,tb_managerrecord t3",
                 Fields = " t2.ProjectName, t2.ProjectNumber ,t1.BidSectionNum, t1.BidSectionID,t1.SectionSourceID "
             };
-            string strWhereSql = string.Empty;
-
-            strWhereSql = ppm.Query = string.Format(@" where isnull(t1.SectionSourceID,'')<>'' and t1.projectid = t2.projectid and t2.ProjectID =t3.ProjectID  and t3.ManagerID 
+            string strWhereSql = ppm.Query = string.Format(@" where isnull(t1.SectionSourceID,'')<>'' and t1.projectid = t2.projectid and t2.ProjectID =t3.ProjectID  and t3.ManagerID 
 in( 
 select id from tb_manager where DepartmentID in(
 select DepartmentID from tb_manager where id='{0}'
@@ -454,7 +449,6 @@ select DepartmentID from tb_manager where id='{0}'
                 List<TemplateProjectBidLibraryVM> result = new List<TemplateProjectBidLibraryVM>();
                 if (dbHelper.dbType == DBType.SQLServer)
                 {
-                    result = new List<TemplateProjectBidLibraryVM>();
                     result = dbHelper.PageList<TemplateProjectBidLibraryVM>(ppm);
                     result.ForEach(item =>
                         item.TotalNum = ppm.TotalNum
