@@ -1078,7 +1078,6 @@ namespace BridaLin.BLL
         {
             try
             {
-                string errMsg = string.Empty;
                 StepBLL evalStepBLL = new StepBLL();
                 StepResultBLL evalStepResultBLL = new StepResultBLL();
                 EvalStepBLL 
@@ -1086,11 +1085,6 @@ namespace BridaLin.BLL
                 UserManageBLL bidderUserBLL = new UserManageBLL();
 
                 List<TechnologyResultVM> lstTechnologyResult = dto.lstTechnologyResult;
-                List<TechnologyItemVM> lstTechnologyItem = dto.lstTechnologyItem;
-
-                List<ExperterVM> lstExperter = dto.lstExperter;
-
-                List<BidderVM> lstBidder = dto.lstBidder;
                 EvalStepVM stepVM = dto.stepVM;
                 //获取得分项
                 List<string> lstScoreTechnologyItem = lstTechnologyResult.Where(a => a.TechnologyType == (int)TechnologyType.得分项).Select(a => a.ItemID).Distinct().ToList();
