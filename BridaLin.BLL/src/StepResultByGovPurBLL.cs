@@ -75,8 +75,6 @@ namespace BridaLin.BLL
             List<ExperterRecordVM> lsAllExpert = stepData.lstExpertRecord;
             List<TechnologyItemVM> lsTechItem = stepData.lstTechItem;
             List<TechnologyResultVM> lsTechResult = stepData.lstTechResult;
-            List<EvalConformItemVM> lsConformItem = stepData.lstConformItem;
-            List<MeetItemResultVM> lsMeetResult = stepData.lstMeetResult;
             List<BidderVM> lsBidder = stepData.lstBidder; 
             #endregion
             ///如果当前计算步骤是技术标（初审阶段）

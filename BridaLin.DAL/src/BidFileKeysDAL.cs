@@ -247,7 +247,6 @@ namespace BridaLin.DAL
             bool bResult = true;
             StringBuilder querySql = new StringBuilder();
             StringBuilder deletestrSql = new StringBuilder();
-            StringBuilder deletestrSql2 = new StringBuilder();
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 querySql.Append(@"select a.ID as AttachmentID,b.ID as BidderAttachMentID,t.ID as bidFileKeysID from tb_attachment a INNER JOIN tb_bidderattach b

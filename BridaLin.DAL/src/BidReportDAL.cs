@@ -574,10 +574,6 @@ namespace BridaLin.DAL
             {
                 #region 数据组装
                 DataTable dt = new DataTable();
-                //整体数据
-                Dictionary<string, List<EvalBidResultVM>> dicEvalBidResultVM = new Dictionary<string, List<EvalBidResultVM>>();
-                //投标人数据
-                Dictionary<string, List<EvalBidResultVM>> dicEvalBidResultVM1 = new Dictionary<string, List<EvalBidResultVM>>();
                 //节点数据
                 List<string> slistStemID = new List<string>();
                 List<string> slistBidderNameList = new List<string>();
