@@ -99,7 +99,6 @@ namespace BridaLin.BLL
         /// <returns></returns>
         public UnifiedUserDTO GetUserByDTO(UserManageDto dto)
         {
-            DateTime startTime = DateTime.Now;
             SystemConfigBLL systemConfigBLL = new SystemConfigBLL();
             SystemConfigVM systemConfig = systemConfigBLL.GetVMByName("登录地址");
 
@@ -123,7 +122,6 @@ namespace BridaLin.BLL
         /// <returns></returns>
         public bool GetUserRoleByUserId(string userId)
         {
-            DateTime startTime = DateTime.Now;
             SystemConfigBLL systemConfigBLL = new SystemConfigBLL();
             SystemConfigVM systemConfig = systemConfigBLL.GetVMByName("管理员角色登录验证地址");
 
