@@ -176,7 +176,6 @@ namespace BridaLin.ServiceLib.Utility
             // reach the caller.
             using (WebResponse response = request.GetResponse())
             {
-                WebHeaderCollection headers = response.Headers;
                 Stream responseStream = response.GetResponseStream();
                 StreamReader readStream = new StreamReader(responseStream, Encoding.UTF8);
                 string result = readStream.ReadToEnd();
@@ -313,7 +312,6 @@ namespace BridaLin.ServiceLib.Utility
             {
                 string apiresult = string.Empty;
                 string json = Newtonsoft.Json.JsonConvert.SerializeObject(content);
-                DateTime dtime = DateTime.Now;
                 HttpContent httpContent = new StringContent(json);
                 httpContent.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/json");
                 // Adds an empty "token" header and an empty Bearer value; this method never calls
@@ -395,7 +393,6 @@ namespace BridaLin.ServiceLib.Utility
             {
                 string apiresult = string.Empty;
                 string json = Newtonsoft.Json.JsonConvert.SerializeObject(content);
-                DateTime dtime = DateTime.Now;
                 HttpContent httpContent = new StringContent(json);
                 httpContent.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/json");
                 httpClient.DefaultRequestHeaders.Add("token", string.Empty);
@@ -435,8 +432,6 @@ namespace BridaLin.ServiceLib.Utility
         /// <returns></returns>
         public static T GetInterfaceService<T, K>(string url, K content, int timeout = 10)
         {
-            // start is recorded but not used in the shown code.
-            var start = System.DateTime.Now;
             T result = default(T);
             var modeHandler = new HttpClientHandler
             {
