@@ -179,11 +179,10 @@ namespace BridaLin.ServiceLib.Utility
                 Stream responseStream = response.GetResponseStream();
                 StreamReader readStream = new StreamReader(responseStream, Encoding.UTF8);
                 string result = readStream.ReadToEnd();
-                String resultStr = result;
                 request.Abort();
                 request = null;
                 response.Close();
-                return resultStr;
+                return result;
             }
         }
 
