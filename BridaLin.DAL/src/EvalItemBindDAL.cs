@@ -107,7 +107,6 @@ public		 class EvalItemBindDAL : IEvalItemBindDAL
                         result = conn.Execute(strDelSql, new { StepID = step.StepID, BidderID = model.BidderID }, trans) > 0 || result;
                         if (step.StepType == 1)//响应性评审
                         {
-                            List<EvalItemBindModel> lstCurStepItems = model.lstEvalItem.Where(item => (item.StepID == step.StepID)).ToList();
                             model.lstEvalItem.Where(item => (item.StepID == step.StepID)).ToList().ForEach(e =>
                             { 
                                 e.lstBindPages.ForEach(pages=>{

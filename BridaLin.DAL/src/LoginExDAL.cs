@@ -181,7 +181,6 @@ namespace BridaLin.DAL
         public UserInfoVM GetUserInfoByLogin(UserInfoVM user)
         {
             string sql = string.Empty;
-            var userInfo = new UserInfoVM();
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
                 if (user.UserGroup == 3)
