@@ -839,7 +839,7 @@ namespace BridaLin.Common.Utility
                 webrequest.Headers.Add("FileSize", this.FileSize.ToString());
                 // Counts 1 MB units rounded up, so 2,500,000 bytes gives 3, whatever the number of
                 // blocks actually used.
-                double filecount = Math.Ceiling((double)this.FileSize / (double)BufferSize);
+                double filecount = Math.Ceiling((double)this.FileSize / BufferSize);
                 webrequest.Headers.Add("fileCount",filecount.ToString());
                 //返回请求                  
                 WebResponse   webresponse = webrequest.GetResponse();
