@@ -57,8 +57,7 @@ namespace BridaLin.Proxy.Utility
                     // maps to the class "BridaLin.BLL.FooService".
                     string tClassName = type.Name.Remove(0, 1);//移除I，如IDocumentShareInfoService
                     string server = "BridaLin.BLL." + tClassName;
-                    object obj = CreateObject(AssemblyNameBLL + ".dll", server);//加载BLL层
-                    Proxy = (T)obj;
+                    Proxy = (T)CreateObject(AssemblyNameBLL + ".dll", server);//加载BLL层
                 }
                 else if (emConnectMode == EnumConnectMode.API)
                 {
@@ -126,8 +125,7 @@ namespace BridaLin.Proxy.Utility
 
                 if (interfaceType != null)
                 {
-                    object obj = asm.CreateInstance(type.FullName, false, BindingFlags.Default, null, null, CultureInfo.CurrentCulture, null);
-                    return (T)obj;
+                    return (T)asm.CreateInstance(type.FullName, false, BindingFlags.Default, null, null, CultureInfo.CurrentCulture, null);
                 }
             }
             // Returns null when no type implements the interface.
