@@ -31,7 +31,6 @@ namespace AutoUpdate
         {
             XmlFiles XmlFile;
             string strUpdaterListFilePath = Path.Combine(Application.StartupPath, "UpdateList.xml");
-            string FilePath = string.Empty;
             tempUpdatePath = string.Empty;
             try
             {
@@ -73,8 +72,8 @@ namespace AutoUpdate
                     return false;
                 }
             }
-            Hashtable htUpdateFile = new Hashtable();
-            FilePath = tempUpdatePath + "\\UpdateList.xml";
+            Hashtable htUpdateFile;
+            string FilePath = tempUpdatePath + "\\UpdateList.xml";
             if (!File.Exists(FilePath))
             {
                 return false;
