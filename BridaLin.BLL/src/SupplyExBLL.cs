@@ -29,8 +29,8 @@ namespace BridaLin.BLL
                 SystemConfigDto confidto = new SystemConfigDto();
                 confidto.Modular = "通用";
                 confidto.KeyValue = "工具询比接口Webapi地址";
-                SystemConfigVM sysma = sysbll.GetSystemEncryptKey(confidto);
-                string webaddress = sysma.Parameter;
+                SystemConfigVM apiConfig = sysbll.GetSystemEncryptKey(confidto);
+                string webaddress = apiConfig.Parameter;
                 string url = Path.Combine(webaddress, "GetPurchaseFileAttRelaId?debug=" + (DateTime.Now < new DateTime(2021, 8, 30)));
                 attrelaids = HttpClientHelper.GetPurchaseFileAttRelaId(url, TenderProjectID);
                 LogHelper.WriteInfo("url:" + url);
@@ -60,8 +60,8 @@ namespace BridaLin.BLL
                 SystemConfigDto confidto = new SystemConfigDto();
                 confidto.Modular = "通用";
                 confidto.KeyValue = "工具询比接口Webapi地址";
-                SystemConfigVM sysma = sysbll.GetSystemEncryptKey(confidto);
-                string webaddress = sysma.Parameter;
+                SystemConfigVM apiConfig = sysbll.GetSystemEncryptKey(confidto);
+                string webaddress = apiConfig.Parameter;
                 string url = Path.Combine(webaddress, "PushTendProjectList?debug=" + (DateTime.Now < new DateTime(2021, 8, 30)));
                 result = HttpClientHelper.GetPurProjectList(url, dto);
                 LogHelper.WriteInfo("url:" + url);
@@ -91,8 +91,8 @@ namespace BridaLin.BLL
                 SystemConfigDto confidto = new SystemConfigDto();
                 confidto.Modular = "通用";
                 confidto.KeyValue = "工具询比接口Webapi地址";
-                SystemConfigVM sysma = sysbll.GetSystemEncryptKey(confidto);
-                string webaddress = sysma.Parameter;
+                SystemConfigVM apiConfig = sysbll.GetSystemEncryptKey(confidto);
+                string webaddress = apiConfig.Parameter;
                 string url = Path.Combine(webaddress, "PushTendProjectInfo?debug=" + (DateTime.Now < new DateTime(2021, 8, 30)));
                 result = HttpClientHelper.GetPurProjectListInfo(url, dto);
                 LogHelper.WriteInfo("url:" + url);
@@ -122,8 +122,8 @@ namespace BridaLin.BLL
                 SystemConfigDto confidto = new SystemConfigDto();
                 confidto.Modular = "通用";
                 confidto.KeyValue = "工具询比接口Webapi地址";
-                SystemConfigVM sysma = sysbll.GetSystemEncryptKey(confidto);
-                string webaddress = sysma.Parameter;
+                SystemConfigVM apiConfig = sysbll.GetSystemEncryptKey(confidto);
+                string webaddress = apiConfig.Parameter;
                 string url = Path.Combine(webaddress, "PushListOpenListField?debug=" + (DateTime.Now < new DateTime(2021, 8, 30)));
                 result = HttpClientHelper.GetPushListOpenListField(url, dto);
                 LogHelper.WriteInfo("url:" + url);
@@ -153,8 +153,8 @@ namespace BridaLin.BLL
                 SystemConfigDto confidto = new SystemConfigDto();
                 confidto.Modular = "通用";
                 confidto.KeyValue = "工具询比接口Webapi地址";
-                SystemConfigVM sysma = sysbll.GetSystemEncryptKey(confidto);
-                string webaddress = sysma.Parameter;
+                SystemConfigVM apiConfig = sysbll.GetSystemEncryptKey(confidto);
+                string webaddress = apiConfig.Parameter;
                 string url = Path.Combine(webaddress, "PushListOpenResultInfo?debug=" + (DateTime.Now < new DateTime(2021, 8, 30)));
                 result = HttpClientHelper.GetPushListOpenResultInfo(url, dto);
                 LogHelper.WriteInfo("url:" + url);
@@ -184,8 +184,8 @@ namespace BridaLin.BLL
                 SystemConfigDto confidto = new SystemConfigDto();
                 confidto.Modular = "通用";
                 confidto.KeyValue = "工具询比接口Webapi地址";
-                SystemConfigVM sysma = sysbll.GetSystemEncryptKey(confidto);
-                string webaddress = sysma.Parameter;
+                SystemConfigVM apiConfig = sysbll.GetSystemEncryptKey(confidto);
+                string webaddress = apiConfig.Parameter;
                 string url = Path.Combine(webaddress, "PushPayBidderList?debug=" + (DateTime.Now < new DateTime(2021, 8, 30)));
                 result = HttpClientHelper.GetPushPayBidderList(url, dto);
                 LogHelper.WriteInfo("url:" + url);
@@ -215,8 +215,8 @@ namespace BridaLin.BLL
                 SystemConfigDto confidto = new SystemConfigDto();
                 confidto.Modular = "通用";
                 confidto.KeyValue = "工具询比接口Webapi地址";
-                SystemConfigVM sysma = sysbll.GetSystemEncryptKey(confidto);
-                string webaddress = sysma.Parameter;
+                SystemConfigVM apiConfig = sysbll.GetSystemEncryptKey(confidto);
+                string webaddress = apiConfig.Parameter;
                 string url = Path.Combine(webaddress, "GetScanattrela?debug=" + (DateTime.Now < new DateTime(2021, 8, 30)));
                 result = HttpClientHelper.GetScanattrelaIds(url, TenderProjectID);
                 LogHelper.WriteInfo("url:" + url);
@@ -246,8 +246,8 @@ namespace BridaLin.BLL
                 SystemConfigDto confidto = new SystemConfigDto();
                 confidto.Modular = "通用";
                 confidto.KeyValue = "工具询比附件关联接口Webapi地址";
-                SystemConfigVM sysma = systembll.GetSystemEncryptKey(confidto);
-                string webaddress = sysma.Parameter;
+                SystemConfigVM apiConfig = systembll.GetSystemEncryptKey(confidto);
+                string webaddress = apiConfig.Parameter;
                 string url = Path.Combine(webaddress, "?debug=" + (DateTime.Now < new DateTime(2021, 8, 30)));
                 result = HttpClientHelper.GetSupplyExAttachmentModels(url, AttrelaIds);
                 LogHelper.WriteInfo("url:" + url);
@@ -303,8 +303,8 @@ namespace BridaLin.BLL
                 SystemConfigDto confidto = new SystemConfigDto();
                 confidto.Modular = "通用";
                 confidto.KeyValue = "工具询比接口Webapi地址";
-                SystemConfigVM sysma = sysbll.GetSystemEncryptKey(confidto);
-                string webaddress = sysma.Parameter;
+                SystemConfigVM apiConfig = sysbll.GetSystemEncryptKey(confidto);
+                string webaddress = apiConfig.Parameter;
                 string url = Path.Combine(webaddress, "getbidderproblem?debug=" + (DateTime.Now < new DateTime(2022, 8, 30)));
                 result = HttpClientHelper.GetSupplyOnlineQuestions(url, TenderProjectID);
                 LogHelper.WriteInfo("url:" + url);
