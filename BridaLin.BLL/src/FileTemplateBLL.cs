@@ -20,12 +20,12 @@ namespace BridaLin.BLL
         public FileTemplateResultDto<TemplateListDto> list(SearchListReqDto dto)
         {
             SystemConfigBLL sybll = new SystemConfigBLL();
-            var sd = sybll.GetVMByName("TemplateApi");
-            if (sd == null)
+            var apiConfig = sybll.GetVMByName("TemplateApi");
+            if (apiConfig == null)
             {
                 return null;
             }
-            string url = sd.Parameter + "template/api/list";
+            string url = apiConfig.Parameter + "template/api/list";
             FileTemplateResultDto<TemplateListDto> result = HttpClientHelper.Get<FileTemplateResultDto<TemplateListDto>, SearchListReqDto>(url, dto, dto.appKey, 10);
             return result;
         }
@@ -33,12 +33,12 @@ namespace BridaLin.BLL
         public FileTemplateResultDto<FileTemplateDetailDto> detail(SearchDetailReqDto dto)
         {
             SystemConfigBLL sybll = new SystemConfigBLL();
-            var sd = sybll.GetVMByName("TemplateApi");
-            if (sd == null)
+            var apiConfig = sybll.GetVMByName("TemplateApi");
+            if (apiConfig == null)
             {
                 return null;
             }
-            string url = sd.Parameter + "template/api/detail";
+            string url = apiConfig.Parameter + "template/api/detail";
             FileTemplateResultDto<FileTemplateDetailDto> result = HttpClientHelper.Get<FileTemplateResultDto<FileTemplateDetailDto>, SearchDetailReqDto>(url, dto, dto.appKey, 10);
             return result;
         }
@@ -46,12 +46,12 @@ namespace BridaLin.BLL
         public FileTemplateResultDto<List<VariableDto>> variable(SearchDetailReqDto dto)
         {
             SystemConfigBLL sybll = new SystemConfigBLL();
-            var sd = sybll.GetVMByName("TemplateApi");
-            if (sd == null)
+            var apiConfig = sybll.GetVMByName("TemplateApi");
+            if (apiConfig == null)
             {
                 return null;
             }
-            string url = sd.Parameter + "template/api/variable";
+            string url = apiConfig.Parameter + "template/api/variable";
             FileTemplateResultDto<List<VariableDto>> result = HttpClientHelper.Get<FileTemplateResultDto< List<VariableDto>>, SearchDetailReqDto>(url, dto, dto.appKey, 10);
             return result;
         }
@@ -59,12 +59,12 @@ namespace BridaLin.BLL
         public FileTemplateResultDto<Object> favorite(FileTemplateReqDto dto)
         {
             SystemConfigBLL sybll = new SystemConfigBLL();
-            var sd = sybll.GetVMByName("TemplateApi");
-            if (sd == null)
+            var apiConfig = sybll.GetVMByName("TemplateApi");
+            if (apiConfig == null)
             {
                 return null;
             }
-            string url = sd.Parameter + "template/api/favorite";
+            string url = apiConfig.Parameter + "template/api/favorite";
             FileTemplateResultDto<Object> result = HttpClientHelper.Get<FileTemplateResultDto<Object>, FileTemplateReqDto>(url, dto, dto.appKey, 120);
             return result;
         }
@@ -99,12 +99,12 @@ namespace BridaLin.BLL
         public FileTemplateResultDto<TemplateResultDoc> DelEvalMethodDocx(DelEvalMethodListDto dto)
         {
             SystemConfigBLL sybll = new SystemConfigBLL();
-            var sd = sybll.GetVMByName("TemplateApi");
-            if (sd == null)
+            var apiConfig = sybll.GetVMByName("TemplateApi");
+            if (apiConfig == null)
             {
                 return null;
             }
-            string url = sd.Parameter + "template/api/evalMethod/del";
+            string url = apiConfig.Parameter + "template/api/evalMethod/del";
             FileTemplateResultDto<TemplateResultDoc> result = HttpClientHelper.Get<FileTemplateResultDto<TemplateResultDoc>, DelEvalMethodListDto>(url, dto, dto.appKey, 120);
             return result;
         }
