@@ -172,10 +172,10 @@ namespace BridaLin.BLL
                         var maxV2 = dts[dts.Count - 2].price;
                         var minV = dts[1].price;
                         var minV2 = dts[0].price;
-                        var vvv = maxV / maxV2;
+                        var ratio = maxV / maxV2;
                         // This is the ratio minus one, expressed in percent. For example, 90 / 100
                         // gives -10 and 110 / 100 gives 10.
-                        var v2 = (vvv - xs) * 1000 / 10;
+                        var v2 = (ratio - xs) * 1000 / 10;
                         if (v2 >= sampleRange.ybsz_ls_more_num)
                         {
                             dts[dts.Count - 1].score = sampleRange.ybsz_ls_final_max_score;
@@ -183,8 +183,8 @@ namespace BridaLin.BLL
                             // removal at index 0 below takes the highest price from the sample.
                             sampleRangecomputer.RemoveAt(dts.Count - 1);
                         }
-                        vvv = minV / minV2;
-                        v2 = (vvv - xs) * 1000 / 10;
+                        ratio = minV / minV2;
+                        v2 = (ratio - xs) * 1000 / 10;
                         if (v2 >= sampleRange.ybsz_ls_less_num)
                         {
                             dts[0].score = sampleRange.ybsz_ls_final_min_score;
@@ -201,8 +201,8 @@ namespace BridaLin.BLL
                             // The technical score of each selected item is added to the bidder's
                             // existing zj_score. decimal.Parse throws if a score string is not
                             // numeric.
-                            var xx = lstTechnology.Where(d => sampleRange.ybsz_px_pfbz_select.Contains(d.name)).ToList();
-                            foreach (var item in xx)
+                            var selectedItems = lstTechnology.Where(d => sampleRange.ybsz_px_pfbz_select.Contains(d.name)).ToList();
+                            foreach (var item in selectedItems)
                             {
                                 c.zj_score += item.item.Where(s => s.id == c.id).Sum(s => decimal.Parse(s.score)); ;
                             }
