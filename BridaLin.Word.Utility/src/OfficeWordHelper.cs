@@ -1180,8 +1180,8 @@ namespace BridaLin.Word.Utility
                     if (bookMark.Name.Contains(name + "_"))
                     {
                         int i;
-                        string xh = bookMark.Name.Replace(name + "_", "");
-                        if (!string.IsNullOrEmpty(xh) && int.TryParse(xh, out i))
+                        string suffix = bookMark.Name.Replace(name + "_", "");
+                        if (!string.IsNullOrEmpty(suffix) && int.TryParse(suffix, out i))
                         {
                             res.Add(bookMark.Name);
                         }
@@ -1221,29 +1221,29 @@ namespace BridaLin.Word.Utility
                     {
                         Aspose.Words.Tables.Cell cell = table.Rows[rowIndex].Cells[j];
                         OpenListResultVM resultModel = new OpenListResultVM();
-                        string fileID = GetStandardText(cell.GetText());
-                        resultModel.FieldID = fileID;
+                        string fieldName = GetStandardText(cell.GetText());
+                        resultModel.FieldID = fieldName;
                         resultModel.Value = GetStandardText(table.Rows[rowIndex + 1].Cells[j].GetText());
                         if (GlobalVariable.User != null)
                         {
                             resultModel.BidderID = GlobalVariable.User.UserId;
                         }
-                        if (ExtensionMethod.IsNotEmpty(fileID) && ExtensionMethod.IsNullOrEmpty(resultModel.Value))
+                        if (ExtensionMethod.IsNotEmpty(fieldName) && ExtensionMethod.IsNullOrEmpty(resultModel.Value))
                         {
                             msg = "请响应开标一览表";
                             return false;
                         }
-                        BidItem itemModel = modelList.BidItems.Find(l => l.FieldName.Trim().ToDBC() == fileID.Trim().ToDBC());
+                        BidItem itemModel = modelList.BidItems.Find(l => l.FieldName.Trim().ToDBC() == fieldName.Trim().ToDBC());
                         if (itemModel == null)
                         {
-                            msg = fileID + "不在开标一览表原始格式中";
+                            msg = fieldName + "不在开标一览表原始格式中";
                             return false;
                         }
                         if (itemModel.FieldType == FieldType.Quote)
                         {
                             if (!resultModel.Value.IsDecimal())
                             {
-                                msg = fileID + "需要输入数字类型";
+                                msg = fieldName + "需要输入数字类型";
                                 return false;
                             }
                         }
@@ -1257,27 +1257,27 @@ namespace BridaLin.Word.Utility
                     {
                         Aspose.Words.Tables.Cell cell = table.Rows[xW].Cells[cellIndex];
                         OpenListResultVM resultModel = new OpenListResultVM();
-                        string fileID = GetStandardText(cell.GetText());
-                        resultModel.FieldID = fileID;
+                        string fieldName = GetStandardText(cell.GetText());
+                        resultModel.FieldID = fieldName;
                         resultModel.Value = GetStandardText(table.Rows[xW].Cells[cellIndex + 1].GetText());
                         if (GlobalVariable.User != null)
                             resultModel.BidderID = GlobalVariable.User.UserId;
-                        if (ExtensionMethod.IsNotEmpty(fileID) && ExtensionMethod.IsNullOrEmpty(resultModel.Value))
+                        if (ExtensionMethod.IsNotEmpty(fieldName) && ExtensionMethod.IsNullOrEmpty(resultModel.Value))
                         {
                             msg = "请响应开标一览表";
                             return false;
                         }
-                        BidItem itemModel = modelList.BidItems.Find(l => l.FieldName.Trim().ToDBC() == fileID.Trim().ToDBC());
+                        BidItem itemModel = modelList.BidItems.Find(l => l.FieldName.Trim().ToDBC() == fieldName.Trim().ToDBC());
                         if (itemModel == null)
                         {
-                            msg = fileID + "不在开标一览表原始格式中";
+                            msg = fieldName + "不在开标一览表原始格式中";
                             return false;
                         }
                         if (itemModel.FieldType == FieldType.Quote)
                         {
                             if (!resultModel.Value.IsDecimal())
                             {
-                                msg = fileID + "需要输入数字类型";
+                                msg = fieldName + "需要输入数字类型";
                                 return false;
                             }
                         }
