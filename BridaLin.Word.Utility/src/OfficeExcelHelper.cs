@@ -68,66 +68,66 @@ namespace BridaLin.Word.Utility
                     style3.HorizontalAlignment = TextAlignmentType.Justify;
                     #endregion
 
-                    // Line is the row index and Row the column index, matching cells[row, column];
+                    // row and column are the indexes of cells[row, column];
                     // both start at the top-left cell.
-                    int Line = 0, Row = 0;//单始格开始的位置(x,y) 
+                    int row = 0, column = 0;//单始格开始的位置(x,y) 
                     int ColumnCount = dt.Columns.Count;//DataTable中列的数量 
                     int RowCount = dt.Rows.Count;//DataTable中行的数量 
 
                     //标题 
-                    cells[Line, Row].PutValue(title);//向Excel中写数据
+                    cells[row, column].PutValue(title);//向Excel中写数据
                     // The Merge arguments are first row, first column, row count and column count,
                     // so the title spans rows 0 and 1 across every table column.
                     cells.Merge(0, 0, 2, ColumnCount);//合并标题行单元格
                     // These four calls give the merged range the same thick outline on each side.
-                    cells[Line, Row].GetMergedRange().SetOutlineBorder(BorderType.TopBorder, CellBorderType.Thick, System.Drawing.Color.FromArgb(0xEE, 0xEC, 0xE1));//设置合并单元格边框
-                    cells[Line, Row].GetMergedRange().SetOutlineBorder(BorderType.BottomBorder, CellBorderType.Thick, System.Drawing.Color.FromArgb(0xEE, 0xEC, 0xE1));//设置合并单元格边框
-                    cells[Line, Row].GetMergedRange().SetOutlineBorder(BorderType.LeftBorder, CellBorderType.Thick, System.Drawing.Color.FromArgb(0xEE, 0xEC, 0xE1));//设置合并单元格边框
-                    cells[Line, Row].GetMergedRange().SetOutlineBorder(BorderType.RightBorder, CellBorderType.Thick, System.Drawing.Color.FromArgb(0xEE, 0xEC, 0xE1));//设置合并单元格边框                    
+                    cells[row, column].GetMergedRange().SetOutlineBorder(BorderType.TopBorder, CellBorderType.Thick, System.Drawing.Color.FromArgb(0xEE, 0xEC, 0xE1));//设置合并单元格边框
+                    cells[row, column].GetMergedRange().SetOutlineBorder(BorderType.BottomBorder, CellBorderType.Thick, System.Drawing.Color.FromArgb(0xEE, 0xEC, 0xE1));//设置合并单元格边框
+                    cells[row, column].GetMergedRange().SetOutlineBorder(BorderType.LeftBorder, CellBorderType.Thick, System.Drawing.Color.FromArgb(0xEE, 0xEC, 0xE1));//设置合并单元格边框
+                    cells[row, column].GetMergedRange().SetOutlineBorder(BorderType.RightBorder, CellBorderType.Thick, System.Drawing.Color.FromArgb(0xEE, 0xEC, 0xE1));//设置合并单元格边框                    
                     // The style is set on the top-left cell of the merged range only.
-                    cells[Line, Row].SetStyle(style1);
-                    Line = 2;
+                    cells[row, column].SetStyle(style1);
+                    row = 2;
                     // style1 is switched to justified alignment before it is applied to the
                     // subtitle cell.
                     style1.HorizontalAlignment = TextAlignmentType.Justify;
-                    cells[Line, Row].PutValue(secondtitle);//向Excel中写数据
+                    cells[row, column].PutValue(secondtitle);//向Excel中写数据
                     cells.Merge(2, 0, 1, ColumnCount);//合并标题行单元格
-                    cells[Line, Row].GetMergedRange().SetOutlineBorder(BorderType.TopBorder, CellBorderType.Thick, System.Drawing.Color.FromArgb(0xEE, 0xEC, 0xE1));//设置合并单元格边框
-                    cells[Line, Row].GetMergedRange().SetOutlineBorder(BorderType.BottomBorder, CellBorderType.Thick, System.Drawing.Color.FromArgb(0xEE, 0xEC, 0xE1));//设置合并单元格边框
-                    cells[Line, Row].GetMergedRange().SetOutlineBorder(BorderType.LeftBorder, CellBorderType.Thick, System.Drawing.Color.FromArgb(0xEE, 0xEC, 0xE1));//设置合并单元格边框
-                    cells[Line, Row].GetMergedRange().SetOutlineBorder(BorderType.RightBorder, CellBorderType.Thick, System.Drawing.Color.FromArgb(0xEE, 0xEC, 0xE1));//设置合并单元格边框                    
-                    cells[Line, Row].SetStyle(style1);
+                    cells[row, column].GetMergedRange().SetOutlineBorder(BorderType.TopBorder, CellBorderType.Thick, System.Drawing.Color.FromArgb(0xEE, 0xEC, 0xE1));//设置合并单元格边框
+                    cells[row, column].GetMergedRange().SetOutlineBorder(BorderType.BottomBorder, CellBorderType.Thick, System.Drawing.Color.FromArgb(0xEE, 0xEC, 0xE1));//设置合并单元格边框
+                    cells[row, column].GetMergedRange().SetOutlineBorder(BorderType.LeftBorder, CellBorderType.Thick, System.Drawing.Color.FromArgb(0xEE, 0xEC, 0xE1));//设置合并单元格边框
+                    cells[row, column].GetMergedRange().SetOutlineBorder(BorderType.RightBorder, CellBorderType.Thick, System.Drawing.Color.FromArgb(0xEE, 0xEC, 0xE1));//设置合并单元格边框                    
+                    cells[row, column].SetStyle(style1);
                     // Moves past the one-row subtitle to row 3.
-                    Line++;
+                    row++;
                     if (columnName)
                     {
                         //生成行的标题 
                         for (int i = 0; i < ColumnCount; i++)
                         {
-                            cells[Line, Row].PutValue(dt.Columns[i].ColumnName);
-                            cells[Line, Row].SetStyle(style2);
-                            // Row ends the header loop at ColumnCount; the data loop resets it to
+                            cells[row, column].PutValue(dt.Columns[i].ColumnName);
+                            cells[row, column].SetStyle(style2);
+                            // column ends the header loop at ColumnCount; the data loop resets it to
                             // 0 for each row.
-                            Row++;
+                            column++;
                         }
-                        Line++;
+                        row++;
                     }
 
                     //生成数据行 
                     for (int i = 0; i < RowCount; i++)
                     {
-                        Row = 0;//重新设置单始格开始的X坐标 
+                        column = 0;//重新设置单始格开始的X坐标 
                         //向Excel中写数据
                         for (int j = 0; j < ColumnCount; j++)
                         {
                             // Every value is written as a string via ToString, so numbers and
                             // dates land as text and DBNull becomes an empty string.
-                            cells[Line, Row].PutValue(dt.Rows[i][j].ToString());
-                            cells[Line, Row].SetStyle(style3);
-                            Row++;
+                            cells[row, column].PutValue(dt.Rows[i][j].ToString());
+                            cells[row, column].SetStyle(style3);
+                            column++;
                         }
                         //对下一行数据进行操作 
-                        Line++;
+                        row++;
                     }
                     // Column widths are set before AutoFitRows, which then fits the row heights to
                     // the contents.
