@@ -7,8 +7,7 @@ namespace BridaLin.Word.Utility
     {
         public static CAInterface CreateCA() 
         {
-            CAInterface ca = new JSCA();
-            return ca;
+            return new JSCA();
         }
     }
 }

@@ -1219,8 +1219,7 @@ namespace BridaLin.Word.Utility
             int maxLevel = 0;
             if (listEvalConformItems.Count() > 0)
             {
-                List<EvalConformItemVM> tableTemp = new List<EvalConformItemVM>(listEvalConformItems.ToArray());
-                maxLevel = tableTemp.OrderByDescending(s => s.Level).FirstOrDefault().Level;
+                maxLevel = listEvalConformItems.OrderByDescending(s => s.Level).FirstOrDefault().Level;
             }
             // 生成DataTable
             DataTable dtTemp = new DataTable();
@@ -1440,8 +1439,7 @@ namespace BridaLin.Word.Utility
             int maxLevel = 0;
             if (listTechnologyItem.Count() > 0)
             {
-                List<TechnologyItemVM> tableTemp = new List<TechnologyItemVM>(listTechnologyItem.ToArray());
-                maxLevel = tableTemp.OrderByDescending(s => s.Level).FirstOrDefault().Level;
+                maxLevel = listTechnologyItem.OrderByDescending(s => s.Level).FirstOrDefault().Level;
             }
             // 生成DataTable
             DataTable dtTemp = new DataTable();
@@ -1666,8 +1664,7 @@ namespace BridaLin.Word.Utility
                 {
                     // Sum adds the nullable MaxScore values, so children without a score add
                     // nothing.
-                    decimal? tempValue = listTechnologyItem.Where(tchild => tchild.ItemParentID == item.ID).Sum(tchild => tchild.MaxScore);
-                    item.MaxScore = tempValue;
+                    item.MaxScore = listTechnologyItem.Where(tchild => tchild.ItemParentID == item.ID).Sum(tchild => tchild.MaxScore);
                 }
             }
         }
@@ -1759,8 +1756,7 @@ namespace BridaLin.Word.Utility
                             Match matchIndex = Regex.Match(cellmc[k].Groups[0].Value, @"<td[\s\S]*?id=(\d+)>", RegexOptions.IgnoreCase);
                             if (matchIndex.Success)
                             {
-                                string matchStr = matchIndex.Groups[1].Value;
-                                cell.ID = matchStr;
+                                cell.ID = matchIndex.Groups[1].Value;
                             }
 
                             ls[j].Cells.Add(cell);

@@ -37,8 +37,7 @@ namespace BridaLin.Word.Utility
         public string GetSN() 
         {
             uint mm = Certificate.gtGetCertInfo(7);
-            string sn = Certificate.CertInfo;
-            return sn;
+            return Certificate.CertInfo;
         }
 
         public bool EncryptFile(string file, string outfile)

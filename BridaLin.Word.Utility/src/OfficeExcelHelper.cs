@@ -157,13 +157,12 @@ namespace BridaLin.Word.Utility
         private static void setColumnWithAuto(Worksheet sheet, int colCount)
         {
             Cells cells = sheet.Cells;//单元格 
-            int columnNum = colCount;//表格的列数 
             int rowNum = cells.MaxRow;//表格的行数 
-            for (var i = 0; i < columnNum; i++)
+            for (var i = 0; i < colCount; i++)
             {
                 sheet.AutoFitColumn(i, 0, rowNum);//自动调整列宽 
             }
-            for (int i = 0; i < columnNum; i++)
+            for (int i = 0; i < colCount; i++)
             {
                 cells.SetColumnWidthPixel(i, cells.GetColumnWidthPixel(i) + 30);//解决自动调整列宽后内容超出页面问题 
             }

@@ -901,8 +901,7 @@ namespace BridaLin.Word.Utility
                 options.ExportCustomPropertiesAsMetadata = true;
                 options.SaveFormat = SaveFormat.Pdf;
 
-                string outpdfName = outPdfPath;
-                docPdf.Save(outpdfName, options);
+                docPdf.Save(outPdfPath, options);
             }
             catch (System.Exception ex)
             {
