@@ -225,7 +225,7 @@ namespace BridaLin.Word.Utility
             WdTable table = GlobalVariable.Office.GetBookWordTable("PO_BidOpeningList", ref msg);
 
             //选定开标书签,在选定写入第一行的表格头
-            bool bLo = GlobalVariable.Office.LocationBookMark("PO_BidOpeningList");
+            GlobalVariable.Office.LocationBookMark("PO_BidOpeningList");
 
             if (table == null || table.Rows == null || table.Rows.Count == 0) return;
             OpeningList newlist = new OpeningList();
@@ -1239,7 +1239,6 @@ namespace BridaLin.Word.Utility
                 {
                     dtTemp.Columns.Add("是否重大偏差");
                 }
-                DataRow row = dtTemp.NewRow();
                 //绑定数据
                 var enumLeef = listEvalConformItems.Where(l => l.Level == maxLevel);
                 foreach (EvalConformItemVM info in enumLeef) //将树状关系转换成二维表结构
@@ -1307,7 +1306,6 @@ namespace BridaLin.Word.Utility
                     dtTemp.Columns.Add("是否重大偏差");
                     dtTemp.Columns.Add("说明");
                 }
-                DataRow row = dtTemp.NewRow();
                 var enumLeef = listEvalConformItems.Where(l => l.Level == maxLevel);
                 foreach (EvalConformItemVM info in enumLeef) //将树状关系转换成二维表结构
                 {
@@ -1460,7 +1458,6 @@ namespace BridaLin.Word.Utility
                     dtTemp.Columns.Add("是否客观分");
                     dtTemp.Columns.Add("分值范围");
                 }
-                DataRow row = dtTemp.NewRow();
                 //绑定数据
                 var enumLeef = listTechnologyItem.Where(l => l.Level == maxLevel);
                 foreach (TechnologyItemVM info in enumLeef) //将树状关系转换成二维表结构
@@ -1529,7 +1526,6 @@ namespace BridaLin.Word.Utility
                     dtTemp.Columns.Add("分值范围");
                     dtTemp.Columns.Add("说明");
                 }
-                DataRow row = dtTemp.NewRow();
                 //绑定数据
                 var enumLeef = listTechnologyItem.Where(l => l.Level == maxLevel);
                 foreach (TechnologyItemVM info in enumLeef) //将树状关系转换成二维表结构
@@ -1723,8 +1719,6 @@ namespace BridaLin.Word.Utility
                     }
                     for (int j = 0; j <= rowmc.Count - 1; j++)
                     {
-                        WdTableRow row = ls[j];
-                        int NoOfCells = ls[j].Cells.Count;
                         MatchCollection cellmc = Regex.Matches(rowmc[j].Groups[0].Value, @"<td[\s\S]*?>([\s\S]*?)</td>", RegexOptions.IgnoreCase);
                         for (int k = 0; k <= cellmc.Count - 1; k++)//单元格
                         {

@@ -27,7 +27,7 @@ namespace BridaLin.Word.Utility
         }
         public bool HasCA() 
         {
-            uint mm = Certificate.gtEnumAllCerts();
+            Certificate.gtEnumAllCerts();
             string certsCN = Certificate.CertsCN;
             // Any non-empty common-name list counts as a certificate being present; the
             // enumeration's return code is not checked.
@@ -36,7 +36,7 @@ namespace BridaLin.Word.Utility
         }
         public string GetSN() 
         {
-            uint mm = Certificate.gtGetCertInfo(7);
+            Certificate.gtGetCertInfo(7);
             return Certificate.CertInfo;
         }
 

@@ -172,7 +172,6 @@ namespace BridaLin.Word.Utility
             int section_index = 0;
             foreach (Section section in mDoc.Sections)
             {
-                string sectionText = section.GetText();
                 string sectionText1 = section.GetText().Trim().Replace(ControlChar.PageBreak, "").Replace("\n", "").Replace("\r", "").Replace("&#x15;", "");
                 if (string.IsNullOrEmpty(sectionText1))
                 {
@@ -443,7 +442,6 @@ namespace BridaLin.Word.Utility
         {
             int maxLeval = 10;
             NodeCollection NodList = section.GetChildNodes(NodeType.Paragraph, true);
-            ArrayList arrayList = new ArrayList();
             foreach (Paragraph para in NodList)
             {
                 if (para.GetText().Trim().Replace("\x0c", "").Replace("\n", "").Replace("\r", "").Replace("&#x15;", "") == "")//空行
@@ -527,7 +525,6 @@ namespace BridaLin.Word.Utility
             int section_index = 0;
             foreach (Aspose.Words.Section section in mDoc.Sections)
             {
-                string sectionText = section.GetText();
                 string sectionText1 = section.GetText().Trim().Replace(ControlChar.PageBreak, "").Replace("\n", "").Replace("\r", "").Replace("&#x15;", "");
                 if (string.IsNullOrEmpty(sectionText1))
                 {
@@ -696,7 +693,6 @@ namespace BridaLin.Word.Utility
             int section_index = 0;
             foreach (Aspose.Words.Section section in mDoc.Sections)
             {
-                string sectionText = section.GetText();
                 string sectionText1 = section.GetText().Trim().Replace(ControlChar.PageBreak, "").Replace("\n", "").Replace("\r", "").Replace("&#x15;", "");
                 if (string.IsNullOrEmpty(sectionText1))
                 {
