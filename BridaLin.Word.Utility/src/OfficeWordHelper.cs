@@ -1394,7 +1394,7 @@ namespace BridaLin.Word.Utility
                     evalStep.StepName = doc.Range.Bookmarks[name + "_T"] == null ? "" : GetStandardText(doc.Range.Bookmarks[name + "_T"].Text);
                     evalStep.EvalMethodID = method.ID;
                     evalStep.StepID = Guid.NewGuid().ToString();
-                    evalStep.StepType = 1;
+                    evalStep.StepType = (int)StepType.EvalConform;
                     for (int n = 1; n < table.Rows.Count; n++)
                     {
                         Aspose.Words.Tables.Row row = table.Rows[n];
@@ -1427,12 +1427,12 @@ namespace BridaLin.Word.Utility
                                 itemModel.Level = col + 1;
                                 itemModel.StepID = evalStep.StepID;
                                 itemModel.SortNumber = n;
-                                itemModel.DeviationType = 1;
+                                itemModel.DeviationType = (int)DeviationType.Great;
                                 var deviationVal = GetStandardText(row.Cells[row.Cells.Count - 1].GetText());
                                 if (string.IsNullOrEmpty(deviationVal) || deviationVal == "是")
-                                    itemModel.DeviationType = 1;
+                                    itemModel.DeviationType = (int)DeviationType.Great;
                                 else if (deviationVal == "否")
-                                    itemModel.DeviationType = 2;
+                                    itemModel.DeviationType = (int)DeviationType.Little;
                                 parentModel = itemModel;
                                 modelList.Add(itemModel);
                             }
@@ -1460,7 +1460,7 @@ namespace BridaLin.Word.Utility
                     evalStep.StepName = doc.Range.Bookmarks[name + "_T"] == null ? "" : GetStandardText(doc.Range.Bookmarks[name + "_T"].Text);
                     evalStep.EvalMethodID = method.ID;
                     evalStep.StepID = Guid.NewGuid().ToString();
-                    evalStep.StepType = 2;
+                    evalStep.StepType = (int)StepType.Technology;
                     for (int n = 1; n < table.Rows.Count; n++)
                     {
                         Aspose.Words.Tables.Row row = table.Rows[n];
@@ -1491,12 +1491,12 @@ namespace BridaLin.Word.Utility
                                 itemModel.ItemParentID = parentModel == null ? "0" : parentModel.ID;
                                 itemModel.Level = col + 1;
                                 itemModel.StepID = evalStep.StepID;
-                                itemModel.ScoreRangeType = 1;
+                                itemModel.ScoreRangeType = (int)ScoreRangeType.Interval;
                                 var value = GetStandardText(row.Cells[row.Cells.Count - 2].GetText());
                                 if (string.IsNullOrEmpty(value) || value == "是")
-                                    itemModel.TechnologyType = 2;//实质性
+                                    itemModel.TechnologyType = (int)TechnologyType.Objective;//实质性
                                 else if (value == "否")
-                                    itemModel.TechnologyType = 1;//非实质性
+                                    itemModel.TechnologyType = (int)TechnologyType.Subjective;//非实质性
                                 if (col + 2 == row.Cells.Count - 1)
                                 {
                                     var scoreRange = GetStandardText(row.Cells[row.Cells.Count - 1].GetText());
