@@ -333,7 +333,7 @@ namespace BridaLin.Word.Utility
                     .Replace("​​", "\x15" + "\x15")
                     .Replace("\x0c", "").Trim().Replace("&#x15;", "").Replace("\t", "")
                     .Replace("\r", "").Replace(strptthy, "").Replace("\b", "").Replace("\n", "").Replace("\a", "").Replace("\v", "");
-                if ((int)paraStyleID <= HeadLevel && paraStyleID != 0 && !string.IsNullOrEmpty(txt))
+                if ((int)paraStyleID <= HeadLevel && paraStyleID != StyleIdentifier.Normal && !string.IsNullOrEmpty(txt))
                 {
                     arrayList.Add(para);
                 }
@@ -374,7 +374,7 @@ namespace BridaLin.Word.Utility
                             .Replace("​​", "\x15" + "\x15")
                             .Replace("\x0c", "").Trim().Replace("&#x15;", "").Replace("\t", "")
                             .Replace("\r", "").Replace(strptthy, "").Replace("\b", "").Replace("\n", "").Replace("\a", "").Replace("\v", "");
-                        if ((int)paraStyleID <= HeadLevel && paraStyleID != 0 && !string.IsNullOrEmpty(txt))
+                        if ((int)paraStyleID <= HeadLevel && paraStyleID != StyleIdentifier.Normal && !string.IsNullOrEmpty(txt))
                         {
                             arrayList.Add(para);
                         }
