@@ -920,10 +920,10 @@ namespace BridaLin.Word.Utility
         private static bool AnalysisEvalTechnology(EvalMethodVM method, ref string msg)
         {
             //技术性评审属性
-            List<string> strConforms = GlobalVariable.Office.GetBookMarkList("PO_Technology");
+            List<string> technologyBookMarks = GlobalVariable.Office.GetBookMarkList("PO_Technology");
             // Each PO_Technology bookmark becomes one technology step. The step name is read from
             // its "_T" bookmark.
-            foreach (string item in strConforms)
+            foreach (string item in technologyBookMarks)
             {
                 WdTable table = GlobalVariable.Office.GetBookWordTable(item, ref msg);
 
@@ -1397,10 +1397,10 @@ namespace BridaLin.Word.Utility
                             1)
                         {
                             // Only "是" maps to Major. Any other text gives 0, not Minor.
-                            int DeviationType = rowTemp[EvalItemLength].ToString() == "是" ?
+                            int deviationType = rowTemp[EvalItemLength].ToString() == "是" ?
                                 (int)BridaLin.Model.DeviationType.Great :
                                 0;
-                            vm.DeviationType = DeviationType;
+                            vm.DeviationType = deviationType;
                             vm.Description = rowTemp[EvalItemLength + 1].ToString();
                             vm.IsCatalog = 0;
                         }
@@ -1619,10 +1619,10 @@ namespace BridaLin.Word.Utility
                             decimal.TryParse(rowTemp[EvalItemLength + 1].ToString(), out dTemp);
                             vm.MaxScore = dTemp;
                             vm.Description = rowTemp[EvalItemLength + 3].ToString();
-                            int TechnologyType = rowTemp[EvalItemLength].ToString() == "是" ?
+                            int technologyType = rowTemp[EvalItemLength].ToString() == "是" ?
                                 (int)BridaLin.Model.TechnologyType.Objective :
                                 (int)BridaLin.Model.TechnologyType.Subjective;
-                            vm.TechnologyType = TechnologyType;
+                            vm.TechnologyType = technologyType;
 
                             vm.IsCatalog = 0;
                         }
