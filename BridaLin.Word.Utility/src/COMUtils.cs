@@ -29,8 +29,8 @@ namespace BridaLin.Word.Utility
                 // Debug.Assert only fires in Debug builds; in Release an empty clsid simply probes
                 // keys ending in "{}".
                 Debug.Assert(!string.IsNullOrEmpty(clsid), "clsid 不应该为空");
-                string webpath = string.Format(@"Wow6432Node\CLSID\{{{0}}}", clsid);
-                RegistryKey key = Registry.ClassesRoot.OpenSubKey(webpath); 
+                string keyPath = string.Format(@"Wow6432Node\CLSID\{{{0}}}", clsid);
+                RegistryKey key = Registry.ClassesRoot.OpenSubKey(keyPath); 
                 string typepath = string.Format(@"Wow6432Node\TypeLib\{{{0}}}", clsid);
                 RegistryKey key2 = Registry.ClassesRoot.OpenSubKey(typepath); 
                 string typepath2 = string.Format(@"TypeLib\{{{0}}}", clsid);
@@ -49,8 +49,8 @@ namespace BridaLin.Word.Utility
                 }
                 else
                 {
-                    webpath = string.Format(@"CLSID\{{{0}}}", clsid);
-                    key = Registry.ClassesRoot.OpenSubKey(webpath); 
+                    keyPath = string.Format(@"CLSID\{{{0}}}", clsid);
+                    key = Registry.ClassesRoot.OpenSubKey(keyPath); 
                     if (key != null)
                     {
                         result = true;
@@ -189,21 +189,21 @@ namespace BridaLin.Word.Utility
         {
             try
             {
-                string webpath = string.Format(@"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall\{{{0}}}", classID);
-                RegistryKey je32 = Registry.LocalMachine.OpenSubKey(webpath);
-                if (je32 == null)
+                string keyPath = string.Format(@"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall\{{{0}}}", classID);
+                RegistryKey uninstallKey = Registry.LocalMachine.OpenSubKey(keyPath);
+                if (uninstallKey == null)
                 {
-                    webpath = string.Format(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\{{{0}}}", classID);
-                    je32 = Registry.LocalMachine.OpenSubKey(webpath);
+                    keyPath = string.Format(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\{{{0}}}", classID);
+                    uninstallKey = Registry.LocalMachine.OpenSubKey(keyPath);
                 }
 
-                if (je32 == null) return false;    
+                if (uninstallKey == null) return false;    
 
                 
                 // A missing DisplayName value makes GetValue return null, and the ToString call
                 // then throws; the catch turns that into false.
-                object dn = je32.GetValue("DisplayName");
-                je32.Close();
+                object dn = uninstallKey.GetValue("DisplayName");
+                uninstallKey.Close();
                 string disname = dn.ToString();
 
                 if (string.IsNullOrEmpty(disname))
@@ -240,8 +240,8 @@ namespace BridaLin.Word.Utility
         {
             try
             {
-                string webpath = string.Format(@"SOFTWARE\Classes\XSPDFCOMSDKEP.ActiveXCtrl.1\CLSID");
-                RegistryKey key = Registry.LocalMachine.OpenSubKey(webpath);
+                string keyPath = string.Format(@"SOFTWARE\Classes\XSPDFCOMSDKEP.ActiveXCtrl.1\CLSID");
+                RegistryKey key = Registry.LocalMachine.OpenSubKey(keyPath);
                 if (key == null)
                 {
                     return false;
