@@ -240,7 +240,7 @@ namespace BridaLin.Word.Utility
         {
             try
             {
-                string keyPath = string.Format(@"SOFTWARE\Classes\XSPDFCOMSDKEP.ActiveXCtrl.1\CLSID");
+                string keyPath = @"SOFTWARE\Classes\XSPDFCOMSDKEP.ActiveXCtrl.1\CLSID";
                 RegistryKey key = Registry.LocalMachine.OpenSubKey(keyPath);
                 if (key == null)
                 {
