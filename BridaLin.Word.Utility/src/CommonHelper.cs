@@ -1362,7 +1362,6 @@ namespace BridaLin.Word.Utility
             }
             int EvalItemLength = 0, iSort = 0;
             EvalItemLength = listTitle.Where(l => l.IndexOf("评审指标") >= 0).Count();
-            iSort = 0;
             for (int i = 1; i < dtImport.Rows.Count; i++)
             {
                 DataRow rowTemp = dtImport.Rows[i];
@@ -1579,7 +1578,6 @@ namespace BridaLin.Word.Utility
             }
             int EvalItemLength = 0, iSort = 0;
             EvalItemLength = listTitle.Where(l => l.IndexOf("评审指标") >= 0).Count();
-            iSort = 0;
             for (int i = 1; i < dtImport.Rows.Count; i++)
             {
                 DataRow rowTemp = dtImport.Rows[i];

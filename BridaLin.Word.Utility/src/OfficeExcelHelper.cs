@@ -46,7 +46,6 @@ namespace BridaLin.Word.Utility
                     style1.IsTextWrapped = true;//单元格内容自动换行
                     style1.Pattern = BackgroundType.Solid;
                     style1.Font.IsBold = true;
-                    style1.Font.IsBold = true;
                     style1.Font.Name = "宋体";
                     style1.VerticalAlignment = TextAlignmentType.Center;
                     style1.Font.Size = 14;
@@ -59,7 +58,6 @@ namespace BridaLin.Word.Utility
                     style2.VerticalAlignment = TextAlignmentType.Center;
                     style2.Font.IsBold = true;
                     style2.Font.Name = "宋体";
-                    style2.Font.IsBold = true;
                     //样式3
                     Style style3 = workbook.Styles[workbook.Styles.Add()];
                     style3.IsTextWrapped = true;//单元格内容自动换行
