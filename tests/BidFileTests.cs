@@ -27,7 +27,7 @@ namespace BridaLin.Tests
     /// （改 GlobalVariableEx.CurrentBidsection，与其他改全局状态的测试同在一个集合里依次运行）
     /// </summary>
     [Collection("config.txt")]
-    public class WorkspaceBTests
+    public class BidFileTests
     {
         private static object CallPrivate(Type type, object target, string name, Type[] types, params object[] args)
         {
