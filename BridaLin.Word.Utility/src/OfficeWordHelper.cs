@@ -167,7 +167,7 @@ namespace BridaLin.Word.Utility
         {
             //list for storing extracted topics
             ArrayList lstTpoics = new ArrayList();
-            string strptthy = "\x15";
+            string fieldEndChar = "\x15";
             //Save the main part of the document
             int section_index = 0;
             foreach (Section section in mDoc.Sections)
@@ -207,7 +207,7 @@ namespace BridaLin.Word.Utility
                     string paraText = section.Body.FirstParagraph.GetText();
 
                     string fileName = MakeTopicFileName(paraText)
-                        .Replace("​​", "\x15" + "\x15").Replace("\x0c", "").Trim().Replace("&#x15;", "").Replace("\t", "").Replace("\r", "").Replace(strptthy, "").Replace("\b", "").Replace("\n", "").Replace("\a", "").Replace("\v", "");
+                        .Replace("​​", "\x15" + "\x15").Replace("\x0c", "").Trim().Replace("&#x15;", "").Replace("\t", "").Replace("\r", "").Replace(fieldEndChar, "").Replace("\b", "").Replace("\n", "").Replace("\a", "").Replace("\v", "");
                     if (fileName == "")
                     {//首页 目录 
                         if (section_index == 0)
@@ -222,7 +222,7 @@ namespace BridaLin.Word.Utility
                             fileName = "文档 " + section_index;
                     }
                     string title = MakeTopicTitle(paraText)
-                        .Replace("\x0c", "").Trim().Replace("&#x15;", "").Replace("\t", "").Replace("\r", "").Replace(strptthy, "").Replace("\b", "").Replace("\n", "").Replace("\a", "").Replace("\v", "");
+                        .Replace("\x0c", "").Trim().Replace("&#x15;", "").Replace("\t", "").Replace("\r", "").Replace(fieldEndChar, "").Replace("\b", "").Replace("\n", "").Replace("\a", "").Replace("\v", "");
                     if (title == "")
                     {//首页 目录 
                         if (section_index == 0)
@@ -316,7 +316,7 @@ namespace BridaLin.Word.Utility
             //select all paragraphs
             NodeCollection NodList = mDoc.GetChildNodes(NodeType.Paragraph, true);
             ArrayList arrayList = new ArrayList();
-            string strptthy = "\x15";
+            string fieldEndChar = "\x15";
             foreach (Paragraph para in NodList)
             {
                 foreach (Run run in para.Runs)
@@ -332,7 +332,7 @@ namespace BridaLin.Word.Utility
                 string txt = para.Range.Text
                     .Replace("​​", "\x15" + "\x15")
                     .Replace("\x0c", "").Trim().Replace("&#x15;", "").Replace("\t", "")
-                    .Replace("\r", "").Replace(strptthy, "").Replace("\b", "").Replace("\n", "").Replace("\a", "").Replace("\v", "");
+                    .Replace("\r", "").Replace(fieldEndChar, "").Replace("\b", "").Replace("\n", "").Replace("\a", "").Replace("\v", "");
                 if ((int)paraStyleID <= HeadLevel && paraStyleID != StyleIdentifier.Normal && !string.IsNullOrEmpty(txt))
                 {
                     arrayList.Add(para);
@@ -357,7 +357,7 @@ namespace BridaLin.Word.Utility
                 {
                     Document doc = new Document(FilePath);
                     NodeCollection NodList = doc.GetChildNodes(NodeType.Paragraph, true);
-                    string strptthy = "\x15";
+                    string fieldEndChar = "\x15";
 
                     foreach (Paragraph para in NodList)
                     {
@@ -373,7 +373,7 @@ namespace BridaLin.Word.Utility
                         string txt = para.Range.Text
                             .Replace("​​", "\x15" + "\x15")
                             .Replace("\x0c", "").Trim().Replace("&#x15;", "").Replace("\t", "")
-                            .Replace("\r", "").Replace(strptthy, "").Replace("\b", "").Replace("\n", "").Replace("\a", "").Replace("\v", "");
+                            .Replace("\r", "").Replace(fieldEndChar, "").Replace("\b", "").Replace("\n", "").Replace("\a", "").Replace("\v", "");
                         if ((int)paraStyleID <= HeadLevel && paraStyleID != StyleIdentifier.Normal && !string.IsNullOrEmpty(txt))
                         {
                             arrayList.Add(para);
@@ -392,7 +392,7 @@ namespace BridaLin.Word.Utility
 
                         string title = MakeTopicTitle(paraText)
                          .Replace("\x0c", "").Trim().Replace("&#x15;", "").Replace("\t", "")
-                         .Replace("\r", "").Replace(strptthy, "").Replace("\b", "").Replace("\n", "").Replace("\a", "").Replace("\v", "");
+                         .Replace("\r", "").Replace(fieldEndChar, "").Replace("\b", "").Replace("\n", "").Replace("\a", "").Replace("\v", "");
                         if (string.IsNullOrEmpty(title))
                             continue;
 
@@ -520,7 +520,7 @@ namespace BridaLin.Word.Utility
         {
             //list for storing extracted topics
             ArrayList lstTpoics = new ArrayList();
-            string strptthy = "\x15";
+            string fieldEndChar = "\x15";
             //Save the main part of the document
             int section_index = 0;
             foreach (Aspose.Words.Section section in mDoc.Sections)
@@ -570,7 +570,7 @@ namespace BridaLin.Word.Utility
                     string fileName = MakeTopicFileName(paraText)
                         .Replace("​​", "\x15" + "\x15")
                         .Replace("\x0c", "").Trim().Replace("&#x15;", "").Replace("\t", "")
-                        .Replace("\r", "").Replace(strptthy, "").Replace("\b", "").Replace("\n", "").Replace("\a", "").Replace("\v", "");
+                        .Replace("\r", "").Replace(fieldEndChar, "").Replace("\b", "").Replace("\n", "").Replace("\a", "").Replace("\v", "");
                     if (fileName == "")
                     {//首页 目录 
                         if (section_index == 0)
@@ -588,7 +588,7 @@ namespace BridaLin.Word.Utility
 
                     string title = paraText
                         .Replace("\x0c", "").Trim().Replace("&#x15;", "").Replace("\t", "")
-                        .Replace("\r", "").Replace(strptthy, "").Replace("\b", "").Replace("\n", "").Replace("\a", "").Replace("\v", "");
+                        .Replace("\r", "").Replace(fieldEndChar, "").Replace("\b", "").Replace("\n", "").Replace("\a", "").Replace("\v", "");
                     if (title == "")
                     {//首页 目录 
                         if (section_index == 0)
@@ -688,7 +688,7 @@ namespace BridaLin.Word.Utility
         {
             //list for storing extracted topics
             ArrayList lstTpoics = new ArrayList();
-            string strptthy = "\x15";
+            string fieldEndChar = "\x15";
             //Save the main part of the document
             int section_index = 0;
             foreach (Aspose.Words.Section section in mDoc.Sections)
@@ -732,7 +732,7 @@ namespace BridaLin.Word.Utility
 
                     string fileName = MakeTopicFileName(paraText)
                         .Replace("​​", "\x15" + "\x15").Replace("\x0c", "").Trim().Replace("&#x15;", "")
-                        .Replace("\t", "").Replace("\r", "").Replace(strptthy, "").Replace("\b", "").Replace("\n", "").Replace("\a", "").Replace("\v", "");
+                        .Replace("\t", "").Replace("\r", "").Replace(fieldEndChar, "").Replace("\b", "").Replace("\n", "").Replace("\a", "").Replace("\v", "");
                     if (fileName == "")
                     {//首页 目录 
                         if (section_index == 0)
@@ -749,7 +749,7 @@ namespace BridaLin.Word.Utility
                     fileName = Path.Combine(outPath, fileName + ".pdf");
 
                     string title = MakeTopicTitle(paraText)
-                        .Replace("\x0c", "").Trim().Replace("&#x15;", "").Replace("\t", "").Replace("\r", "").Replace(strptthy, "").Replace("\b", "").Replace("\n", "").Replace("\a", "").Replace("\v", "");
+                        .Replace("\x0c", "").Trim().Replace("&#x15;", "").Replace("\t", "").Replace("\r", "").Replace(fieldEndChar, "").Replace("\b", "").Replace("\n", "").Replace("\a", "").Replace("\v", "");
                     if (title == "")
                     {//首页 目录 
                         if (section_index == 0)
@@ -1001,9 +1001,9 @@ namespace BridaLin.Word.Utility
 
         private static string MakeTopicFileName(string paraText)
         {
-            string strptthy = "\x15";
+            string fieldEndChar = "\x15";
             paraText = paraText.Replace("\x0c", "").Trim().Replace("&#x15;", "").Replace("\t", "")
-                        .Replace("\r", "").Replace(strptthy, "").Replace("\b", "").Replace("\n", "").Replace("\a", "").Replace("\v", "");
+                        .Replace("\r", "").Replace(fieldEndChar, "").Replace("\b", "").Replace("\n", "").Replace("\a", "").Replace("\v", "");
             StringBuilder sb = new StringBuilder();
             foreach (var c in paraText)
             {
@@ -1016,9 +1016,9 @@ namespace BridaLin.Word.Utility
         }
         public static string GetStandardText(string text)
         {
-            string strptthy = "\x15";
+            string fieldEndChar = "\x15";
             text = text.Replace("\x0c", "").Trim().Replace("&#x15;", "").Replace("\t", "")
-                .Replace("\r", "").Replace(strptthy, "").Replace("\b", "").Replace("\n", "").Replace("\a", "").Replace("\v", "").Trim();
+                .Replace("\r", "").Replace(fieldEndChar, "").Replace("\b", "").Replace("\n", "").Replace("\a", "").Replace("\v", "").Trim();
             return text;
         }
         private static string MakeTopicTitle(string paraText)
