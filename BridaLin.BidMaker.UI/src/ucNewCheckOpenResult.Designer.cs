@@ -489,7 +489,7 @@ namespace BridaLin.BidMaker.UI
             this.Controls.Add(this.panel1);
             this.Name = "ucNewCheckOpenResult";
             this.Size = new System.Drawing.Size(846, 526);
-            this.Load += new System.EventHandler(this.frmCheckOpenData_Load);
+            this.Load += new System.EventHandler(this.ucNewCheckOpenResult_Load);
             this.panel1.ResumeLayout(false);
             this.panel2.ResumeLayout(false);
             this.panel3.ResumeLayout(false);

@@ -333,7 +333,7 @@ namespace BridaLin.BidMaker.UI
         /// Sets the per-stage texts and buttons, then queues Bind. fileTitle must be set before
         /// Bind runs, because SetGridDataSource reads it to choose which stage's fields to show.
         /// </summary>
-        private void frmCheckOpenData_Load(object sender, EventArgs e)
+        private void ucNewCheckOpenResult_Load(object sender, EventArgs e)
         {
             if (GlobalVariableEx.CurrentBidsection == null)
                 return;

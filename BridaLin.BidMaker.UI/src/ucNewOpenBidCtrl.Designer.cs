@@ -71,7 +71,7 @@ namespace BridaLin.BidMaker.UI
             this.Controls.Add(this.splitContainer1);
             this.Name = "ucNewOpenBidCtrl";
             this.Size = new System.Drawing.Size(739, 493);
-            this.Load += new System.EventHandler(this.ucOpenBidEx_Load);
+            this.Load += new System.EventHandler(this.ucNewOpenBidCtrl_Load);
             this.splitContainer1.Panel1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).EndInit();
             this.splitContainer1.ResumeLayout(false);

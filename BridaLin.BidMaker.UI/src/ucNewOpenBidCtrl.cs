@@ -55,7 +55,7 @@ namespace BridaLin.BidMaker.UI
 
         }
 
-        private void ucOpenBidEx_Load(object sender, EventArgs e)
+        private void ucNewOpenBidCtrl_Load(object sender, EventArgs e)
         {
             // IsPrePart is a string, and "1" marks a prequalification section; a null section
             // falls through to the ordinary heading.

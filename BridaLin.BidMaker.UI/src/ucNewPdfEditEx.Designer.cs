@@ -102,7 +102,7 @@ namespace BridaLin.BidMaker.UI
             this.Margin = new System.Windows.Forms.Padding(4);
             this.Name = "ucNewPdfEditEx";
             this.Size = new System.Drawing.Size(1172, 615);
-            this.Load += new System.EventHandler(this.ucPdfEditEx_Load);
+            this.Load += new System.EventHandler(this.ucNewPdfEditEx_Load);
             this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).EndInit();

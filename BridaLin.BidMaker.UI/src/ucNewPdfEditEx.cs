@@ -640,7 +640,7 @@ namespace BridaLin.BidMaker.UI
         }
         #endregion
 
-        private void ucPdfEditEx_Load(object sender, EventArgs e)
+        private void ucNewPdfEditEx_Load(object sender, EventArgs e)
         {
         }
 

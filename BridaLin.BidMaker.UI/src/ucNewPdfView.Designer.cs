@@ -109,7 +109,7 @@ namespace BridaLin.BidMaker.UI
             this.Controls.Add(this.panel2);
             this.Name = "ucNewPdfView";
             this.Size = new System.Drawing.Size(843, 532);
-            this.Load += new System.EventHandler(this.ucPdfView_Load);
+            this.Load += new System.EventHandler(this.ucNewPdfView_Load);
             this.panel2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.AxHWPostil1)).EndInit();
             this.panel1.ResumeLayout(false);

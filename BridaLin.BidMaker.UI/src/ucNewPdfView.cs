@@ -3,7 +3,7 @@
  * bid section held in GlobalVariableEx. For a one-stage section the Load handler opens the
  * generated bid, BidFilesCreate/BasicBid/投标文件.pdf. For a two-stage
  * section (IsSecondBid == 1) Init builds a two-entry clickable list in pnlNode and opens the
- * technical PDF once the control loads, while ucPdfView_Load returns early. Every open goes through close-then-open on the
+ * technical PDF once the control loads, while ucNewPdfView_Load returns early. Every open goes through close-then-open on the
  * viewer, and _picBox and _lab remember the highlighted entry so the next click can reset it.
  */
 using AxXSPDFComSDKEpLib;
@@ -45,7 +45,7 @@ namespace BridaLin.BidMaker.UI
         }
 
 
-        private void ucPdfView_Load(object sender, EventArgs e)
+        private void ucNewPdfView_Load(object sender, EventArgs e)
         {
             try
             {

@@ -103,7 +103,7 @@ namespace BridaLin.BidMaker.UI
             this.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
             this.Name = "ucNewPdfViewEX";
             this.Size = new System.Drawing.Size(1124, 665);
-            this.Load += new System.EventHandler(this.ucPdfView_Load);
+            this.Load += new System.EventHandler(this.ucNewPdfViewEX_Load);
             this.panel2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.AxHWPostil1)).EndInit();
             this.panel1.ResumeLayout(false);

@@ -2,7 +2,7 @@
  * Shows one bid PDF in an embedded viewer whose toolbar is stripped once the viewer reports ready.
  * The constructor runs Init first. For a normal bid, Init hides the left list panel and Load then
  * opens the single bid PDF. For a second-round bid, Init builds a two-item list and opens the
- * technical PDF once the control loads, while ucPdfView_Load returns without opening anything. Each list click restyles the
+ * technical PDF once the control loads, while ucNewPdfViewEX_Load returns without opening anything. Each list click restyles the
  * selection, tracked in _picBox and _lab, and passes the item's tag to ClickAction, which reads
  * that section's chapter config and hands the PDF path to OpenPDFfile.
  */
@@ -53,7 +53,7 @@ namespace BridaLin.BidMaker.UI
                 LogHelper.WriteException(ex);
             }
         }
-        private void ucPdfView_Load(object sender, EventArgs e)
+        private void ucNewPdfViewEX_Load(object sender, EventArgs e)
         {
             try
             {
