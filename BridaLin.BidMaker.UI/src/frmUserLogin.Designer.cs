@@ -139,7 +139,7 @@ namespace BridaLin.BidMaker.UI
             this.txtpwd.Size = new System.Drawing.Size(199, 23);
             this.txtpwd.TabIndex = 2;
             this.txtpwd.UseSystemPasswordChar = true;
-            this.txtpwd.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtPsw_KeyDown);
+            this.txtpwd.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtpwd_KeyDown);
             // 
             // txtUserCode
             // 

@@ -199,7 +199,7 @@ namespace BridaLin.BidMaker.UI
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void txtPsw_KeyDown(object sender, KeyEventArgs e)
+        private void txtpwd_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return && this.btnLogin.Enabled)
             {

@@ -70,7 +70,7 @@ namespace BridaLin.BidMaker.UI
             this.gridClarify.Columns.Add(new DataGridViewTextBoxColumn() { DataPropertyName = "ReplyDate", HeaderText = "回复时间", Name = "ReplyDate", FillWeight = 18 });
             AddLinkColumn("colView", "查看");
             AddLinkColumn("colReply", "回复");
-            this.gridClarify.CellClick += new DataGridViewCellEventHandler(this.gridClarify_CellContentClick);
+            this.gridClarify.CellClick += new DataGridViewCellEventHandler(this.gridClarify_CellClick);
             // 
             // ucInquiryCtrl
             // 
@@ -140,7 +140,7 @@ namespace BridaLin.BidMaker.UI
                 .OrderBy(a => a.CreateTime).ToList();
         }
 
-        private void gridClarify_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        private void gridClarify_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0 || e.RowIndex >= lstClarify.Count)
             {

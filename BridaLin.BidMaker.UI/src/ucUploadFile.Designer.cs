@@ -311,7 +311,7 @@ namespace BridaLin.BidMaker.UI
             this.bandedGridView2.OptionsBehavior.Editable = false;
             this.bandedGridView2.OptionsView.ShowGroupPanel = false;
             this.bandedGridView2.RowHeight = 30;
-            this.bandedGridView2.CustomDrawRowIndicator += new DevExpress.XtraGrid.Views.Grid.RowIndicatorCustomDrawEventHandler(this.grView_CustomDrawRowIndicator);
+            this.bandedGridView2.CustomDrawRowIndicator += new DevExpress.XtraGrid.Views.Grid.RowIndicatorCustomDrawEventHandler(this.bandedGridView2_CustomDrawRowIndicator);
             // 
             // bandedGridColumn2
             // 
@@ -519,7 +519,7 @@ namespace BridaLin.BidMaker.UI
             hoverLinkEdit.Click += btnRevert_Click;
         }
 
-        void gridView2_CustomRowCellEdit(object sender, CustomRowCellEditEventArgs e)
+        void bandedGridView1_CustomRowCellEdit(object sender, CustomRowCellEditEventArgs e)
         {
            
             if (e.Column != gcRollback)
@@ -533,7 +533,7 @@ namespace BridaLin.BidMaker.UI
                 e.RepositoryItem = btnRevert;
         }
 
-        void gridView1_MouseMove(object sender, MouseEventArgs e)
+        void bandedGridView1_MouseMove(object sender, MouseEventArgs e)
         {
             GridHitInfo hitInfo = bandedGridView1.CalcHitInfo(e.Location);
             if (hitInfo.HitTest == GridHitTest.Row)

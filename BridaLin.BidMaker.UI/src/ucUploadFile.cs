@@ -170,8 +170,8 @@ namespace BridaLin.BidMaker.UI
             {
                 InitHoverHyperLinkEdit();
                 ShowTips(IsUploaded);
-                bandedGridView1.MouseMove += new MouseEventHandler(gridView1_MouseMove);
-                bandedGridView1.CustomRowCellEdit += new DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventHandler(gridView2_CustomRowCellEdit);
+                bandedGridView1.MouseMove += new MouseEventHandler(bandedGridView1_MouseMove);
+                bandedGridView1.CustomRowCellEdit += new DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventHandler(bandedGridView1_CustomRowCellEdit);
                 bandedGridView1.RowCellStyle += new DevExpress.XtraGrid.Views.Grid.RowCellStyleEventHandler(bandedGridView1_RowCellStyle);
                 GetAttachInfo();
                 GetNotice();

@@ -613,14 +613,14 @@ namespace BridaLin.BidMaker.UI.Ctls
             // Page-range cells are edited with an EvalItemBindPagesControl hosted by the custom
             // repository item.
             customRepositoryItem.ControlType = typeof(EvalItemBindPagesControl);
-            customRepositoryItem.EditValueChanged -= this.customRepositoryItem2_EditValueChanged;
+            customRepositoryItem.EditValueChanged -= this.customRepositoryItem_EditValueChanged;
             // Edits of a cell's page list come back through EditValueChanged and are saved to
             // EvalItemBind.xml.
-            customRepositoryItem.EditValueChanged += this.customRepositoryItem2_EditValueChanged;
-            customRepositoryItem.BindPageNumChanged -= this.CustomRepositoryItem2_BindPageNumChanged;
+            customRepositoryItem.EditValueChanged += this.customRepositoryItem_EditValueChanged;
+            customRepositoryItem.BindPageNumChanged -= this.CustomRepositoryItem_BindPageNumChanged;
             // BindPageNumChanged is raised with the clicked page entry and moves the viewer to
             // that entry's start page.
-            customRepositoryItem.BindPageNumChanged += this.CustomRepositoryItem2_BindPageNumChanged;
+            customRepositoryItem.BindPageNumChanged += this.CustomRepositoryItem_BindPageNumChanged;
             customRepositoryItem.IndexNumEventChanged -= ucBindEvalMethod_IndexNumClick;
             // IndexNumEventChanged asks this control for the page the viewer is currently showing.
             customRepositoryItem.IndexNumEventChanged += ucBindEvalMethod_IndexNumClick;
@@ -654,7 +654,7 @@ namespace BridaLin.BidMaker.UI.Ctls
             return CurrPage;
         }
         #region 获取页码按钮点击事件
-        private void CustomRepositoryItem2_BindPageNumChanged(object sender, EventArgs e)
+        private void CustomRepositoryItem_BindPageNumChanged(object sender, EventArgs e)
         {
             // The sender is the page entry the user clicked in the editor.
             BindPagePointVM pages = sender as BindPagePointVM;
@@ -686,7 +686,7 @@ namespace BridaLin.BidMaker.UI.Ctls
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        void customRepositoryItem2_EditValueChanged(object sender, EventArgs e)
+        void customRepositoryItem_EditValueChanged(object sender, EventArgs e)
         {
             //修改实体 赋值给content
             CustomControl control = sender as CustomControl;
@@ -1222,7 +1222,7 @@ namespace BridaLin.BidMaker.UI.Ctls
             vm.OperType = model.OperType;
             vm.IsBind = model.IsBind;
             vm.StepType = model.StepType;
-            // Records which PDF the pages refer to, which CustomRepositoryItem2_BindPageNumChanged
+            // Records which PDF the pages refer to, which CustomRepositoryItem_BindPageNumChanged
             // uses to switch files in two-stage mode.
             vm.BindFileName = currBidFileType;
             // Stores a copy of the page list, then saves the whole binding list.

@@ -411,8 +411,8 @@ namespace BridaLin.BidMaker.UI.UserControls
                         this.pb_importFile0.Visible = false;
                         // Remove-then-add keeps a single click handler, because this method runs
                         // again from SetImportFileType and RefreshGraphics.
-                        this.pb_importFile1.Click -= new EventHandler(btt_ImportBidFile1_Click);
-                        this.pb_importFile1.Click += new EventHandler(btt_ImportBidFile1_Click);
+                        this.pb_importFile1.Click -= new EventHandler(btn_ImportBidFile_Click);
+                        this.pb_importFile1.Click += new EventHandler(btn_ImportBidFile_Click);
 
                         // The attach button stays disabled in the empty state; it is enabled only
                         // once a main document row exists.
@@ -432,8 +432,8 @@ namespace BridaLin.BidMaker.UI.UserControls
                         this.pb_importFile1.Visible = false;
                         this.pb_importFile2.Visible = true; ;
                         this.pb_importFile0.Visible = false;
-                        this.pb_importFile2.Click -= new EventHandler(btt_ImportBidFile1_Click);
-                        this.pb_importFile2.Click += new EventHandler(btt_ImportBidFile1_Click);
+                        this.pb_importFile2.Click -= new EventHandler(btn_ImportBidFile_Click);
+                        this.pb_importFile2.Click += new EventHandler(btn_ImportBidFile_Click);
 
                         this.btnAddAttach.Enabled = false;
                         this.btnImportProjectFile.Enabled = false;
@@ -484,8 +484,8 @@ namespace BridaLin.BidMaker.UI.UserControls
                     this.pb_importFile1.Visible = false;
                     this.pb_importFile2.Visible = false;
                     this.pb_importFile0.Visible = true;
-                    this.pb_importFile0.Click -= new EventHandler(btt_ImportBidFile1_Click);
-                    this.pb_importFile0.Click += new EventHandler(btt_ImportBidFile1_Click);
+                    this.pb_importFile0.Click -= new EventHandler(btn_ImportBidFile_Click);
+                    this.pb_importFile0.Click += new EventHandler(btn_ImportBidFile_Click);
 
                     this.btnAddAttach.Enabled = false;
                     this.btnImportProjectFile.Enabled = false;
@@ -724,7 +724,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             return DocfilePath;
         }
 
-        private void btt_ImportBidFile1_Click(object sender, EventArgs e)
+        private void btn_ImportBidFile_Click(object sender, EventArgs e)
         {
             // The picture boxes and the text button all run through this method. A null kind opens
             // the project-file import, the itemized quote kind goes to the server-checked
@@ -1957,7 +1957,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             this.btn_ImportBidFile.TabIndex = 10;
             this.btn_ImportBidFile.Text = "导入一阶段投标文件";
             this.btn_ImportBidFile.UseVisualStyleBackColor = true;
-            this.btn_ImportBidFile.Click += new System.EventHandler(this.btt_ImportBidFile1_Click);
+            this.btn_ImportBidFile.Click += new System.EventHandler(this.btn_ImportBidFile_Click);
             // 
             // gridControl1
             // 
