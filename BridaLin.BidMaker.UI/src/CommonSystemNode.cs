@@ -35,21 +35,21 @@ namespace BridaLin.BidMaker.UI
             try
             {
 
-                var fileupload = new SystemNodeVM { SysNodeName = "文件上传", NodeType = (int)EvalNodeType.Attachment, Level = 1, ID = Guid.NewGuid().ToString(), SysNodeState = 0 };
+                var fileupload = new SystemNodeVM { SysNodeName = "文件上传", NodeType = (int)EvalNodeType.Attachment, Level = 1, ID = Guid.NewGuid().ToString(), SysNodeState = (int)BidFlowNodeState.NotStart };
                 // Top-level (Level 1) steps form a chain: upload, then opening, then
                 // clarification, then re-quotation. Re-quotation alone starts with state 1.
-                var remoteopen = new SystemNodeVM { SysNodeName = "远程开标", NodeType = (int)EvalNodeType.OpenBidNode, Level = 1, ID = Guid.NewGuid().ToString(), Pre_ID = fileupload.ID, SysNodeState = 0 };
-                var askbiz = new SystemNodeVM { SysNodeName = "询标", NodeType = (int)EvalNodeType.Question, Level = 1, ID = Guid.NewGuid().ToString(), Pre_ID = remoteopen.ID, SysNodeState = 0 };
-                var rebid = new SystemNodeVM { SysNodeName = "再次报价", NodeType = (int)EvalNodeType.Bidding, Level = 1, ID = Guid.NewGuid().ToString(), Pre_ID = askbiz.ID, SysNodeState = 1 };
+                var remoteopen = new SystemNodeVM { SysNodeName = "远程开标", NodeType = (int)EvalNodeType.OpenBidNode, Level = 1, ID = Guid.NewGuid().ToString(), Pre_ID = fileupload.ID, SysNodeState = (int)BidFlowNodeState.NotStart };
+                var askbiz = new SystemNodeVM { SysNodeName = "询标", NodeType = (int)EvalNodeType.Question, Level = 1, ID = Guid.NewGuid().ToString(), Pre_ID = remoteopen.ID, SysNodeState = (int)BidFlowNodeState.NotStart };
+                var rebid = new SystemNodeVM { SysNodeName = "再次报价", NodeType = (int)EvalNodeType.Bidding, Level = 1, ID = Guid.NewGuid().ToString(), Pre_ID = askbiz.ID, SysNodeState = (int)BidFlowNodeState.InProcess };
 
                 // The sign-in step is identified only by NodeType 11, and the update methods look
                 // it up by that value. It follows the upload step even though its parent is the
                 // opening step.
-                var sign = new SystemNodeVM { SysNodeName = "在线签到", NodeType = 11, Level = 2, ID = Guid.NewGuid().ToString(), ParentID = remoteopen.ID, Pre_ID = fileupload.ID, SysNodeState = 0, SortNum = 1, Remark = ((int)OpenBidEnum.BidderSign).ToString() };
-                var decrypt = new SystemNodeVM { SysNodeName = "在线解密", NodeType = (int)EvalNodeType.BidFileKey, Level = 2, ID = Guid.NewGuid().ToString(), ParentID = remoteopen.ID, Pre_ID = sign.ID, SysNodeState = 0, SortNum = 2, Remark = ((int)OpenBidEnum.Decrypt).ToString() };
-                var checkopenbid = new SystemNodeVM { SysNodeName = "确认唱标结果", NodeType = (int)EvalNodeType.ContractResultManager, Level = 2, ID = Guid.NewGuid().ToString(), ParentID = remoteopen.ID, Pre_ID = decrypt.ID, SysNodeState = 0, SortNum = 3, Remark = ((int)OpenBidEnum.CheckResult).ToString() };
-                var decbusibid = new SystemNodeVM { SysNodeName = "解密二阶段文件", NodeType = (int)EvalNodeType.DecryptFile, Level = 2, ID = Guid.NewGuid().ToString(), ParentID = remoteopen.ID, Pre_ID = checkopenbid.ID, SysNodeState = 0, SortNum = 4, Remark = ((int)OpenBidEnum.DecryptBusinessBid).ToString() };
-                var checkbizbid = new SystemNodeVM { SysNodeName = "确认二阶段结果", NodeType = (int)EvalNodeType.CheckBusinessBidResult, Level = 2, ID = Guid.NewGuid().ToString(), ParentID = remoteopen.ID, Pre_ID = decbusibid.ID, SysNodeState = 0, SortNum = 5, Remark = ((int)OpenBidEnum.CheckBusinessBidResult).ToString() };
+                var sign = new SystemNodeVM { SysNodeName = "在线签到", NodeType = 11, Level = 2, ID = Guid.NewGuid().ToString(), ParentID = remoteopen.ID, Pre_ID = fileupload.ID, SysNodeState = (int)BidFlowNodeState.NotStart, SortNum = 1, Remark = ((int)OpenBidEnum.BidderSign).ToString() };
+                var decrypt = new SystemNodeVM { SysNodeName = "在线解密", NodeType = (int)EvalNodeType.BidFileKey, Level = 2, ID = Guid.NewGuid().ToString(), ParentID = remoteopen.ID, Pre_ID = sign.ID, SysNodeState = (int)BidFlowNodeState.NotStart, SortNum = 2, Remark = ((int)OpenBidEnum.Decrypt).ToString() };
+                var checkopenbid = new SystemNodeVM { SysNodeName = "确认唱标结果", NodeType = (int)EvalNodeType.ContractResultManager, Level = 2, ID = Guid.NewGuid().ToString(), ParentID = remoteopen.ID, Pre_ID = decrypt.ID, SysNodeState = (int)BidFlowNodeState.NotStart, SortNum = 3, Remark = ((int)OpenBidEnum.CheckResult).ToString() };
+                var decbusibid = new SystemNodeVM { SysNodeName = "解密二阶段文件", NodeType = (int)EvalNodeType.DecryptFile, Level = 2, ID = Guid.NewGuid().ToString(), ParentID = remoteopen.ID, Pre_ID = checkopenbid.ID, SysNodeState = (int)BidFlowNodeState.NotStart, SortNum = 4, Remark = ((int)OpenBidEnum.DecryptBusinessBid).ToString() };
+                var checkbizbid = new SystemNodeVM { SysNodeName = "确认二阶段结果", NodeType = (int)EvalNodeType.CheckBusinessBidResult, Level = 2, ID = Guid.NewGuid().ToString(), ParentID = remoteopen.ID, Pre_ID = decbusibid.ID, SysNodeState = (int)BidFlowNodeState.NotStart, SortNum = 5, Remark = ((int)OpenBidEnum.CheckBusinessBidResult).ToString() };
 
                 // Prequalification is tested first, so it takes precedence over the two-stage
                 // flag. Like the one-stage case, it leaves out the two second-stage sub-steps.
@@ -135,11 +135,11 @@ namespace BridaLin.BidMaker.UI
                 var prenode = lst.Where(a => nodevm.Pre_ID.Contains(a.ID)).FirstOrDefault();
                 FinishNodeInInit(prenode, lst);
             }
-            nodevm.SysNodeState = 2;
+            nodevm.SysNodeState = (int)BidFlowNodeState.Complete;
             if (!string.IsNullOrEmpty(nodevm.ParentID))
             {
                 var parentnode = lst.Where(a => a.ID == nodevm.ParentID).FirstOrDefault();
-                parentnode.SysNodeState = 2;
+                parentnode.SysNodeState = (int)BidFlowNodeState.Complete;
             }
         }
 
@@ -151,11 +151,11 @@ namespace BridaLin.BidMaker.UI
         /// </summary>
         public static SystemNodeVM GetActiveNode(List<SystemNodeVM> vmlst)
         {
-            var sysnode = vmlst.Where(s => s.SysNodeState == 1 && s.Level == 2).FirstOrDefault();
+            var sysnode = vmlst.Where(s => s.SysNodeState == (int)BidFlowNodeState.InProcess && s.Level == 2).FirstOrDefault();
             var lst = vmlst.Where(s => s.Level == 2).ToList();
             if (sysnode == null)
             {
-                sysnode = lst.Where(l => (l.SysNodeState == 2)).OrderBy(l => l.SortNum).FirstOrDefault();
+                sysnode = lst.Where(l => (l.SysNodeState == (int)BidFlowNodeState.Complete)).OrderBy(l => l.SortNum).FirstOrDefault();
             }
             return sysnode;
         }

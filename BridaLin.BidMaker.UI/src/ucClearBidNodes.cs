@@ -290,15 +290,15 @@ namespace BridaLin.BidMaker.UI
         {
             // State 0 shows the not-started image, 1 the processing image and 2 the
             // NavigationSeparator image; any other value falls back to the not-started image.
-            if (node.SysNodeState == 0)
+            if (node.SysNodeState == (int)Model.BidFlowNodeState.NotStart)
             {
                 pic.Image = Properties.Resources.NotStart;
             }
-            else if (node.SysNodeState == 1)
+            else if (node.SysNodeState == (int)Model.BidFlowNodeState.InProcess)
             {
                 pic.Image = Properties.Resources.processing;
             }
-            else if (node.SysNodeState == 2)
+            else if (node.SysNodeState == (int)Model.BidFlowNodeState.Complete)
             {
                 pic.Image = Properties.Resources.NavigationSeparator;
             }

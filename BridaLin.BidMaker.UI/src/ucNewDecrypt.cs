@@ -1015,15 +1015,15 @@ namespace BridaLin.BidMaker.UI
             if (currSysNode != null)
             {
                 this.lblOpenResult.Visible = true;
-                if (currSysNode.SysNodeState == 0)
+                if (currSysNode.SysNodeState == (int)BidFlowNodeState.NotStart)
                 {
                     this.lblOpenResult.Text = openTitle + "未开始";
                 }
-                else if (currSysNode.SysNodeState == 1)
+                else if (currSysNode.SysNodeState == (int)BidFlowNodeState.InProcess)
                 {
                     this.lblOpenResult.Text = openTitle + "进行中";
                 }
-                else if (currSysNode.SysNodeState == 2 || currSysNode.SysNodeState == 3)
+                else if (currSysNode.SysNodeState == (int)BidFlowNodeState.Complete || currSysNode.SysNodeState == (int)BidFlowNodeState.SysBreak)
                 {
                     this.lblOpenResult.Text = openTitle + "已结束";
                 }

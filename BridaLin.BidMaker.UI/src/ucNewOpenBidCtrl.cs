@@ -243,9 +243,9 @@ namespace BridaLin.BidMaker.UI
                     FinishNodeInInit(nodevm);
                     nodevm.FinishSysNode();
                     var nodeOne = GlobalVariableEx.lstSystemNode.Where(a => a.NodeType == EvalNodeType.投标文件.ToInt32()).FirstOrDefault();
-                    nodeOne.SysNodeState = 1;
+                    nodeOne.SysNodeState = BidFlowNodeState.InProcess.ToInt32();
                     var nodeDecrypt = GlobalVariableEx.lstSystemNode.Where(a => a.NodeType == EvalNodeType.签到结果.ToInt32()).FirstOrDefault();
-                    nodeDecrypt.SysNodeState = 1;
+                    nodeDecrypt.SysNodeState = BidFlowNodeState.InProcess.ToInt32();
                     this.SafeInvoke(() =>
                     {
                         ucOpenBid1.UpdateUINode();
@@ -262,11 +262,11 @@ namespace BridaLin.BidMaker.UI
                     nodeStart.FinishSysNode();
 
                     var nodeSign = GlobalVariableEx.lstSystemNode.Where(a => a.NodeType == EvalNodeType.投标人签到.ToInt32()).FirstOrDefault();
-                    nodeSign.SysNodeState = 1;
+                    nodeSign.SysNodeState = BidFlowNodeState.InProcess.ToInt32();
                     var nodeOne = GlobalVariableEx.lstSystemNode.Where(a => a.NodeType == EvalNodeType.投标文件.ToInt32()).FirstOrDefault();
-                    nodeOne.SysNodeState = 1;
+                    nodeOne.SysNodeState = BidFlowNodeState.InProcess.ToInt32();
                     var nodeDecrypt = GlobalVariableEx.lstSystemNode.Where(a => a.NodeType == EvalNodeType.签到结果.ToInt32()).FirstOrDefault();
-                    nodeDecrypt.SysNodeState = 1;
+                    nodeDecrypt.SysNodeState = BidFlowNodeState.InProcess.ToInt32();
                     this.SafeInvoke(() =>
                     {
                         ucOpenBid1.UpdateUINode();
@@ -343,9 +343,9 @@ namespace BridaLin.BidMaker.UI
                     // With the technical file decrypted, the commercial file and technical check
                     // nodes are set to state 1 as the steps that follow.
                     var nodeOne = GlobalVariableEx.lstSystemNode.Where(a => a.NodeType == EvalNodeType.商务标文件.ToInt32()).FirstOrDefault();
-                    nodeOne.SysNodeState = 1;
+                    nodeOne.SysNodeState = BidFlowNodeState.InProcess.ToInt32();
                     var nodeDecrypt = GlobalVariableEx.lstSystemNode.Where(a => a.NodeType == EvalNodeType.技术标检查结果.ToInt32()).FirstOrDefault();
-                    nodeDecrypt.SysNodeState = 1;
+                    nodeDecrypt.SysNodeState = BidFlowNodeState.InProcess.ToInt32();
                     this.SafeInvoke(() =>
                    {
                        ucOpenBid1.UpdateUINode();

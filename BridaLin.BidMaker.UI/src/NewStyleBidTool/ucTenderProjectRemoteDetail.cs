@@ -109,11 +109,11 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
             ArrayList lists = null;
             // This looks for the level-2 node whose state is 1; if there is none, the level-2 node
             // with state 2 and the highest SortNum is marked ON in the shared list instead.
-            SystemNodeVM state = GlobalVariableEx.lstSystemNode.Where(s => s.SysNodeState == 1 && s.Level == 2).FirstOrDefault();
+            SystemNodeVM state = GlobalVariableEx.lstSystemNode.Where(s => s.SysNodeState == (int)BidFlowNodeState.InProcess && s.Level == 2).FirstOrDefault();
             var newList = GlobalVariableEx.lstSystemNode.Where(s => s.Level == 2).ToList();
             if (state == null)
             {
-                state = newList.Where(s => s.SysNodeState == 2 && s.Level == 2).OrderByDescending(s => s.SortNum).FirstOrDefault();
+                state = newList.Where(s => s.SysNodeState == (int)BidFlowNodeState.Complete && s.Level == 2).OrderByDescending(s => s.SortNum).FirstOrDefault();
                 if (state != null)
                 {
                     state.SysNodeState = BidFlowNodeState.ON.GetHashCode();
@@ -163,7 +163,7 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
                 OpenBidEnum menutype = (OpenBidEnum)Enum.Parse(typeof(OpenBidEnum), type);
                 if (menutype == OpenBidEnum.Decrypt || menutype == OpenBidEnum.DecryptTehBid || menutype == OpenBidEnum.DecryptBusinessBid)
                 {
-                    if (itemlist[i].SysNodeState == 0)
+                    if (itemlist[i].SysNodeState == (int)BidFlowNodeState.NotStart)
                     {
                         image = Resources.decrypt_1;
                     }
@@ -174,7 +174,7 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
                 }
                 else if (menutype == OpenBidEnum.CheckResult || menutype == OpenBidEnum.CheckTehBidResult || menutype == OpenBidEnum.CheckBusinessBidResult)
                 {
-                    if (itemlist[i].SysNodeState == 0)
+                    if (itemlist[i].SysNodeState == (int)BidFlowNodeState.NotStart)
                     {
                         image = Resources.confirm_results_1;
                     }
@@ -186,7 +186,7 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
 
                 // State 2 or 3 colours the status green; any other state leaves it red.
                 Color color = Color.Red;
-                if (itemlist[i].SysNodeState == 2 || itemlist[i].SysNodeState == 3)
+                if (itemlist[i].SysNodeState == (int)BidFlowNodeState.Complete || itemlist[i].SysNodeState == (int)BidFlowNodeState.SysBreak)
                 {
                     color = Color.FromArgb(11, 169, 72);
                 }
@@ -195,7 +195,7 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
                 string signname = "";
                 if (menutype == OpenBidEnum.BidderSign)
                 {
-                    if (itemlist[i].SysNodeState ==0 || itemlist[i].SysNodeState == 1)
+                    if (itemlist[i].SysNodeState ==(int)BidFlowNodeState.NotStart || itemlist[i].SysNodeState == (int)BidFlowNodeState.InProcess)
                     {
                         signname = "待签到";
                     }
@@ -210,7 +210,7 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
                 {
                     ImageUrl = image ,
                     NodeName=(i+1).ToString()+"."+((DictionaryEntry)lists[i]).Key.ToString(),
-                    NodeResult= itemlist[i].SysNodeState==0?"":signname,
+                    NodeResult= itemlist[i].SysNodeState==(int)BidFlowNodeState.NotStart?"":signname,
                     NodeResultColor= color
                 }, lists.Count == i + 1 ? true : false)
                 {

@@ -407,7 +407,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             // For nodes in state value 2 that produce or use the bid PDF, an uploaded bid can only
             // be viewed where it was generated. Single-section bids need BasicBid/投标文件.pdf;
             // two-stage bids check only the technology PDF.
-            if (bo.SysNodeState == 2 && (bo.NodeType == EvalNodeType.StandardBidFile.ToInt32() || bo.NodeType == EvalNodeType.ElectronicSign.ToInt32() || bo.NodeType == EvalNodeType.ElectronMethod.ToInt32() || bo.NodeType == EvalNodeType.ClearStepFile.ToInt32() || bo.NodeType == EvalNodeType.StandardBidFileNew.GetHashCode()))
+            if (bo.SysNodeState == BidFlowNodeState.Complete.ToInt32() && (bo.NodeType == EvalNodeType.StandardBidFile.ToInt32() || bo.NodeType == EvalNodeType.ElectronicSign.ToInt32() || bo.NodeType == EvalNodeType.ElectronMethod.ToInt32() || bo.NodeType == EvalNodeType.ClearStepFile.ToInt32() || bo.NodeType == EvalNodeType.StandardBidFileNew.GetHashCode()))
             {
                 if (GlobalVariableEx.IsUploadFile)
                 {

@@ -59,7 +59,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                     NodeType = 27,
                     Level = 1,
                     ID = Guid.NewGuid().ToString(),
-                    SysNodeState = 1,
+                    SysNodeState = BidFlowNodeState.InProcess.ToInt32(),
                 };
                 SystemNodeVM SignatureVM = new SystemNodeVM
                 {
@@ -67,7 +67,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                     NodeType = 35,
                     Level = 1,
                     ID = Guid.NewGuid().ToString(),
-                    SysNodeState = 0,
+                    SysNodeState = BidFlowNodeState.NotStart.ToInt32(),
                     Pre_ID = PassVM.ID
                 };
                 // efileSys and calListSys start as empty objects, so later lines can read their
@@ -92,7 +92,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                                 NodeType = 37,
                                 Level = 1,
                                 ID = Guid.NewGuid().ToString(),
-                                SysNodeState = 0,
+                                SysNodeState = BidFlowNodeState.NotStart.ToInt32(),
                                 Pre_ID = SignatureVM.ID
                             };
                         #endregion
@@ -105,7 +105,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                             NodeType = 29,
                             Level = 1,
                             ID = Guid.NewGuid().ToString(),
-                            SysNodeState = 0,
+                            SysNodeState = BidFlowNodeState.NotStart.ToInt32(),
                             Pre_ID = calListSys.ID
                         };
                         #endregion
@@ -135,7 +135,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                                     Pre_ID = SignatureVM.ID,
                                     ID = stepID,
                                     ParentID = calListSys.ID,
-                                    SysNodeState = 0,
+                                    SysNodeState = BidFlowNodeState.NotStart.ToInt32(),
                                     StepID = item.StepID,
                                     StepType = item.StepType
                                 };
@@ -150,7 +150,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                                     Pre_ID = strIds[nIndex - 1],
                                     ID = stepID,
                                     ParentID = calListSys.ID,
-                                    SysNodeState = 0,
+                                    SysNodeState = BidFlowNodeState.NotStart.ToInt32(),
                                     StepID = item.StepID,
                                     StepType = item.StepType
                                 };
@@ -168,7 +168,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                             NodeType = 29,
                             Level = 1,
                             ID = Guid.NewGuid().ToString(),
-                            SysNodeState = 0,
+                            SysNodeState = BidFlowNodeState.NotStart.ToInt32(),
                             Pre_ID = SignatureVM.ID
                         };
                     }
@@ -184,7 +184,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                         NodeType = 29,
                         Level = 1,
                         ID = Guid.NewGuid().ToString(),
-                        SysNodeState = 0,
+                        SysNodeState = BidFlowNodeState.NotStart.ToInt32(),
                         Pre_ID = SignatureVM.ID
                     };
                     #endregion
@@ -209,7 +209,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                         Level = 1,
                         ID = Guid.NewGuid().ToString(),
                         Pre_ID = efileSys.ID,
-                        SysNodeState = 0
+                        SysNodeState = BidFlowNodeState.NotStart.ToInt32()
                     };
                 }
                 else
@@ -221,7 +221,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                         Level = 1,
                         Pre_ID = efileSys.ID,
                         ID = Guid.NewGuid().ToString(),
-                        SysNodeState = 0
+                        SysNodeState = BidFlowNodeState.NotStart.ToInt32()
                     };
                      upAttach = new SystemNodeVM
                     {
@@ -230,7 +230,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                         Level = 1,
                         ID = Guid.NewGuid().ToString(),
                         Pre_ID = signFile.ID,
-                        SysNodeState = 0
+                        SysNodeState = BidFlowNodeState.NotStart.ToInt32()
                     };
                      signUpSys = new SystemNodeVM
                      {
@@ -240,7 +240,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                          ID = Guid.NewGuid().ToString(),
                          ParentID = signFile.ID,
                          Pre_ID = efileSys.ID,
-                         SysNodeState = 0,
+                         SysNodeState = BidFlowNodeState.NotStart.ToInt32(),
                          SortNum = 1
                      };
                      signDownSys = new SystemNodeVM
@@ -251,7 +251,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                          ID = Guid.NewGuid().ToString(),
                          ParentID = signFile.ID,
                          Pre_ID = signUpSys.ID,
-                         SysNodeState = 0,
+                         SysNodeState = BidFlowNodeState.NotStart.ToInt32(),
                          SortNum = 2
                      };
                 }
@@ -267,7 +267,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                     Level = 1,
                     ID = Guid.NewGuid().ToString(),
                     Pre_ID = upAttach.ID,
-                    SysNodeState = 0
+                    SysNodeState = BidFlowNodeState.NotStart.ToInt32()
                 };
                 SystemNodeVM qryVM = new SystemNodeVM
                 {
@@ -276,7 +276,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                     Level = 1,
                     ID = Guid.NewGuid().ToString(),
                     Pre_ID = upAttach.ID,
-                    SysNodeState = 0
+                    SysNodeState = BidFlowNodeState.NotStart.ToInt32()
                 };
                 // secondqryVM starts in state 1, the same as PassVM. Because PassVM comes first in
                 // every list, the search for the first Level 1 node in state 1 finds PassVM until
@@ -288,7 +288,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                     Level = 1,
                     ID = Guid.NewGuid().ToString(),
                     Pre_ID = qryVM.ID,
-                    SysNodeState = 1
+                    SysNodeState = BidFlowNodeState.InProcess.ToInt32()
                 };
                 SystemNodeVM lydySignVM = new SystemNodeVM
                 {
@@ -298,7 +298,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                     ID = Guid.NewGuid().ToString(),
                     ParentID = lydyVM.ID,
                     Pre_ID = upAttach.ID,
-                    SysNodeState = 0,
+                    SysNodeState = BidFlowNodeState.NotStart.ToInt32(),
                     SortNum = 1
                 };
                 SystemNodeVM lydyDecVM = new SystemNodeVM
@@ -309,7 +309,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                     ID = Guid.NewGuid().ToString(),
                     ParentID = lydyVM.ID,
                     Pre_ID = lydySignVM.ID,
-                    SysNodeState = 0,
+                    SysNodeState = BidFlowNodeState.NotStart.ToInt32(),
                     SortNum = 2
                 };
                 SystemNodeVM viewVM = new SystemNodeVM
@@ -320,7 +320,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                     ID = Guid.NewGuid().ToString(),
                     ParentID = lydyVM.ID,
                     Pre_ID = lydyDecVM.ID,
-                    SysNodeState = 0,
+                    SysNodeState = BidFlowNodeState.NotStart.ToInt32(),
                     SortNum = 3
                 };
                 SystemNodeVM busDecVM = new SystemNodeVM
@@ -331,7 +331,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                     ID = Guid.NewGuid().ToString(),
                     ParentID = lydyVM.ID,
                     Pre_ID = viewVM.ID,
-                    SysNodeState = 0,
+                    SysNodeState = BidFlowNodeState.NotStart.ToInt32(),
                     SortNum = 4
                 };
                 SystemNodeVM viewbusVM = new SystemNodeVM
@@ -342,7 +342,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                     ID = Guid.NewGuid().ToString(),
                     ParentID = lydyVM.ID,
                     Pre_ID = busDecVM.ID,
-                    SysNodeState = 0,
+                    SysNodeState = BidFlowNodeState.NotStart.ToInt32(),
                     SortNum = 5
                 };
 
@@ -517,7 +517,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                 // Picks the current step, which is the first Level 1 node in state 1 in list
                 // order.
                 var currectNode = GlobalVariableEx.lstSystemNode
-                    .Where(a => a.Level == 1 && a.SysNodeState == 1).FirstOrDefault();
+                    .Where(a => a.Level == 1 && a.SysNodeState == BidFlowNodeState.InProcess.ToInt32()).FirstOrDefault();
                 #region 未到开始递交时间
                 // For BidStatus "1" or "2", the server's list of this company's bid files for the
                 // section decides whether the bidder has taken part. FileType is 4 in pre-audit
@@ -591,7 +591,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                 #endregion
 
                 // The current node is looked up again because the marking above may have moved it.
-                currectNode = GlobalVariableEx.lstSystemNode.Where(a => a.Level == 1 && a.SysNodeState == 1).FirstOrDefault();
+                currectNode = GlobalVariableEx.lstSystemNode.Where(a => a.Level == 1 && a.SysNodeState == BidFlowNodeState.InProcess.ToInt32()).FirstOrDefault();
                 this.SafeInvoke(new ExtensionMethod.InvokeHandler(() =>
                 {
                     RefreshUI();
@@ -621,7 +621,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                 if (GlobalVariableEx.CurrentProject.BidStatus != "1")
                 {
                     var remoteOpen = GlobalVariableEx.lstSystemNode
-                        .Where(a => a.Level == 1 && a.SysNodeState == 2 && a.SysNodeName == "远程开标").FirstOrDefault();
+                        .Where(a => a.Level == 1 && a.SysNodeState == BidFlowNodeState.Complete.ToInt32() && a.SysNodeName == "远程开标").FirstOrDefault();
                     if (remoteOpen != null)
                     {
                         this.SafeInvoke(new ExtensionMethod.InvokeHandler(() =>
@@ -652,13 +652,13 @@ namespace BridaLin.BidMaker.UI.UserControls
                 var preNodeVM = GlobalVariableEx.lstSystemNode.Where(a => nodevm.Pre_ID.Contains(a.ID)).FirstOrDefault();
                 FinishNodeInInit(preNodeVM);
             }
-            nodevm.SysNodeState = 2;
+            nodevm.SysNodeState = BidFlowNodeState.Complete.ToInt32();
             // Finishing a Level 2 node also sets its parent to state 2. The parent's own
             // predecessors are not walked here.
             if (!string.IsNullOrEmpty(nodevm.ParentID))
             {
                 var parentVM = GlobalVariableEx.lstSystemNode.Where(a => a.ID == nodevm.ParentID).FirstOrDefault();
-                parentVM.SysNodeState = 2;
+                parentVM.SysNodeState = BidFlowNodeState.Complete.ToInt32();
             }
         }
 
