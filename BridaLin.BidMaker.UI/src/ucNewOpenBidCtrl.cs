@@ -143,13 +143,13 @@ namespace BridaLin.BidMaker.UI
                         var prePartBLL = ContractMrg.CreateProxy<IBidFileKeysBLL>();
                         var AttachDto = new AttachDto();
                         AttachDto.SectionSourceID = GlobalVariableEx.CurrentBidsection.bidSectionID;
-                        AttachDto.AttFileType = 4;
-                        AttachDto.AuditType = 2;
+                        AttachDto.AttFileType = (int)AttFileType.InputFile;
+                        AttachDto.AuditType = (int)AuditType.SecondLevel;
                         // The outer condition already holds here, so AuditType always ends as 1
                         // with AttFileType 4 on this path.
                         if (GlobalVariableEx.CurrentBidsection.IsPrePart == "1")
                         {
-                            AttachDto.AuditType = 1;
+                            AttachDto.AuditType = (int)AuditType.FirstLevel;
                         }
 
                         List<PublishBidder> publishBidderList = prePartBLL.PublishBidderListBySectinID(AttachDto);
@@ -411,12 +411,12 @@ namespace BridaLin.BidMaker.UI
             AttachDto.SectionSourceID = GlobalVariableEx.CurrentBidsection.bidSectionID;
             // Ordinary sections query with AttFileType 3 and AuditType 2; prequalification
             // sections switch both to 4 and 1.
-            AttachDto.AttFileType = 3;
-            AttachDto.AuditType = 2;
+            AttachDto.AttFileType = (int)AttFileType.Caseifle;
+            AttachDto.AuditType = (int)AuditType.SecondLevel;
             if (GlobalVariableEx.CurrentBidsection.IsPrePart == "1")
             {
-                AttachDto.AttFileType = 4;
-                AttachDto.AuditType = 1;
+                AttachDto.AttFileType = (int)AttFileType.InputFile;
+                AttachDto.AuditType = (int)AuditType.FirstLevel;
             }
             List<PublishBidder> publishBidderList = ContractMrg.CreateProxy<IBidFileKeysBLL>().PublishBidderListBySectinID(AttachDto);
             if (publishBidderList == null || !(publishBidderList.Count > 0))
@@ -442,14 +442,14 @@ namespace BridaLin.BidMaker.UI
             var AttachmentDto = new AttachmentDto();
             AttachmentDto.SectionSourceID = GlobalVariableEx.CurrentBidsection.bidSectionID;
             AttachmentDto.FileType = (int)AttFileType.Other;
-            AttachmentDto.AuditType = 2;
+            AttachmentDto.AuditType = (int)AuditType.SecondLevel;
             AttachmentDto.FileTitle = filetitle;
             // IsPrePart is compared with the string form of AuditType.PrePartAudit, so the check
             // works on the raw string without parsing it.
             if (GlobalVariableEx.CurrentBidsection.IsPrePart == ((int)AuditType.PrePartAudit).ToString())
             {
                 AttachmentDto.FileType = (int)AttFileType.PrePart;
-                AttachmentDto.AuditType = 1;
+                AttachmentDto.AuditType = (int)AuditType.FirstLevel;
             }
             // Set after the prequalification branch, so for a two-stage section FileType is always
             // SectionSecondStage, while AuditType can still be 1.
