@@ -275,8 +275,7 @@ namespace BridaLin.BidMaker.UI
                 // The list is sorted by SortNumber, so if the company has more than one decrypted
                 // record, the lowest SortNumber is returned.
                 dtolst = dtolst.OrderBy(a => a.SortNumber).ToList();
-                var model = dtolst.Where(a => a.BidderID == GlobalVariableEx.CurrentUser.Companyid && a.IsBidderDecrypt == 1).FirstOrDefault();
-                return model;
+                return dtolst.Where(a => a.BidderID == GlobalVariableEx.CurrentUser.Companyid && a.IsBidderDecrypt == 1).FirstOrDefault();
             }
         }
 

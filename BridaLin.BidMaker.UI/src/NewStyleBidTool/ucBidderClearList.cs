@@ -166,7 +166,6 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
                     // so the bidder fills them in.
                     if (model.FieldType == 6)
                     {
-                        ecFieldResult.Value = ecFieldResult.Value;
                         dr[column.ColumnName] = ecFieldResult.Value.ToString();
                     }
                     else
@@ -175,7 +174,6 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
                         {
                             if (!string.IsNullOrEmpty(ecFieldResult.Value))
                             {
-                                ecFieldResult.Value = ecFieldResult.Value;
                                 dr[column.ColumnName] = ecFieldResult.Value;
                             }
                             else
