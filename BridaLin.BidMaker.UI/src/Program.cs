@@ -293,7 +293,6 @@ namespace BridaLin.BidMaker.UI
             }
             // 获取文件列表
             string[] fileList = System.IO.Directory.GetFiles(sourcePath);
-            List<string> lstDBFiles = new List<string>();
             for (var i = 0; i < fileList.Length; i++)
             {
                 string[] arr = fileList[i].Split('\\');

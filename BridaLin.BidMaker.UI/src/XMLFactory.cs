@@ -197,7 +197,6 @@ namespace BridaLin.BidMaker.UI
             }
             Type tenderModelType = modelTender.GetType();
             PropertyInfo[] properties = tendereeModelType.GetProperties();
-            string appPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TenderInfoClear.ViewModel.dll");
             foreach (PropertyInfo property in properties)
             {
                 // Any exception while checking one property is swallowed, and that property adds
@@ -302,7 +301,6 @@ namespace BridaLin.BidMaker.UI
             if (parentModel == null) return lstItem;
             Type t_model = parentModel.GetType();
             PropertyInfo[] properties_model = t_model.GetProperties();
-            string appPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TenderInfoClear.ViewModel.dll");
             foreach (PropertyInfo p in properties_model)
             {
                 Type p_type = p.PropertyType;

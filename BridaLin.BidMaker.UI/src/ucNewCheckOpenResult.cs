@@ -887,8 +887,6 @@ namespace BridaLin.BidMaker.UI
             //表头使用粗体
             if (IsSinginData)
             {
-                Boolean bBold = builder.Font.Bold;
-                Aspose.Words.ParagraphAlignment pAlign = builder.ParagraphFormat.Alignment;
                 builder.Font.Bold = true;
                 builder.ParagraphFormat.Alignment = Aspose.Words.ParagraphAlignment.Center;
                 foreach (DataColumn column in dataTable.Columns)

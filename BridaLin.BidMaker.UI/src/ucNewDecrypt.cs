@@ -1109,7 +1109,6 @@ namespace BridaLin.BidMaker.UI
             if (e.Column == gcDecrypt)
             {
                 if (currColumn == null || currRowHandle == -1) return;
-                GridView view = sender as GridView;
                 var info = lstBidder.FirstOrDefault();
                 if (info.IsBidderDecrypt == 1)
                 {

@@ -174,7 +174,6 @@ namespace BridaLin.BidMaker.UI
                         bgw.ReportProgress(1, "正在生成投标文件");
                         var MergeBidFileDir = Path.Combine(SourceFilesDir, "OneStageSection");
                         var MergedFilePathInfo = string.Empty;
-                        var saveCreatePath = string.Empty;//保存清理文件路径
                         var saveCreatePath2 = string.Empty;//合并成功路径
                         if (!Directory.Exists(Path.Combine(CreateFilesPath, "BasicBid")))
                         {
@@ -348,7 +347,6 @@ namespace BridaLin.BidMaker.UI
                         if (!res) return;
                         //复制技术标文件到输出文件夹
                         var saveCreatePathTech = Path.Combine(CreateFilesPath, "TechBid", "投标文件（技术标）.pdf");
-                        var saveCreatePath = string.Empty;//保存清理文件路径
                         lstPath.Add(saveCreatePathTech);
                         try
                         {
@@ -365,7 +363,6 @@ namespace BridaLin.BidMaker.UI
                         //---------------------------商务标-----------------------------//
                         bgw.ReportProgress(1, "正在生成商务标投标文件");
                         var MergeBidFileDirBus = Path.Combine(SourceFilesDir, "BusinessSection");
-                        var MergedFilePathInfoBus = string.Empty;
                         var saveCreatePathBusAll = string.Empty;//保存清理文件合并文件路径
                         var saveCreatePathBus = Path.Combine(CreateFilesPath, "BusBid", "投标文件（商务标）.pdf");
                         lstPath.Add(saveCreatePathBus);
@@ -595,7 +592,6 @@ namespace BridaLin.BidMaker.UI
 
             }
             List<string> lstPath = lstBidFileAttr.Select(item => item.FilePath).ToList();
-            var allmessage = string.Join(",\r\n", lstPath.ToArray());
             // The merge runs in a try. res becomes true only when the merge and page numbering
             // both report success and the result is copied. An exception is logged and gives
             // false.
@@ -658,7 +654,6 @@ namespace BridaLin.BidMaker.UI
             // Walks the chapters in SortNum order, adding file sizes, and stops at the first point
             // where the running total exceeds the limit. A missing file makes FileInfo.Length
             // throw.
-            string palce = string.Empty;
             var lstChapter = lstCharterVM;
             var outFilePath = new List<string>();
             lstChapter = lstChapter.OrderBy(l => l.SortNum).ToList();
@@ -987,7 +982,6 @@ namespace BridaLin.BidMaker.UI
             // Builds a three-column table: item name, field type as an int, and value. It returns
             // an empty table with no columns when either XML file is missing.
             DataTable dt = new DataTable();
-            List<string> lstAttachFilePath = new List<string>();
             var DocumentPath = System.IO.Path.Combine(GlobalVariableEx.DocumentTemp, GlobalVariableEx.CurrentBidsection.bidSectionID, "BidFiles");
 
 

@@ -317,7 +317,6 @@ namespace BridaLin.BidMaker.UI
                         return;
                     }
                     bgw.ReportProgress(1, "正在加载请稍候...");
-                    var group = lsNode.GroupBy(node => node.Group);
                     //先弄基本信息出来
                     tpProjectInfo.SafeInvoke(() =>
                     {
@@ -562,7 +561,6 @@ namespace BridaLin.BidMaker.UI
         private void repositoryItemHyperLinkEdit1_Click(object sender, EventArgs e)
         {
             // Takes the entity bound to the focused row, whatever the grid's sort or filter.
-            var rows = gridControl1.DataSource as List<FileAttachVM>;
             var rEntity = bandedGridView1.GetFocusedRow() as FileAttachVM;
 
             using (SaveFileDialog sfd = new SaveFileDialog())

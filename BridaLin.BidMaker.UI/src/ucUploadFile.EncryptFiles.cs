@@ -497,7 +497,6 @@ namespace BridaLin.BidMaker.UI
                 String FilePwd = Guid.NewGuid().ToString();
                 //用随机的密码锁钥和请求文件解密串 组成文件加密串
                 //文件加密串 = 随机生成的密码锁钥+投标文件密钥
-                String pwd = String.Empty;
                 // Password = FileHelp.Encrypt(random GUID, FileKeyPara) followed by the section's
                 // TenderKey decrypted with the same key; every file below is encrypted with this
                 // one combined string.
@@ -645,8 +644,6 @@ namespace BridaLin.BidMaker.UI
                 }
                 //生成随机的密码锁钥
                 String FilePwd = Guid.NewGuid().ToString();
-                string resultFilePwd = string.Empty;
-                string pwd = string.Empty;
                 try
                 {
                     // An empty result from PublicEncrypt means failure; ErrorString then supplies
@@ -821,8 +818,6 @@ namespace BridaLin.BidMaker.UI
                 // The secret is the signed-in company id, trimmed, instead of a random GUID, so
                 // repeated runs for the same company and section build the same password.
                 string GuID = GlobalVariableEx.CurrentUser.Companyid.Trim().ToString();
-                string resultFilePwd = string.Empty;
-                string pwd = string.Empty;
       
                     msg = "GuidID";
        

@@ -260,9 +260,6 @@ namespace BridaLin.BidMaker.UI
                 }
                 string outFilePath = Path.Combine(GlobalVariableEx.DocumentEncrypt, fileOutCompress);
 
-                string bidFilePath = string.Empty;//投标文件结果目录
-                string bidLogFilePath = string.Empty;//标书日志目录 
-                string blnPath = string.Empty;//猴子快投投标文件路径
                 string filePwd = "";
                 string bidPwd = string.Empty;//文件加密密文
                 bool IsEncryptFile = false;//是否加密成功
@@ -277,7 +274,6 @@ namespace BridaLin.BidMaker.UI
                         {
                             frmWaiting.SetProgressText("正在加密" + bidXTypeString);
                         });
-                        List<string> listFilePath = new List<string>();
                         bool bFlag = false;
 
                         // Projects flagged IsHFSZProject "1" use the HF control routine, which
@@ -415,9 +411,6 @@ namespace BridaLin.BidMaker.UI
             }
             string outFilePath = Path.Combine(GlobalVariableEx.DocumentEncrypt, fileOutCompress);
 
-            string bidFilePath = string.Empty;//投标文件结果目录
-            string bidLogFilePath = string.Empty;//标书日志目录 
-            string blnPath = string.Empty;//猴子快投投标文件路径
             string filePwd = "";
             string bidPwd = string.Empty; //文件加密密文
             bool IsEncryptFile = false;//是否加密成功
@@ -431,7 +424,6 @@ namespace BridaLin.BidMaker.UI
                     {
                         frmWaiting.SetProgressText("正在加密" + bidXTypeString);
                     });
-                    List<string> listFilePath = new List<string>();
                     bool bFlag = EncryptFileListByEnterpriseId(GlobalVariableEx.DocumentEncrypt, ref filePwd, ref msg, ref bidPwd);
 
                     // A failed encryption shows msg, or a short default text when msg is empty,

@@ -290,7 +290,6 @@ namespace BridaLin.BidMaker.UI
         {
             // The notice grid is bound to a List of ProjectNotice; the focused row's object is
             // taken from the view, so sorting and an empty grid are handled.
-            List<BridaLin.Model.ProjectNotice> lstnotices = this.gdcNoticeList.DataSource as List<BridaLin.Model.ProjectNotice>;
             BridaLin.Model.ProjectNotice model = this.gridView1.GetFocusedRow() as BridaLin.Model.ProjectNotice;
             String url = string.Empty;
             if (model != null)

@@ -738,7 +738,6 @@ namespace BridaLin.BidMaker.UI.Ctls
         void CustomRepositoryItem2_AcceptButtonClick(object sender, EventArgs e)
         {
             System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = false;
-            BindPagePointVM pages = sender as BindPagePointVM;
             System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = true;
         }
         #endregion
@@ -876,7 +875,6 @@ namespace BridaLin.BidMaker.UI.Ctls
             // 24, so 40 becomes 64, while any height of 24 or less stays 24.
             int h = 24;//初始化一个节点的高度 
             TreeList tl = sender as TreeList;
-            Font _Font = new Font("微软雅黑", 9, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             using (RepositoryItemMemoEdit repositoryItemMemoEdit = new RepositoryItemMemoEdit())
             {
                 using (MemoEditViewInfo mevi = repositoryItemMemoEdit.CreateViewInfo() as MemoEditViewInfo)

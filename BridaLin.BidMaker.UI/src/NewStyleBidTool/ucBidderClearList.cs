@@ -640,12 +640,10 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
         /// </summary>
         private void GridView1_CustomRowCellEditForEditing(object sender, CustomRowCellEditEventArgs e)
         {
-            GridView view = sender as GridView;
             //单元格编辑控件
             RepositoryItemComboBox reItem = new RepositoryItemComboBox();
             reItem.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             IEquipClearBLL iEquipClearBLL = ContractMrg.CreateProxy<IEquipClearBLL>();
-            MedicalCodeModel medicalCodeModel = new MedicalCodeModel();
             if (e.Column.FieldName == "一级类别" || e.Column.FieldName == "二级类别" || e.Column.FieldName == "三级类别")
             {
                 frmECLevel frmLevel = new frmECLevel(e.RowHandle);

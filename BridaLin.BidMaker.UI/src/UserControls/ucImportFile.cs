@@ -959,7 +959,6 @@ namespace BridaLin.BidMaker.UI.UserControls
                     MessageBoxWin.ShowTip("文件转换PDF失败，请检查文件！", Base.Utility.ConfirmButtonType.OK, this.FindForm());
                     return;
                 }
-                string BidFileListPath = Path.Combine(Path.GetDirectoryName(pdfTempPath), "BidFileList.xml");
                 // On re-upload the PDF at the fixed path has already been replaced. Only the
                 // matching row's ImportTime changes before the list is saved.
                 if (IsReUpload)
@@ -1160,7 +1159,6 @@ namespace BridaLin.BidMaker.UI.UserControls
                 return;
             }
 
-            string BidFileListPath = Path.Combine(Path.GetDirectoryName(xlsTempPath), "BidFileList.xml");
             // Re-upload keeps the old row and its id and refreshes only ImportTime.
             if (IsReUpload)
             {
@@ -1516,7 +1514,6 @@ namespace BridaLin.BidMaker.UI.UserControls
             // user's choice on clearing them is stored in Program.IsClearBindPage.
             string BindFileName = Path.Combine(strDir, "EvalItemBind.xml");
             string TempFileName = Guid.NewGuid().ToString() + ".xml";
-            string TempFilePath = Path.Combine(GlobalVariableEx.DocumentTemp, TempFileName);
 
             if (File.Exists(BindFileName))
             {

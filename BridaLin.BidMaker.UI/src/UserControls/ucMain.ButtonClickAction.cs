@@ -83,7 +83,6 @@ namespace BridaLin.BidMaker.UI.UserControls
                     // panelContent. In that case the click does nothing at all.
                     var uc = CommonHelperEx.getExistControls<ucImportFiles, Panel>(panelContent);
                     if (uc == null) return;
-                    List<BidItemValue> lstBidItem = new List<BidItemValue>();
                     // Stops here if the import view reports that no bid file is present, so
                     // nothing is merged and no node is finished.
                     var bSuccess = uc.CheckExistBidFile();

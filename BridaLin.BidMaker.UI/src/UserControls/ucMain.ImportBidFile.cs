@@ -654,7 +654,6 @@ namespace BridaLin.BidMaker.UI.UserControls
                 }
                 else
                 {
-                    List<string> DicPath = new List<string>();
                     string businessSectionChaptersFile = Path.Combine(BidFilesDir, "BusinessSection", GlobalVariableEx.XmlFileChapter);
                     string technologySectionChaptersFile = Path.Combine(BidFilesDir, "TechnologySection", GlobalVariableEx.XmlFileChapter);
                     if (File.Exists(businessSectionChaptersFile))
@@ -683,7 +682,6 @@ namespace BridaLin.BidMaker.UI.UserControls
                 foreach (DictionaryEntry de in alChapterFileVM)
                 {
                     var lstChapterVM = de.Value as List<FileChapterVM>;
-                    var ordered = lstChapterVM.OrderBy(l => l.SortNum);
                     foreach (var chapter in lstChapterVM)
                     {
                         // A chapter's Word source is found by swapping .pdf in its path for .doc
