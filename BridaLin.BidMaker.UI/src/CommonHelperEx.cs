@@ -516,8 +516,7 @@ namespace BridaLin.BidMaker.UI
 
                     foreach (FileChapterVM file in GlobalVariableEx.lstFileChapters)
                     {
-                        string filePath1 = file.FilePath;
-                        lstPath.Add(filePath1);
+                        lstPath.Add(file.FilePath);
                     }
 
                     #endregion
@@ -1608,8 +1607,7 @@ namespace BridaLin.BidMaker.UI
                     return flag;
                 }
 
-                String DocTempDir = SecondDir;
-                MigrationFile(DocTempDir);
+                MigrationFile(SecondDir);
                 flag = true;
 
             }

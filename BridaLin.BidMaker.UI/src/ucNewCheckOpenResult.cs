@@ -238,8 +238,7 @@ namespace BridaLin.BidMaker.UI
                     // followed by "|". An empty R or K just leaves its part out, and Trim(',')
                     // removes the dangling comma.
                     KRValueConfigVM kRValueConfigVM = JsonConvert.DeserializeObject<KRValueConfigVM>(temp.KRValueConfig);
-                    string konghao = temp.StepName;
-                    str += konghao + "：";
+                    str += temp.StepName + "：";
                     if (!kRValueConfigVM.RValue.IsNullOrEmpty())
                         str += "R值=" + kRValueConfigVM.RValue + ",";
                     if (!kRValueConfigVM.KValue.IsNullOrEmpty())

@@ -661,8 +661,7 @@ namespace BridaLin.BidMaker.UI
             bool isOverSize = false;
             foreach (var item in lstChapter)
             {
-                var path = item.FilePath;
-                outFilePath.Add(path);
+                outFilePath.Add(item.FilePath);
                 FileInfo fileInfo = new FileInfo(item.FilePath);
                 size = size + fileInfo.Length;
                 // Integer division truncates to whole megabytes, so the check trips only from 301
