@@ -162,9 +162,9 @@ namespace BridaLin.BidMaker.UI
                 if (process[i].MainWindowTitle.Contains(Path.GetFileNameWithoutExtension(wordTempPath)))
                 {
                     isExist =true;
-                    // p remembers the process that holds the document, and frm_FormClosing refuses
-                    // to close while p has not exited.
-                    p = process[i];
+                    // wordProcess remembers the process that holds the document, and frm_FormClosing refuses
+                    // to close while wordProcess has not exited.
+                    wordProcess = process[i];
                     MessageBox.Show("请勿重复打开该文档");
 
                     //置顶显示
@@ -199,7 +199,7 @@ namespace BridaLin.BidMaker.UI
                 {
                     if (process[j].MainWindowTitle.Contains(Path.GetFileNameWithoutExtension(wordTempPath)))
                     {
-                        p = process[j];
+                        wordProcess = process[j];
                         MessageBox.Show("请勿重复打开该文档");
 
                         //置顶显示
@@ -255,17 +255,17 @@ namespace BridaLin.BidMaker.UI
         private void frm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Handles the closing of the tips form, which is cast from sender to frmTips. The
-            // close is cancelled while the editor process p is still running. After p exits, or
-            // when p was never set, the edited Word file is parsed and the chapter PDF is rebuilt
+            // close is cancelled while the editor process wordProcess is still running. After wordProcess exits, or
+            // when wordProcess was never set, the edited Word file is parsed and the chapter PDF is rebuilt
             // from it.
             Form frmp = this.FindForm();
 
             try
             {
                 #region 窗体关闭前的操作
-                if (p != null)
+                if (wordProcess != null)
                 {
-                    if (!p.HasExited)
+                    if (!wordProcess.HasExited)
                     {
                         // Returning after cancelling keeps the parsing, process killing and PDF
                         // rebuild below from running while the user is still editing.
@@ -653,7 +653,7 @@ namespace BridaLin.BidMaker.UI
         /// Word process started or found for the current document. The closing handler cancels
         /// closing while it is alive.
         /// </summary>
-        System.Diagnostics.Process p;
+        System.Diagnostics.Process wordProcess;
 
         /// <summary>
         /// Chapters of the first menu, filled by GetLeftMenu in the constructor.
@@ -866,7 +866,7 @@ namespace BridaLin.BidMaker.UI
 
                 // Process.Start with a document path uses the shell file association. It can
                 // return null when the file is handed to a process that is already running.
-                p = Process.Start(wordTempPath);//开启进程
+                wordProcess = Process.Start(wordTempPath);//开启进程
                 // The first loop spins until the editor locks the file. The second spins until the
                 // lock is released. Neither loop sleeps.
                 while (!CommonHelper.IsFileInUse(wordTempPath))
