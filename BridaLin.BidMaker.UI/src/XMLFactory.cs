@@ -451,7 +451,6 @@ namespace BridaLin.BidMaker.UI
                     // Items without norm rows skip the inner loop; NormTable itself must be
                     // non-null.
                     if (item.NormTable.BQNormItemList.Count == 0) continue;
-                    decimal p = 0;
                     foreach (var n in item.NormTable.BQNormItemList)
                     {
                         digits = n.Total.GetDigits();
@@ -460,7 +459,6 @@ namespace BridaLin.BidMaker.UI
                         {
                             lst.Add(new CommitResult() { Bidder = bidderName, JobName = jobList.Name, Module = "定额子目", Code = n.Code, Name = n.Name, Remark = "计算错误", CommitAmount = total2.ToString(), TenderAmount = n.Total.ToString(), Difference = (n.Total - total2).ToString() });
                         }
-                        p += n.Total;
                     }
                 }
             }
@@ -703,12 +701,12 @@ namespace BridaLin.BidMaker.UI
                     }
                     total += item.Addup;
                     if (item.NormTable.BQNormItemList.Count == 0) continue;
-                    decimal p = 0;
+                    decimal normTotal = 0;
                     foreach (var n in item.NormTable.BQNormItemList)
                     {
-                        p += n.Total;
+                        normTotal += n.Total;
                     }
-                    if (item.Addup != p)
+                    if (item.Addup != normTotal)
                     {
                         item.Remark = "合计计算错误";
                         lstBQItem.Add(item);
