@@ -994,11 +994,11 @@ namespace BridaLin.BidMaker.UI
                 return;
             }
 
-            var firstorDefault = dt.Select("UserName='" + txt.Text.Replace("'", "''") + "'").FirstOrDefault();
-            if (firstorDefault != null)
+            var savedLogin = dt.Select("UserName='" + txt.Text.Replace("'", "''") + "'").FirstOrDefault();
+            if (savedLogin != null)
             {
-                txtpwd.Text = FileHelp.Decrypt(firstorDefault["PassWord"].ToString());
-                this.chkPassword.Checked = firstorDefault["ChkPassWord"].ToString() == 1.ToString();               
+                txtpwd.Text = FileHelp.Decrypt(savedLogin["PassWord"].ToString());
+                this.chkPassword.Checked = savedLogin["ChkPassWord"].ToString() == 1.ToString();               
             }
             else
             {

@@ -665,8 +665,8 @@ namespace BridaLin.BidMaker.UI
                 if (a.UpLoadTime != null)
                 {
                     // UpLoadTime is nullable; rows without it keep openDateStringFormat unchanged.
-                    DateTime b = (DateTime)a.UpLoadTime;
-                    a.openDateStringFormat = b.ToString("yyyy-MM-dd HH:mm:ss");
+                    DateTime uploadTime = (DateTime)a.UpLoadTime;
+                    a.openDateStringFormat = uploadTime.ToString("yyyy-MM-dd HH:mm:ss");
                 }
                 // A null IsSign is treated the same as 0, that is, not signed in.
                 if (a.IsSign == null || a.IsSign == 0)
@@ -1030,25 +1030,25 @@ namespace BridaLin.BidMaker.UI
                         // Example: fields 报价 and 工期 become columns 2 and 3. For company A's 报价
                         // cell, the first result with A's BidderID and FieldName 报价 is used, and a
                         // missing result leaves the cell empty.
-                        OpenListResultExport b = lstOpenResult.Where(a => a.BidderID == item.BidderID && a.FieldName == dt.Columns[i].ColumnName).FirstOrDefault();
-                        if (b != null)
+                        OpenListResultExport fieldResult = lstOpenResult.Where(a => a.BidderID == item.BidderID && a.FieldName == dt.Columns[i].ColumnName).FirstOrDefault();
+                        if (fieldResult != null)
                         {
                             // The current company is matched ignoring case and always sees its own
                             // values. For another bidder, a field listed in lstDisplayNoField
                             // shows *****. For example, with 报价 marked Evaluator, A sees its own
                             // price and ***** for B.
-                            if (b.BidderID.ToLower() == GlobalVariableEx.CurrentUser.Companyid.ToLower())
+                            if (fieldResult.BidderID.ToLower() == GlobalVariableEx.CurrentUser.Companyid.ToLower())
                             {
-                                row[dt.Columns[i].ColumnName] = b.Value;
+                                row[dt.Columns[i].ColumnName] = fieldResult.Value;
 
                             }
                             else
                             {
-                                OpenListFieldExport h = lstDisplayNoField.Where(c => c.FieldName == dt.Columns[i].ColumnName).FirstOrDefault();
-                                if (h != null)
+                                OpenListFieldExport hiddenField = lstDisplayNoField.Where(c => c.FieldName == dt.Columns[i].ColumnName).FirstOrDefault();
+                                if (hiddenField != null)
                                     row[dt.Columns[i].ColumnName] = "*****";
                                 else
-                                    row[dt.Columns[i].ColumnName] = b.Value;
+                                    row[dt.Columns[i].ColumnName] = fieldResult.Value;
                             }
                         }
                     }

@@ -118,9 +118,9 @@ namespace BridaLin.BidMaker.UI
                 panel1.Visible = false;
                 return;
             }
-            // p is the vertical step between entries: icons sit at y = 20 and 57, and each label
+            // rowSpacing is the vertical step between entries: icons sit at y = 20 and 57, and each label
             // sits 20 px right of its icon at the same y.
-            int p = 37;
+            int rowSpacing = 37;
             int index = 0;
 
             DictionaryEntry d1 = new DictionaryEntry() { Key = "技术标投标文件", Value = "tehBid" };
@@ -136,7 +136,7 @@ namespace BridaLin.BidMaker.UI
                 picIcon.Size = new Size(16, 17);
                 picIcon.Image = BridaLin.BidMaker.UI.Properties.Resources.NotStart;
                 pnlNode.Controls.Add(picIcon);
-                picIcon.Location = new Point(35, 20 + index * p);
+                picIcon.Location = new Point(35, 20 + index * rowSpacing);
                 picIcon.Tag = item.Value;
                 Label lab = new Label();
                 lab.AutoSize = true;
@@ -184,7 +184,7 @@ namespace BridaLin.BidMaker.UI
                     pan.Size = new Size(1, 18);
                     pan.BackColor = Color.FromArgb(199, 203, 212);
                     pnlNode.Controls.Add(pan);
-                    pan.Location = new Point(42, 35 + index * p);
+                    pan.Location = new Point(42, 35 + index * rowSpacing);
                 }
 
                 // The first entry starts highlighted to match the technical PDF opened after the

@@ -151,23 +151,23 @@ namespace BridaLin.BidMaker.UI
                 check.SectionSourceID = GlobalVariableEx.CurrentProject.TendProjectId;
                 check.AttPath = strAttPath;
 
-                FileCheckReturn m = new FileCheckReturn();
-                var f = new frmWaiting(true, 1000 * 30);
-                // The check runs inside the waiting dialog's DoAction, and m is read only after
+                FileCheckReturn checkReturn = new FileCheckReturn();
+                var checkWaiting = new frmWaiting(true, 1000 * 30);
+                // The check runs inside the waiting dialog's DoAction, and checkReturn is read only after
                 // ShowDialog returns.
-                f.DoAction += (bkw) =>
+                checkWaiting.DoAction += (bkw) =>
                 {
-                    m = SynchronousHelper.Instace.FileCheckService(check);
+                    checkReturn = SynchronousHelper.Instace.FileCheckService(check);
                 };
-                f.ShowDialog(this);
+                checkWaiting.ShowDialog(this);
 
 
                 // A null or unsuccessful result stops the flow. The server's message is shown if
                 // it is non-blank, otherwise "校验失败" (check failed), followed by a request to
                 // upload again.
-                if (m == null || !m.IsSuccess)
+                if (checkReturn == null || !checkReturn.IsSuccess)
                 {
-                    MessageBoxWin.ShowTip((m == null || string.IsNullOrWhiteSpace(m.Message) ? "校验失败" : m.Message) + " 请重新上传!", ConfirmButtonType.OK);
+                    MessageBoxWin.ShowTip((checkReturn == null || string.IsNullOrWhiteSpace(checkReturn.Message) ? "校验失败" : checkReturn.Message) + " 请重新上传!", ConfirmButtonType.OK);
                     return;
                 }
 

@@ -211,15 +211,15 @@ namespace BridaLin.BidMaker.UI.Ctls
                 return;
             // Removes every non-digit character. For example "页码 12 " becomes "12", while a string
             // with no digits becomes empty and fails the parse below.
-            string s = System.Text.RegularExpressions.Regex.Replace(Strtemp, @"[^\d]*", "");
-            int a;
-            if (int.TryParse(s, out a))
+            string pageDigits = System.Text.RegularExpressions.Regex.Replace(Strtemp, @"[^\d]*", "");
+            int pageNumber;
+            if (int.TryParse(pageDigits, out pageNumber))
             {
                 if (axActiveX1 == null)
                     return;
                 // The page passed to XSGoToPage is the number parsed from the selection, cast to
                 // short.
-                axActiveX1.XSGoToPage((short)a);//设置当前要显示的页码
+                axActiveX1.XSGoToPage((short)pageNumber);//设置当前要显示的页码
             }
         }
         #endregion
