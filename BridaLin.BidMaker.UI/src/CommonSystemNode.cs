@@ -45,7 +45,7 @@ namespace BridaLin.BidMaker.UI
                 // The sign-in step is identified only by NodeType 11, and the update methods look
                 // it up by that value. It follows the upload step even though its parent is the
                 // opening step.
-                var sign = new SystemNodeVM { SysNodeName = "在线签到", NodeType = 11, Level = 2, ID = Guid.NewGuid().ToString(), ParentID = remoteopen.ID, Pre_ID = fileupload.ID, SysNodeState = (int)BidFlowNodeState.NotStart, SortNum = 1, Remark = ((int)OpenBidEnum.BidderSign).ToString() };
+                var sign = new SystemNodeVM { SysNodeName = "在线签到", NodeType = (int)EvalNodeType.BiddersSignin, Level = 2, ID = Guid.NewGuid().ToString(), ParentID = remoteopen.ID, Pre_ID = fileupload.ID, SysNodeState = (int)BidFlowNodeState.NotStart, SortNum = 1, Remark = ((int)OpenBidEnum.BidderSign).ToString() };
                 var decrypt = new SystemNodeVM { SysNodeName = "在线解密", NodeType = (int)EvalNodeType.BidFileKey, Level = 2, ID = Guid.NewGuid().ToString(), ParentID = remoteopen.ID, Pre_ID = sign.ID, SysNodeState = (int)BidFlowNodeState.NotStart, SortNum = 2, Remark = ((int)OpenBidEnum.Decrypt).ToString() };
                 var checkopenbid = new SystemNodeVM { SysNodeName = "确认唱标结果", NodeType = (int)EvalNodeType.ContractResultManager, Level = 2, ID = Guid.NewGuid().ToString(), ParentID = remoteopen.ID, Pre_ID = decrypt.ID, SysNodeState = (int)BidFlowNodeState.NotStart, SortNum = 3, Remark = ((int)OpenBidEnum.CheckResult).ToString() };
                 var decbusibid = new SystemNodeVM { SysNodeName = "解密二阶段文件", NodeType = (int)EvalNodeType.DecryptFile, Level = 2, ID = Guid.NewGuid().ToString(), ParentID = remoteopen.ID, Pre_ID = checkopenbid.ID, SysNodeState = (int)BidFlowNodeState.NotStart, SortNum = 4, Remark = ((int)OpenBidEnum.DecryptBusinessBid).ToString() };
@@ -175,7 +175,7 @@ namespace BridaLin.BidMaker.UI
                 }
                 else if (bidder != null)
                 {
-                    var sysnode = vmlst.Where(a => a.NodeType == 11).FirstOrDefault();
+                    var sysnode = vmlst.Where(a => a.NodeType == EvalNodeType.BiddersSignin.ToInt32()).FirstOrDefault();
                     FinishNodeInInit(sysnode, vmlst);
                     CommonHelperEx.FinishSysNode(sysnode, vmlst);
                 }
@@ -183,7 +183,7 @@ namespace BridaLin.BidMaker.UI
                 {
                     // With no bidder record, the sign-in chain is still marked finished, but
                     // FinishSysNode is not called.
-                    var sysnode = vmlst.Where(a => a.NodeType == 11).FirstOrDefault();
+                    var sysnode = vmlst.Where(a => a.NodeType == EvalNodeType.BiddersSignin.ToInt32()).FirstOrDefault();
                     FinishNodeInInit(sysnode, vmlst);
                 }
             }
@@ -223,14 +223,14 @@ namespace BridaLin.BidMaker.UI
                 }
                 else if (bidder != null)
                 {
-                    var sysnode = vmlst.Where(a => a.NodeType == 11).FirstOrDefault();
+                    var sysnode = vmlst.Where(a => a.NodeType == EvalNodeType.BiddersSignin.ToInt32()).FirstOrDefault();
                     FinishNodeInInit(sysnode, vmlst);
                     CommonHelperEx.FinishSysNode(sysnode, vmlst);
                     return;
                 }
                 else
                 {
-                    var sysnode = vmlst.Where(a => a.NodeType == 11).FirstOrDefault();
+                    var sysnode = vmlst.Where(a => a.NodeType == EvalNodeType.BiddersSignin.ToInt32()).FirstOrDefault();
                     FinishNodeInInit(sysnode, vmlst);
                 }
             }

@@ -42,7 +42,7 @@ namespace BridaLin.BidMaker.UI
         /// <summary>
         /// 列出其子节点的一级节点类型（清标 37，开标 3）
         /// </summary>
-        protected int ParentNodeType = 37;
+        protected int ParentNodeType = (int)Model.EvalNodeType.EquipClearBid;
 
         /// <summary>
         /// 由节点取得单击时传出的值（清标为 StepID）

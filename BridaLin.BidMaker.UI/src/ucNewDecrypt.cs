@@ -1053,17 +1053,17 @@ namespace BridaLin.BidMaker.UI
                 if (this.decryptState == (int)FlowState.Decrypt)
                 {
                     nextState = (int)FlowState.OpenTech;
-                    nextSysNode = GlobalVariableEx.lstSystemNode.Where(a => a.NodeType == 25 && a.Level == 2).FirstOrDefault();
+                    nextSysNode = GlobalVariableEx.lstSystemNode.Where(a => a.NodeType == (int)EvalNodeType.Decrypt && a.Level == 2).FirstOrDefault();
                 }
                 else if (this.decryptState == (int)FlowState.DecryptTech)
                 {
                     nextState = (int)FlowState.OpenBiz;
-                    nextSysNode = GlobalVariableEx.lstSystemNode.Where(a => a.NodeType == 25 && a.Level == 2).FirstOrDefault();
+                    nextSysNode = GlobalVariableEx.lstSystemNode.Where(a => a.NodeType == (int)EvalNodeType.Decrypt && a.Level == 2).FirstOrDefault();
                 }
                 else if (this.decryptState == (int)FlowState.DecryptBizt)
                 {
                     nextState = (int)FlowState.CheckOpen;
-                    nextSysNode = GlobalVariableEx.lstSystemNode.Where(a => a.NodeType == 31 && a.Level == 2).FirstOrDefault();
+                    nextSysNode = GlobalVariableEx.lstSystemNode.Where(a => a.NodeType == (int)EvalNodeType.DecryptBusinessbid && a.Level == 2).FirstOrDefault();
                 }
                 
                 CommonHelperEx.FinishSysNode(nextSysNode);

@@ -11,7 +11,7 @@ namespace BridaLin.BidMaker.UI
     {
         public ucNewOpenBid()
         {
-            ParentNodeType = 3;
+            ParentNodeType = (int)Model.EvalNodeType.BidOpen;
             NodeValue = GetOpenBidStep;
         }
 

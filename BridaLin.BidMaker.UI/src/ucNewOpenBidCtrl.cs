@@ -209,7 +209,7 @@ namespace BridaLin.BidMaker.UI
                 {
                     // The final step is taken as the child of the level-1, NodeType 3 node with
                     // the highest SortNum.
-                    var nodeOpen = GlobalVariableEx.lstSystemNode.Where(a => a.Level == 1 && a.NodeType == 3).FirstOrDefault();
+                    var nodeOpen = GlobalVariableEx.lstSystemNode.Where(a => a.Level == 1 && a.NodeType == EvalNodeType.BidOpen.ToInt32()).FirstOrDefault();
                     var nodevm=GlobalVariableEx.lstSystemNode.Where(a => a.ParentID == nodeOpen.ID).OrderBy(a => a.SortNum).LastOrDefault();
                     // FinishNodeInInit updates the local list (predecessors, the node and its
                     // parent) before FinishSysNode is called on the node itself.
@@ -224,7 +224,7 @@ namespace BridaLin.BidMaker.UI
                 var bidFile = GetDecryptResult("投标文件");
                 if (bidFile != null)
                 {
-                    var nodevm = GlobalVariableEx.lstSystemNode.Where(a => a.Level ==2 && a.NodeType == 25).FirstOrDefault();
+                    var nodevm = GlobalVariableEx.lstSystemNode.Where(a => a.Level ==2 && a.NodeType == EvalNodeType.Decrypt.ToInt32()).FirstOrDefault();
                     FinishNodeInInit(nodevm);
                     nodevm.FinishSysNode();
                     this.SafeInvoke(() =>

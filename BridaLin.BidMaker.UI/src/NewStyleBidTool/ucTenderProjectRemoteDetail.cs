@@ -124,7 +124,7 @@ namespace BridaLin.BidMaker.UI.NewStyleBidTool
             // least as many entries as there are steps.
             var itemlist = (from parent in GlobalVariableEx.lstSystemNode
                             join child in GlobalVariableEx.lstSystemNode on parent.ID equals child.ParentID
-                            where parent.Level == 1 && parent.NodeType == 3
+                            where parent.Level == 1 && parent.NodeType == (int)EvalNodeType.BidOpen
                             select child).ToList();
             itemlist = itemlist.OrderBy(a=>a.SortNum).ToList();
             // Each entry pairs a display label with its OpenBidEnum value; that value later

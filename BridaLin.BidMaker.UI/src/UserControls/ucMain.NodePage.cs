@@ -52,7 +52,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             // Takes the first top-level node whose NodeType is 29 and marks it finished before the
             // view changes; when no such node exists, the switch to the signing view still
             // happens.
-            var signtechno = GlobalVariableEx.lstSystemNode.Where(a => a.Level == 1 && a.NodeType == 29).FirstOrDefault();
+            var signtechno = GlobalVariableEx.lstSystemNode.Where(a => a.Level == 1 && a.NodeType == EvalNodeType.ElectronMethod.ToInt32()).FirstOrDefault();
             if (signtechno != null)
             {
                 FinishSysNode(signtechno);

@@ -56,7 +56,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                 SystemNodeVM PassVM = new SystemNodeVM
                 {
                     SysNodeName = "文件编辑",
-                    NodeType = 27,
+                    NodeType = EvalNodeType.EditFile.ToInt32(),
                     Level = 1,
                     ID = Guid.NewGuid().ToString(),
                     SysNodeState = BidFlowNodeState.InProcess.ToInt32(),
@@ -64,7 +64,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                 SystemNodeVM SignatureVM = new SystemNodeVM
                 {
                     SysNodeName = "开标一览表",
-                    NodeType = 35,
+                    NodeType = EvalNodeType.OpenList.ToInt32(),
                     Level = 1,
                     ID = Guid.NewGuid().ToString(),
                     SysNodeState = BidFlowNodeState.NotStart.ToInt32(),
@@ -89,7 +89,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                         calListSys = new SystemNodeVM
                             {
                                 SysNodeName = "货物类清单",
-                                NodeType = 37,
+                                NodeType = EvalNodeType.EquipClearBid.ToInt32(),
                                 Level = 1,
                                 ID = Guid.NewGuid().ToString(),
                                 SysNodeState = BidFlowNodeState.NotStart.ToInt32(),
@@ -102,7 +102,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                         efileSys = new SystemNodeVM
                         {
                             SysNodeName = "评标办法索引",
-                            NodeType = 29,
+                            NodeType = EvalNodeType.ElectronMethod.ToInt32(),
                             Level = 1,
                             ID = Guid.NewGuid().ToString(),
                             SysNodeState = BidFlowNodeState.NotStart.ToInt32(),
@@ -130,7 +130,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                                 efileStepSys = new SystemNodeVM
                                 {
                                     SysNodeName = item.StepName,
-                                    NodeType = 37,
+                                    NodeType = EvalNodeType.EquipClearBid.ToInt32(),
                                     Level = 2,
                                     Pre_ID = SignatureVM.ID,
                                     ID = stepID,
@@ -145,7 +145,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                                 efileStepSys = new SystemNodeVM
                                 {
                                     SysNodeName = item.StepName,
-                                    NodeType = 37,
+                                    NodeType = EvalNodeType.EquipClearBid.ToInt32(),
                                     Level = 2,
                                     Pre_ID = strIds[nIndex - 1],
                                     ID = stepID,
@@ -165,7 +165,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                         efileSys = new SystemNodeVM
                         {
                             SysNodeName = "评标办法索引",
-                            NodeType = 29,
+                            NodeType = EvalNodeType.ElectronMethod.ToInt32(),
                             Level = 1,
                             ID = Guid.NewGuid().ToString(),
                             SysNodeState = BidFlowNodeState.NotStart.ToInt32(),
@@ -181,7 +181,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                     efileSys = new SystemNodeVM
                     {
                         SysNodeName = "评标办法索引",
-                        NodeType = 29,
+                        NodeType = EvalNodeType.ElectronMethod.ToInt32(),
                         Level = 1,
                         ID = Guid.NewGuid().ToString(),
                         SysNodeState = BidFlowNodeState.NotStart.ToInt32(),
@@ -205,7 +205,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                     upAttach = new SystemNodeVM
                     {
                         SysNodeName = "文件上传",
-                        NodeType = 30,
+                        NodeType = EvalNodeType.UploadFile.ToInt32(),
                         Level = 1,
                         ID = Guid.NewGuid().ToString(),
                         Pre_ID = efileSys.ID,
@@ -217,7 +217,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                     signFile = new SystemNodeVM
                     {
                         SysNodeName = "电子签章",
-                        NodeType = 28,
+                        NodeType = EvalNodeType.SignatureFile.ToInt32(),
                         Level = 1,
                         Pre_ID = efileSys.ID,
                         ID = Guid.NewGuid().ToString(),
@@ -226,7 +226,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                      upAttach = new SystemNodeVM
                     {
                         SysNodeName = "文件上传",
-                        NodeType = 30,
+                        NodeType = EvalNodeType.UploadFile.ToInt32(),
                         Level = 1,
                         ID = Guid.NewGuid().ToString(),
                         Pre_ID = signFile.ID,
@@ -235,7 +235,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                      signUpSys = new SystemNodeVM
                      {
                          SysNodeName = "非报价文件签章",
-                         NodeType = 28,
+                         NodeType = EvalNodeType.SignatureFile.ToInt32(),
                          Level = 2,
                          ID = Guid.NewGuid().ToString(),
                          ParentID = signFile.ID,
@@ -246,7 +246,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                      signDownSys = new SystemNodeVM
                      {
                          SysNodeName = "报价文件签章",
-                         NodeType = 28,
+                         NodeType = EvalNodeType.SignatureFile.ToInt32(),
                          Level = 2,
                          ID = Guid.NewGuid().ToString(),
                          ParentID = signFile.ID,
@@ -263,7 +263,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                 SystemNodeVM lydyVM = new SystemNodeVM
                 {
                     SysNodeName = "远程开标",
-                    NodeType = 3,
+                    NodeType = EvalNodeType.BidOpen.ToInt32(),
                     Level = 1,
                     ID = Guid.NewGuid().ToString(),
                     Pre_ID = upAttach.ID,
@@ -293,7 +293,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                 SystemNodeVM lydySignVM = new SystemNodeVM
                 {
                     SysNodeName = "在线签到",
-                    NodeType = 11,
+                    NodeType = EvalNodeType.BiddersSignin.ToInt32(),
                     Level = 2,
                     ID = Guid.NewGuid().ToString(),
                     ParentID = lydyVM.ID,
@@ -304,7 +304,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                 SystemNodeVM lydyDecVM = new SystemNodeVM
                 {
                     SysNodeName = "投标人解密",
-                    NodeType = 25,
+                    NodeType = EvalNodeType.Decrypt.ToInt32(),
                     Level = 2,
                     ID = Guid.NewGuid().ToString(),
                     ParentID = lydyVM.ID,
@@ -315,7 +315,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                 SystemNodeVM viewVM = new SystemNodeVM
                 {
                     SysNodeName = "查看开标结果",
-                    NodeType = 32,
+                    NodeType = EvalNodeType.CheckResult.ToInt32(),
                     Level = 2,
                     ID = Guid.NewGuid().ToString(),
                     ParentID = lydyVM.ID,
@@ -326,7 +326,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                 SystemNodeVM busDecVM = new SystemNodeVM
                 {
                     SysNodeName = "商务标文件解密",
-                    NodeType = 31,
+                    NodeType = EvalNodeType.DecryptBusinessbid.ToInt32(),
                     Level = 2,
                     ID = Guid.NewGuid().ToString(),
                     ParentID = lydyVM.ID,
@@ -337,7 +337,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                 SystemNodeVM viewbusVM = new SystemNodeVM
                 {
                     SysNodeName = "查看商务标结果",
-                    NodeType = 33,
+                    NodeType = EvalNodeType.CheckBusinessbidResult.ToInt32(),
                     Level = 2,
                     ID = Guid.NewGuid().ToString(),
                     ParentID = lydyVM.ID,
@@ -680,7 +680,7 @@ namespace BridaLin.BidMaker.UI.UserControls
             {
                 // Before the submission deadline, efileSys (NodeType 29) and its predecessors are
                 // finished.
-                var bidopen = GlobalVariableEx.lstSystemNode.Where(a => a.NodeType == 29).FirstOrDefault();
+                var bidopen = GlobalVariableEx.lstSystemNode.Where(a => a.NodeType == EvalNodeType.ElectronMethod.ToInt32()).FirstOrDefault();
                 FinishNodeInInit(bidopen);
                 CommonHelperEx.FinishSysNode(bidopen);
                 sleepTime = 30;
@@ -693,7 +693,7 @@ namespace BridaLin.BidMaker.UI.UserControls
                 // After the submission deadline but before opening, upAttach (NodeType 30) and its
                 // predecessors are finished. Through Pre_ID this also covers the signing nodes in
                 // CA mode.
-                var fileNode = GlobalVariableEx.lstSystemNode.Where(a => a.NodeType == 30).FirstOrDefault();
+                var fileNode = GlobalVariableEx.lstSystemNode.Where(a => a.NodeType == EvalNodeType.UploadFile.ToInt32()).FirstOrDefault();
                 FinishNodeInInit(fileNode);
                 CommonHelperEx.FinishSysNode(fileNode);
                 sleepTime = 3;
