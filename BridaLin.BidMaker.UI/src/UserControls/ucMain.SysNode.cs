@@ -680,9 +680,9 @@ namespace BridaLin.BidMaker.UI.UserControls
             {
                 // Before the submission deadline, efileSys (NodeType 29) and its predecessors are
                 // finished.
-                var bidopen = GlobalVariableEx.lstSystemNode.Where(a => a.NodeType == EvalNodeType.ElectronMethod.ToInt32()).FirstOrDefault();
-                FinishNodeInInit(bidopen);
-                CommonHelperEx.FinishSysNode(bidopen);
+                var efileNode = GlobalVariableEx.lstSystemNode.Where(a => a.NodeType == EvalNodeType.ElectronMethod.ToInt32()).FirstOrDefault();
+                FinishNodeInInit(efileNode);
+                CommonHelperEx.FinishSysNode(efileNode);
                 sleepTime = 30;
                 return 10;
             }
