@@ -364,7 +364,7 @@ namespace BridaLin.BidMaker.UI
                 decimal total = 0;
                 foreach (var item in jobList.LawfeeTable.ListLawfee.Where(p => p.CostKind != "0").ToList())
                 {
-                    decimal m = (decimal)(item.CostBase * item.CostRate);
+                    decimal m = item.CostBase * item.CostRate;
                     var n = Math.Round(m, 2, MidpointRounding.AwayFromZero);
                     if (item.Total != n)
                         lst.Add(new CommitResult() { Module = "不可竞争费", Code = item.Code, Name = item.Name, Remark = "计算错误", CommitAmount = n.ToString(), TenderAmount = item.Total.ToString(), Difference = (item.Total - n).ToString() });
@@ -397,7 +397,7 @@ namespace BridaLin.BidMaker.UI
                 decimal total = 0;
                 foreach (var item in jobList.TaxTable.ListTax)
                 {
-                    decimal m = (decimal)(item.CostBase * item.CostRate);
+                    decimal m = item.CostBase * item.CostRate;
                     var n = Math.Round(m, 2, MidpointRounding.AwayFromZero);
                     if (item.Total != n)
                         lst.Add(new CommitResult() { Module = "税金", Code = item.OrdCode, Name = item.Name, Remark = "计算错误", CommitAmount = n.ToString(), TenderAmount = item.Total.ToString(), Difference = (item.Total - n).ToString() });
@@ -634,7 +634,7 @@ namespace BridaLin.BidMaker.UI
                 foreach (var item in jobList.LawfeeTable.ListLawfee.Where(p => p.CostKind != "0").ToList())
                 {
                     var digits = item.Total.GetDigits();
-                    if (item.Total != Math.Round((decimal)(item.CostBase * item.CostRate), digits, MidpointRounding.AwayFromZero))
+                    if (item.Total != Math.Round(item.CostBase * item.CostRate, digits, MidpointRounding.AwayFromZero))
                     {
                         item.Remark = "计算错误";
                         lstLaw.Add(item);
@@ -667,7 +667,7 @@ namespace BridaLin.BidMaker.UI
                 foreach (var item in jobList.TaxTable.ListTax)
                 {
                     var digits = item.Total.GetDigits();
-                    if (item.Total != Math.Round((decimal)(item.CostBase * item.CostRate), digits, MidpointRounding.AwayFromZero))
+                    if (item.Total != Math.Round(item.CostBase * item.CostRate, digits, MidpointRounding.AwayFromZero))
                     {
                         item.Remark = "计算错误";
                         lstLaw.Add(item);
