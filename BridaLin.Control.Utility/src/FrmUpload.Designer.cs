@@ -141,9 +141,9 @@ namespace BridaLin.Control.Utility
             this.lblCaption.Size = new System.Drawing.Size(69, 20);
             this.lblCaption.TabIndex = 3;
             this.lblCaption.Text = "文件上传";
-            this.lblCaption.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pnlTitle_MouseDown);
-            this.lblCaption.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pnlTitle_MouseMove);
-            this.lblCaption.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pnlTitle_MouseUp);
+            this.lblCaption.MouseDown += new System.Windows.Forms.MouseEventHandler(this.lblCaption_MouseDown);
+            this.lblCaption.MouseMove += new System.Windows.Forms.MouseEventHandler(this.lblCaption_MouseMove);
+            this.lblCaption.MouseUp += new System.Windows.Forms.MouseEventHandler(this.lblCaption_MouseUp);
             // 
             // btnCancelOrContinue
             // 
@@ -192,7 +192,7 @@ namespace BridaLin.Control.Utility
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "上传";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmUpload_FormClosing);
-            this.Paint += new System.Windows.Forms.PaintEventHandler(this.frmLoginEx_Paint);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.FrmUpload_Paint);
             this.pnlForm.ResumeLayout(false);
             this.pnlBody.ResumeLayout(false);
             this.pnlBody.PerformLayout();

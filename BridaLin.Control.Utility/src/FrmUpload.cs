@@ -25,7 +25,7 @@ namespace BridaLin.Control.Utility
         private bool down = false;
         /// <summary>
         /// This field is static, so every open FrmUpload shares it. It holds the cursor offset
-        /// inside lblCaption, because the designer wires the pnlTitle_Mouse* handlers to that
+        /// inside lblCaption, because the designer wires the lblCaption_Mouse* handlers to that
         /// label.
         /// </summary>
         private static Point downPosition;
@@ -328,13 +328,13 @@ namespace BridaLin.Control.Utility
             pnlTitle.BackColor = TitleColor;
             base.Refresh();
         }
-        private void pnlTitle_MouseDown(object sender, MouseEventArgs e)
+        private void lblCaption_MouseDown(object sender, MouseEventArgs e)
         {
             downPosition = new Point(e.X, e.Y);
             down = true;
         }
 
-        private void pnlTitle_MouseMove(object sender, MouseEventArgs e)
+        private void lblCaption_MouseMove(object sender, MouseEventArgs e)
         {
             if (down && (e.Button == MouseButtons.Left))
             {
@@ -345,7 +345,7 @@ namespace BridaLin.Control.Utility
                 Location = p;
             }
         }
-        private void pnlTitle_MouseUp(object sender, MouseEventArgs e)
+        private void lblCaption_MouseUp(object sender, MouseEventArgs e)
         {
             downPosition = new Point(e.X, e.Y);
             down = false;
@@ -379,12 +379,12 @@ namespace BridaLin.Control.Utility
                 LogHelper.WriteException(ex);
             }
         }
-        private void frmLoginEx_Paint(object sender, PaintEventArgs e)
+        private void FrmUpload_Paint(object sender, PaintEventArgs e)
         {
             // Subtracting 1 keeps the right and bottom edges of the 1-pixel frame inside the form.
             e.Graphics.DrawRectangle(Pens.DodgerBlue, 0, 0, this.Width - 1, this.Height - 1);
         }
-        private void frmLoginEx_MouseDown(object sender, MouseEventArgs e)
+        private void FrmUpload_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {
@@ -393,7 +393,7 @@ namespace BridaLin.Control.Utility
             }
         }
 
-        private void frmLoginEx_MouseMove(object sender, MouseEventArgs e)
+        private void FrmUpload_MouseMove(object sender, MouseEventArgs e)
         {
             if (leftFlag)
             {
@@ -403,7 +403,7 @@ namespace BridaLin.Control.Utility
             }
         }
 
-        private void frmLoginEx_MouseUp(object sender, MouseEventArgs e)
+        private void FrmUpload_MouseUp(object sender, MouseEventArgs e)
         {
             if (leftFlag)
             {

@@ -335,12 +335,12 @@ namespace BridaLin.Control.Utility
         /// Runs on every close, including after success, so a running UploadTask is always stopped
         /// with the form.
         /// </summary>
-        private void FrmUpload_FormClosing(object sender, FormClosingEventArgs e)
+        private void FrmUploadEx_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (uploadTask != null)
                 uploadTask.Stop();
         }
-        #region FrmUpload样式
+        #region FrmUploadEx样式
 
         private void pnlBody_Paint(object sender, PaintEventArgs e)
         {
@@ -360,14 +360,14 @@ namespace BridaLin.Control.Utility
             this.pnlTitle.BackColor = this.TitleColor;
             base.Refresh();
         }
-        private void pnlTitle_MouseDown(object sender, MouseEventArgs e)
+        private void lblCaption_MouseDown(object sender, MouseEventArgs e)
         {
             // These handlers are attached to lblCaption, so the offset is measured inside the
             // caption label.
             downPosition = new Point(e.X, e.Y);
             down = true;
         }
-        private void pnlTitle_MouseMove(object sender, MouseEventArgs e)
+        private void lblCaption_MouseMove(object sender, MouseEventArgs e)
         {
             if (down == true && e.Button == MouseButtons.Left)
             {
@@ -378,7 +378,7 @@ namespace BridaLin.Control.Utility
                 Location = xy;
             }
         }
-        private void pnlTitle_MouseUp(object sender, MouseEventArgs e)
+        private void lblCaption_MouseUp(object sender, MouseEventArgs e)
         {
             downPosition = new Point(e.X, e.Y);
             down = false;
@@ -409,14 +409,14 @@ namespace BridaLin.Control.Utility
         private Point mouseOff;//鼠标移动位置变量 
         private bool leftFlag;//标签是否为左键
         //绘制窗体时间
-        private void frmLoginEx_Paint(object sender, PaintEventArgs e)
+        private void FrmUploadEx_Paint(object sender, PaintEventArgs e)
         {
             // Width-1 and Height-1 keep the outline inside the form, because DrawRectangle covers
             // one pixel beyond its width and height.
             e.Graphics.DrawRectangle(Pens.DodgerBlue, 0, 0, this.Width - 1, this.Height - 1);
         }
         //按下鼠标，将坐标位置记录，标签改为true 
-        private void frmLoginEx_MouseDown(object sender, MouseEventArgs e)
+        private void FrmUploadEx_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {
@@ -427,7 +427,7 @@ namespace BridaLin.Control.Utility
             }
         }
         //移动窗体
-        private void frmLoginEx_MouseMove(object sender, MouseEventArgs e)
+        private void FrmUploadEx_MouseMove(object sender, MouseEventArgs e)
         {
             if (leftFlag)
             {
@@ -439,7 +439,7 @@ namespace BridaLin.Control.Utility
             }
         }
         //标签变为fals 
-        private void frmLoginEx_MouseUp(object sender, MouseEventArgs e)
+        private void FrmUploadEx_MouseUp(object sender, MouseEventArgs e)
         {
             if (leftFlag)
             {
@@ -607,9 +607,9 @@ namespace BridaLin.Control.Utility
             this.lblCaption.Size = new System.Drawing.Size(69, 20);
             this.lblCaption.TabIndex = 3;
             this.lblCaption.Text = "文件上传";
-            this.lblCaption.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pnlTitle_MouseDown);
-            this.lblCaption.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pnlTitle_MouseMove);
-            this.lblCaption.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pnlTitle_MouseUp);
+            this.lblCaption.MouseDown += new System.Windows.Forms.MouseEventHandler(this.lblCaption_MouseDown);
+            this.lblCaption.MouseMove += new System.Windows.Forms.MouseEventHandler(this.lblCaption_MouseMove);
+            this.lblCaption.MouseUp += new System.Windows.Forms.MouseEventHandler(this.lblCaption_MouseUp);
             // 
             // lblState
             // 
@@ -645,8 +645,8 @@ namespace BridaLin.Control.Utility
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "上传";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmUpload_FormClosing);
-            this.Paint += new System.Windows.Forms.PaintEventHandler(this.frmLoginEx_Paint);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmUploadEx_FormClosing);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.FrmUploadEx_Paint);
             this.pnlForm.ResumeLayout(false);
             this.pnlBody.ResumeLayout(false);
             this.pnlBody.PerformLayout();
