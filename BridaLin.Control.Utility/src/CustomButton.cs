@@ -98,7 +98,7 @@ namespace BridaLin.Control.Utility
         /// swaps the blend colours from blue to orange.
         /// </summary>
         private bool IsShowBorder = true;//是否显示悬浮时边框的颜色。
-        Color normalCorlor = Color.FromArgb(255, 104, 3);//这是一个橙色，让悬浮的button边框和这个颜色
+        Color hoverBorderColor = Color.FromArgb(255, 104, 3);//这是一个橙色，让悬浮的button边框和这个颜色
         private ControlState _controlState;
         /// <summary>
         /// Repaints only when the state really changes, so repeated mouse events with the same
@@ -193,7 +193,7 @@ namespace BridaLin.Control.Utility
                     case ControlState.Hover:
                         {
                             alphaColor = _hoverColor;
-                            borderColor = normalCorlor;
+                            borderColor = hoverBorderColor;
                             innerBorderColor = _hoverColor;
                             fontColor = Color.White;
                             break;

@@ -156,10 +156,10 @@ namespace BridaLin.Control.Utility
                     string url = strProjectID + "/" + itm.FName;
                     try
                     {
-                        ftpdfList = new FluentFtpHelper(FtpUrl);
+                        ftpHelper = new FluentFtpHelper(FtpUrl);
                         // updateListView is passed as the progress callback, so progress reports
                         // reach the row held in viewitem.
-                        ftpdfList.DownloadFile(downFile, itm.SaveFileName, url, updateListView);
+                        ftpHelper.DownloadFile(downFile, itm.SaveFileName, url, updateListView);
 
                     }
                     catch (Exception ex)
@@ -220,11 +220,11 @@ namespace BridaLin.Control.Utility
         /// <summary>
         /// 更新下载状态
         /// </summary>
-        public void updateListView(FileTaskModel strfileInfo)
+        public void updateListView(FileTaskModel fileInfo)
         {
             // IsStopDownLoad is set while the form is closing; from then on, progress reports are
             // ignored.
-            if (strfileInfo == null || IsStopDownLoad) return;
+            if (fileInfo == null || IsStopDownLoad) return;
             try
             {
                 //ListView State
@@ -235,11 +235,11 @@ namespace BridaLin.Control.Utility
 
                     if (lvUpdateList.Items.Count > 0)
                     {
-                        viewitem.SubItems[1].Text = strfileInfo.FileSize.ToInt32() / 1024 + "KB";
-                        viewitem.SubItems[2].Text = strfileInfo.Progress + "%";
+                        viewitem.SubItems[1].Text = fileInfo.FileSize.ToInt32() / 1024 + "KB";
+                        viewitem.SubItems[2].Text = fileInfo.Progress + "%";
                         // Progress is a string that is parsed and then truncated, e.g. "57.8"
                         // gives 57.
-                        pbDownFile.Value = (int)double.Parse(strfileInfo.Progress);
+                        pbDownFile.Value = (int)double.Parse(fileInfo.Progress);
                     }
                 });
             }
@@ -303,7 +303,7 @@ namespace BridaLin.Control.Utility
         /// <summary>
         /// Replaced with a new helper for every file that is downloaded.
         /// </summary>
-        private FluentFtpHelper ftpdfList = null;
+        private FluentFtpHelper ftpHelper = null;
 
         
 

@@ -148,10 +148,10 @@ namespace BridaLin.Control.Utility
                 this.DialogResult = System.Windows.Forms.DialogResult.No;
             }
         }
-        public void updateListView(FileTaskModel strfileInfo)
+        public void updateListView(FileTaskModel fileInfo)
         {
             // A null model is ignored, leaving the label and the cells untouched.
-            if (strfileInfo == null)
+            if (fileInfo == null)
                 return;
             try
             {
@@ -163,8 +163,8 @@ namespace BridaLin.Control.Utility
                     pbDownFile.Visible = true;
                     if (lvUpdateList.Items.Count > 0)
                     {
-                        lvUpdateList.Items[0].SubItems[2].Text = strfileInfo.Progress + "%";
-                        pbDownFile.Value = Convert.ToInt32(Convert.ToDouble(strfileInfo.Progress));//进度
+                        lvUpdateList.Items[0].SubItems[2].Text = fileInfo.Progress + "%";
+                        pbDownFile.Value = Convert.ToInt32(Convert.ToDouble(fileInfo.Progress));//进度
                     }
                 });
             }

@@ -161,9 +161,9 @@ namespace BridaLin.Control.Utility
         /// <summary>
         /// Progress callback passed to FluentFtpHelper; a null report is ignored.
         /// </summary>
-        public void updateListView(FileTaskModel strfileInfo)
+        public void updateListView(FileTaskModel fileInfo)
         {
-            if (strfileInfo == null)
+            if (fileInfo == null)
             {
                 return;
             }
@@ -175,10 +175,10 @@ namespace BridaLin.Control.Utility
                     pbDownFile.Visible = true;
                     if (lvUpdateList.Items.Count > 0)
                     {
-                        lvUpdateList.Items[0].SubItems[2].Text = strfileInfo.Progress + "%";
+                        lvUpdateList.Items[0].SubItems[2].Text = fileInfo.Progress + "%";
                         // Progress is a numeric string truncated for the bar, so "42.9" shows as
                         // 42.9% in the list but 42 on the bar.
-                        pbDownFile.Value = (int)strfileInfo.Progress.ToDouble();
+                        pbDownFile.Value = (int)fileInfo.Progress.ToDouble();
                     }
                 });
             }

@@ -146,10 +146,10 @@ namespace BridaLin.Control.Utility
                 // duplicate keys the first element met in walk order is kept.
                 if (accRole == "12")//这是window上的控件
                 {
-                    string isKey = accRole + "$" + accName;
-                    if (!CmdList.ContainsKey(isKey))
+                    string key = accRole + "$" + accName;
+                    if (!CmdList.ContainsKey(key))
                     {
-                        CmdList.Add(isKey, acc);
+                        CmdList.Add(key, acc);
                     }
                 }
             }
@@ -314,9 +314,9 @@ namespace BridaLin.Control.Utility
                         if (sType == "System.__ComObject")
                         {
 
-                            IAccessible _objAccevssible = (IAccessible)obj;
+                            IAccessible childAccessible = (IAccessible)obj;
 
-                            if (GetAccessibleChildrenForXml(_objAccevssible))
+                            if (GetAccessibleChildrenForXml(childAccessible))
                             {
                                 return true;
                             }
