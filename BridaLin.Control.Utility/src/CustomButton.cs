@@ -236,11 +236,6 @@ namespace BridaLin.Control.Utility
                 SizeF sizeText = g.MeasureString(this.Text, fontText);
                 float startTextPointx = this.Image == null ? sizeText.Width : sizeText.Width + this.Image.Width;//需要画图片的宽度
                 float StartPointx = this.Width / 2 - startTextPointx / 2;
-                float textStartPointy =  sizeText.Height;
-                if (this.Image != null && this.Image.Height > sizeText.Height)
-                {
-                    textStartPointy = this.Image.Height;
-                }
                 float StartPointy = this.Height / 2 - sizeText.Height / 2;
                 if (this.Image != null)
                 {
@@ -378,13 +373,12 @@ namespace BridaLin.Control.Utility
         /// </summary>
         public GraphicsPath CreatePath(Rectangle rect, int width, RoundStyle style)
         {
-            int radius = width;
-            Rectangle arc = new Rectangle(rect.Location, new Size(radius, radius));
+            Rectangle arc = new Rectangle(rect.Location, new Size(width, width));
             GraphicsPath path = new GraphicsPath();
             path.AddArc(arc, 180, 90);
-            arc.X = rect.Right - radius;
+            arc.X = rect.Right - width;
             path.AddArc(arc, 270, 90);
-            arc.Y = rect.Bottom - radius;
+            arc.Y = rect.Bottom - width;
             path.AddArc(arc, 0, 90);
             arc.X = rect.Left;
             path.AddArc(arc, 90, 90);

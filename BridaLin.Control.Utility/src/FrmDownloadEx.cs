@@ -59,7 +59,6 @@ namespace BridaLin.Control.Utility
             //首先查找暂存文件夹里面有没有已经下载过的文件，过滤掉
             foreach (AttachmentVM attach in lstAttach)
             {
-                BidderVM bidder = lstBidderInfo.Where(a => a.ID == attach.BidderID).FirstOrDefault();
                 // Each bidder gets its own subfolder under BidPdfDir, named by bidder ID and
                 // created if missing.
                 string strFileDir = Path.Combine(BidPdfDir, attach.BidderID);

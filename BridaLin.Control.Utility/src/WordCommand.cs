@@ -44,7 +44,7 @@ namespace BridaLin.Control.Utility
         {
             Guid guid = new Guid(0x618736e0, 0x3c3d, 0x11cf, 0x81, 0xc, 0x0, 0xaa, 0x0, 0x38, 0x9b, 0x71);
             IAccessible objIa = null;
-            int l = AccessibleObjectFromWindow(hWnd, unchecked((int)0xFFFFFFFC), ref guid, ref objIa);
+            AccessibleObjectFromWindow(hWnd, unchecked((int)0xFFFFFFFC), ref guid, ref objIa);
             return objIa;
         }
 
@@ -168,8 +168,7 @@ namespace BridaLin.Control.Utility
         {
             try
             {
-                string exeMethod = getAttribute(node, "RoleAction");
-                string sKey = exeMethod;
+                string sKey = getAttribute(node, "RoleAction");
                 if (CmdList.ContainsKey(sKey))
                 {
                     IAccessible myIAcc = (IAccessible)CmdList[sKey];
@@ -213,8 +212,8 @@ namespace BridaLin.Control.Utility
                         try
                         {
                             int lngCurrentChild = (int)objChild.get_accRole(0);
-                            string sCaption = (string)objChild.get_accName(0);
-                            object[] o = GetAccessibleChildren(objChild);
+                            objChild.get_accName(0);
+                            GetAccessibleChildren(objChild);
                             this.AddAccObj(objChild);
 
                             this.FindAccessibleChild(objChild);
@@ -249,7 +248,7 @@ namespace BridaLin.Control.Utility
                 IAccessible objChild = x as IAccessible;
                 if (objChild == null) continue;
                 int lngCurrentChild = (int)objChild.get_accRole(0);
-                string sCaption = (string)objChild.get_accName(0);
+                objChild.get_accName(0);
 
                 if (lngCurrentChild == 9)
                 {
@@ -282,7 +281,7 @@ namespace BridaLin.Control.Utility
             try
             {
                 int int_ChildRole = (int)AccObj.get_accRole(0);
-                string sTempName = (string)AccObj.get_accName(0);
+                string sTempName = AccObj.get_accName(0);
                 int inode;
                 // Case label order does not matter: roles 12, 22 and 43 always descend, and role 2
                 // descends only when its name equals the literal menu-bar caption. Everything else
