@@ -43,7 +43,7 @@ namespace BridaLin.Control.Utility
                 }
             }
         }
-        [DefaultValue(typeof(RoundStyle), "1")]
+        [DefaultValue(RoundStyle.All)]
         public RoundStyle RoundStyle
         {
             get { return _roundStyle; }
