@@ -394,7 +394,7 @@ namespace BridaLin.ReportPrint
                 FileChapterRecordVM record = lstReocrd.Where(a => a.BidderID == currentBidder.ID && a.ChapterID == currentChapterID).FirstOrDefault();
                 if (record != null && record.PageNumber.HasValue)
                 {
-                    int r = AxHWPostil1.GotoPosition(4, "", record.PageNumber.Value, 0, 0);
+                    AxHWPostil1.GotoPosition(4, "", record.PageNumber.Value, 0, 0);
                 }
             }
             else if (GlobalInI.BidFilePosition.ContainsKey(pdfPath) && !string.IsNullOrEmpty(GlobalInI.BidFilePosition[pdfPath]))
@@ -408,7 +408,7 @@ namespace BridaLin.ReportPrint
                     int page = int.Parse(position[0]);
                     int x = int.Parse(position[1]);
                     int y = int.Parse(position[2]);
-                    int r = AxHWPostil1.GotoPosition(4, "", page, x, y);
+                    AxHWPostil1.GotoPosition(4, "", page, x, y);
                 }
             }
         }
@@ -468,7 +468,7 @@ namespace BridaLin.ReportPrint
                 {
                     // Jumps to the record's page in whatever document is loaded after the tab
                     // selection.
-                    int r = AxHWPostil1.GotoPosition(4, "", recordVM.PageNumber.Value, 0, 0); ;
+                    AxHWPostil1.GotoPosition(4, "", recordVM.PageNumber.Value, 0, 0);
                 }
             }
             else if (GlobalInI.BidFilePosition.ContainsKey(pdfPath) && !string.IsNullOrEmpty(GlobalInI.BidFilePosition[pdfPath]))
@@ -481,7 +481,7 @@ namespace BridaLin.ReportPrint
                     int page = int.Parse(position[0]);
                     int x = int.Parse(position[1]);
                     int y = int.Parse(position[2]);
-                    int r = AxHWPostil1.GotoPosition(4, "", page, x, y);
+                    AxHWPostil1.GotoPosition(4, "", page, x, y);
                 }
             }
         }
@@ -768,7 +768,7 @@ namespace BridaLin.ReportPrint
                                     // with no public-network fallback.
                                     downloadwin = new FrmDownload(intranetUrl, att.AttFileName, tendProjectID, att.AttPath, pdfPath, name);
                                     downloadwin.StartPosition = FormStartPosition.CenterScreen;
-                                    downloadwin.Owner = (Form)this;
+                                    downloadwin.Owner = this;
 
                                     downloadwin.ShowDialog();
 
@@ -812,8 +812,7 @@ namespace BridaLin.ReportPrint
 
                 foreach (var att in lstAtt)
                 {
-                    AttachmentVM dowm = att;
-                    dowm.BidderID = bidder.ID;
+                    att.BidderID = bidder.ID;
                     if (att == null)
                     {
                         continue;
@@ -865,7 +864,7 @@ namespace BridaLin.ReportPrint
                     {
                         LogHelper.WriteException(ex);
                     });
-                    win.Owner = (Form)this;
+                    win.Owner = this;
                     win.ShowDialog();
 
                 }
@@ -911,7 +910,7 @@ namespace BridaLin.ReportPrint
         private void SearchDlg_SearchTextEvt(string obj)
         {
             //按全文查找
-            int r = AxHWPostil1.SearchText(obj, 1, 1);
+            AxHWPostil1.SearchText(obj, 1, 1);
         }
 
         private void btnWritePen_Click(object sender, EventArgs e)
@@ -923,7 +922,7 @@ namespace BridaLin.ReportPrint
             if (btnWritePen.Text == "批注")
             {
                 btnWritePen.Text = "取消批注";
-                int val = AxHWPostil1.RunCommand(0, (int)EnumAxHWSPostilWPSCmdID.ID_WritePen, 0);
+                AxHWPostil1.RunCommand(0, (int)EnumAxHWSPostilWPSCmdID.ID_WritePen, 0);
             }
             else
             {
@@ -955,8 +954,7 @@ namespace BridaLin.ReportPrint
                 string _bidderFolder = Path.Combine(pdfDir, _bidder.ID);
                 foreach (var att in lstAtt)
                 {
-                    AttachmentVM dowm = att;
-                    dowm.BidderID = _bidder.ID;
+                    att.BidderID = _bidder.ID;
                     if (att == null)
                     {
                         continue;

@@ -141,10 +141,9 @@ namespace BridaLin.ReportPrint
 
         public void ExportToXls(string fileName,bool isShowOptionDlg)
         {
-            gregn6Lib.GRExportType exportType = gregn6Lib.GRExportType.gretXLS;
             // The fourth argument is passed as true on every call; callers only choose the file
             // name and whether the export option dialog appears.
-            this.axGRDisplayViewer1.Report.ExportDirect(exportType, fileName, isShowOptionDlg, true);
+            this.axGRDisplayViewer1.Report.ExportDirect(gregn6Lib.GRExportType.gretXLS, fileName, isShowOptionDlg, true);
         }
 
         //报表数据初始，用于直接调试方便
