@@ -197,7 +197,7 @@ namespace BridaLin.ReportPrint
         /// <param name="reportType">生成报表类型</param>
         /// <param name="itemWidth">当前数据报表每列显示宽度(以毫米为单位)</param>
         /// <param name="bidderNum">每张打印几个投标人</param>
-        public static void DynamicBuildReport(bool flag, IGridppReport Report, DataTable dt, ReportType type, double itemWidth, int bidNum, ReportPrintType RType = ReportPrintType.打印)
+        public static void DynamicBuildReport(bool isStandalone, IGridppReport Report, DataTable dt, ReportType type, double itemWidth, int bidNum, ReportPrintType RType = ReportPrintType.打印)
         {
             // The table must have rows, because an empty table leaves the grid columns from the
             // template untouched. The column widths below are in millimetres.
@@ -225,8 +225,8 @@ namespace BridaLin.ReportPrint
                     maxLeval = 1;
                 }
 
-                double MinValue = 26;//每列显示最大宽度
-                double MaxValue = 20;//最大列的宽度
+                double widthBudget = 26;//每列显示最大宽度
+                double maxColumnWidth = 20;//最大列的宽度
                 double MinLength = 7; //每列默认宽度
 
                 // This is how many data columns share the width on one page. An opening record
@@ -264,16 +264,16 @@ namespace BridaLin.ReportPrint
 
                 if (itemWidth == 9)
                 {
-                    columnWidth = maxLen / 777 * MaxValue;
+                    columnWidth = maxLen / 777 * maxColumnWidth;
                 }
                 else
                 {
                     columnWidth = itemWidth;
                 }
 
-                if (columnWidth > MaxValue) //此为打印纸张的宽度
+                if (columnWidth > maxColumnWidth) //此为打印纸张的宽度
                 {
-                    columnWidth = MaxValue;
+                    columnWidth = maxColumnWidth;
                 }
 
                 if (columnWidth < MinLength)
@@ -289,7 +289,7 @@ namespace BridaLin.ReportPrint
                 // column. For example, with itemWidth 6 and 5 data columns, totalWidth is 20 and
                 // minColumnWidth is 4. With no data columns, the division below is a double
                 // division by zero and gives infinity rather than throwing.
-                totalWidth = MinValue - columnWidth;
+                totalWidth = widthBudget - columnWidth;
                 if (colCountMaxNum > (dt.Columns.Count - maxLeval))
                 {
                     colCountMaxNum = (dt.Columns.Count - maxLeval);
@@ -339,7 +339,7 @@ namespace BridaLin.ReportPrint
                                     }
                                     else
                                     {
-                                        columnWidth = MinValue / tempSumNum;
+                                        columnWidth = widthBudget / tempSumNum;
                                         if (columnWidth < minColumnWidth)//如果实际宽度小于最小宽度 就用最小宽度
                                         {
                                             columnWidth = minColumnWidth;
@@ -356,7 +356,7 @@ namespace BridaLin.ReportPrint
                                 // budget. For example, if maxLen is 100 and this column's longest
                                 // text is 25 characters, the width is 6.5, and it is never
                                 // narrower than minColumnWidth.
-                                columnWidth = tempMaxLenth / maxLen * MinValue;
+                                columnWidth = tempMaxLenth / maxLen * widthBudget;
                                 if (columnWidth < minColumnWidth) columnWidth = minColumnWidth;
                             }
                             break;
@@ -365,7 +365,7 @@ namespace BridaLin.ReportPrint
                     // Only when printing the main report are the project info box and the two
                     // signature boxes stretched from the first column to the last. Preview mode
                     // and sub-reports keep the template alignment.
-                    if (!flag)
+                    if (!isStandalone)
                     {
                         if (RType != ReportPrintType.预览)
                         {
@@ -447,17 +447,17 @@ namespace BridaLin.ReportPrint
         /// 获取当前列所有值长度总和
         /// </summary>
         /// <param name="dt"></param>
-        /// <param name="maxLeval1"></param>
+        /// <param name="columnCount"></param>
         /// <returns></returns>
-        private static double GetSumLength(DataTable dt, int maxLeval1, ReportType type)
+        private static double GetSumLength(DataTable dt, int columnCount, ReportType type)
         {
-            // This adds up the longest-text values of the first `maxLeval1` columns. Passing the
+            // This adds up the longest-text values of the first `columnCount` columns. Passing the
             // column count therefore sums all of the columns.
             double maxLength = 0;
             int index = 0;
             foreach (DataColumn item in dt.Columns)
             {
-                if (maxLeval1 > index)
+                if (columnCount > index)
                 {
                     maxLength += GetMaxLength(dt, item.ColumnName, type);
                 }
@@ -523,27 +523,27 @@ namespace BridaLin.ReportPrint
             }
             else
             {
-                int yushu = sumCount % baseCount;//得余数
-                if (yushu > (baseCount / 2))
+                int remainder = sumCount % baseCount;//得余数
+                if (remainder > (baseCount / 2))
                 {
-                    if (sortNum <= (sumCount - yushu))
+                    if (sortNum <= (sumCount - remainder))
                     {
                         return baseCount;
                     }
                     else
                     {
-                        return yushu;
+                        return remainder;
                     }
                 }
                 else
                 {
-                    if (sortNum <= (sumCount - yushu - baseCount))
+                    if (sortNum <= (sumCount - remainder - baseCount))
                     {
                         return baseCount;
                     }
                     else
                     {
-                        return (yushu + baseCount);
+                        return (remainder + baseCount);
                     }
                 }
             }
@@ -692,16 +692,16 @@ namespace BridaLin.ReportPrint
         /// </summary>
         /// <param name="lst"></param>
         /// <param name="Report"></param>
-        private static void GetGridppReport(bool flag, ReportPrintVM print, GridppReport Report, ReportPrintType RType = ReportPrintType.打印)
+        private static void GetGridppReport(bool isStandalone, ReportPrintVM print, GridppReport Report, ReportPrintType RType = ReportPrintType.打印)
         {
             string strTopData = string.Empty;
             string strFooterData = string.Empty;
 
             string strFooterData_2 = string.Empty;
 
-            // A flag of true means a standalone report. The project name box shows the title
+            // For a standalone report, the project name box shows the title
             // parameter, and the info box is shrunk to almost nothing.
-            if (flag)
+            if (isStandalone)
             {
                 Report.ControlByName("sbxProjectName").AsStaticBox.Text = "[[title]]";
                 Report.ControlByName("sbxProjectInfo").AsStaticBox.Height = 0.12;
@@ -1167,7 +1167,7 @@ namespace BridaLin.ReportPrint
                     // Footer signature text is written only when printing the main report in the
                     // online version. The evaluation-discipline type gets no footer, and an
                     // opening record shows only the first signature box.
-                    if (!flag)
+                    if (!isStandalone)
                     {
                         if (RType != ReportPrintType.预览)
                         {
@@ -1208,7 +1208,7 @@ namespace BridaLin.ReportPrint
 
                     // This must run after the adapt method and FixCols are set, because it
                     // rebuilds the grid columns and fields that FetchRecord will fill.
-                    DynamicBuildReport(flag, Report, print.dtSource,
+                    DynamicBuildReport(isStandalone, Report, print.dtSource,
                         (ReportType)print.ReportType, print.ItemWidth, print.BidNum, RType);
                 }
                 #endregion
