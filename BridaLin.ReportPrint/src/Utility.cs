@@ -645,7 +645,7 @@ namespace BridaLin.ReportPrint
                 // sub-report that receives one list item.
                 IGRReportHeader head = Report.get_ReportHeader(i + 1);
                 head.Visible = true;
-                IGRSubReport subReport = head.Controls[0 + 1].AsSubReport;
+                IGRSubReport subReport = head.Controls[1].AsSubReport;
                 subReport.ToNewExcelSheet = false;
                 reportTitle = lst[i].ReportTitle;
 
