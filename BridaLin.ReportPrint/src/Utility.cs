@@ -247,8 +247,6 @@ namespace BridaLin.ReportPrint
 
                 double totalWidth = sepWidth * colCountMaxNum * 2;//总的列空白间隔宽度
 
-                int dtColsTotalCount = (dt.Columns.Count - maxLeval);
-
                 // For the business, technical and lump-sum types, this sums the widest text of the
                 // grouped header columns only. Every other type sums the widest text of all
                 // columns, and the default branch uses that sum as the denominator for
