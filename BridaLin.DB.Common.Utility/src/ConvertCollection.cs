@@ -160,7 +160,7 @@ namespace BridaLin.DB.Common.Utility
                 dt.Columns.Add(r).DefaultValue = 0;
             var x1 = from x in source.Rows.Cast<DataRow>()
                      group x by x[1] into g
-                     select new c<string, IGrouping<object, DataRow>>(g.Key.ToString(), g);
+                     select new KeyedItems<string, IGrouping<object, DataRow>>(g.Key.ToString(), g);
             x1.ToList().ForEach(x =>
             {
                 string[] str = new string[dt.Columns.Count];

@@ -5,9 +5,9 @@ namespace BridaLin.DB.Common.Utility
     /// <summary>
     /// 分组结果：键及其行（ConvertCollection.ConvertToTable 使用）
     /// </summary>
-    public class c<TKey, TItems>
+    public class KeyedItems<TKey, TItems>
     {
-        public c(TKey key, TItems items)
+        public KeyedItems(TKey key, TItems items)
         {
             Key = key;
             Items = items;
