@@ -1881,7 +1881,7 @@ namespace BridaLin.Interface.Utility
             dto2.PayTypeName = bidVM.Unit;
             // Starting list: signed-in bidders, with Ranking 0 sent as an empty rank. For example,
             // Ranking 3 becomes "3" and Ranking 0 becomes "".
-            var challengedBidderList = lstBidder.Where(a => a.IsSign == 1).Select(a => new ToolBidderServiceDto
+            var uploadBidders = lstBidder.Where(a => a.IsSign == 1).Select(a => new ToolBidderServiceDto
             {
                 BidderId = a.BidderID,
                 BidderName = a.BidderName,
@@ -1899,19 +1899,19 @@ namespace BridaLin.Interface.Utility
             {
                 dto2.IsLost = "1";
             }
-            dto2.LstBidder = challengedBidderList;
-            var IEvalBidBLL = ContractMrg.CreateProxy<IEvalBidBLL>();
+            dto2.LstBidder = uploadBidders;
+            var evalBidBLL = ContractMrg.CreateProxy<IEvalBidBLL>();
             // Without an evaluation method the starting list is uploaded as it is, with no
             // table-based ranking.
-            var badResultType = IEvalBidBLL.GetEvalMethod(new EvalBidDto() { sectionid = bidVM.BidSectionID });
-            if (badResultType != null)
+            var evalMethod = evalBidBLL.GetEvalMethod(new EvalBidDto() { sectionid = bidVM.BidSectionID });
+            if (evalMethod != null)
             {
                 // ResultSetType 2 means the tool confirms the candidates. The list is rebuilt from
                 // CandidateRanking instead of Ranking and sorted by its numeric value.
-                if (badResultType.ResultSetType == 2)
+                if (evalMethod.ResultSetType == 2)
                 {
                     dto2.IsToolConfirm = "1";
-                    challengedBidderList = lstBidder.Where(a => a.IsSign == 1).Select(a => new ToolBidderServiceDto
+                    uploadBidders = lstBidder.Where(a => a.IsSign == 1).Select(a => new ToolBidderServiceDto
                     {
                         BidderId = a.BidderID,
                         BidderName = a.BidderName,
@@ -1924,15 +1924,15 @@ namespace BridaLin.Interface.Utility
                         AgainScore = a.AgainScore,
                         AgainTotalScore = a.AgainTotalScore
                     }).ToList();
-                    challengedBidderList = challengedBidderList.OrderBy(s => s.CandidateRanking.ToInt32()).ToList();
-                    dto2.LstBidder = challengedBidderList;
+                    uploadBidders = uploadBidders.OrderBy(s => s.CandidateRanking.ToInt32()).ToList();
+                    dto2.LstBidder = uploadBidders;
                 }
                 else
                 {
                     // In the other mode the list is rebuilt from Ranking and handed to dto2 before
                     // reordering. The reordered copy at the next step holds the same objects, so
                     // later edits through either list reach the upload.
-                    challengedBidderList = lstBidder.Where(a => a.IsSign == 1).Select(a => new ToolBidderServiceDto
+                    uploadBidders = lstBidder.Where(a => a.IsSign == 1).Select(a => new ToolBidderServiceDto
                     {
                         BidderId = a.BidderID,
                         BidderName = a.BidderName,
@@ -1945,8 +1945,8 @@ namespace BridaLin.Interface.Utility
                         AgainScore = a.AgainScore,
                         AgainTotalScore = a.AgainTotalScore
                     }).ToList();
-                    dto2.LstBidder = challengedBidderList;
-                    challengedBidderList = challengedBidderList.OrderBy(s => s.ResultSeq.ToInt32()).ToList();
+                    dto2.LstBidder = uploadBidders;
+                    uploadBidders = uploadBidders.OrderBy(s => s.ResultSeq.ToInt32()).ToList();
                     dto2.IsToolConfirm = "0";
                 }
 
@@ -1954,7 +1954,7 @@ namespace BridaLin.Interface.Utility
                 // data when a matching bidder exists.
                 if (GlobalInI.ToolTest == "1" || bidVM.IsHFSZProject == 1)
                 {
-                    foreach (var item in challengedBidderList)
+                    foreach (var item in uploadBidders)
                     {
                         var evalResultDataNORRINIX = lstBidderEvalDataNORRINIX.Where(s => s.BidderId == item.BidderId).FirstOrDefault();
                         if (evalResultDataNORRINIX != null)
@@ -1968,10 +1968,9 @@ namespace BridaLin.Interface.Utility
 
                 // Gets the summary table for the method type. RefreshDataTable may recompute its
                 // totals and ranks before it is read.
-                var ibll = new EvalBidDto() { sectionid = bidVM.BidSectionID, methodType = (EvalMethodType)badResultType.MethodType };
-                var IEvalBidBLL2 = ContractMrg.CreateProxy<IEvalBidBLL>();
-                var dtResult = IEvalBidBLL2.GetBidResult(ibll);
-                RefreshDataTable(badResultType, ref dtResult);
+                var evalBidDto = new EvalBidDto() { sectionid = bidVM.BidSectionID, methodType = (EvalMethodType)evalMethod.MethodType };
+                var dtResult = evalBidBLL.GetBidResult(evalBidDto);
+                RefreshDataTable(evalMethod, ref dtResult);
 
                 if (dtResult != null)
                 {
@@ -1981,7 +1980,7 @@ namespace BridaLin.Interface.Utility
                         // The bidder name becomes the primary key so rows can be found by name.
                         // Duplicate names in the table make this assignment throw.
                         dtResult.PrimaryKey = new DataColumn[] { dtResult.Columns["投标人"] };
-                        foreach (var row in challengedBidderList)
+                        foreach (var row in uploadBidders)
                         {
                             var rowFind = dtResult.Rows.Find(row.BidderName);
                             if (rowFind != null)
@@ -2013,7 +2012,7 @@ namespace BridaLin.Interface.Utility
 
             // Attaches each bidder's step results. For scoring steps (StepType 2) it also adds
             // every expert's score for that bidder and step.
-            foreach (var bidder in challengedBidderList)
+            foreach (var bidder in uploadBidders)
             {
                 var resultLst = lstBidResult.Where(n => n.BidderID == bidder.BidderId);
                 if (resultLst == null) continue;
@@ -2049,25 +2048,25 @@ namespace BridaLin.Interface.Utility
             // bidders are renumbered from 1, and the rest lose their rank. Here no bidder is
             // recommended, so every CandidateRanking is blanked and only the re-bid step below can
             // set one again.
-            if (badResultType != null && badResultType.ResultSetType == 2)
+            if (evalMethod != null && evalMethod.ResultSetType == 2)
             {
-                var challengedBidderList3 = dto2.LstBidder.Where(s => s.IsFeiBiao == 1).ToList();
-                foreach (var item in challengedBidderList3)
+                var discardedBidders = dto2.LstBidder.Where(s => s.IsFeiBiao == 1).ToList();
+                foreach (var item in discardedBidders)
                 {
                     item.IsRecommend = "0";
                 }
 
-                var challengedBidderList4 = dto2.LstBidder.Where(s => s.IsRecommend == "1").ToList();
+                var recommendedBidders = dto2.LstBidder.Where(s => s.IsRecommend == "1").ToList();
                 // The sort compares CandidateRanking as text, so "1", "10", "2" stay in that order
                 // and are renumbered 1, 2, 3.
-                challengedBidderList4 = challengedBidderList4.OrderBy(s => s.CandidateRanking).ToList();
-                for (var i = 0; i < challengedBidderList4.Count; i++)
+                recommendedBidders = recommendedBidders.OrderBy(s => s.CandidateRanking).ToList();
+                for (var i = 0; i < recommendedBidders.Count; i++)
                 {
-                    var item = challengedBidderList4[i];
+                    var item = recommendedBidders[i];
                     item.CandidateRanking = (i + 1).ToString();
                 }
-                var challengedBidderList5 = dto2.LstBidder.Where(s => s.IsRecommend != "1").ToList();
-                foreach (var item in challengedBidderList5)
+                var unrecommendedBidders = dto2.LstBidder.Where(s => s.IsRecommend != "1").ToList();
+                foreach (var item in unrecommendedBidders)
                 {
                     item.CandidateRanking = "";
                 }
@@ -2076,7 +2075,7 @@ namespace BridaLin.Interface.Utility
             // A positive re-bid ranking overrides the rank and ResultSeq, and also the price and
             // score when those re-bid values exist. For example, AgainRanking 2 and AgainAmount
             // 950000 give rank "2" and price "950000".
-            challengedBidderList.ForEach(c => {
+            uploadBidders.ForEach(c => {
                 if (c.AgainRanking.HasValue && c.AgainRanking.Value > 0)
                 {
                     c.CandidateRanking = c.AgainRanking.Value.ToString();
@@ -2147,7 +2146,7 @@ namespace BridaLin.Interface.Utility
             dto2.PayTypeName = bidVM.Unit;
             // Initial recommendation uses only Ranking. For example, Ranking 2 gives "1" and
             // Ranking 5 gives "0".
-            var challengedBidderList = lstBidder.Where(a => a.IsSign == 1).Select(a => new ToolBidderServiceDto
+            var uploadBidders = lstBidder.Where(a => a.IsSign == 1).Select(a => new ToolBidderServiceDto
             {
                 BidderId = a.BidderID,
                 BidderName = a.BidderName,
@@ -2164,17 +2163,17 @@ namespace BridaLin.Interface.Utility
             {
                 dto2.IsLost = "1";
             }
-            dto2.LstBidder = challengedBidderList;
-            var IEvalBidBLL = ContractMrg.CreateProxy<IEvalBidBLL>();
-            var badResultType = IEvalBidBLL.GetEvalMethod(new EvalBidDto() { sectionid = bidVM.BidSectionID });
-            if (badResultType != null)
+            dto2.LstBidder = uploadBidders;
+            var evalBidBLL = ContractMrg.CreateProxy<IEvalBidBLL>();
+            var evalMethod = evalBidBLL.GetEvalMethod(new EvalBidDto() { sectionid = bidVM.BidSectionID });
+            if (evalMethod != null)
             {
-                if (badResultType.ResultSetType == 2)
+                if (evalMethod.ResultSetType == 2)
                 {
                     dto2.IsToolConfirm = "1";
                     // In tool-confirmed mode a bidder is recommended only when it is both a winner
                     // and passed (IsWinner 1 and IsPass 1).
-                    challengedBidderList = lstBidder.Where(a => a.IsSign == 1).Select(a => new ToolBidderServiceDto
+                    uploadBidders = lstBidder.Where(a => a.IsSign == 1).Select(a => new ToolBidderServiceDto
                     {
                         BidderId = a.BidderID,
                         BidderName = a.BidderName,
@@ -2187,14 +2186,14 @@ namespace BridaLin.Interface.Utility
                         AgainScore = a.AgainScore,
                         AgainTotalScore = a.AgainTotalScore
                     }).ToList();
-                    challengedBidderList = challengedBidderList.OrderBy(s => s.CandidateRanking.ToInt32()).ToList();
-                    dto2.LstBidder = challengedBidderList;
+                    uploadBidders = uploadBidders.OrderBy(s => s.CandidateRanking.ToInt32()).ToList();
+                    dto2.LstBidder = uploadBidders;
                 }
                 else
                 {
                     // In the other mode, a rank above 3 or a failed check (IsPass 0) removes the
                     // recommendation.
-                    challengedBidderList = lstBidder.Where(a => a.IsSign == 1).Select(a => new ToolBidderServiceDto
+                    uploadBidders = lstBidder.Where(a => a.IsSign == 1).Select(a => new ToolBidderServiceDto
                     {
                         BidderId = a.BidderID,
                         BidderName = a.BidderName,
@@ -2207,14 +2206,14 @@ namespace BridaLin.Interface.Utility
                         AgainScore = a.AgainScore,
                         AgainTotalScore = a.AgainTotalScore
                     }).ToList();
-                    dto2.LstBidder = challengedBidderList;
-                    challengedBidderList = challengedBidderList.OrderBy(s => s.ResultSeq.ToInt32()).ToList();
+                    dto2.LstBidder = uploadBidders;
+                    uploadBidders = uploadBidders.OrderBy(s => s.ResultSeq.ToInt32()).ToList();
                     dto2.IsToolConfirm = "0";
                 }
 
                 if (GlobalInI.ToolTest == "1" || bidVM.IsHFSZProject == 1)
                 {
-                    foreach (var item in challengedBidderList)
+                    foreach (var item in uploadBidders)
                     {
                         var evalResultDataNORRINIX = lstBidderEvalDataNORRINIX.Where(s => s.BidderId == item.BidderId).FirstOrDefault();
                         if (evalResultDataNORRINIX != null)
@@ -2226,17 +2225,16 @@ namespace BridaLin.Interface.Utility
                     }
                 }
 
-                var ibll = new EvalBidDto() { sectionid = bidVM.BidSectionID, methodType = (EvalMethodType)badResultType.MethodType };
-                var IEvalBidBLL2 = ContractMrg.CreateProxy<IEvalBidBLL>();
-                var dtResult = IEvalBidBLL2.GetBidResult(ibll);
-                RefreshDataTable(badResultType, ref dtResult);
+                var evalBidDto = new EvalBidDto() { sectionid = bidVM.BidSectionID, methodType = (EvalMethodType)evalMethod.MethodType };
+                var dtResult = evalBidBLL.GetBidResult(evalBidDto);
+                RefreshDataTable(evalMethod, ref dtResult);
 
                 if (dtResult != null)
                 {
                     if (dtResult.Columns.Contains("排名") && dtResult.Columns.Contains("投标人"))
                     {
                         dtResult.PrimaryKey = new DataColumn[] { dtResult.Columns["投标人"] };
-                        foreach (var row in challengedBidderList)
+                        foreach (var row in uploadBidders)
                         {
                             var rowFind = dtResult.Rows.Find(row.BidderName);
                             if (rowFind != null)
@@ -2250,7 +2248,7 @@ namespace BridaLin.Interface.Utility
                                 // In tool-confirmed mode, a table row that has the recommendation
                                 // column supplies IsRecommend directly. The renumbering below then
                                 // depends on these values.
-                                if (badResultType.ResultSetType == 2)
+                                if (evalMethod.ResultSetType == 2)
                                 {
                                     if (rowFind.ContainsColumn("是否推荐候选人"))
                                     {
@@ -2271,7 +2269,7 @@ namespace BridaLin.Interface.Utility
                 }
             }
 
-            foreach (var bidder in challengedBidderList)
+            foreach (var bidder in uploadBidders)
             {
                 var resultLst = lstBidResult.Where(n => n.BidderID == bidder.BidderId);
                 if (resultLst == null) continue;
@@ -2303,29 +2301,29 @@ namespace BridaLin.Interface.Utility
             // Discarded bidders lose their recommendation, the remaining recommended bidders are
             // renumbered 1 to n in the numeric order of CandidateRanking, and everyone else gets an
             // empty rank.
-            if (badResultType != null && badResultType.ResultSetType == 2)
+            if (evalMethod != null && evalMethod.ResultSetType == 2)
             {
-                var challengedBidderList3 = dto2.LstBidder.Where(s => s.IsFeiBiao == 1).ToList();
-                foreach (var item in challengedBidderList3)
+                var discardedBidders = dto2.LstBidder.Where(s => s.IsFeiBiao == 1).ToList();
+                foreach (var item in discardedBidders)
                 {
                     item.IsRecommend = "0";
                 }
 
-                var challengedBidderList4 = dto2.LstBidder.Where(s => s.IsRecommend == "1").ToList();
-                challengedBidderList4 = challengedBidderList4.OrderBy(s => s.CandidateRanking.ToInt32()).ToList();
-                for (var i = 0; i < challengedBidderList4.Count; i++)
+                var recommendedBidders = dto2.LstBidder.Where(s => s.IsRecommend == "1").ToList();
+                recommendedBidders = recommendedBidders.OrderBy(s => s.CandidateRanking.ToInt32()).ToList();
+                for (var i = 0; i < recommendedBidders.Count; i++)
                 {
-                    var item = challengedBidderList4[i];
+                    var item = recommendedBidders[i];
                     item.CandidateRanking = (i + 1).ToString();
                 }
-                var challengedBidderList5 = dto2.LstBidder.Where(s => s.IsRecommend != "1").ToList();
-                foreach (var item in challengedBidderList5)
+                var unrecommendedBidders = dto2.LstBidder.Where(s => s.IsRecommend != "1").ToList();
+                foreach (var item in unrecommendedBidders)
                 {
                     item.CandidateRanking = "";
                 }
             }
 
-            challengedBidderList.ForEach(c =>
+            uploadBidders.ForEach(c =>
             {
                 if (c.AgainRanking.HasValue && c.AgainRanking.Value > 0)
                 {
