@@ -1908,7 +1908,7 @@ namespace BridaLin.Interface.Utility
             {
                 // ResultSetType 2 means the tool confirms the candidates. The list is rebuilt from
                 // CandidateRanking instead of Ranking and sorted by its numeric value.
-                if (evalMethod.ResultSetType == 2)
+                if (evalMethod.ResultSetType == (int)ResultSetType.Recommend)
                 {
                     dto2.IsToolConfirm = "1";
                     uploadBidders = lstBidder.Where(a => a.IsSign == 1).Select(a => new ToolBidderServiceDto
@@ -2022,7 +2022,7 @@ namespace BridaLin.Interface.Utility
                     ToolEvalStep toolStep = CreateToolEvalStep(item, bidVM);
                     if (stepResultLst != null && stepResultLst.Count > 0)
                     {
-                        if (item.StepType.Value == 2)
+                        if (item.StepType.Value == (int)StepType.Technology)
                         {
                             var expertScore = stepResultLst
                                 .Where(a => a.Bidder == item.BidderID && a.StepID == item.StepID)
@@ -2031,7 +2031,7 @@ namespace BridaLin.Interface.Utility
                                     // An expert's entry shows the pass text for a pass/fail step
                                     // (StepType 1) and the summed score otherwise. A null ID card
                                     // becomes "" and others are trimmed.
-                                    var es = new ToolEvalStepExpert { ExpertId = a.Experter, ExpertName = a.ExpertName, Score = a.StepType == 1 ? a.IsPassText : a.SumScore.ToString() };
+                                    var es = new ToolEvalStepExpert { ExpertId = a.Experter, ExpertName = a.ExpertName, Score = a.StepType == (int)StepType.EvalConform ? a.IsPassText : a.SumScore.ToString() };
                                     es.IDCard = a.IDCard == null ? "" : a.IDCard.Trim();
                                     return es;
                                 }).ToList();
@@ -2048,7 +2048,7 @@ namespace BridaLin.Interface.Utility
             // bidders are renumbered from 1, and the rest lose their rank. Here no bidder is
             // recommended, so every CandidateRanking is blanked and only the re-bid step below can
             // set one again.
-            if (evalMethod != null && evalMethod.ResultSetType == 2)
+            if (evalMethod != null && evalMethod.ResultSetType == (int)ResultSetType.Recommend)
             {
                 var discardedBidders = dto2.LstBidder.Where(s => s.IsFeiBiao == 1).ToList();
                 foreach (var item in discardedBidders)
@@ -2168,7 +2168,7 @@ namespace BridaLin.Interface.Utility
             var evalMethod = evalBidBLL.GetEvalMethod(new EvalBidDto() { sectionid = bidVM.BidSectionID });
             if (evalMethod != null)
             {
-                if (evalMethod.ResultSetType == 2)
+                if (evalMethod.ResultSetType == (int)ResultSetType.Recommend)
                 {
                     dto2.IsToolConfirm = "1";
                     // In tool-confirmed mode a bidder is recommended only when it is both a winner
@@ -2248,7 +2248,7 @@ namespace BridaLin.Interface.Utility
                                 // In tool-confirmed mode, a table row that has the recommendation
                                 // column supplies IsRecommend directly. The renumbering below then
                                 // depends on these values.
-                                if (evalMethod.ResultSetType == 2)
+                                if (evalMethod.ResultSetType == (int)ResultSetType.Recommend)
                                 {
                                     if (rowFind.ContainsColumn("是否推荐候选人"))
                                     {
@@ -2279,13 +2279,13 @@ namespace BridaLin.Interface.Utility
                     ToolEvalStep toolStep = CreateToolEvalStep(item, bidVM);
                     if (stepResultLst != null && stepResultLst.Count > 0)
                     {
-                        if (item.StepType.Value == 2)
+                        if (item.StepType.Value == (int)StepType.Technology)
                         {
                             var expertScore = stepResultLst
                                 .Where(a => a.Bidder == item.BidderID && a.StepID == item.StepID)
                                 .Select(a =>
                                 {
-                                    var es= new ToolEvalStepExpert { ExpertId = a.Experter, ExpertName = a.ExpertName, Score = a.StepType == 1 ? a.IsPassText : a.SumScore.ToString() };
+                                    var es= new ToolEvalStepExpert { ExpertId = a.Experter, ExpertName = a.ExpertName, Score = a.StepType == (int)StepType.EvalConform ? a.IsPassText : a.SumScore.ToString() };
                                     es.IDCard = a.IDCard == null ? "" : a.IDCard.Trim();
                                     return es;
                                 }).ToList();
@@ -2301,7 +2301,7 @@ namespace BridaLin.Interface.Utility
             // Discarded bidders lose their recommendation, the remaining recommended bidders are
             // renumbered 1 to n in the numeric order of CandidateRanking, and everyone else gets an
             // empty rank.
-            if (evalMethod != null && evalMethod.ResultSetType == 2)
+            if (evalMethod != null && evalMethod.ResultSetType == (int)ResultSetType.Recommend)
             {
                 var discardedBidders = dto2.LstBidder.Where(s => s.IsFeiBiao == 1).ToList();
                 foreach (var item in discardedBidders)
