@@ -1260,16 +1260,16 @@ namespace BridaLin.Interface.Utility
                 // from the background log written by ExcuteXml. Any exception from this logging is
                 // swallowed, so it cannot change the result.
                 LogVM log = new LogVM();
-                ILogBLL blL日志 = ContractMrg.CreateProxy<ILogBLL>();
-                ICommonBLL blL公共 = ContractMrg.CreateProxy<ICommonBLL>();
-                string ip = blL公共.GetIpAddr();
+                ILogBLL logBLL = ContractMrg.CreateProxy<ILogBLL>();
+                ICommonBLL commonBLL = ContractMrg.CreateProxy<ICommonBLL>();
+                string ip = commonBLL.GetIpAddr();
                 log.Message = "入参" + xml+ "调AddBidFile上传,返回值为" + dataString;
                 log.AppName = "调平台接口上传投标文件";
                 log.CreateTime = System.DateTime.Now;
                 log.MachineIP = ip;
                 log.MachineName = string.Format("System Info:{0}, HostName:{1}", new GetOSystem().OSystemName, System.Environment.MachineName);
                 log.ID = Guid.NewGuid().ToString();
-                blL日志.Insert(log);
+                logBLL.Insert(log);
             }
             catch
             {
@@ -1328,16 +1328,16 @@ namespace BridaLin.Interface.Utility
             try
             {
                 LogVM log = new LogVM();
-                ILogBLL blL日志 = ContractMrg.CreateProxy<ILogBLL>();
-                ICommonBLL blL公共 = ContractMrg.CreateProxy<ICommonBLL>();
-                string ip = blL公共.GetIpAddr();
+                ILogBLL logBLL = ContractMrg.CreateProxy<ILogBLL>();
+                ICommonBLL commonBLL = ContractMrg.CreateProxy<ICommonBLL>();
+                string ip = commonBLL.GetIpAddr();
                 log.Message = "入参" + xml + "调RevertBidFile撤回上传,返回值为" + dataString;
                 log.AppName = "调平台接口撤回上传投标文件";
                 log.CreateTime = System.DateTime.Now;
                 log.MachineIP = ip;
                 log.MachineName = string.Format("System Info:{0}, HostName:{1}", new GetOSystem().OSystemName, System.Environment.MachineName);
                 log.ID = Guid.NewGuid().ToString();
-                var flag = blL日志.Insert(log);
+                var flag = logBLL.Insert(log);
             }
             catch
             {
@@ -2362,8 +2362,8 @@ namespace BridaLin.Interface.Utility
         {
             List<EvalStepVM> steps = ContractMrg.CreateProxy<IEvalBidBLL>().GetEvalStepListByEMID(vm.ID);
             var listEvalStep = new List<BidSummaryConfig>();
-            var IBidSytrBLL = ContractMrg.CreateProxy<IBidSumConfigBLL>();
-            listEvalStep = IBidSytrBLL.GetSummarEvalStep(vm.BidSectionID);
+            var bidSumConfigBLL = ContractMrg.CreateProxy<IBidSumConfigBLL>();
+            listEvalStep = bidSumConfigBLL.GetSummarEvalStep(vm.BidSectionID);
             // Joins the summary settings to the method's steps by StepID to get step names. These
             // names must be column names in the result table.
             List<string> listGeneratedSteps = listEvalStep.Join(steps, a => a.StepID, b => b.StepID, (a, b) => b.StepName).ToList();
@@ -2491,7 +2491,7 @@ namespace BridaLin.Interface.Utility
                 // The parent ID goes in the query string. For example, ParentID "0" gives
                 // IndustryURL + "industrylist?pid=0". The request body is an empty DTO.
                 var url = GetIndustryApiUrl(GlobalInI.IndustryURL, "industrylist", baseDict.ParentID);
-                var prowsy = ContractMrg.GetInstanceWithInterface<ICommonBLL>("BridaLin.ProxyService");
+                var proxy = ContractMrg.GetInstanceWithInterface<ICommonBLL>("BridaLin.ProxyService");
                 BaseDictionaryDTO dtoReq = new BaseDictionaryDTO();
                 ModelByApiDto dto = new ModelByApiDto();
                 dto.Url = url;
@@ -2499,7 +2499,7 @@ namespace BridaLin.Interface.Utility
 
                 // The proxy service returns JSON text, which is deserialized into the dictionary
                 // entries.
-                var modelListString = (string)prowsy.PostModelListByApiNoToken(dto);
+                var modelListString = (string)proxy.PostModelListByApiNoToken(dto);
                 return dictioary = JsonConvert.DeserializeObject<List<BaseDictionaryDTO>>(modelListString);
             }
             catch (Exception ex)
@@ -2522,13 +2522,13 @@ namespace BridaLin.Interface.Utility
             try
             {
                 var url = GetIndustryApiUrl(GlobalInI.IndustryURL, "citylist", baseDict.ParentID);
-                var prowsy = ContractMrg.GetInstanceWithInterface<ICommonBLL>("BridaLin.ProxyService");
+                var proxy = ContractMrg.GetInstanceWithInterface<ICommonBLL>("BridaLin.ProxyService");
                 BaseDictionaryDTO dtoReq = new BaseDictionaryDTO();
                 ModelByApiDto dto = new ModelByApiDto();
                 dto.Url = url;
                 dto.ModelReq = dtoReq;
 
-                var modelListString = (string)prowsy.PostModelListByApiNoToken(dto);
+                var modelListString = (string)proxy.PostModelListByApiNoToken(dto);
                 return dictioary = JsonConvert.DeserializeObject<List<BaseDictionaryDTO>>(modelListString);
             }
             catch (Exception ex)
@@ -2698,20 +2698,20 @@ namespace BridaLin.Interface.Utility
             Task.Factory.StartNew(() =>
             {
                 LogVM log = new LogVM();
-                ILogBLL blL日志 = ContractMrg.CreateProxy<ILogBLL>();
-                ICommonBLL blL公共 = ContractMrg.CreateProxy<ICommonBLL>();
-                string ip = blL公共.GetIpAddr();
+                ILogBLL logBLL = ContractMrg.CreateProxy<ILogBLL>();
+                ICommonBLL commonBLL = ContractMrg.CreateProxy<ICommonBLL>();
+                string ip = commonBLL.GetIpAddr();
                 log.Message = url + "\r\n入参:" + input + "\r\n返回值:" + output;
                 log.AppName = "平台接口调用";
                 log.CreateTime = System.DateTime.Now;
                 log.MachineIP = ip;
                 log.MachineName = string.Format("System Info:{0}, HostName:{1}", new GetOSystem().OSystemName, System.Environment.MachineName);
                 log.ID = Guid.NewGuid().ToString();
-                if (blL日志 == null)
+                if (logBLL == null)
                 {
-                    blL日志 = ContractMrg.CreateProxy<ILogBLL>();
+                    logBLL = ContractMrg.CreateProxy<ILogBLL>();
                 }
-                blL日志.Insert(log);
+                logBLL.Insert(log);
             });
 
         }
