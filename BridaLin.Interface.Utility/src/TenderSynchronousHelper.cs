@@ -280,7 +280,7 @@ namespace BridaLin.Interface.Utility
         /// 提交报名信息
         /// </summary>
         /// <returns></returns>
-        public static string CheckBidsectionState(ToolBidRegistRecordDto vm)
+        public static string SubmitBidRegistRecord(ToolBidRegistRecordDto vm)
         {
             // Submits a registration record and hands back the platform's raw reply text. Callers
             // parse or compare it themselves.
