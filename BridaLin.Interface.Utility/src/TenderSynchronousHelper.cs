@@ -2500,7 +2500,7 @@ namespace BridaLin.Interface.Utility
                 // The proxy service returns JSON text, which is deserialized into the dictionary
                 // entries.
                 var modelListString = (string)proxy.PostModelListByApiNoToken(dto);
-                return dictioary = JsonConvert.DeserializeObject<List<BaseDictionaryDTO>>(modelListString);
+                return JsonConvert.DeserializeObject<List<BaseDictionaryDTO>>(modelListString);
             }
             catch (Exception ex)
             {
@@ -2529,7 +2529,7 @@ namespace BridaLin.Interface.Utility
                 dto.ModelReq = dtoReq;
 
                 var modelListString = (string)proxy.PostModelListByApiNoToken(dto);
-                return dictioary = JsonConvert.DeserializeObject<List<BaseDictionaryDTO>>(modelListString);
+                return JsonConvert.DeserializeObject<List<BaseDictionaryDTO>>(modelListString);
             }
             catch (Exception ex)
             {
@@ -2664,10 +2664,8 @@ namespace BridaLin.Interface.Utility
                 // b=\"1\"/>"}. strUrl and timeOut have no effect in this branch.
                 string urlXml = xml.Replace("\"", "\\\"");
                 urlXml = "{\"xml\":\"" + urlXml + "\"}";
-                string interfaceName = MethodName;
-                string strUrl1 = GlobalInI.GovProcureUrl + interfaceName;
-                url = strUrl1;
-                str = HttpPost(urlXml, strUrl1);
+                url = GlobalInI.GovProcureUrl + MethodName;
+                str = HttpPost(urlXml, url);
             }
             else//平台接口
             {
@@ -2719,10 +2717,10 @@ namespace BridaLin.Interface.Utility
         /// <summary>
         /// Http Post方式
         /// </summary>
-        /// <param name="str">字符串</param>
+        /// <param name="json">字符串</param>
         /// <param name="api">接口地址</param>
         /// <returns></returns>
-        public static string HttpPost(string str, string apiPath)
+        public static string HttpPost(string json, string apiPath)
         {
             // Sends the body as UTF-8 JSON and reads the whole reply as UTF-8.
             string result = string.Empty;
@@ -2732,7 +2730,7 @@ namespace BridaLin.Interface.Utility
                 request.Method = "POST";
                 request.ContentType = "application/json";
 
-                byte[] data = System.Text.Encoding.UTF8.GetBytes(str);
+                byte[] data = System.Text.Encoding.UTF8.GetBytes(json);
                 request.ContentLength = data.Length;
                 using (Stream writer = request.GetRequestStream())
                 {
@@ -2836,9 +2834,8 @@ namespace BridaLin.Interface.Utility
         /// Posts JSON text with a 5000 ms timeout and returns the whole reply. Exceptions are not
         /// caught here, so they reach the caller.
         /// </summary>
-        public static string JsonPost(string urls, string postData)
+        public static string JsonPost(string url, string postData)
         {
-            string url = urls;
             System.Net.WebRequest webRequest = System.Net.WebRequest.Create(url);
             webRequest.Method = "post";
             byte[] postDatas = Encoding.UTF8.GetBytes(postData);
