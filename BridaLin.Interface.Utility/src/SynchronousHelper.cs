@@ -1068,7 +1068,6 @@ namespace BridaLin.Interface.Utility
         {
             Para.MethodCode = "G005";
             Para.MethodName = "项目信息";
-            Para.CompanyID = Para.CompanyID;
             Para.BusinessType = (EnumBussinessType.PrequalificationOrPostQualification).ToNumericString();
             string Xml = CreateInXml(Para);
             object objResult = WebServiceHelper.InvokeWebservice(Url, NameSpace, ClassName, MethodName, new object[] { Xml }, out ErrorMessage);
@@ -1407,7 +1406,6 @@ namespace BridaLin.Interface.Utility
                             openListField.BidSectionID = bidSection.BidSectionID;
                             openListField.FieldID = item.FieldID;
                             openListField.OldFieldID = item.FieldID;
-                            openListField.FieldID = item.FieldID;
                             openListField.Unit = item.Unit;
                             openListField.FieldName = item.FieldName;
                             openListField.FieldType = (int)item.FieldType;
@@ -1534,7 +1532,6 @@ namespace BridaLin.Interface.Utility
 
         public FileCheckReturn FileCheckService(FileCheckDto dto)
         {
-            FileCheckReturn returnInfo = new FileCheckReturn();
             SystemConfigService SysService = new SystemConfigService();
             ViewModel.SystemConfigVM ServeObj = SysService.GetVMByName("解密服务地址");
             string url = ServeObj.Parameter;
@@ -1542,7 +1539,7 @@ namespace BridaLin.Interface.Utility
             // The decryption service base URL is a system setting. 180 is passed as the request
             // timeout.
             string webUrl = url + "/api/file/filecheck/";
-            return returnInfo = BridaLin.ServiceLib.Utility.HttpClientHelper.Get<FileCheckReturn, FileCheckDto>(webUrl, dto, 180);
+            return BridaLin.ServiceLib.Utility.HttpClientHelper.Get<FileCheckReturn, FileCheckDto>(webUrl, dto, 180);
         }
 
         /// <summary>
