@@ -1425,7 +1425,7 @@ namespace BridaLin.Interface.Utility
                     openListField1.FieldID = Guid.NewGuid().ToString();
                     openListField1.OldFieldID = openListField1.FieldID;
                     openListField1.FieldName = "密封情况";
-                    openListField1.FieldType = 1;
+                    openListField1.FieldType = (int)FieldType.Description;
                     openListField1.SortNumber = 1;
                     openListField1.ListID = openListmodel.ListID;
                     lsOpenListField.Add(openListField1);
