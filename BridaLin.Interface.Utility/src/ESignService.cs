@@ -102,10 +102,10 @@ namespace BridaLin.Interface.Utility
                 obj.Add("mobile", userInfo.mobile);
                 obj.Add("email", userInfo.email);
 
-                string get_account = APIConfig.get_account;
+                string url = APIConfig.get_account;
                 Dictionary<string, string> headers = SendHttp.buildHeaders(Config.Config.AppId, token);
                 String contentType = "application/json";
-                String responseText = SendHttp.Post(get_account, headers, obj.ToString(), contentType);
+                String responseText = SendHttp.Post(url, headers, obj.ToString(), contentType);
                 JObject json = (JObject)JsonConvert.DeserializeObject(responseText);
                 // Code 53000000 is accepted alongside 0, and its data.accountId is returned in the
                 // same way.
@@ -143,12 +143,12 @@ namespace BridaLin.Interface.Utility
                 obj.Add("color", "RED");
                 obj.Add("type", "SQUARE");
 
-                string get_account = APIConfig.get_personaltemplate(userInfo.accountId);
+                string url = APIConfig.get_personaltemplate(userInfo.accountId);
                 Dictionary<string, string> headers = SendHttp.buildHeaders(Config.Config.AppId, token);
                 String contentType = "application/json";
                 // The response is never read, so a failed seal creation goes unnoticed by the
                 // caller.
-                String responseText = SendHttp.Post(get_account, headers, obj.ToString(), contentType);
+                String responseText = SendHttp.Post(url, headers, obj.ToString(), contentType);
             }
         }
         #endregion
@@ -166,11 +166,11 @@ namespace BridaLin.Interface.Utility
                 obj.Add("data", model.data);
                 obj.Add("transparentFlag", true);
 
-                string get_account = APIConfig.set_ESignImg(model.accountId);
+                string url = APIConfig.set_ESignImg(model.accountId);
                 Dictionary<string, string> headers = SendHttp.buildHeaders(Config.Config.AppId, token);
                 String contentType = "application/json";
                 // The response is ignored, as with the personal seal.
-                String responseText = SendHttp.Post(get_account, headers, obj.ToString(), contentType);
+                String responseText = SendHttp.Post(url, headers, obj.ToString(), contentType);
             }
         }
         #endregion
@@ -194,10 +194,10 @@ namespace BridaLin.Interface.Utility
                 obj.Add("fileName", fileInfo.fileName);
                 obj.Add("fileSize", fileSize);
 
-                string get_account = APIConfig.get_UploadUrl;
+                string url = APIConfig.get_UploadUrl;
                 Dictionary<string, string> headers = SendHttp.buildHeaders(Config.Config.AppId, token);
                 String contentType = "application/json";
-                String responseText = SendHttp.Post(get_account, headers, obj.ToString(), contentType);
+                String responseText = SendHttp.Post(url, headers, obj.ToString(), contentType);
                 JObject json;
 
                 if (!string.IsNullOrEmpty(responseText))
@@ -259,10 +259,10 @@ namespace BridaLin.Interface.Utility
                 configInfo.Add("signPlatform", "1");
                 obj.Add("configInfo", configInfo);
 
-                string get_account = APIConfig.get_signflows;
+                string url = APIConfig.get_signflows;
                 Dictionary<string, string> headers = SendHttp.buildHeaders(Config.Config.AppId, token);
                 String contentType = "application/json";
-                String responseText = SendHttp.Post(get_account, headers, obj.ToString(), contentType);
+                String responseText = SendHttp.Post(url, headers, obj.ToString(), contentType);
                 JObject json = (JObject)JsonConvert.DeserializeObject(responseText);
                 if (json["code"].ToString() == "0")
                 {
@@ -444,10 +444,10 @@ namespace BridaLin.Interface.Utility
                 // The password is sent as an MD5 hex digest, never as plain text.
                 obj.Add("password", GenerateMD5(userInfo.password));
 
-                string get_account = APIConfig.get_SignPwd(userInfo.accountId);
+                string url = APIConfig.get_SignPwd(userInfo.accountId);
                 Dictionary<string, string> headers = SendHttp.buildHeaders(Config.Config.AppId, token);
                 String contentType = "application/json";
-                String responseText = SendHttp.Post(get_account, headers, obj.ToString(), contentType);
+                String responseText = SendHttp.Post(url, headers, obj.ToString(), contentType);
                 JObject json = (JObject)JsonConvert.DeserializeObject(responseText);
                 if (json["code"].ToString() == "0")
                 {
