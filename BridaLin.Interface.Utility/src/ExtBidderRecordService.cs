@@ -116,8 +116,8 @@ public partial class ExtBidderRecordService: CSharpSingletion<ExtBidderRecordSer
         public bool UpdateBidderHideName(string bidSectionId)
         {
             var url = _serviceAddr + "/api/bidderrecord/UpdateBidderHideName/";
-            var pWinnersList = HttpClientHelper.Get<bool, string>(url, bidSectionId);
-            return pWinnersList;
+            var result = HttpClientHelper.Get<bool, string>(url, bidSectionId);
+            return result;
         }
 
     }
