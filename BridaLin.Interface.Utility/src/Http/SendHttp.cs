@@ -137,9 +137,9 @@ namespace BridaLin.Interface.Utility.Http
             // of an empty string.
             HttpWebRequest request = null;
             HttpWebResponse response = null;
-            Stream panoRequestStream = null;
-            Stream panoRespStream = null;
-            StreamReader panoReadStreamReader = null;
+            Stream requestStream = null;
+            Stream responseStream = null;
+            StreamReader responseReader = null;
             string result = string.Empty;
             try
             {
@@ -174,8 +174,8 @@ namespace BridaLin.Interface.Utility.Http
                     // GetRequestStream must come after Method, ContentLength and ContentType are
                     // set, because request properties can no longer change once the stream is
                     // open.
-                    panoRequestStream = request.GetRequestStream();
-                    panoRequestStream.Write(payload, 0, payload.Length);
+                    requestStream = request.GetRequestStream();
+                    requestStream.Write(payload, 0, payload.Length);
                 }
                 else
                 {
@@ -185,19 +185,19 @@ namespace BridaLin.Interface.Utility.Http
                     request.ContentType = contentType;
                     request.MaximumAutomaticRedirections = 50;
                     request.AllowAutoRedirect = true;
-                    panoRequestStream = request.GetRequestStream();
+                    requestStream = request.GetRequestStream();
                 }
                 // Closing the request stream completes the body before GetResponse is called. The
                 // second Close in the finally block has no further effect on an already closed
                 // stream.
-                panoRequestStream.Close();
+                requestStream.Close();
 
                 response = request.GetResponse() as HttpWebResponse;
                 int statusCode = (int)response.StatusCode;
                 string statusDescription = response.StatusDescription;
-                panoRespStream = response.GetResponseStream();
-                panoReadStreamReader = new StreamReader(panoRespStream, System.Text.Encoding.UTF8);
-                result = panoReadStreamReader.ReadToEnd();
+                responseStream = response.GetResponseStream();
+                responseReader = new StreamReader(responseStream, System.Text.Encoding.UTF8);
+                result = responseReader.ReadToEnd();
             }
             catch (WebException ex)
             {
@@ -206,18 +206,18 @@ namespace BridaLin.Interface.Utility.Http
                 response = ex.Response as HttpWebResponse;
                 int statusCode = (int)response.StatusCode;
                 string statusDescription = response.StatusDescription;
-                panoRespStream = response.GetResponseStream();
-                panoReadStreamReader = new StreamReader(panoRespStream, System.Text.Encoding.UTF8);
-                result = panoReadStreamReader.ReadToEnd();
+                responseStream = response.GetResponseStream();
+                responseReader = new StreamReader(responseStream, System.Text.Encoding.UTF8);
+                result = responseReader.ReadToEnd();
             }
             finally
             {
-                if (panoRequestStream != null)
-                    panoRequestStream.Close();
-                if (panoReadStreamReader != null)
-                    panoReadStreamReader.Close();
-                if (panoRespStream != null)
-                    panoRespStream.Close();
+                if (requestStream != null)
+                    requestStream.Close();
+                if (responseReader != null)
+                    responseReader.Close();
+                if (responseStream != null)
+                    responseStream.Close();
                 if (response != null)
                     response.Close();
                 if (request != null)
