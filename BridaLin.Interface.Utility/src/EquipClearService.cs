@@ -70,8 +70,8 @@ namespace BridaLin.Interface.Utility
         /// 供应商上传保存结果信息
         /// </summary>
         /// <param name="projectInfo"></param>
-        /// <param name="clearModel"></param>
-        public static void ExecuteFieldInfoByBidder(ProjectModel projectInfo, List<ECFieldResultModel> clearModel)
+        /// <param name="fieldResults"></param>
+        public static void ExecuteFieldInfoByBidder(ProjectModel projectInfo, List<ECFieldResultModel> fieldResults)
         {
             ECBidderResultDto dto = new ECBidderResultDto();
             // Each upload gets a new bidder ID, so the same bidder uploading twice is stored as
@@ -79,7 +79,7 @@ namespace BridaLin.Interface.Utility
             dto.BidderID = Guid.NewGuid().ToString();
             dto.BidderName = projectInfo.BidderName;
             dto.BidSectionID = projectInfo.BidSectionID;
-            foreach (var equipModel in clearModel)
+            foreach (var equipModel in fieldResults)
             {
                 equipModel.BidSectionID = projectInfo.BidSectionID;
                 equipModel.ID = Guid.NewGuid().ToString();
@@ -87,7 +87,7 @@ namespace BridaLin.Interface.Utility
                 equipModel.BidderName = projectInfo.BidderName;
                 equipModel.BidderID = dto.BidderID;
             }
-            dto.lstFieldResult = clearModel;
+            dto.lstFieldResult = fieldResults;
 
             // A false result is raised to the caller as an exception.
             bool result = bll.AddFieldResultInfo(dto);
