@@ -21,8 +21,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public bool Insert(AutoSignModel vm)
         {
-            string ip = _serviceAddr + "/api/AutoSign/insert/";
-            var res = HttpClientHelper.Get<bool, AutoSignModel>(ip, vm);
+            string url = _serviceAddr + "/api/AutoSign/insert/";
+            var res = HttpClientHelper.Get<bool, AutoSignModel>(url, vm);
             return res;
         }
 
@@ -33,8 +33,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public AutoSignModel GetSetModel(AutoSignModel vm)
         {
-            string ip = _serviceAddr + "/api/AutoSign/GetSetModel/";
-            var res = HttpClientHelper.Get<AutoSignModel, AutoSignModel>(ip, vm);
+            string url = _serviceAddr + "/api/AutoSign/GetSetModel/";
+            var res = HttpClientHelper.Get<AutoSignModel, AutoSignModel>(url, vm);
             return res;
         }
 
@@ -45,8 +45,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public bool InsertEx(AutoSignModel vm)
         {
-            string ip = _serviceAddr + "/api/AutoSign/insertex/";
-            var res = HttpClientHelper.Get<bool, AutoSignModel>(ip, vm);
+            string url = _serviceAddr + "/api/AutoSign/insertex/";
+            var res = HttpClientHelper.Get<bool, AutoSignModel>(url, vm);
             return res;
         }
 
@@ -57,8 +57,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public AutoSignModel GetSetModelEx(AutoSignModel vm)
         {
-            string ip = _serviceAddr + "/api/AutoSign/GetSetModelEx/";
-            var res = HttpClientHelper.Get<AutoSignModel, AutoSignModel>(ip, vm);
+            string url = _serviceAddr + "/api/AutoSign/GetSetModelEx/";
+            var res = HttpClientHelper.Get<AutoSignModel, AutoSignModel>(url, vm);
             return res;
         }
 
@@ -69,15 +69,15 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public List<AutoSignModel> GetAutoSignList(AutoSignModel vm)
         {
-            string ip = _serviceAddr + "/api/AutoSign/GetAutoSignList/";
-            var res = HttpClientHelper.Get<List<AutoSignModel>, AutoSignModel>(ip, vm);
+            string url = _serviceAddr + "/api/AutoSign/GetAutoSignList/";
+            var res = HttpClientHelper.Get<List<AutoSignModel>, AutoSignModel>(url, vm);
             return res;
         }
 
         public string GetFtpConfig(string key)
         {
-            string ip = _serviceAddr + "/api/AutoSign/GetFtpConfig/";
-            var res = HttpClientHelper.Get<string, string>(ip, key);
+            string url = _serviceAddr + "/api/AutoSign/GetFtpConfig/";
+            var res = HttpClientHelper.Get<string, string>(url, key);
             return res;
         }
 
@@ -88,8 +88,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public bool UpdateAutoSignStatus(AutoSignModel model)
         {
-            string ip = _serviceAddr + "/api/AutoSign/UpdateAutoSignStatus/";
-            var res = HttpClientHelper.Get<bool, AutoSignModel>(ip, model);
+            string url = _serviceAddr + "/api/AutoSign/UpdateAutoSignStatus/";
+            var res = HttpClientHelper.Get<bool, AutoSignModel>(url, model);
             return res;
         }
     }

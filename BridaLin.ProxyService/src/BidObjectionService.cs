@@ -20,8 +20,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public bool Insert(BidObjectionModel model)
         {
-            string ip = _serviceAddr + "/api/BidObjection/insert/";
-            var res = HttpClientHelper.Get<bool, BidObjectionModel>(ip, model);
+            string url = _serviceAddr + "/api/BidObjection/insert/";
+            var res = HttpClientHelper.Get<bool, BidObjectionModel>(url, model);
             return res;
         }
 
@@ -32,8 +32,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public List<BidObjectionVM> GetBidObjectionList(BidObjectionVM vm)
         {
-            string ip = _serviceAddr + "/api/BidObjection/GetBidObjectionList/";
-            var res = HttpClientHelper.Get<List<BidObjectionVM>, BidObjectionVM>(ip, vm);
+            string url = _serviceAddr + "/api/BidObjection/GetBidObjectionList/";
+            var res = HttpClientHelper.Get<List<BidObjectionVM>, BidObjectionVM>(url, vm);
             return res;
         }
 
@@ -44,8 +44,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public bool ReplyBidObjection(BidObjectionVM vm)
         {
-            string ip = _serviceAddr + "/api/BidObjection/ReplyBidObjection/";
-            var res = HttpClientHelper.Get<bool, BidObjectionVM>(ip, vm);
+            string url = _serviceAddr + "/api/BidObjection/ReplyBidObjection/";
+            var res = HttpClientHelper.Get<bool, BidObjectionVM>(url, vm);
             return res;
         }
     }

@@ -20,8 +20,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public bool Insert(BidderExtractRecordModel model)
         {
-            string ip = _serviceAddr + "/api/BidderExtractRecord/insert/";
-            var res = HttpClientHelper.Get<bool, BidderExtractRecordModel>(ip, model);
+            string url = _serviceAddr + "/api/BidderExtractRecord/insert/";
+            var res = HttpClientHelper.Get<bool, BidderExtractRecordModel>(url, model);
             return res;
         }
 
@@ -32,8 +32,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public List<BidderExtractRecordVM> GetRecordList(BidderExtractRecordVM vm)
         {
-            string ip = _serviceAddr + "/api/BidderExtractRecord/GetRecordList/";
-            var res = HttpClientHelper.Get<List<BidderExtractRecordVM>, BidderExtractRecordVM>(ip, vm);
+            string url = _serviceAddr + "/api/BidderExtractRecord/GetRecordList/";
+            var res = HttpClientHelper.Get<List<BidderExtractRecordVM>, BidderExtractRecordVM>(url, vm);
             return res;
         }
 

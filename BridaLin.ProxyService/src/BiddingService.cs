@@ -23,8 +23,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public ToolTendProjectServiceDto GetPurProjectList(ToolTendProjectServiceDto dto)
         {
-            string ip = _serviceAddr + "/api/Bidding/GetPurProjectList";
-            var res = HttpClientHelper.Get<ToolTendProjectServiceDto, ToolTendProjectServiceDto>(ip,dto, 60, false);
+            string url = _serviceAddr + "/api/Bidding/GetPurProjectList";
+            var res = HttpClientHelper.Get<ToolTendProjectServiceDto, ToolTendProjectServiceDto>(url,dto, 60, false);
             return res;
         }
 
@@ -34,8 +34,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public ToolBidSectionInfoDto GetPurProjectListInfo(ToolDepositServiceDto dto)
         {
-            string ip = _serviceAddr + "/api/Bidding/GetPurProjectListInfo";
-            var res = HttpClientHelper.Get<ToolBidSectionInfoDto, ToolDepositServiceDto>(ip, dto);
+            string url = _serviceAddr + "/api/Bidding/GetPurProjectListInfo";
+            var res = HttpClientHelper.Get<ToolBidSectionInfoDto, ToolDepositServiceDto>(url, dto);
             return res;
         }
 
@@ -45,8 +45,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public ToolOpenListFieldServiceDto GetPushListOpenListField(ToolOpenListFieldServiceDto dto)
         {
-            string ip = _serviceAddr + "/api/Bidding/GetPushListOpenListField";
-            var res = HttpClientHelper.Get<ToolOpenListFieldServiceDto, ToolOpenListFieldServiceDto>(ip, dto);
+            string url = _serviceAddr + "/api/Bidding/GetPushListOpenListField";
+            var res = HttpClientHelper.Get<ToolOpenListFieldServiceDto, ToolOpenListFieldServiceDto>(url, dto);
             return res;
         }
 
@@ -56,8 +56,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public ToolOpenListResultServiceDto GetPushListOpenResultInfo(ToolOpenListResultServiceDto dto)
         {
-            string ip = _serviceAddr + "/api/Bidding/GetPushListOpenResultInfo";
-            var res = HttpClientHelper.Get<ToolOpenListResultServiceDto, ToolOpenListResultServiceDto>(ip, dto);
+            string url = _serviceAddr + "/api/Bidding/GetPushListOpenResultInfo";
+            var res = HttpClientHelper.Get<ToolOpenListResultServiceDto, ToolOpenListResultServiceDto>(url, dto);
             return res;
         }
 
@@ -68,8 +68,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public ToolPayBiddersServiceDto GetPushPayBidderList(ToolPayBiddersServiceDto dto)
         {
-            string ip = _serviceAddr + "/api/Bidding/GetPushPayBidderList";
-            var res = HttpClientHelper.Get<ToolPayBiddersServiceDto, ToolPayBiddersServiceDto>(ip, dto);
+            string url = _serviceAddr + "/api/Bidding/GetPushPayBidderList";
+            var res = HttpClientHelper.Get<ToolPayBiddersServiceDto, ToolPayBiddersServiceDto>(url, dto);
             return res;
         }
 
@@ -79,8 +79,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public List<BiddingVM> GetBiddingScanattrelaIds(string TenderProjectID)
         {
-            string ip = _serviceAddr + "/api/Bidding/GetBiddingScanattrelaIds";
-            var res = HttpClientHelper.Get<List<BiddingVM>, string>(ip, TenderProjectID);
+            string url = _serviceAddr + "/api/Bidding/GetBiddingScanattrelaIds";
+            var res = HttpClientHelper.Get<List<BiddingVM>, string>(url, TenderProjectID);
             return res;
         }
 
@@ -91,8 +91,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public List<BridaLin.Model.BiddingAttachmentModel> GetBiddingAttachmentModels(string[] attrelaIds)
         {
-            string ip = _serviceAddr + "/api/Bidding/GetBiddingAttachmentModels";
-            var res = HttpClientHelper.Get<List<BiddingAttachmentModel>, string[]>(ip, attrelaIds);
+            string url = _serviceAddr + "/api/Bidding/GetBiddingAttachmentModels";
+            var res = HttpClientHelper.Get<List<BiddingAttachmentModel>, string[]>(url, attrelaIds);
             return res;
         }
 
@@ -102,8 +102,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public string GetPurchaseFileAttRelaId(string TenderProjectID)
         {
-            string ip = _serviceAddr + "/api/Bidding/GetPurchaseFileAttRelaId";
-            var res = HttpClientHelper.Get<string, string>(ip, TenderProjectID);
+            string url = _serviceAddr + "/api/Bidding/GetPurchaseFileAttRelaId";
+            var res = HttpClientHelper.Get<string, string>(url, TenderProjectID);
             return res;
         }
 
@@ -113,8 +113,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public UnifiedToolsUserDTO GetToolsUserByDTO(UserManageDto dto)
         {
-            string ip = _serviceAddr + "/api/Bidding/GetToolsUserByDTO/";
-            var res = HttpClientHelper.Get<UnifiedToolsUserDTO, UserManageDto>(ip, dto);
+            string url = _serviceAddr + "/api/Bidding/GetToolsUserByDTO/";
+            var res = HttpClientHelper.Get<UnifiedToolsUserDTO, UserManageDto>(url, dto);
             return res;
         }
 
@@ -124,8 +124,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public JObject PushCompleteAudit(List<BidderRegistRecordModel> bidderRegistRecordModels)
         {
-            string ip = _serviceAddr + "/api/Bidding/PushCompleteAudit";
-            var res = HttpClientHelper.Get<JObject, List<BidderRegistRecordModel>>(ip, bidderRegistRecordModels);
+            string url = _serviceAddr + "/api/Bidding/PushCompleteAudit";
+            var res = HttpClientHelper.Get<JObject, List<BidderRegistRecordModel>>(url, bidderRegistRecordModels);
             return res;
         }
 
@@ -135,8 +135,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public JObject PushPreWinnerBidder(List<BidderRegistRecordModel> bidderRegistRecordModels)
         {
-            string ip = _serviceAddr + "/api/Bidding/PushPreWinnerBidder";
-            var res = HttpClientHelper.Get<JObject, List<BidderRegistRecordModel>>(ip, bidderRegistRecordModels);
+            string url = _serviceAddr + "/api/Bidding/PushPreWinnerBidder";
+            var res = HttpClientHelper.Get<JObject, List<BidderRegistRecordModel>>(url, bidderRegistRecordModels);
             return res;
         }
 
@@ -146,8 +146,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public JObject GetBidderPriceList(string ProjectId)
         {
-            string ip = _serviceAddr + "/api/Bidding/GetBidderPriceList";
-            var res = HttpClientHelper.Get<JObject, string>(ip, ProjectId);
+            string url = _serviceAddr + "/api/Bidding/GetBidderPriceList";
+            var res = HttpClientHelper.Get<JObject, string>(url, ProjectId);
             return res;
         }
 

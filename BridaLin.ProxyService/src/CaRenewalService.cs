@@ -19,8 +19,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public CaRenewalModel GetCaRenewalNoSuccess(string cano)
         {
-            string ip = _serviceAddr + "/api/CaRenewal/GetCaRenewalNoSuccess/";
-            var res = HttpClientHelper.Get<CaRenewalModel, string>(ip, cano);
+            string url = _serviceAddr + "/api/CaRenewal/GetCaRenewalNoSuccess/";
+            var res = HttpClientHelper.Get<CaRenewalModel, string>(url, cano);
             return res;
         }
 
@@ -30,8 +30,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public bool SaveCaRenewalInfo(CaRenewalModel dto)
         {
-            string ip = _serviceAddr + "/api/CaRenewal/SaveCaRenewalInfo/";
-            var res = HttpClientHelper.Get<bool, CaRenewalModel>(ip, dto);
+            string url = _serviceAddr + "/api/CaRenewal/SaveCaRenewalInfo/";
+            var res = HttpClientHelper.Get<bool, CaRenewalModel>(url, dto);
             return res;
         }
 
@@ -41,8 +41,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public bool IsHaveInHandCARenewal(string cano,int type)
         {
-            string ip = _serviceAddr + "/api/CaRenewal/IsHaveInHandCARenewal";
-            var res = HttpClientHelper.Get<bool, CaRenewalModel>(ip, new CaRenewalModel { cano = cano,type = type});
+            string url = _serviceAddr + "/api/CaRenewal/IsHaveInHandCARenewal";
+            var res = HttpClientHelper.Get<bool, CaRenewalModel>(url, new CaRenewalModel { cano = cano,type = type});
             return res;
         }
 
@@ -53,8 +53,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public bool UpdateCaWriteState(CaWriteStateDto dto)
         {
-            string ip = _serviceAddr + "/api/CaRenewal/UpdateCaWriteState/";
-            var res = HttpClientHelper.Get<bool, object>(ip, dto);
+            string url = _serviceAddr + "/api/CaRenewal/UpdateCaWriteState/";
+            var res = HttpClientHelper.Get<bool, object>(url, dto);
             return res;
         }
 
@@ -65,8 +65,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public bool UpdateAhcaWriteState(CaWriteStateDto dto)
         {
-            string ip = _serviceAddr + "/api/CaRenewal/UpdateAhcaWriteState/";
-            var res = HttpClientHelper.Get<bool, object>(ip, dto);
+            string url = _serviceAddr + "/api/CaRenewal/UpdateAhcaWriteState/";
+            var res = HttpClientHelper.Get<bool, object>(url, dto);
             return res;
         }
 
@@ -77,8 +77,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public bool GetOrderState(CaWriteStateDto dto)
         {
-            string ip = _serviceAddr + "/api/CaRenewal/GetOrderState/";
-            var res = HttpClientHelper.Get<bool, object>(ip, dto);
+            string url = _serviceAddr + "/api/CaRenewal/GetOrderState/";
+            var res = HttpClientHelper.Get<bool, object>(url, dto);
             return res;
         }
 
@@ -89,8 +89,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public bool GetOrderStateByNo(CaWriteStateDto dto)
         {
-            string ip = _serviceAddr + "/api/CaRenewal/GetOrderStateByNo/";
-            var res = HttpClientHelper.Get<bool, object>(ip, dto);
+            string url = _serviceAddr + "/api/CaRenewal/GetOrderStateByNo/";
+            var res = HttpClientHelper.Get<bool, object>(url, dto);
             return res;
         }
 
@@ -103,8 +103,8 @@ namespace BridaLin.ProxyService
 
         public SystemConfigVM GetConfigByNameForOther(string name)
         {
-            string ip = _serviceAddr + "/api/systemconfig/GetVMByName/";
-            var res = HttpClientHelper.Get<SystemConfigVM, string>(ip, name);
+            string url = _serviceAddr + "/api/systemconfig/GetVMByName/";
+            var res = HttpClientHelper.Get<SystemConfigVM, string>(url, name);
             return res;
         }
 

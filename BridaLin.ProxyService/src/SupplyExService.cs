@@ -23,8 +23,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public ToolTendProjectServiceDto GetPurProjectList(ToolTendProjectServiceDto dto)
         {
-            string ip = _serviceAddr + "/api/SupplyEx/GetPurProjectList";
-            var res = HttpClientHelper.Get<ToolTendProjectServiceDto, ToolTendProjectServiceDto>(ip, dto, 60, false);
+            string url = _serviceAddr + "/api/SupplyEx/GetPurProjectList";
+            var res = HttpClientHelper.Get<ToolTendProjectServiceDto, ToolTendProjectServiceDto>(url, dto, 60, false);
             return res;
         }
 
@@ -34,8 +34,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public ToolBidSectionInfoDto GetPurProjectListInfo(ToolDepositServiceDto dto)
         {
-            string ip = _serviceAddr + "/api/SupplyEx/GetPurProjectListInfo";
-            var res = HttpClientHelper.Get<ToolBidSectionInfoDto, ToolDepositServiceDto>(ip, dto);
+            string url = _serviceAddr + "/api/SupplyEx/GetPurProjectListInfo";
+            var res = HttpClientHelper.Get<ToolBidSectionInfoDto, ToolDepositServiceDto>(url, dto);
             return res;
         }
 
@@ -45,8 +45,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public ToolOpenListFieldServiceDto GetPushListOpenListField(ToolOpenListFieldServiceDto dto)
         {
-            string ip = _serviceAddr + "/api/SupplyEx/GetPushListOpenListField";
-            var res = HttpClientHelper.Get<ToolOpenListFieldServiceDto, ToolOpenListFieldServiceDto>(ip, dto);
+            string url = _serviceAddr + "/api/SupplyEx/GetPushListOpenListField";
+            var res = HttpClientHelper.Get<ToolOpenListFieldServiceDto, ToolOpenListFieldServiceDto>(url, dto);
             return res;
         }
 
@@ -56,8 +56,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public ToolOpenListResultServiceDto GetPushListOpenResultInfo(ToolOpenListResultServiceDto dto)
         {
-            string ip = _serviceAddr + "/api/SupplyEx/GetPushListOpenResultInfo";
-            var res = HttpClientHelper.Get<ToolOpenListResultServiceDto, ToolOpenListResultServiceDto>(ip, dto);
+            string url = _serviceAddr + "/api/SupplyEx/GetPushListOpenResultInfo";
+            var res = HttpClientHelper.Get<ToolOpenListResultServiceDto, ToolOpenListResultServiceDto>(url, dto);
             return res;
         }
 
@@ -68,8 +68,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public ToolPayBiddersServiceDto GetPushPayBidderList(ToolPayBiddersServiceDto dto)
         {
-            string ip = _serviceAddr + "/api/SupplyEx/GetPushPayBidderList";
-            var res = HttpClientHelper.Get<ToolPayBiddersServiceDto, ToolPayBiddersServiceDto>(ip, dto);
+            string url = _serviceAddr + "/api/SupplyEx/GetPushPayBidderList";
+            var res = HttpClientHelper.Get<ToolPayBiddersServiceDto, ToolPayBiddersServiceDto>(url, dto);
             return res;
         }
 
@@ -79,8 +79,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public List<SupplyExVM> GetScanattrelaIds(string TenderProjectID)
         {
-            string ip = _serviceAddr + "/api/SupplyEx/GetScanattrelaIds";
-            var res = HttpClientHelper.Get<List<SupplyExVM>, string>(ip, TenderProjectID);
+            string url = _serviceAddr + "/api/SupplyEx/GetScanattrelaIds";
+            var res = HttpClientHelper.Get<List<SupplyExVM>, string>(url, TenderProjectID);
             return res;
         }
 
@@ -91,8 +91,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public List<BridaLin.Model.SupplyExAttachmentModel> GetSupplyExAttachmentModels(string[] attrelaIds)
         {
-            string ip = _serviceAddr + "/api/SupplyEx/GetSupplyExAttachmentModels";
-            var res = HttpClientHelper.Get<List<SupplyExAttachmentModel>, string[]>(ip, attrelaIds);
+            string url = _serviceAddr + "/api/SupplyEx/GetSupplyExAttachmentModels";
+            var res = HttpClientHelper.Get<List<SupplyExAttachmentModel>, string[]>(url, attrelaIds);
             return res;
         }
 
@@ -102,8 +102,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public string GetPurchaseFileAttRelaId(string TenderProjectID)
         {
-            string ip = _serviceAddr + "/api/SupplyEx/GetPurchaseFileAttRelaId";
-            var res = HttpClientHelper.Get<string, string>(ip, TenderProjectID);
+            string url = _serviceAddr + "/api/SupplyEx/GetPurchaseFileAttRelaId";
+            var res = HttpClientHelper.Get<string, string>(url, TenderProjectID);
             return res;
         }
 
@@ -113,8 +113,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public UnifiedToolsUserDTO GetToolsUserByDTO(UserManageDto dto)
         {
-            string ip = _serviceAddr + "/api/SupplyEx/GetToolsUserByDTO/";
-            var res = HttpClientHelper.Get<UnifiedToolsUserDTO, UserManageDto>(ip, dto);
+            string url = _serviceAddr + "/api/SupplyEx/GetToolsUserByDTO/";
+            var res = HttpClientHelper.Get<UnifiedToolsUserDTO, UserManageDto>(url, dto);
             return res;
         }
 
@@ -124,8 +124,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public List<BidderProblemModel> GetSupplyOnlineQuestions(string TenderProjectID)
         {
-            string ip = _serviceAddr + "/api/SupplyEx/GetSupplyOnlineQuestions";
-            var res = HttpClientHelper.Get<List<BidderProblemModel>, string>(ip, TenderProjectID);
+            string url = _serviceAddr + "/api/SupplyEx/GetSupplyOnlineQuestions";
+            var res = HttpClientHelper.Get<List<BidderProblemModel>, string>(url, TenderProjectID);
             return res;
         }
 

@@ -93,8 +93,8 @@ namespace BridaLin.ProxyService
         public bool IsHaveBidder(BidderRecordVM vm)
         {
             string url = _serviceAddr + "/api/usermanage/ishavebidder/";
-            bool h = HttpClientHelper.Get<bool, BidderRecordVM>(url, vm);
-            return h;
+            bool result = HttpClientHelper.Get<bool, BidderRecordVM>(url, vm);
+            return result;
         }
 
 
@@ -120,8 +120,8 @@ namespace BridaLin.ProxyService
         public bool AddManager(ManagerVM vm)
         {
             string url = _serviceAddr + "/api/usermanage/addmanager/";
-            bool h = HttpClientHelper.Get<bool, ManagerVM>(url, vm);
-            return h;
+            bool result = HttpClientHelper.Get<bool, ManagerVM>(url, vm);
+            return result;
         }
 
         public ManagerVM GetManagerVM(ManagerVM vm)
@@ -158,8 +158,8 @@ namespace BridaLin.ProxyService
         public bool BatchInsertSupervision(List<SupervisionVM> list)
         {
             string url = _serviceAddr + "/api/usermanage/batchinsertsupervision/";
-            bool h = HttpClientHelper.Get<bool, List<SupervisionVM>>(url, list);
-            return h;
+            bool result = HttpClientHelper.Get<bool, List<SupervisionVM>>(url, list);
+            return result;
         }
 
         /// <summary>
@@ -169,8 +169,8 @@ namespace BridaLin.ProxyService
         public bool DeleteBySectionId(string sectionId)
         {
             string url = _serviceAddr + "/api/usermanage/deletebysectionid/";
-            bool h = HttpClientHelper.Get<bool, string>(url, sectionId);
-            return h;
+            bool result = HttpClientHelper.Get<bool, string>(url, sectionId);
+            return result;
         }
 
         /// <summary>
@@ -180,8 +180,8 @@ namespace BridaLin.ProxyService
         public int InsertExperter(ExperterVM VM)
         {
             string url = _serviceAddr + "/api/usermanage/insertexperter/";
-            int h = HttpClientHelper.Get<int, ExperterVM>(url, VM);
-            return h;
+            int result = HttpClientHelper.Get<int, ExperterVM>(url, VM);
+            return result;
         }
 
         public List<ExperterVM> GetListBySectionID(string bidSectionID)
@@ -231,16 +231,16 @@ namespace BridaLin.ProxyService
         public bool AddUser(UserInfoVM vm)
         {
             string url = _serviceAddr + "/api/usermanage/adduser/";
-            bool h = HttpClientHelper.Get<bool, UserInfoVM>(url, vm);
-            return h;
+            bool result = HttpClientHelper.Get<bool, UserInfoVM>(url, vm);
+            return result;
         }
 
 
         public bool UpdateUser(UserInfoVM vm)
         {
             string url = _serviceAddr + "/api/usermanage/updateuser/";
-            bool h = HttpClientHelper.Get<bool, UserInfoVM>(url, vm);
-            return h;
+            bool result = HttpClientHelper.Get<bool, UserInfoVM>(url, vm);
+            return result;
         }
 
 
@@ -259,24 +259,24 @@ namespace BridaLin.ProxyService
         public bool SystemInit(UserManageDto dto)
         {
             string url = _serviceAddr + "/api/usermanage/systeminit/";
-            bool h = HttpClientHelper.Get<bool, UserManageDto>(url, dto);
-            return h;
+            bool result = HttpClientHelper.Get<bool, UserManageDto>(url, dto);
+            return result;
         }
 
 
         public bool SetLead(UserManageDto dto)
         {
             string url = _serviceAddr + "/api/usermanage/setlead/";
-            bool h = HttpClientHelper.Get<bool, UserManageDto>(url, dto);
-            return h;
+            bool result = HttpClientHelper.Get<bool, UserManageDto>(url, dto);
+            return result;
         }
 
 
         public bool SaveLead(UserManageDto dto)
         {
             string url = _serviceAddr + "/api/usermanage/savelead/";
-            bool h = HttpClientHelper.Get<bool, UserManageDto>(url, dto);
-            return h;
+            bool result = HttpClientHelper.Get<bool, UserManageDto>(url, dto);
+            return result;
         }
 
         /// <summary>
@@ -286,8 +286,8 @@ namespace BridaLin.ProxyService
         public string UpdateExpertState(string bidID)
         {
             string url = _serviceAddr + "/api/usermanage/UpdateExpertState/";
-            string h = HttpClientHelper.Get<string, string>(url, bidID);
-            return h;
+            string result = HttpClientHelper.Get<string, string>(url, bidID);
+            return result;
         }
 
 
@@ -310,8 +310,8 @@ namespace BridaLin.ProxyService
         public bool UpdateESignAccountId(List<ElectronicSignatureVM> lstEleSignInfo)
         {
             string url = _serviceAddr + "/api/usermanage/UpdateESignAccountId/";
-            bool h = HttpClientHelper.Get<bool, List<ElectronicSignatureVM>>(url, lstEleSignInfo);
-            return h;
+            bool result = HttpClientHelper.Get<bool, List<ElectronicSignatureVM>>(url, lstEleSignInfo);
+            return result;
         }
 
         /// <summary>
@@ -321,8 +321,8 @@ namespace BridaLin.ProxyService
         public bool UpdateESignPassword(ElectronicSignatureVM signInfo)
         {
             string url = _serviceAddr + "/api/usermanage/updateesignpassword/";
-            bool h = HttpClientHelper.Get<bool, ElectronicSignatureVM>(url, signInfo);
-            return h;
+            bool result = HttpClientHelper.Get<bool, ElectronicSignatureVM>(url, signInfo);
+            return result;
         }
 
         /// <summary>
@@ -338,8 +338,8 @@ namespace BridaLin.ProxyService
         public bool SyncHandWriteSignByBidSectionId(string bidSectionId)
         {
             string url = _serviceAddr + "/api/usermanage/SyncHandWriteSignByBidSectionId/";
-            bool h = HttpClientHelper.Get<bool, string>(url, bidSectionId);
-            return h;
+            bool result = HttpClientHelper.Get<bool, string>(url, bidSectionId);
+            return result;
         }
 
 
@@ -350,8 +350,8 @@ namespace BridaLin.ProxyService
         public bool IsHavingPerson(ElectronicSignatureVM dto)
         {
             string url = _serviceAddr + "/api/usermanage/IsHavingPerson/";
-            bool h = HttpClientHelper.Get<bool, ElectronicSignatureVM>(url, dto);
-            return h;
+            bool result = HttpClientHelper.Get<bool, ElectronicSignatureVM>(url, dto);
+            return result;
         }
 
         /// <summary>
@@ -361,16 +361,16 @@ namespace BridaLin.ProxyService
         public int InsertElectionicSign(ElectronicSignatureVM VM)
         {
             string url = _serviceAddr + "/api/usermanage/InsertElectionicSign/";
-            int h = HttpClientHelper.Get<int, ElectronicSignatureVM>(url, VM);
-            return h;
+            int result = HttpClientHelper.Get<int, ElectronicSignatureVM>(url, VM);
+            return result;
         }
 
 
         public bool UpdateOnlineESign(ElectronicSignatureVM person)
         {
             string url = _serviceAddr + "/api/usermanage/UpdateOnlineESign/";
-            bool h = HttpClientHelper.Get<bool, ElectronicSignatureVM>(url, person);
-            return h;
+            bool result = HttpClientHelper.Get<bool, ElectronicSignatureVM>(url, person);
+            return result;
         }
 
 
@@ -385,8 +385,8 @@ namespace BridaLin.ProxyService
         public bool ImportES(ParaDto dto)
         {
             string url = _serviceAddr + "/api/usermanage/ImportES/";
-            bool h = HttpClientHelper.Get<bool, ParaDto>(url, dto);
-            return h;
+            bool result = HttpClientHelper.Get<bool, ParaDto>(url, dto);
+            return result;
         }
 
 
@@ -404,16 +404,16 @@ namespace BridaLin.ProxyService
         public bool BatchInsertExpertSupervision(List<ExtractExpertToosDto> lstToosDto)
         {
             string url = _serviceAddr + "/api/usermanage/BatchInsertExpertSupervision/";
-            bool h = HttpClientHelper.Get<bool, List<ExtractExpertToosDto>>(url, lstToosDto);
-            return h;
+            bool result = HttpClientHelper.Get<bool, List<ExtractExpertToosDto>>(url, lstToosDto);
+            return result;
         }
 
 
         public bool SynchESToOther(ParaDto dto)
         {
             string url = _serviceAddr + "/api/usermanage/SynchESToOther/";
-            bool h = HttpClientHelper.Get<bool, ParaDto>(url, dto);
-            return h;
+            bool result = HttpClientHelper.Get<bool, ParaDto>(url, dto);
+            return result;
         }
     }
 }

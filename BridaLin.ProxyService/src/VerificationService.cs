@@ -20,8 +20,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public bool Insert(VerificationModel model)
         {
-            string ip = _serviceAddr + "/api/verification/insert/";
-            var res = HttpClientHelper.Get<bool, VerificationModel>(ip, model);
+            string url = _serviceAddr + "/api/verification/insert/";
+            var res = HttpClientHelper.Get<bool, VerificationModel>(url, model);
             return res;
         }
 
@@ -32,8 +32,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public VerificationModel Select(VerificationModel model)
         {
-            string ip = _serviceAddr + "/api/verification/select/";
-            var res = HttpClientHelper.Get<VerificationModel, VerificationModel>(ip, model);
+            string url = _serviceAddr + "/api/verification/select/";
+            var res = HttpClientHelper.Get<VerificationModel, VerificationModel>(url, model);
             return res;
         }
 
@@ -44,8 +44,8 @@ namespace BridaLin.ProxyService
         /// <returns></returns>
         public List<VerificationModel> SelectRecordList(VerificationModel model)
         {
-            string ip = _serviceAddr + "/api/verification/selectrecordlist/";
-            var res = HttpClientHelper.Get<List<VerificationModel>, VerificationModel>(ip, model);
+            string url = _serviceAddr + "/api/verification/selectrecordlist/";
+            var res = HttpClientHelper.Get<List<VerificationModel>, VerificationModel>(url, model);
             return res;
         }       
 

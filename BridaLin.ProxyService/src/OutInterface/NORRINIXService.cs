@@ -18,36 +18,36 @@ namespace BridaLin.ProxyService.OutInterface
             string url = _serviceAddr + "/api/norrinix/gethead/";
             // The int key is passed straight to the helper; no range check is made here, so zero
             // or negative values reach the server.
-            NORRINIXHeadDto h = HttpClientHelper.Get<NORRINIXHeadDto, int>(url, dataNo);
-            return h;
+            NORRINIXHeadDto result = HttpClientHelper.Get<NORRINIXHeadDto, int>(url, dataNo);
+            return result;
         }
 
         public bool InsertZip(NORRINIX_ZipNamesDto dto)
         {
             string url = _serviceAddr + "/api/norrinix/insertzip/";
-            bool h = HttpClientHelper.Get<bool, NORRINIX_ZipNamesDto>(url, dto);
-            return h;
+            bool result = HttpClientHelper.Get<bool, NORRINIX_ZipNamesDto>(url, dto);
+            return result;
         }
 
         public int InsertBatchRecord(NORRINIX_BatchRecordDto Model)
         {
             string url = _serviceAddr + "/api/norrinix/insertbatchrecord/";
-            int h = HttpClientHelper.Get<int, NORRINIX_BatchRecordDto>(url, Model);
-            return h;
+            int result = HttpClientHelper.Get<int, NORRINIX_BatchRecordDto>(url, Model);
+            return result;
         }
 
         public bool GetBidderToSave(NORRINIX_SynchronousDto dto)
         {
             string url = _serviceAddr + "/api/norrinix/getbiddertosave/";
-            bool h = HttpClientHelper.Get<bool, NORRINIX_SynchronousDto>(url, dto);
-            return h;
+            bool result = HttpClientHelper.Get<bool, NORRINIX_SynchronousDto>(url, dto);
+            return result;
         }
 
         public NORRINIX_BidderListDto GetBidderByBidSection(string BidSectionID)
         {
             string url = _serviceAddr + "/api/norrinix/getbidderbybidsection/";
-            NORRINIX_BidderListDto h = HttpClientHelper.Get<NORRINIX_BidderListDto, string>(url, BidSectionID);
-            return h;
+            NORRINIX_BidderListDto result = HttpClientHelper.Get<NORRINIX_BidderListDto, string>(url, BidSectionID);
+            return result;
         }
 
         /// <summary>
@@ -59,8 +59,8 @@ namespace BridaLin.ProxyService.OutInterface
             // The route segment ends in "norrinix" while the method says NORRINIX; the string must
             // follow the server route, not the method name.
             string url = _serviceAddr + "/api/norrinix/saveexpertbyhfjd/";
-            bool h = HttpClientHelper.Get<bool, NORRINIX_SynchronousDto>(url, dto);
-            return h;
+            bool result = HttpClientHelper.Get<bool, NORRINIX_SynchronousDto>(url, dto);
+            return result;
         }
 
         #region 抽取终止
@@ -79,8 +79,8 @@ namespace BridaLin.ProxyService.OutInterface
         public List<ProjectInfoView> GetProjectInfoByBidder(string bidderID)
         {
             string url = _serviceAddr + "/api/norrinix/GetProjectInfoByBidder/";
-            List<ProjectInfoView> h = HttpClientHelper.Get<List<ProjectInfoView>, string>(url, bidderID);
-            return h;
+            List<ProjectInfoView> result = HttpClientHelper.Get<List<ProjectInfoView>, string>(url, bidderID);
+            return result;
         }
 
     }

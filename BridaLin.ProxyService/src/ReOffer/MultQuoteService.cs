@@ -18,15 +18,15 @@ namespace BridaLin.ProxyService.ReOffer
         public bool InsertMultipleQuote(MultipleQuoteModel model)
         {
             string url = _serviceAddr + "/api/MultQuote/InsertMultipleQuote/";
-            bool h = HttpClientHelper.Get<bool, MultipleQuoteModel>(url, model);            
-            return h;
+            bool result = HttpClientHelper.Get<bool, MultipleQuoteModel>(url, model);            
+            return result;
         }
 
         public bool InsertMultQuoteResponse(MultipleQuoteResponseModel model)
         {
             string url = _serviceAddr + "/api/MultQuote/InsertMultQuoteResponse/";
-            bool h = HttpClientHelper.Get<bool, MultipleQuoteResponseModel>(url, model);
-            return h;
+            bool result = HttpClientHelper.Get<bool, MultipleQuoteResponseModel>(url, model);
+            return result;
         }
 
         /// <summary>
@@ -36,15 +36,15 @@ namespace BridaLin.ProxyService.ReOffer
         public bool RevertMultQuoteResponse(MultipleQuoteResponseModel model)
         {
             string url = _serviceAddr + "/api/MultQuote/RevertMultQuoteResponse/";
-            bool h = HttpClientHelper.Get<bool, MultipleQuoteResponseModel>(url, model);
-            return h;
+            bool result = HttpClientHelper.Get<bool, MultipleQuoteResponseModel>(url, model);
+            return result;
         }
 
         public List<MultipleQuoteResponseModel> GetMultipleQuoteResponse(MultipleQuoteModel model)
         {
             string url = _serviceAddr + "/api/MultQuote/GetMultipleQuoteResponse/";
-            List<MultipleQuoteResponseModel> h = HttpClientHelper.Get<List<MultipleQuoteResponseModel>, MultipleQuoteModel>(url, model);
-            return h;
+            List<MultipleQuoteResponseModel> result = HttpClientHelper.Get<List<MultipleQuoteResponseModel>, MultipleQuoteModel>(url, model);
+            return result;
         }
 
         /// <summary>
@@ -53,15 +53,15 @@ namespace BridaLin.ProxyService.ReOffer
         public MultipleQuoteModel GetMulipleQuoteInfo(MultipleQuoteModel model)
         {
             string url = _serviceAddr + "/api/MultQuote/GetMulipleQuoteInfo/";
-            MultipleQuoteModel h = HttpClientHelper.Get<MultipleQuoteModel, MultipleQuoteModel>(url, model);
-            return h;
+            MultipleQuoteModel result = HttpClientHelper.Get<MultipleQuoteModel, MultipleQuoteModel>(url, model);
+            return result;
         }
 
         public MultipleQuoteResponseModel GetMultipleQuoteResponseByBidder(MultipleQuoteResponseModel model)
         {
             string url = _serviceAddr + "/api/MultQuote/GetMultipleQuoteResponseByBidder/";
-            MultipleQuoteResponseModel h = HttpClientHelper.Get<MultipleQuoteResponseModel, MultipleQuoteResponseModel>(url, model);
-            return h;
+            MultipleQuoteResponseModel result = HttpClientHelper.Get<MultipleQuoteResponseModel, MultipleQuoteResponseModel>(url, model);
+            return result;
         }
 
         #endregion

@@ -22,8 +22,8 @@ namespace BridaLin.BLL
         /// <returns></returns>
         public FileTemplateResultDto<TemplateListDto> list(SearchListReqDto dto)
         {
-            string ip = _serviceAddr + "/api/FileTemplate/list/";
-            var res = HttpClientHelper.Get<FileTemplateResultDto<TemplateListDto>, SearchListReqDto>(ip, dto);
+            string url = _serviceAddr + "/api/FileTemplate/list/";
+            var res = HttpClientHelper.Get<FileTemplateResultDto<TemplateListDto>, SearchListReqDto>(url, dto);
             return res;
         }
 
@@ -34,8 +34,8 @@ namespace BridaLin.BLL
         /// <returns></returns>
         public FileTemplateResultDto<FileTemplateDetailDto> detail(SearchDetailReqDto dto)
         {
-            string ip = _serviceAddr + "/api/FileTemplate/detail/";
-            var res = HttpClientHelper.Get<FileTemplateResultDto<FileTemplateDetailDto>, SearchDetailReqDto>(ip, dto);
+            string url = _serviceAddr + "/api/FileTemplate/detail/";
+            var res = HttpClientHelper.Get<FileTemplateResultDto<FileTemplateDetailDto>, SearchDetailReqDto>(url, dto);
             return res;
         }
 
@@ -46,8 +46,8 @@ namespace BridaLin.BLL
         /// <returns></returns>
         public FileTemplateResultDto<List<VariableDto>> variable(SearchDetailReqDto dto)
         {
-            string ip = _serviceAddr + "/api/FileTemplate/variable/";
-            var res = HttpClientHelper.Get<FileTemplateResultDto<List<VariableDto>>, SearchDetailReqDto>(ip, dto);
+            string url = _serviceAddr + "/api/FileTemplate/variable/";
+            var res = HttpClientHelper.Get<FileTemplateResultDto<List<VariableDto>>, SearchDetailReqDto>(url, dto);
             return res;
         }
         #endregion
@@ -60,8 +60,8 @@ namespace BridaLin.BLL
         /// <returns></returns>
         public FileTemplateResultDto<object> favorite(FileTemplateReqDto dto)
         {
-            string ip = _serviceAddr + "/api/FileTemplate/favorite/";
-            var res = HttpClientHelper.Get<FileTemplateResultDto<object>, FileTemplateReqDto>(ip, dto, 120, false);
+            string url = _serviceAddr + "/api/FileTemplate/favorite/";
+            var res = HttpClientHelper.Get<FileTemplateResultDto<object>, FileTemplateReqDto>(url, dto, 120, false);
             return res;
         }
 
@@ -73,8 +73,8 @@ namespace BridaLin.BLL
         /// <returns></returns>
         public ToolTemplateDto GetToolTemplateInfo(string bidSectionId)
         {
-            string ip = _serviceAddr + "/api/FileTemplate/GetToolTemplateInfo/";
-            var res = HttpClientHelper.Get<ToolTemplateDto, string>(ip, bidSectionId);
+            string url = _serviceAddr + "/api/FileTemplate/GetToolTemplateInfo/";
+            var res = HttpClientHelper.Get<ToolTemplateDto, string>(url, bidSectionId);
             return res;
         }
 
@@ -85,8 +85,8 @@ namespace BridaLin.BLL
         /// <returns></returns>
         public FileTemplateResultDto<TemplateResultDoc> DelEvalMethodDocx(DelEvalMethodListDto dto)
         {
-            string ip = _serviceAddr + "/api/FileTemplate/delEvalMethodDocx/";
-            var res = HttpClientHelper.Get<FileTemplateResultDto<TemplateResultDoc>, DelEvalMethodListDto>(ip, dto);
+            string url = _serviceAddr + "/api/FileTemplate/delEvalMethodDocx/";
+            var res = HttpClientHelper.Get<FileTemplateResultDto<TemplateResultDoc>, DelEvalMethodListDto>(url, dto);
             return res;
         }
         #endregion
