@@ -38,7 +38,7 @@ namespace BridaLin.IDAL
         EvalNodeModel GetVM(string bidid, int sortnum, int committeeType);
         IEnumerable<EvalNodeModel> GetWaitForStartList();
         bool ImportEvalItemBidderScore(List<SyncEvalItemScore> list);
-        bool SaveConfigByGovPur(List<EvalNodeVM> list, string bidid, int committeeType, List<ExpertEvalNodeVM> list3);
+        bool SaveConfigByGovPur(List<EvalNodeVM> list, string bidid, int committeeType, List<ExpertEvalNodeVM> lstExpertNode);
         bool SyncEvalItemBidderScore(SyncBidderScoreModel model);
         string UpdateListState(string bidid, int state, string expertid);
     }

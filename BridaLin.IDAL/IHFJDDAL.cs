@@ -20,6 +20,6 @@ namespace BridaLin.IDAL
         List<EX_BID__EXPERT_TENDEREE> GetTenderExperter(string bidSectionID);
         int InsertBatchRecord(NORRINIX_BatchRecordDto model);
         bool InsertZip(NORRINIX_ZipNamesDto model);
-        bool SaveExpertByNORRINIX(List<ExperterVM> list, List<ExperterRecordVM> list1, List<LoginVM> list2, List<SupervisionVM> list3, string bidSectionID);
+        bool SaveExpertByNORRINIX(List<ExperterVM> lstExperter, List<ExperterRecordVM> lstExperterRecord, List<LoginVM> lstLogin, List<SupervisionVM> lstSupervision, string bidSectionID);
     }
 }

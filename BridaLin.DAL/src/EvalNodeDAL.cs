@@ -772,13 +772,13 @@ namespace BridaLin.DAL
         /// <summary>
         /// 保存数据（SaveConfigByGovPur）
         /// </summary>
-        public bool SaveConfigByGovPur(List<EvalNodeVM> list, string bidid, int committeeType, List<ExpertEvalNodeVM> list3)
+        public bool SaveConfigByGovPur(List<EvalNodeVM> list, string bidid, int committeeType, List<ExpertEvalNodeVM> lstExpertNode)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("INSERT INTO tb_evalnode (`ID`,`BidSectionID`,`NodeName`,`EvalState`,`StepType`,`SortNum`,`Creator`,`Updator`,`UpdateTime`,`CommitteeType`) VALUES (@ID,@BidSectionID,@NodeName,@EvalState,@StepType,@SortNum,@Creator,@Updator,@UpdateTime,@CommitteeType)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                int iResult = conn.Execute(strSql.ToString(), list3);
+                int iResult = conn.Execute(strSql.ToString(), lstExpertNode);
                 return iResult > 0;
             }
         }

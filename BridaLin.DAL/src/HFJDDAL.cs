@@ -119,13 +119,13 @@ namespace BridaLin.DAL
         /// <summary>
         /// 保存数据（SaveExpertByNORRINIX）
         /// </summary>
-        public bool SaveExpertByNORRINIX(List<ExperterVM> list, List<ExperterRecordVM> list1, List<LoginVM> list2, List<SupervisionVM> list3, string bidSectionID)
+        public bool SaveExpertByNORRINIX(List<ExperterVM> lstExperter, List<ExperterRecordVM> lstExperterRecord, List<LoginVM> lstLogin, List<SupervisionVM> lstSupervision, string bidSectionID)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("INSERT INTO tb_Experter (`ID`,`Name`,`Company`,`LoginID`,`Title`,`Phone`,`EnterpriseID`,`Creator`,`CreateTime`,`Updator`,`UpdateTime`,`IDCardNum`,`ESignAccountId`,`HSTName`) VALUES (@ID,@Name,@Company,@LoginID,@Title,@Phone,@EnterpriseID,@Creator,@CreateTime,@Updator,@UpdateTime,@IDCardNum,@ESignAccountId,@HSTName)");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                int iResult = conn.Execute(strSql.ToString(), list3);
+                int iResult = conn.Execute(strSql.ToString(), lstSupervision);
                 return iResult > 0;
             }
         }
