@@ -13,7 +13,7 @@ namespace BridaLin.IDAL
     /// </summary>
     public interface IContactManageDAL
     {
-        ContactManageModel GetModel(object model, object model1);
+        ContactManageModel GetModel(object phoneNo, object bidSectionID);
         List<ContactManageModel> GetModels(string bidsectionid);
         bool Insert(ContactManageModel model);
     }

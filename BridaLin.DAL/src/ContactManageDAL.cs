@@ -25,13 +25,13 @@ namespace BridaLin.DAL
         /// <summary>
         /// 获取数据（GetModel）
         /// </summary>
-        public ContactManageModel GetModel(object model, object model1)
+        public ContactManageModel GetModel(object phoneNo, object bidSectionID)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("SELECT * FROM tb_ContactManage LIMIT 1");
             using (IDbConnection conn = dbHelper.OpenConnection())
             {
-                return conn.Query<ContactManageModel>(strSql.ToString(), model).FirstOrDefault();
+                return conn.Query<ContactManageModel>(strSql.ToString(), phoneNo).FirstOrDefault();
             }
         }
 
