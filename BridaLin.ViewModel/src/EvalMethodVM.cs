@@ -75,8 +75,6 @@ namespace BridaLin.ViewModel
         {
             try
             {
-                // Can never be true inside an instance method, so this line never returns.
-                if (this == null) return null;
                 BinaryFormatter Formatter = new BinaryFormatter();
                 using (Stream stream = new MemoryStream())
                 {
