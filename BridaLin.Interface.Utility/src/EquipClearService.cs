@@ -47,7 +47,7 @@ namespace BridaLin.Interface.Utility
                 equipModel.ID = Guid.NewGuid().ToString();
                 // Role type 1 marks tender-side results, 2 marks bidder uploads, and
                 // UpdateFieldInfo writes 0.
-                equipModel.RoleType = 1;
+                equipModel.RoleType = (int)ECClearRole.Tender;
             }
 
             bool result = bll.AddFieldInfo(feildlist);
@@ -83,7 +83,7 @@ namespace BridaLin.Interface.Utility
             {
                 equipModel.BidSectionID = projectInfo.BidSectionID;
                 equipModel.ID = Guid.NewGuid().ToString();
-                equipModel.RoleType = 2;
+                equipModel.RoleType = (int)ECClearRole.Bidder;
                 equipModel.BidderName = projectInfo.BidderName;
                 equipModel.BidderID = dto.BidderID;
             }
