@@ -840,8 +840,8 @@ namespace BridaLin.Interface.Utility
                 XmlNodeList LsSupervisor = LsSection[i].SelectNodes("Supervisors/Supervisor");
                 for (int supervisor = 0; supervisor < LsSupervisor.Count; supervisor++)
                 {
-                    SupervisionModel SModelive = XmlToSupervisionModel(LsSupervisor[supervisor], SModel);
-                    lsSupervisionModel.Add(SModelive);
+                    SupervisionModel supervisionModel = XmlToSupervisionModel(LsSupervisor[supervisor], SModel);
+                    lsSupervisionModel.Add(supervisionModel);
                 }
                 #endregion
 
@@ -1097,11 +1097,11 @@ namespace BridaLin.Interface.Utility
                 LoginModel loginmodel = XmlToLoginFromXML(node, Para);
                 DepartmentModel depmodel = XmlToDepartment(node, Para);
                 ManagerModel managermodel = XmlToManagerModel(loginmodel, node, Para);
-                ExperterModel ptyModel = XmlToExperterFromUser(loginmodel, node, Para);
+                ExperterModel expertermodel = XmlToExperterFromUser(loginmodel, node, Para);
                 lsLoginModel.Add(loginmodel);
                 lsDepartment.Add(depmodel);
                 lsManagerModel.Add(managermodel);
-                lsExperterModel.Add(ptyModel);
+                lsExperterModel.Add(expertermodel);
             }
             QueryDTO.SynchronousDto SynchronousDto = new SynchronousDto();
             SynchronousDto.Para = Para;
