@@ -187,8 +187,7 @@ namespace BridaLin.Interface.Utility
             // could not be read.
             string dataString = ExcuteXml("PushBidSectionInfo", xmlMsg);
             if (dataString.IsNullOrWhiteSpace()) return null;
-            ToolBidSectionDto ToolBidSectionDto = XMLHelp.LoadFromXmlStr<ToolBidSectionDto>(dataString);
-            return ToolBidSectionDto;
+            return XMLHelp.LoadFromXmlStr<ToolBidSectionDto>(dataString);
         }  
 
         /// <summary>
