@@ -63,12 +63,12 @@ namespace BridaLin.Interface.Utility
         {
             // Reads from the remote service; the second proxy below uses the default mode to write
             // locally.
-            ISynToolServiceBLL bll = ContractMrg.CreateProxy<ISynToolServiceBLL>(EnumConnectMode.API);
-            SynProjectModel model = bll.GetSynProjectModel(projectid);
+            ISynToolServiceBLL remoteBLL = ContractMrg.CreateProxy<ISynToolServiceBLL>(EnumConnectMode.API);
+            SynProjectModel model = remoteBLL.GetSynProjectModel(projectid);
             if (model != null)
             {
-                ISynToolServiceBLL bll2 = ContractMrg.CreateProxy<ISynToolServiceBLL>();
-                bool result = bll2.SaveSynProjectModel(model);
+                ISynToolServiceBLL localBLL = ContractMrg.CreateProxy<ISynToolServiceBLL>();
+                bool result = localBLL.SaveSynProjectModel(model);
                 // The remote record is updated only after the local save succeeds, so a failed
                 // save leaves the project eligible for another sync.
                 if (result == false)
@@ -79,7 +79,7 @@ namespace BridaLin.Interface.Utility
                 else
                 {
                     //更新远程项目信息
-                    bll.UpdateSynProject(projectid);
+                    remoteBLL.UpdateSynProject(projectid);
                     return true;
                 }
             }
