@@ -76,5 +76,13 @@ namespace BridaLin.Tests
             Assert.Equal("TK", keys.TenderDecryptKey);
             Assert.Equal(1, keys.IsDecrypt);
         }
+
+        #region 读价格方法、下载专家
+        [Fact]
+        public void PriceMethodReadOfUnknownIdReturnsNull()
+        {
+            Assert.Null(new EvalPriceMethodBLL().GetVM(Guid.NewGuid()));
+        }
+        #endregion
     }
 }

@@ -44,14 +44,15 @@ namespace BridaLin.BLL
         }
 
         /// <summary>
-        /// Each read also calls Update with the record just fetched, before the null check, so the
-        /// data layer gets that call even when no record matched.
+        /// Each read also calls Update with the record just fetched; when no record matched there
+        /// is nothing to write back and null comes back.
         /// </summary>
         public BridaLin.ViewModel.EvalPriceMethodVM GetVM(System.Guid id)
         {
             BridaLin.Model.EvalPriceMethodModel model = dal.GetModel(id);
 
-            dal.Update(model);
+            if (model != null)
+                dal.Update(model);
             if (model != null)
                 return model.ToModel<BridaLin.Model.EvalPriceMethodModel, BridaLin.ViewModel.EvalPriceMethodVM>();
             return null;
