@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using BridaLin.BLL;
 using BridaLin.IBLL;
 using BridaLin.Proxy.Utility;
@@ -82,6 +83,25 @@ namespace BridaLin.Tests
         public void PriceMethodReadOfUnknownIdReturnsNull()
         {
             Assert.Null(new EvalPriceMethodBLL().GetVM(Guid.NewGuid()));
+        }
+
+        [Fact]
+        public void ExpertDownloadBindsEachExpertToItsOwnSection()
+        {
+            string s1 = Guid.NewGuid().ToString(), s2 = Guid.NewGuid().ToString();
+            string e1 = Guid.NewGuid().ToString(), e2 = Guid.NewGuid().ToString();
+            Func<string, string, string> section = (sid, eno) => "<Section><BidSectionID>" + sid + "</BidSectionID><Experts><Expert><ExpertNo>" + eno
+                + "</ExpertNo><ExpertName>专家</ExpertName><CompanyName>C</CompanyName><MobilePhone>1</MobilePhone><MemberType>0</MemberType></Expert></Experts></Section>";
+            string xml = "<Xml><Body><OperTag>Y</OperTag><Sections>" + section(s1, e1) + section(s2, e2) + "</Sections></Body></Xml>";
+            MethodInfo sub = typeof(SynchronousBLL).GetMethod("SynchronousExpertSub", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            Assert.True((bool)sub.Invoke(new SynchronousBLL(), new object[] { xml, new BridaLin.Model.ProjectPara { CompanyID = "E1", SectionID = Guid.NewGuid().ToString() } }));
+
+            using (IDbConnection conn = new DBHelper().OpenConnection())
+            {
+                Assert.Equal(s1, conn.ExecuteScalar<string>("SELECT BidSectionID FROM tb_experterrecord WHERE ExperterID=@e1", new { e1 }));
+                Assert.Equal(s2, conn.ExecuteScalar<string>("SELECT BidSectionID FROM tb_experterrecord WHERE ExperterID=@e2", new { e2 }));
+            }
         }
         #endregion
     }

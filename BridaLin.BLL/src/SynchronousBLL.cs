@@ -752,7 +752,7 @@ namespace BridaLin.BLL
                     }
                     lsLoginModel.Add(loginModel);
                     //专家记录信息
-                    ExperterRecordModel erModel = XmlToExperterRecordModel(ExpertNode, Para.SectionID, eModel);
+                    ExperterRecordModel erModel = XmlToExperterRecordModel(ExpertNode, BidSectionID, eModel);
                     lsExperterModel.Add(eModel);
                     lsExperterRecordModel.Add(erModel);
                 }
@@ -761,7 +761,7 @@ namespace BridaLin.BLL
                 for (int k = 0; k < SuperNodes.Count; k++)
                 {
                     //监督员
-                    SupervisionModel suModel = XmlToSupervisionModel(SuperNodes[k], Para.SectionID);
+                    SupervisionModel suModel = XmlToSupervisionModel(SuperNodes[k], BidSectionID);
                     lsSupervisionModel.Add(suModel);
                 }
                 #region 保存专家信息到数据库
