@@ -104,5 +104,25 @@ namespace BridaLin.Tests
             }
         }
         #endregion
+
+        // 数据层：枚举查询、项目导出、同步保存
+
+        [Fact]
+        public void SynProjectSaveKeepsTheOtherPriceMethods()
+        {
+            string keptId = Guid.NewGuid().ToString();
+            Seed("INSERT INTO tb_evalpricemethod (ID,Name) VALUES (@keptId,'最低价法')", new { keptId });
+
+            Assert.True(new SynToolServiceBLL().SaveSynProjectModel(new BridaLin.Model.SynProjectModel
+            {
+                _ProjectModel = new BridaLin.Model.ProjectModel { ProjectID = Guid.NewGuid().ToString() },
+                _EvalPriceMethodModel = new BridaLin.Model.EvalPriceMethodModel { ID = Guid.NewGuid().ToString(), Name = "综合评分法" }
+            }));
+
+            using (IDbConnection conn = new DBHelper().OpenConnection())
+            {
+                Assert.Equal(1, conn.ExecuteScalar<int>("select count(*) from tb_evalpricemethod where ID=@keptId", new { keptId }));
+            }
+        }
     }
 }

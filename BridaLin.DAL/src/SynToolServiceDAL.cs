@@ -350,8 +350,8 @@ namespace BridaLin.DAL
                         //保存价格方法
                         if (Model._EvalPriceMethodModel != null)
                         {
-                            Sql = "delete from tb_EvalPriceMethod";
-                            i = conn.Execute(Sql, null, transaction);
+                            Sql = "delete from tb_EvalPriceMethod where ID=@ID";
+                            i = conn.Execute(Sql, Model._EvalPriceMethodModel, transaction);
                             
                             Sql = "INSERT INTO tb_EvalPriceMethod (ID,Name,HtmlContent,ExternalParameter,UsageFrequency,Introduction,IsSubmit,CreateTime,Creator,Updator,UpdateTime,Score,Remark,Version) VALUES (@ID,@Name,@HtmlContent,@ExternalParameter,@UsageFrequency,@Introduction,@IsSubmit,@CreateTime,@Creator,@Updator,@UpdateTime,@Score,@Remark,@Version)";
                             i = conn.Execute(Sql, Model._EvalPriceMethodModel, transaction);
