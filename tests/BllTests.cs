@@ -108,6 +108,22 @@ namespace BridaLin.Tests
         // 数据层：枚举查询、项目导出、同步保存
 
         [Fact]
+        public void BidSectionExportHoldsOnlyTheRequestedEnterprisesSections()
+        {
+            string enterpriseId = Guid.NewGuid().ToString();
+            string ownProject = Guid.NewGuid().ToString();
+            string otherProject = Guid.NewGuid().ToString();
+            Seed("INSERT INTO tb_project (ProjectID,EnterpriseID,ProjectName) VALUES (@ownProject,@enterpriseId,'本单位'),(@otherProject,@other,'他单位')",
+                new { ownProject, otherProject, enterpriseId, other = Guid.NewGuid().ToString() });
+            Seed("INSERT INTO tb_bidsection (BidSectionID,ProjectID) VALUES (@a,@ownProject),(@b,@otherProject)",
+                new { a = Guid.NewGuid().ToString(), b = Guid.NewGuid().ToString(), ownProject, otherProject });
+
+            var list = new BridaLin.DAL.ProjectManageDAL().GetBidSectionList(new ProjectVM { EnterpriseID = enterpriseId });
+
+            Assert.Equal(ownProject, list.Single().ProjectID);
+        }
+
+        [Fact]
         public void SynProjectSaveKeepsTheOtherPriceMethods()
         {
             string keptId = Guid.NewGuid().ToString();

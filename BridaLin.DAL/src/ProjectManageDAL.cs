@@ -199,10 +199,10 @@ VALUES (@BidSectionID,@ProjectID,@BidSectionNum,@BidSectionName,@ProjectType,@De
         {
             StringBuilder sql = new StringBuilder();
             sql.Append(@"SELECT t2.*,t1.ProjectNumber,t1.ProjectName,t3.TenderName from tb_project t1 INNER JOIN tb_bidsection t2  
-                    on t1.ProjectID=t2.ProjectID LEFT JOIN  tb_tender t3  on t1.TenderID=t3.TenderID");
+                    on t1.ProjectID=t2.ProjectID LEFT JOIN  tb_tender t3  on t1.TenderID=t3.TenderID where t1.EnterpriseID=@EnterpriseID");
             using (var conn = dbHelper.OpenConnection())
             {
-                return conn.Query<BidSectionExport>(sql.ToString()).ToList();
+                return conn.Query<BidSectionExport>(sql.ToString(), new { EnterpriseID = vm.EnterpriseID }).ToList();
             }
         }
         /// <summary>
