@@ -108,6 +108,12 @@ namespace BridaLin.Tests
         // 数据层：枚举查询、项目导出、同步保存
 
         [Fact]
+        public void EnumLookupWithNoMatchingRowReturnsNull()
+        {
+            Assert.Null(new BridaLin.DAL.Common.CommonDAL().GetEnumValueByID("1", Guid.NewGuid().ToString()));
+        }
+
+        [Fact]
         public void BidSectionExportHoldsOnlyTheRequestedEnterprisesSections()
         {
             string enterpriseId = Guid.NewGuid().ToString();

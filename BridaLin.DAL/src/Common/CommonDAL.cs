@@ -86,7 +86,7 @@ namespace BridaLin.DAL.Common
             string sql = string.Format(" SELECT EnumExplainChinese from tb_enum WHERE EnumGroup= @enumGroup and EnumValue=@ID ;", id, enumGroup);
             using (var conn = dbHelper.OpenConnection(DBType.MySql))
             {
-                var result = conn.ExecuteScalar(sql, new { ID=id,enumGroup=enumGroup}).ToString();
+                var result = conn.ExecuteScalar(sql, new { ID=id,enumGroup=enumGroup})?.ToString();
                 return result;
             }
 
