@@ -72,10 +72,9 @@ namespace System
             {
                 foreach (PropertyInfo p2 in propertys2)
                 {
-                    // Only overwrites when both current values are non-null and their ToString()
-                    // differ, so a null on either side is never copied and a null target is never
-                    // filled.
-                    if (p2.Name.ToLower() == p1.Name.ToLower() && (p1.GetValue(t, null) != null && p2.GetValue(m, null) != null && p1.GetValue(t, null).ToString() != p2.GetValue(m, null).ToString()))
+                    // Only overwrites when the source value is non-null and the target is null or
+                    // its ToString() differs, so a null source is never copied.
+                    if (p2.Name.ToLower() == p1.Name.ToLower() && (p2.GetValue(m, null) != null && (p1.GetValue(t, null) == null || p1.GetValue(t, null).ToString() != p2.GetValue(m, null).ToString())))
                     {
 
                         // Unlike the other overload this is not guarded, so a type mismatch throws

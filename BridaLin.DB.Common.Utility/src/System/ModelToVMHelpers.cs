@@ -88,9 +88,9 @@ namespace System
 
                 foreach (var pc in p2)
                 {
-                    // Only properties that are non-null on both sides and whose ToString texts
-                    // differ are copied; a null target property is never filled.
-                    if (pc.Name.ToLower() == p.Name.ToLower() && p.GetValue(newModel, null) != null && pc.GetValue(m, null) != null && p.GetValue(newModel, null).ToString() != pc.GetValue(m, null).ToString())
+                    // Only non-null source values are copied, onto a null target property or one
+                    // whose ToString text differs.
+                    if (pc.Name.ToLower() == p.Name.ToLower() && pc.GetValue(m, null) != null && (p.GetValue(newModel, null) == null || p.GetValue(newModel, null).ToString() != pc.GetValue(m, null).ToString()))
                     {
                         p.SetValue(newModel, pc.GetValue(m, null), null);
                         break;
