@@ -61,6 +61,18 @@ namespace BridaLin.Tests
         }
 
         [Fact]
+        public void ProjectSearchKeepsWordsThatContainOrAndAnd()
+        {
+            string enterpriseId = Guid.NewGuid().ToString(), projectId = Guid.NewGuid().ToString();
+            Seed("INSERT INTO tb_project (ProjectID,EnterpriseID,ProjectNumber,ProjectName) VALUES (@projectId,@enterpriseId,'P-1','Gordon Road Brand Works')", new { projectId, enterpriseId });
+            Seed("INSERT INTO tb_bidsection (BidSectionID,ProjectID,BidSectionNum,OpenDate) VALUES (@id,@projectId,'1',NOW())", new { id = Guid.NewGuid().ToString(), projectId });
+
+            var list = new ProjectBLL().GetManagePageList(new ProjectDto { userID = "u1", userType = 1, EnterpriseID = enterpriseId, seachContent = "Gordon Road Brand", PageSize = 10, PageIndex = 1 });
+
+            Assert.Equal("Gordon Road Brand Works", list.Single().ProjectName);
+        }
+
+        [Fact]
         public void BidFileKeysTakeBidderKeyFirstAndTenderKeyOnlyAfterIt()
         {
             string sourceId = Guid.NewGuid().ToString();

@@ -3,6 +3,7 @@ using System.Data;
 using System.Text;
 using System.Configuration;
 using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace BridaLin.DB.Common.Utility
 {
@@ -113,10 +114,10 @@ namespace BridaLin.DB.Common.Utility
             for (int i = 0; i < mystr.Length; i++)
             {
 
-                // Replace is literal, so entries with "\\(" never match plain text; short words
-                // like "or" and "and" are also removed inside other words, e.g. "order" becomes
-                // "der".
-                str = str.Replace(mystr[i].ToString(), "");
+                // Each entry is a regular expression; \b is added at each end that is a letter, so
+                // words like "or" and "and" go only as whole words ("order" and "brand" stay) while
+                // "'" goes everywhere.
+                str = Regex.Replace(str, Regex.Replace(mystr[i], "^\\b|\\b$", "\\b"), "");
 
             }
             } while (str != previous);
