@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using BridaLin.Common.Utility;
 using BridaLin.Common.Utility.PdfMerge;
 using BridaLin.Interface.Utility;
+using BridaLin.Interface.Utility.Config;
 using BridaLin.ViewModel;
 using Newtonsoft.Json;
 using VELTATEC.Model.Synchronous;
@@ -16,7 +17,7 @@ using Xunit;
 namespace BridaLin.Tests
 {
     /// <summary>
-    /// 平台接口（TenderSynchronousHelper）的请求与应答，以及投标文件章节的 Word 合并（PdfHelper）
+    /// 平台接口（TenderSynchronousHelper、e签宝 SendHttp）的请求与应答，以及投标文件章节的 Word 合并（PdfHelper）
     /// </summary>
     [Collection("config.txt")]
     public class InterfaceWordTests
@@ -144,6 +145,33 @@ namespace BridaLin.Tests
                 finally
                 {
                     File.Delete(IniPath);
+                }
+            }
+        }
+
+        [Fact]
+        public async Task ESignCallsWithoutAServerResponseGiveNoTokenAndFalse()
+        {
+            // 连不上（127.0.0.1:1 无服务）：Get 返回空，口令为 null
+            Assert.Null(GetToken.token("http://127.0.0.1:1/v1/oauth2/access_token"));
+
+            string savedToken = APIConfig.access_token, savedDel = APIConfig.del_account;
+            using (FakePlatform platform = new FakePlatform())
+            {
+                try
+                {
+                    APIConfig.access_token = platform.BaseUrl + "v1/oauth2/access_token";
+                    APIConfig.del_account = "http://127.0.0.1:1/v1/accounts/{0}";
+                    platform.Answer = "{\"code\":0,\"data\":{\"token\":\"T1\"}}";
+                    Task served = platform.ServeOne();
+                    // 取到口令，删除请求连不上：Del 返回空，结果为 false
+                    Assert.False(ESignService.Instance().ESignDelUserByAccountId("A1"));
+                    await served;
+                }
+                finally
+                {
+                    APIConfig.access_token = savedToken;
+                    APIConfig.del_account = savedDel;
                 }
             }
         }

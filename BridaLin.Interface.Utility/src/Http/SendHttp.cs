@@ -58,8 +58,10 @@ namespace BridaLin.Interface.Utility.Http
             catch (WebException ex)
             {
                 // A WebException raised for a non-success status still carries the server's
-                // response, and reading it here turns the error body into the returned result.
+                // response, and reading it here turns the error body into the returned result. A
+                // timeout or a failed connection carries none and leaves the result empty.
                 response = ex.Response as HttpWebResponse;
+                if (response == null) return result;
                 int statusCode = (int)response.StatusCode;
                 rspStream = response.GetResponseStream();
                 rspStreamReader = new StreamReader(rspStream, System.Text.Encoding.UTF8);
@@ -202,8 +204,9 @@ namespace BridaLin.Interface.Utility.Http
             catch (WebException ex)
             {
                 // This is the same error path as in Get: the error status's response body becomes
-                // the result.
+                // the result; without a response (timeout, no connection) the result stays empty.
                 response = ex.Response as HttpWebResponse;
+                if (response == null) return result;
                 int statusCode = (int)response.StatusCode;
                 string statusDescription = response.StatusDescription;
                 responseStream = response.GetResponseStream();
