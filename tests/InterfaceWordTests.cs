@@ -17,7 +17,7 @@ using Xunit;
 namespace BridaLin.Tests
 {
     /// <summary>
-    /// 平台接口（TenderSynchronousHelper、e签宝 SendHttp）的请求与应答，以及投标文件章节的 Word 合并（PdfHelper）
+    /// 平台接口（TenderSynchronousHelper、e签宝 SendHttp、WebServiceHelper）的请求与应答，以及投标文件章节的 Word 合并（PdfHelper）
     /// </summary>
     [Collection("config.txt")]
     public class InterfaceWordTests
@@ -172,6 +172,24 @@ namespace BridaLin.Tests
                 {
                     APIConfig.access_token = savedToken;
                     APIConfig.del_account = savedDel;
+                }
+            }
+        }
+
+        [Fact]
+        public async Task PostWebMethodPostsTheAttachmentIdAndReturnsTheAnswerStream()
+        {
+            using (FakePlatform platform = new FakePlatform())
+            {
+                platform.Answer = "附件内容";
+                Task served = platform.ServeOne();
+                object reply = WebServiceHelper.PostWebMethod(platform.BaseUrl + "download");
+                Stream stream = Assert.IsAssignableFrom<Stream>(reply);
+                await served;
+                Assert.Equal("attId=222", platform.Body);
+                using (StreamReader reader = new StreamReader(stream, Encoding.UTF8))
+                {
+                    Assert.Equal("附件内容", reader.ReadToEnd());
                 }
             }
         }

@@ -147,7 +147,7 @@ namespace BridaLin.Interface.Utility
                     httpWeb.Timeout = 600000;
                     // Sends the body at once without waiting for a 100-Continue reply.
                     httpWeb.ServicePoint.Expect100Continue = false;
-                    httpWeb.GetType().GetMethod("AddRange", BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic).Invoke(httpWeb, null);
+                    httpWeb.AddRange(0);
                     using (Stream stream = httpWeb.GetRequestStream())
                     {
                         string body = "attId=222";
