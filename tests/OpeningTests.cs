@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -15,6 +16,7 @@ using BridaLin.Interface.Utility;
 using BridaLin.Model;
 using BridaLin.Proxy.Utility;
 using BridaLin.QueryDTO;
+using BridaLin.ServiceLib.Utility;
 using BridaLin.ViewModel;
 using CertificateLib;
 using Dapper;
@@ -26,7 +28,7 @@ using static BridaLin.Tests.TestHelpers;
 namespace BridaLin.Tests
 {
     /// <summary>
-    /// 开标与开标后：投标人解密已递交的投标文件（对的与错的证书口令）；竞价报价在确认截止时间前确认、过后被拒；询标回复时间重新取列表后仍在
+    /// 开标与开标后：投标人解密已递交的投标文件（对的与错的证书口令）；竞价报价在确认截止时间前确认、过后被拒；CA 标段的开标一览表报价平台导入失败时不报成功；询标回复时间重新取列表后仍在
     /// （Local 模式：BLL → DAL → MariaDB）
     /// </summary>
     [Collection("config.txt")]
@@ -245,6 +247,38 @@ namespace BridaLin.Tests
             finally
             {
                 GlobalInI.ProxyModeDefault = savedMode;
+            }
+        }
+
+        [Fact]
+        public void OpenListResultOfACaSectionIsNotReportedImportedWhenThePlatformImportFails()
+        {
+            string savedMode = GlobalInI.ProxyModeDefault;
+            string savedAddr = ServiceConfig.ToolAzureAddr;
+            string sectionId = Guid.NewGuid().ToString();
+            GlobalInI.ProxyModeDefault = null;
+            ServiceConfig.ToolAzureAddr = "http://127.0.0.1:1";
+            try
+            {
+                BidSectionVM section = new BidSectionVM { BidSectionID = sectionId, IsUseCA = (int)IsUseCA.Used };
+                SynchronousHelper helper = new SynchronousHelper();
+                OpenListVM openList;
+                Assert.True(helper.ImportOpenList("", section, out openList));
+
+                // 平台（Api）连不上，本地库导入成功：结果仍是失败
+                List<OpenListResultVM> results = new List<OpenListResultVM> { new OpenListResultVM { FieldID = "密封情况", Value = "完好" } };
+                Assert.False(helper.ImportOpenListResult(results, section, Guid.NewGuid().ToString()));
+            }
+            finally
+            {
+                GlobalInI.ProxyModeDefault = savedMode;
+                ServiceConfig.ToolAzureAddr = savedAddr;
+                using (IDbConnection conn = new DBHelper().OpenConnection())
+                {
+                    conn.Execute("DELETE FROM tb_openlistresult WHERE BidSectionID = @sectionId", new { sectionId });
+                    conn.Execute("DELETE FROM tb_openlistfield WHERE BidSectionID = @sectionId", new { sectionId });
+                    conn.Execute("DELETE FROM tb_openlist WHERE BidSectionID = @sectionId", new { sectionId });
+                }
             }
         }
 

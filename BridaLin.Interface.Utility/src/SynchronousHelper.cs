@@ -1494,12 +1494,12 @@ namespace BridaLin.Interface.Utility
                     lsResult[i].ID = Guid.NewGuid().ToString(); 
                     #endregion
                 }
-                bool flag = false;
+                bool flag = true;
                 if (bidSection.IsUseCA == (int)IsUseCA.Used)
                 {
                     flag = ContractMrg.CreateProxy<ISynchronousBLL>(BridaLin.Proxy.Utility.EnumConnectMode.API).ImportOpenListResult(lsResult);
                 }
-                flag = ContractMrg.CreateProxy<ISynchronousBLL>().ImportOpenListResult(lsResult);
+                flag = ContractMrg.CreateProxy<ISynchronousBLL>().ImportOpenListResult(lsResult) && flag;
 
                 return flag;
             }
