@@ -84,6 +84,43 @@ namespace BridaLin.Tests
         }
 
         [Fact]
+        public void HttpGetListReturnsTheWholeBodyFromAServerThatHonoursRanges()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+
+            using (HttpListener listener = new HttpListener())
+            {
+                listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                listener.Start();
+                Task server = Task.Run(() =>
+                {
+                    // 按 Range（bytes=起-止，止可空）只回所请求的字节
+                    HttpListenerContext ctx = listener.GetContext();
+                    byte[] answer = Encoding.UTF8.GetBytes("[{\"ID\":\"1\"},{\"ID\":\"2\"}]");
+                    string[] range = ctx.Request.Headers["Range"].Substring("bytes=".Length).Split('-');
+                    int from = int.Parse(range[0]);
+                    int to = range[1] == "" ? answer.Length - 1 : int.Parse(range[1]);
+                    ctx.Response.StatusCode = 206;
+                    ctx.Response.OutputStream.Write(answer, from, to - from + 1);
+                    ctx.Response.Close();
+                });
+                try
+                {
+                    object result = HttpClientHelper.HttpGetList("http://127.0.0.1:" + port + "/api/list");
+                    Assert.True(server.Wait(TimeSpan.FromSeconds(10)));
+                    Assert.Equal("[{\"ID\":\"1\"},{\"ID\":\"2\"}]", result);
+                }
+                finally
+                {
+                    listener.Stop();
+                }
+            }
+        }
+
+        [Fact]
         public void CreateProxyInApiModeReturnsTheProxyService()
         {
             string saved = GlobalInI.ProxyModeDefault;

@@ -195,7 +195,7 @@ namespace BridaLin.ServiceLib.Utility
             {
                 var request = (HttpWebRequest)WebRequest.Create(Url);
                 //请求时生成range值，发送给服务器。指明请求哪些字节
-                request.AddRange(0, 0); //启用range
+                request.AddRange(0); //启用range
                 request.Method = "GET";
                 request.ServicePoint.Expect100Continue = false;
                 request.ContentType = "application/x-www-form-urlencoded";
