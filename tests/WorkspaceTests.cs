@@ -423,5 +423,41 @@ namespace BridaLin.Tests
                 GlobalVariableEx.CurrentUser = null;
             }
         }
+
+        /// <summary>
+        /// 两阶段标段的投标人确认过技术标与商务标开标结果后再打开远程开标页：商务标文件解密与查看商务标结果都算完成
+        /// </summary>
+        [Fact]
+        public void TwoStageOpeningPageAfterBothChecksFinishesTheCommercialCheck()
+        {
+            string sectionId = "wsa-" + Guid.NewGuid().ToString("N");
+            string savedMode = GlobalInI.ProxyModeDefault;
+            string savedAddr = ServiceConfig.ToolAzureAddr;
+            int port;
+            HttpListener listener = StartIpServer(out port, "[{\"OpenBidType\":6},{\"OpenBidType\":7}]");
+            try
+            {
+                GlobalInI.ProxyModeDefault = "Api";
+                ServiceConfig.ToolAzureAddr = "http://127.0.0.1:" + port;
+                GlobalVariableEx.CurrentUser = new UserInfoModel { Companyid = "C-001" };
+                GlobalVariableEx.CurrentBidsection = new ToolBidSectionInfoDto { bidSectionID = sectionId, EncryptType = 0, IsPrePart = "0", IsSecondBid = 1 };
+                typeof(ucMain).GetMethod("InitSysNode", Private).Invoke(Uninitialized<ucMain>(), null);
+                ucNewOpenBidCtrl ctrl = Uninitialized<ucNewOpenBidCtrl>();
+                typeof(ucNewOpenBidCtrl).GetField("ucOpenBid1", Private).SetValue(ctrl, new ucNewOpenBid());
+
+                typeof(ucNewOpenBidCtrl).GetMethod("UpdateTwoStageNode", Private).Invoke(ctrl, null);
+
+                Assert.Equal(new[] { 2, 2 }, new[] { "商务标文件解密", "查看商务标结果" }
+                    .Select(n => GlobalVariableEx.lstSystemNode.Single(a => a.SysNodeName == n).SysNodeState).ToArray());
+            }
+            finally
+            {
+                listener.Stop();
+                GlobalInI.ProxyModeDefault = savedMode;
+                ServiceConfig.ToolAzureAddr = savedAddr;
+                GlobalVariableEx.CurrentBidsection = null;
+                GlobalVariableEx.CurrentUser = null;
+            }
+        }
     }
 }

@@ -285,21 +285,27 @@ namespace BridaLin.BidMaker.UI
         //二阶段节点UpdateUINode
         private void UpdateTwoStageNode()
         {
-            // Two-stage order checked: technical check result, commercial file decrypted,
-            // commercial check result, technical file decrypted, then sign-in; the first match
+            // Two-stage order checked: commercial check result, commercial file decrypted,
+            // technical check result, technical file decrypted, then sign-in; the first match
             // wins and the rest are skipped.
             try
             {
-                var bidderSOD = GetCheckDecryptResult(OpenBidFileType.TechPoint);
+                var bidderSOD = GetCheckDecryptResult(OpenBidFileType.BusinessPoint);
                 if (bidderSOD != null)
                 {
-                    var nodevm = GlobalVariableEx.lstSystemNode.Where(a => a.NodeType == EvalNodeType.技术标检查结果.ToInt32()).FirstOrDefault();
+                    var nodevm = GlobalVariableEx.lstSystemNode.Where(a => a.NodeType == EvalNodeType.商务标检查结果.ToInt32()).FirstOrDefault();
                     FinishNodeInInit(nodevm);
                     nodevm.FinishSysNode();
                     this.SafeInvoke(() =>
                     {
                         ucOpenBid1.UpdateUINode();
                     });
+                    // After the commercial check is restored, listeners are told to refresh the
+                    // level-one node as well.
+                    if (RefreshLevelOneNode != null)
+                    {
+                        RefreshLevelOneNode();
+                    }
                     return;
                 }
                 // The file title chosen here is what tells GetDecryptResult to look for the
@@ -316,22 +322,16 @@ namespace BridaLin.BidMaker.UI
                     });
                     return;
                 }
-                bidderSOD = GetCheckDecryptResult(OpenBidFileType.BusinessPoint);
+                bidderSOD = GetCheckDecryptResult(OpenBidFileType.TechPoint);
                 if (bidderSOD != null)
                 {
-                    var nodevm = GlobalVariableEx.lstSystemNode.Where(a => a.NodeType == EvalNodeType.商务标检查结果.ToInt32()).FirstOrDefault();
+                    var nodevm = GlobalVariableEx.lstSystemNode.Where(a => a.NodeType == EvalNodeType.技术标检查结果.ToInt32()).FirstOrDefault();
                     FinishNodeInInit(nodevm);
                     nodevm.FinishSysNode();
                     this.SafeInvoke(() =>
                     {
                         ucOpenBid1.UpdateUINode();
                     });
-                    // After the commercial check is restored, listeners are told to refresh the
-                    // level-one node as well.
-                    if (RefreshLevelOneNode != null)
-                    {
-                        RefreshLevelOneNode();
-                    }
                     return;
                 }
                 bidFile = GetDecryptResult("投标文件（技术标）");
