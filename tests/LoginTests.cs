@@ -224,6 +224,17 @@ namespace BridaLin.Tests
         }
 
         /// <summary>
+        /// 升级服务器不通（如离线）时取不到最新版本：不算旧版本，启动不因此退出
+        /// </summary>
+        [Fact]
+        public void UpdateCheckWithTheServerUnreachableDoesNotCountAsOutdated()
+        {
+            MethodInfo check = typeof(frmLoginEx).Assembly.GetType("BridaLin.BidMaker.UI.Program").GetMethod("IsLastVersionApplication", BindingFlags.Public | BindingFlags.Static);
+
+            Assert.True((bool)check.Invoke(null, new object[] { "1.0.10", "http://127.0.0.1:" + FreePort() + "/update" }));
+        }
+
+        /// <summary>
         /// 单点登录（tornevo:，不经 frmLoginEx）进入主窗体时也取 FTP 账号，否则上传时 FTP 报未登录
         /// </summary>
         [Fact]

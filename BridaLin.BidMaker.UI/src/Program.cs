@@ -432,7 +432,8 @@ namespace BridaLin.BidMaker.UI
             }
             catch (System.Exception ex)
             {
-                return false;
+                //服务端不通、超时或清单有误时取不到最新版本，不算旧版本
+                return true;
             }
 
         }
