@@ -372,5 +372,119 @@ namespace BridaLin.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// 截止前撤回，平台（RevertBidFile）答“N”：提示撤回失败，网站上的投标文件不撤回（两边仍一致），不报成功
+        /// </summary>
+        [Fact]
+        public void WithdrawRefusedByThePlatformIsReportedAndNotDoneOnTheWebSide()
+        {
+            EnsureDisplay();
+            int port;
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+
+            DateTime serverNow = DateTime.Now;
+            List<string> paths = new List<string>();
+            using (HttpListener listener = new HttpListener())
+            {
+                listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                listener.Start();
+                Task server = Task.Run(() =>
+                {
+                    while (listener.IsListening)
+                    {
+                        HttpListenerContext ctx;
+                        try
+                        {
+                            ctx = listener.GetContext();
+                        }
+                        catch (HttpListenerException)
+                        {
+                            return;
+                        }
+                        string path = ctx.Request.Url.AbsolutePath.ToLowerInvariant();
+                        lock (paths)
+                        {
+                            paths.Add(path);
+                        }
+                        string text = path.EndsWith("/revertbidfile") ? "<ToolReviewDto><operTag>N</operTag><operDesc>未找到投标文件记录</operDesc></ToolReviewDto>"
+                            : path.Contains("getserverdate") ? "\"" + serverNow.ToString("yyyy-MM-dd HH:mm:ss") + "\"" : "true";
+                        byte[] answer = Encoding.UTF8.GetBytes(text);
+                        ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                        ctx.Response.Close();
+                    }
+                });
+
+                string savedAddr = ServiceConfig.ToolAzureAddr;
+                string ini = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config.txt");
+                bool savedUploaded = GlobalVariableEx.IsUploadFile;
+                List<string> tips = new List<string>();
+                // 依次答“是”（撤回确认）并记下提示与成功框
+                Timer closer = new Timer { Interval = 200 };
+                closer.Tick += (s, e) =>
+                {
+                    foreach (MessageForm form in Application.OpenForms.OfType<MessageForm>().ToList())
+                    {
+                        tips.Add(((Label)typeof(MessageForm).GetField("lblMessage", Private).GetValue(form)).Text);
+                        form.result = true;
+                        form.Close();
+                    }
+                    foreach (SuccessBox box in Application.OpenForms.OfType<SuccessBox>().ToList())
+                    {
+                        tips.Add(box.Controls.OfType<Label>().Last().Text);
+                        box.Close();
+                    }
+                };
+                GlobalVariableEx.CurrentUser = null;
+                using (Form page = new Form())
+                {
+                    try
+                    {
+                        ServiceConfig.ToolAzureAddr = "http://127.0.0.1:" + port;
+                        File.WriteAllText(ini, "[Root]\nTenderUrl=http://127.0.0.1:" + port + "/services/api/ToolService/\n");
+                        ucUploadFile upload = new ucUploadFile("", false) { Dock = DockStyle.Fill };
+                        page.Controls.Add(upload);
+                        page.Show();
+                        DevExpress.XtraGrid.GridControl grid = (DevExpress.XtraGrid.GridControl)typeof(ucUploadFile).GetField("gridControl1", Private).GetValue(upload);
+                        grid.DataSource = new List<BidderAttachmentRelationVM> { new BidderAttachmentRelationVM { BidFileID = "bf-1", AttFileName = "投标文件.bzc" } };
+                        ((DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView).FocusedRowHandle = 0;
+                        GlobalVariableEx.CurrentUser = new UserInfoModel { Companyid = "bidder-1", UserCompany = "测试投标单位", UserName = "bidder" };
+                        GlobalVariableEx.CurrentProject = new BridaLin.Interface.Utility.TenderViewModel { BidSectionID = "upl-revert-sync" };
+                        GlobalVariableEx.CurrentBidsection = new ToolBidSectionInfoDto
+                        {
+                            bidSectionID = "upl-revert-sync",
+                            bidDocReferEndTime = serverNow.AddDays(1).ToString("yyyy-MM-dd HH:mm:ss"),
+                            EncryptType = 0,
+                            IsPrePart = "0"
+                        };
+                        closer.Start();
+
+                        typeof(ucUploadFile).GetMethod("btnRevert_Click", Private).Invoke(upload, new object[] { null, EventArgs.Empty });
+
+                        Assert.Equal(new[] { "您确定撤回该文件吗？", "文件撤回失败，请重新撤回！" }, tips.ToArray());
+                        lock (paths)
+                        {
+                            Assert.Contains("/services/api/toolservice/revertbidfile", paths);
+                            Assert.DoesNotContain(paths, p => p.Contains("revertbidattrelation"));
+                        }
+                    }
+                    finally
+                    {
+                        closer.Stop();
+                        closer.Dispose();
+                        ServiceConfig.ToolAzureAddr = savedAddr;
+                        File.Delete(ini);
+                        GlobalVariableEx.IsUploadFile = savedUploaded;
+                        GlobalVariableEx.CurrentUser = null;
+                        GlobalVariableEx.CurrentProject = null;
+                        GlobalVariableEx.CurrentBidsection = null;
+                        listener.Stop();
+                    }
+                }
+            }
+        }
     }
 }

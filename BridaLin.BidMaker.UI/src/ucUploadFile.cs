@@ -427,6 +427,11 @@ namespace BridaLin.BidMaker.UI
                 //同步到特定服务器撤回文件
                 bool revertBidFileFlag = TenderSynchronousHelper.RevertBidFile(GlobalVariableEx.CurrentProject.BidSectionID, GlobalVariableEx.CurrentBidsection.IsPrePart,
                     GlobalVariableEx.CurrentUser.Companyid.Trim());
+                if (!revertBidFileFlag)
+                {
+                    MessageBoxWin.ShowTip("文件撤回失败，请重新撤回！", ConfirmButtonType.YES, parentForm, "");
+                    return;
+                }
 
                 // The focused row handle is used directly as the list index, which matches the
                 // right record only while the grid shows rows in data-source order with no
@@ -434,8 +439,8 @@ namespace BridaLin.BidMaker.UI
                 BidderAttachmentRelationVM item = (BidderAttachmentRelationVM)list[selectRowHandle];
 
                 IBidFileKeysBLL bll = ContractMrg.CreateProxy<IBidFileKeysBLL>(EnumConnectMode.Web);
-                // Reverts by BidFileID over the web connection, and only this result decides which
-                // message is shown.
+                // Reverts by BidFileID over the web connection once the dedicated server has
+                // reverted; this result decides which message is shown.
                 bool revertResult = bll.RevertBidAttRelationByBidFileKeyID(item.BidFileID);
                 if (revertResult)
                 {
