@@ -2,10 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using AxXSPDFComSDKEpLib;
+using BridaLin.Base.Utility;
 using BridaLin.BidMaker.UI;
 using BridaLin.BidMaker.UI.Ctls;
 using BridaLin.BidMaker.UI.NewStyleBidTool;
@@ -13,6 +17,7 @@ using BridaLin.BidMaker.UI.UserControls;
 using BridaLin.Common.Utility;
 using BridaLin.Model;
 using BridaLin.Model.Word;
+using BridaLin.ServiceLib.Utility;
 using BridaLin.ViewModel;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
@@ -198,6 +203,90 @@ namespace BridaLin.Tests
             {
                 GlobalVariableEx.CurrentBidsection = null;
                 Directory.Delete(Path.Combine(GlobalVariableEx.DocumentTemp, sectionId), true);
+            }
+        }
+
+        /// <summary>
+        /// 分项报价表面板里重新上传已导入的分项报价表（第一行）：走分项报价表导入（先向平台取校验服务地址），
+        /// 不走投标文件的 Word/PDF 导入（后者在未选标段时先提示“未选择项目”）
+        /// </summary>
+        [Fact]
+        public void ReUploadOfTheItemizedQuoteRowTakesTheSpreadsheetImport()
+        {
+            string sectionId = "wsb-" + Guid.NewGuid().ToString("N");
+            GlobalVariableEx.CurrentBidsection = new ToolBidSectionInfoDto { bidSectionID = sectionId, IsSecondBid = 0 };
+            FieldInfo editable = typeof(ucImportFile).Assembly.GetType("BridaLin.BidMaker.UI.Program").GetField("IsImportEditable");
+            object savedEditable = editable.GetValue(null);
+            string savedMode = GlobalInI.ProxyModeDefault;
+            string savedAddr = ServiceConfig.ToolAzureAddr;
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            List<string> tips = new List<string>();
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (MessageForm form in Application.OpenForms.OfType<MessageForm>().ToList())
+                {
+                    tips.Add(((Label)typeof(MessageForm).GetField("lblMessage", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text);
+                    form.Close();
+                }
+            };
+            using (HttpListener listener = new HttpListener())
+            using (Form page = new Form())
+            {
+                // 平台没有配置“分项报价表Api地址”
+                listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                listener.Start();
+                Task.Run(() =>
+                {
+                    while (listener.IsListening)
+                    {
+                        HttpListenerContext ctx;
+                        try
+                        {
+                            ctx = listener.GetContext();
+                        }
+                        catch (HttpListenerException)
+                        {
+                            return;
+                        }
+                        byte[] answer = System.Text.Encoding.UTF8.GetBytes("null");
+                        ctx.Response.ContentType = "application/json";
+                        ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                        ctx.Response.Close();
+                    }
+                });
+                try
+                {
+                    GlobalInI.ProxyModeDefault = "Api";
+                    ServiceConfig.ToolAzureAddr = "http://127.0.0.1:" + port;
+                    ucImportFile panel = new ucImportFile();
+                    panel.SetImportFileType(EmBidFileType.ItemizedQuoteBidFile);
+                    page.Controls.Add(panel);
+                    page.Show();
+                    editable.SetValue(null, true);
+                    DevExpress.XtraGrid.GridControl grid = (DevExpress.XtraGrid.GridControl)typeof(ucImportFile).GetField("gridControl1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+                    grid.DataSource = new List<BidFileAttr> { new BidFileAttr { BidFileID = "Q", FileName = "投标文件（分项报价）", FilePath = "投标文件（分项报价）.xlsx", FileType = (int)EmBidFileType.ItemizedQuoteBidFile } };
+                    ((DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView).FocusedRowHandle = 0;
+                    GlobalVariableEx.CurrentBidsection = null;
+                    closer.Start();
+
+                    CallPrivate(typeof(ucImportFile), panel, "RepositoryItemHyperLinkEditReUpload_Click", new[] { typeof(object), typeof(EventArgs) }, null, EventArgs.Empty);
+
+                    Assert.Equal(new[] { "获取分项报价表Api地址失败！" }, tips.ToArray());
+                }
+                finally
+                {
+                    closer.Stop();
+                    closer.Dispose();
+                    editable.SetValue(null, savedEditable);
+                    GlobalInI.ProxyModeDefault = savedMode;
+                    ServiceConfig.ToolAzureAddr = savedAddr;
+                    GlobalVariableEx.CurrentBidsection = null;
+                    listener.Stop();
+                }
             }
         }
 

@@ -1337,13 +1337,15 @@ namespace BridaLin.BidMaker.UI.UserControls
             BidFileAttr FocucedInfo = this.bandedGridView1.GetFocusedRow() as BidFileAttr;
 
             // The first row (handle 0) is treated as the stage's main document and re-imported
-            // through ImportBidFile with conversion, or in bill-of-quantities mode (no kind)
-            // through the project-file import. Any other row is replaced as a plain PDF by
-            // ReImportFile.
+            // through ImportBidFile with conversion, for the itemized quote kind through the
+            // spreadsheet import, or in bill-of-quantities mode (no kind) through the
+            // project-file import. Any other row is replaced as a plain PDF by ReImportFile.
             if (bandedGridView1.FocusedRowHandle == 0)
             {
                 if (!emBidFileType.HasValue)
                     btnImportProjectFile_Click(null, null);
+                else if (emBidFileType == EmBidFileType.ItemizedQuoteBidFile)
+                    ImportItemizedQuoteBidFile(true, FocucedInfo);
                 else
                     ImportBidFile(emBidFileType.Value, true, FocucedInfo);
             }
